@@ -812,8 +812,8 @@ namespace Konfiguration
         }
 
         /// <summary>
-        /// Also attached to cbAusrichtung's SelectedIndexChanged, yet the heading logic below
-        /// always reads cbFeld.
+        /// Also attached to cbAusrichtung's SelectedIndexChanged; the heading is only set when the
+        /// field itself (cbFeld) was chosen.
         /// </summary>
         private void cbFeld_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -825,7 +825,7 @@ namespace Konfiguration
             // changed.
             if (!this.bCanSelect)
                 return;
-            if ((this.idType >= 1 && this.idType <= 4 || this.idType == 9) && this.cbFeld.SelectedItem != null)
+            if (sender == this.cbFeld && (this.idType >= 1 && this.idType <= 4 || this.idType == 9) && this.cbFeld.SelectedItem != null)
             {
                 // For labelled types, choosing a field also sets its heading from the label. "LOS1
                 // - Art:" gives num = 4, Substring(7) gives "Art:", and TrimEnd(':') gives "Art".

@@ -739,6 +739,7 @@ namespace Konfiguration
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                return false;
             }
 
             return true;
@@ -816,7 +817,7 @@ namespace Konfiguration
             if (!e.Cell.Header && e.Cell.Column == columnLangtext)
                 tbLangtext.Text = e.Cell.Text;
             if (!e.Cell.Header && e.Cell.Column == columnBedingung)
-                cbBedingung.Text = e.Cell.Text;
+                cbReferenz.Text = e.Cell.Text;
             bCanSelect = true;
         }
 

@@ -89,9 +89,9 @@ namespace Konfiguration
 
         private void btSpeichern_Click(object sender, EventArgs e)
             {
-            // Only text not taken from Globals.colors is checked, and typed text with no
-            // SelectedItem lands here.
-            if (Array.IndexOf(Globals.colors, this.cbHintergrundfarbe.SelectedItem) == -1)
+            // Only text not taken from Globals.colors (nor "Standard") is checked, and typed text
+            // with no SelectedItem lands here.
+            if (Array.IndexOf(Globals.colors, this.cbHintergrundfarbe.SelectedItem) == -1 && this.cbHintergrundfarbe.Text != "Standard")
                 {
                 var str = this.cbHintergrundfarbe.Text;
                 bool fail = false;

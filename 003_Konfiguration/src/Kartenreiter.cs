@@ -73,7 +73,7 @@ namespace Konfiguration
             if (idType == 44)
             {
                 radioButton3.Visible = true;
-                radioButton2.Text = "Menü WO-Auswahl";
+                radioButton2.Text = "Menü WO-Übersicht";
                 // Checking radioButton3 in code fires the radio handlers, and they close the form.
                 // The flag makes them return while the start state is set.
                 bCanSelectRadio = false;

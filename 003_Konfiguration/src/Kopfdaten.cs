@@ -1566,6 +1566,8 @@ namespace Konfiguration
                                                             if (i == iKopf + 1)
                                                             {
                                                                 node.SelectSingleNode( "Menue" ).SelectNodes( "Tab" )[index].RemoveChild( node.SelectSingleNode( "Menue" ).SelectNodes( "Tab" )[index].SelectNodes( "Taste" )[tabindex] );
+                                                                // die nachfolgende Taste rückt auf diesen Platz
+                                                                tabindex--;
                                                             }
                                                         }
 
@@ -1576,6 +1578,8 @@ namespace Konfiguration
                                                             if (i == iKopf + 1)
                                                             {
                                                                 node.SelectSingleNode( "Menue" ).SelectNodes( "Tab" )[index].RemoveChild( node.SelectSingleNode( "Menue" ).SelectNodes( "Tab" )[index].SelectNodes( "Taste" )[tabindex] );
+                                                                // die nachfolgende Taste rückt auf diesen Platz
+                                                                tabindex--;
                                                             }
                                                         }
                                                 }

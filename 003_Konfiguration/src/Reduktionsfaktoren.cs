@@ -206,7 +206,7 @@ namespace Konfiguration
 
             try
             {
-                if (this.node_redfakt_tabelle_faktoren.Count == 0)
+                if (this.node_redfakt.SelectNodes("Tabelle/Reduktionsfaktor").Count == 0)
                     this.node_konfig.RemoveChild(this.node_redfakt);
                     
                 using (StreamWriter outputStream = new StreamWriter(Globals.konfigoberflaeche, false, Encoding.UTF8))

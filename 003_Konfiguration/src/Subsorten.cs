@@ -222,8 +222,8 @@ namespace Konfiguration
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                return false;
             }
-            // Also reached after a write error has been shown, so the dialog closes then too.
             return true;
         }
 

@@ -68,6 +68,7 @@ namespace Konfiguration {
             this.cbAkku.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
             this.cbAkku.Location = new System.Drawing.Point(196, 238);
             this.cbAkku.Name = "cbAkku";
+            this.cbAkku.CheckedChanged += new System.EventHandler(this.cbAnzeige_SelectedIndexChanged);
             this.cbAkku.Size = new System.Drawing.Size(57, 22);
             this.cbAkku.TabIndex = 29;
             // 
@@ -86,6 +87,7 @@ namespace Konfiguration {
             this.cbDatum.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
             this.cbDatum.Location = new System.Drawing.Point(196, 166);
             this.cbDatum.Name = "cbDatum";
+            this.cbDatum.CheckedChanged += new System.EventHandler(this.cbAnzeige_SelectedIndexChanged);
             this.cbDatum.Size = new System.Drawing.Size(57, 22);
             this.cbDatum.TabIndex = 25;
             // 
@@ -104,6 +106,7 @@ namespace Konfiguration {
             this.cbListenname.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
             this.cbListenname.Location = new System.Drawing.Point(196, 130);
             this.cbListenname.Name = "cbListenname";
+            this.cbListenname.CheckedChanged += new System.EventHandler(this.cbAnzeige_SelectedIndexChanged);
             this.cbListenname.Size = new System.Drawing.Size(57, 22);
             this.cbListenname.TabIndex = 23;
             // 
@@ -122,6 +125,7 @@ namespace Konfiguration {
             this.cbMaskenname.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
             this.cbMaskenname.Location = new System.Drawing.Point(196, 94);
             this.cbMaskenname.Name = "cbMaskenname";
+            this.cbMaskenname.CheckedChanged += new System.EventHandler(this.cbAnzeige_SelectedIndexChanged);
             this.cbMaskenname.Size = new System.Drawing.Size(57, 22);
             this.cbMaskenname.TabIndex = 21;
             // 
@@ -140,6 +144,7 @@ namespace Konfiguration {
             this.cbIcon.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
             this.cbIcon.Location = new System.Drawing.Point(196, 58);
             this.cbIcon.Name = "cbIcon";
+            this.cbIcon.CheckedChanged += new System.EventHandler(this.cbAnzeige_SelectedIndexChanged);
             this.cbIcon.Size = new System.Drawing.Size(57, 22);
             this.cbIcon.TabIndex = 19;
             // 
@@ -158,6 +163,7 @@ namespace Konfiguration {
             this.cbAnzeige.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
             this.cbAnzeige.Location = new System.Drawing.Point(196, 22);
             this.cbAnzeige.Name = "cbAnzeige";
+            this.cbAnzeige.CheckedChanged += new System.EventHandler(this.cbAnzeige_SelectedIndexChanged);
             this.cbAnzeige.Size = new System.Drawing.Size(57, 22);
             this.cbAnzeige.TabIndex = 17;
             // 
@@ -188,6 +194,7 @@ namespace Konfiguration {
             this.cbZeit.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
             this.cbZeit.Location = new System.Drawing.Point(196, 202);
             this.cbZeit.Name = "cbZeit";
+            this.cbZeit.CheckedChanged += new System.EventHandler(this.cbAnzeige_SelectedIndexChanged);
             this.cbZeit.Size = new System.Drawing.Size(57, 22);
             this.cbZeit.TabIndex = 33;
             // 

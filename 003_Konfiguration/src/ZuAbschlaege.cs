@@ -284,6 +284,9 @@ namespace Konfiguration
          }
          else if (grid.Cells[grid.ActiveRowIndex, 5].Text == "/fm" || grid.Cells[grid.ActiveRowIndex, 5].Text == "fix")
          {
+            cbPlusMinus.Enabled = true;
+            tbWert.Enabled = true;
+            cbBerechnung.Enabled = true;
             cbQuelle.Enabled = false;
             cbQuelle.SelectedIndex = 0;
          }

@@ -3,25 +3,18 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using Sense;
-using Intd.MoDe.BayWIS.WCFLatsch.CommonBusiness;
-using Intd.MoDe.BayWIS.WCFLatsch.CommonBusiness.DataStructs;
 using System.Globalization;
 using System.IO;
 using System.Text;
 using System.Xml;
 using System.Reflection;
-using System.Windows.Controls;
-using System.Windows.Controls.Primitives;
 using System.ComponentModel.Design;
 using System.Device.Location;
-using DotSpatial.Positioning;
+using TorveLin;
+using TorveLin.IO;
 using System.Drawing;
 using SkiaSharp;
 using System.Drawing.Imaging;
-using Esri.ArcGISRuntime.Geometry;
-using GeoViewer;
-using SkiaSharp.Views.WindowsForms;
-using WinSCP;
 
 namespace Rundholz
 {
@@ -341,6 +334,20 @@ namespace Rundholz
         public bool CheckDatum(int years, int anzahl)
         {
             return false;
+        }
+
+        public bool CheckDatum(int years)
+        {
+            return CheckDatum(years, 0);
+        }
+
+        /// <summary>
+        /// CALLANIX-Betrieb: Listen mit dem Netlogistik-Webservice (ini USEWEBSERVICE), Listennummer
+        /// aus der Nummerierung/HABNR, Benutzer als LISTE5, Vorbelegungen vom Server.
+        /// </summary>
+        public bool CALLANIX
+        {
+            get { return Globals.usewebservice; }
         }
 
         public void ProgrammBeenden()

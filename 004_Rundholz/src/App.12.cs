@@ -9,13 +9,13 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 
-using Rundholz.MySense;
-using static Rundholz.Konstanten;
 
 using Win32;
 using System.ServiceModel;
 using System.Device.Location;
-using DotSpatial.Positioning;
+using TorveLin;
+using TorveLin.Gps.Nmea;
+using TorveLin.IO;
 using System.Threading;
 
 namespace Rundholz
@@ -29,7 +29,7 @@ namespace Rundholz
         #region "Konfiguration und Datenbankauwahl" 
         /// <summary>
         /// GPS is started only outside BayWIS mode. Globals.bLocationSensor picks exactly one
-        /// source: the Windows location sensor or an NMEA device found by DotSpatial detection.
+        /// source: the Windows location sensor or an NMEA device found by TorveLin device detection.
         /// </summary>
         public void InitGps()
         {
@@ -59,18 +59,18 @@ namespace Rundholz
                     // fix.
                     GpsDevice.IsFixRequired = true;
                     GpsDevice.MaximumReconnectionAttempts = -1;
-                    GpsDevice.PositionReceived += new EventHandler<PositionEventArgs>(GpsDevice_PositionReceived);
+                    GpsDevice.PositionReceived += GpsDevice_PositionReceived;
 
                     Devices.AllowBluetoothConnections = true;
                     Devices.AllowSerialConnections = true;
                     // Exhaustive scanning probes every serial port. Together with the 60 second
                     // timeout, detection can take up to a minute before DeviceDetected fires or
                     // gives up.
-                    Devices.AllowExhaustiveSerialPortScanning = true;
-                    Devices.DeviceDetectionTimeout = TimeSpan.FromSeconds(60);
-                    Devices.DeviceDetected += new EventHandler<DeviceEventArgs>(Devices_DeviceDetected);
+                    Devices.IsExhaustiveDetectionEnabled = true;
+                    Devices.DetectionTimeout = TimeSpan.FromSeconds(60);
+                    Devices.DeviceDetected += Devices_DeviceDetected;
                     // Detection runs asynchronously. InitGps returns before any device is found.
-                    Devices.BeginDetection();
+                    Devices.Detect();
                 }
 
             }

@@ -7,8 +7,6 @@ using System.ServiceModel;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using DotSpatial.Positioning;
-using Esri.ArcGISRuntime.Controls;
 using Sense;
 using Microsoft.AppCenter;
 using Microsoft.AppCenter.Analytics;
@@ -877,7 +875,7 @@ namespace Rundholz
                 EnvironmentVariableTarget.Process);
 
             // Visual C++ 2015 prüfen
-            if (!File.Exists("vcruntime140.dll") && !File.Exists(@"C:\Windows\System32\vcruntime140.dll") &&
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT && !File.Exists("vcruntime140.dll") && !File.Exists(@"C:\Windows\System32\vcruntime140.dll") &&
                 !File.Exists("Dll\\vcruntime140.dll"))
                 MessageBox.Show(theApp.GetKonfigString("Allgemein",
                         "Installation 'Microsoft Visual C++ 2015 Redistributable (x86)' wird benötigt!"), apptext,
@@ -906,7 +904,7 @@ namespace Rundholz
                                                                       (os.Version.Major == 6 &&
                                                                        os.Version.Minor >= 2));
 
-            if (!IsWindows8OrNewer)
+            if (!IsWindows8OrNewer && os.Platform == PlatformID.Win32NT)
                 // Foto-OCX
                 if (Type.GetTypeFromProgID("VIDEOCAP.VideoCapCtrl.1") != null)
                     bFotoOcx = true;
@@ -1116,8 +1114,8 @@ namespace Rundholz
                 // Plain-text passwords from the settings file are saved encrypted in the
                 // configuration store. They are then cleared from the settings file only when the
                 // matching PasswortInHash value is exactly "1".
-                if (!string.IsNullOrWhiteSpace(ftpPassword)) WriteKonfig("FTPPWD", Crypt(ftpPassword));
-                if (!string.IsNullOrWhiteSpace(netlogistikPassword)) WriteKonfig("PWD", Crypt(netlogistikPassword));
+                if (!string.IsNullOrWhiteSpace(ftpPassword)) WriteKonfig("FTPPWD", Globals.Crypt(ftpPassword));
+                if (!string.IsNullOrWhiteSpace(netlogistikPassword)) WriteKonfig("PWD", Globals.Crypt(netlogistikPassword));
 
                 var strFileNameTemp = inidatei + ".tmp";
 
@@ -1147,8 +1145,8 @@ namespace Rundholz
             }
 
             // FTP Passwort entschlüsseln
-            ftpPassword = Decrypt(ReadKonfig("FTPPWD"));
-            netlogistikPassword = Decrypt(ReadKonfig("PWD"));
+            ftpPassword = Globals.Decrypt(ReadKonfig("FTPPWD"));
+            netlogistikPassword = Globals.Decrypt(ReadKonfig("PWD"));
 
             // Kopfdaten refresh
             dsKopfdaten.Reset();

@@ -11,45 +11,10 @@ using System.Drawing;
 using System.Text;
 using System.Threading;
 
-using DotSpatial.Positioning;
-
 namespace Rundholz
 {
-    public class App : Sense.ClassDbAppBase
+    public partial class App : Sense.ClassDbAppBase
     {
-        /// <summary>
-        /// Formhandles
-        /// </summary>
-
-        public FormInit formInit;
-        System.Windows.Forms.Timer timerGis;
-        System.Windows.Forms.Timer timerNoGis;
-
-        public NmeaInterpreter GpsDevice;
-
-        int iGisCount;
-
-        public bool bGpsDetected;
-
-        public int iTrial;
-
-        public bool bBenutzerfuerung;
-
-        public bool bVersionChange;
-
-        string[] strButtons;
-        string[] strColors;
-
-        public FormSelFile formSelFile;
-        public FormEinstellungen formEinstellungen;
-        public FormGeoViewer formGeoViewer;
-        public FormFom formFom;
-
-        public bool STORA;
-        public bool bBayWIS;
-        public bool bGeoViewerOrig;
-
-        int iVollbildOverride;
 
         private void ShowFirstForm()
         {

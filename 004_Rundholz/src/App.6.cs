@@ -8,12 +8,10 @@ namespace Rundholz
 
     using System.Security.Cryptography;
 
-    using DotSpatial.Positioning;
 
     using Resco.Controls.OutlookControls;
     using Resco.Controls.CommonControls;
     using Resco.Controls.SmartGrid;
-    using SkiaSharp.Views.Desktop;
     using SkiaSharp;
 
     using Sense;

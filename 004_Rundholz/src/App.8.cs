@@ -7,7 +7,6 @@ using System.Resources;
 using Microsoft.VisualBasic;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using Microsoft.AppCenter.Analytics;
 using Sense;
 
 namespace Rundholz

@@ -5,14 +5,10 @@ using System.Data.Common;
 using System.Data.OleDb;
 using System.IO;
 using System.Windows.Forms;
-using Rundholz.Dataset.KopfdatenDatasetTableAdapters;
 using System.ServiceModel;
 
 
-using DotSpatial.Positioning;
 using System.Threading;
-using Convert;
-using Intd.MoDe.BayWIS.WCFLatsch.CommonBusiness;
 
 namespace Rundholz
 {

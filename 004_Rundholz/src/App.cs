@@ -1,9 +1,5 @@
-using Convert;
-using Intd.MoDe.BayWIS.WCFLatsch.CommonBusiness.Contracts;
 using Rundholz.BayWIS_Ixrira_Proxy;
-using Rundholz.Triggerdata;
 using Sense;
-using Sense.AccessControl;
 using System;
 using System.Collections.Generic;
 using System.Device.Location;
@@ -31,6 +27,7 @@ namespace Rundholz
 		public const int SW_RESTORE = 9;
 		public const int SW_MINIMIZE = 6;
 		public FormInit formInit;
+		public FormFullMessage formFullMessage;
 		public GeoCoordinateWatcher watcher;
 		/// <summary>
 		/// Windows Forms timers raise Tick on the UI thread, so their handlers may touch controls
@@ -98,7 +95,7 @@ namespace Rundholz
 		public XmlNode node_kopfdaten_waldorte;
 		private static bool IsVerschiebeTastAktiv;
 		private static bool IsVerschiebeTastAktivError;
-		public DotSpatial.Positioning.NmeaInterpreter GpsDevice;
+		public TorveLin.Gps.Nmea.NmeaInterpreter GpsDevice;
 		public int m_iZDM;
 		private IngisLatschServiceContractClient _OServiceContractClient;
 		private static ServiceWrapper _OServiceWrapper;

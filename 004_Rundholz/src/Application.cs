@@ -2,9 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using Intd.ExceptionForms;
 using System.Xml;
-using Rundholz.GPS;
 
 
 namespace Rundholz

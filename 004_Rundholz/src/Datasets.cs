@@ -571,4 +571,159 @@ namespace Rundholz
         }
     }
 
+    /// <summary>
+    /// Höhenvermessung älterer Datenbanken (ALTG): ID_TYPE 2 = Polterzeile, ID_TYPE 1 = Höhe.
+    /// Die Tabelle wird gelöscht, sobald keine Liste sie mehr nutzt.
+    /// </summary>
+    public class HoehedatenDataset : ClassDbDataset
+    {
+        private ClassDbField[] hoehedaten_fields =
+                                    {
+                                       new ClassDbField("ID_FILE", ValidationType.INTEGER, 8, 0, 0),
+                                       new ClassDbField("ID_TYPE", ValidationType.INTEGER, 1, 0, 0),
+                                       new ClassDbField("LOS", ValidationType.INTEGER, 7, 0, 0),
+                                       new ClassDbField("POLTER", ValidationType.INTEGER, 7, 0, 0),
+                                       new ClassDbField("SEKTION", ValidationType.INTEGER, 3, 0, 0),
+                                       new ClassDbField("HOEHE", ValidationType.INTEGER, 3, 1, 0),
+                                       new ClassDbField("HA", ValidationType.STRING, 3, 0),
+                                       new ClassDbField("HS", ValidationType.STRING, 7, 0),
+                                       new ClassDbField("GKL", ValidationType.STRING, 3, 0),
+                                       new ClassDbField("KORREKTUR", ValidationType.INTEGER, 3, 0, 0),
+                                       new ClassDbField("DU_STAT", ValidationType.INTEGER, 1, 0,  4),
+                                       new ClassDbField("UUID", ValidationType.STRING, 38, 0) };
+
+        public HoehedatenDataset()
+        {
+            this.TableName = "Hoehedaten";
+            this.Fields = hoehedaten_fields;
+        }
+    }
+
+    /// <summary>
+    /// Sektionsvermessung: ID_TYPE 2 = Polterzeile, ID_TYPE 1 = Sektion (Teile A/B vorne/hinten).
+    /// Spalten wie die Umbauliste in CheckDb, dazu Frei1..3 und Preis.
+    /// </summary>
+    public class SektionsdatenDataset : ClassDbDataset
+    {
+        private ClassDbField[] sektionsdaten_fields =
+                                    {
+                                       new ClassDbField("ID_FILE", ValidationType.INTEGER, 8, 0, 0),
+                                       new ClassDbField("ID_TYPE", ValidationType.INTEGER, 1, 0, 0),
+                                       new ClassDbField("LOS", ValidationType.INTEGER, 7, 0, 0),
+                                       new ClassDbField("POLTER", ValidationType.INTEGER, 7, 0, 0),
+                                       new ClassDbField("SEKTION", ValidationType.INTEGER, 3, 0, 0),
+                                       new ClassDbField("TEIL", ValidationType.STRING, 10, 0),
+                                       new ClassDbField("HOEHE", ValidationType.INTEGER, 3, 1, 0),
+                                       new ClassDbField("AHL", ValidationType.INTEGER, 2, 2, 0),
+                                       new ClassDbField("LANG_v", ValidationType.INTEGER, 2, 1, 0),
+                                       new ClassDbField("LANG_h", ValidationType.INTEGER, 2, 1, 0),
+                                       new ClassDbField("SEKT_LANG", ValidationType.INTEGER, 2, 1, 0),
+                                       new ClassDbField("LANG_Av", ValidationType.INTEGER, 2, 1, 0),
+                                       new ClassDbField("LANG_Ah", ValidationType.INTEGER, 2, 1, 0),
+                                       new ClassDbField("LANG_A", ValidationType.INTEGER, 2, 1, 0),
+                                       new ClassDbField("LANG_Bv", ValidationType.INTEGER, 2, 1, 0),
+                                       new ClassDbField("LANG_Bh", ValidationType.INTEGER, 2, 1, 0),
+                                       new ClassDbField("LANG_B", ValidationType.INTEGER, 2, 1, 0),
+                                       new ClassDbField("HOHE_A", ValidationType.INTEGER, 3, 1, 0),
+                                       new ClassDbField("HOHE_B", ValidationType.INTEGER, 3, 1, 0),
+                                       new ClassDbField("VOL_A", ValidationType.INTEGER, 4, 2, 0),
+                                       new ClassDbField("VOL_B", ValidationType.INTEGER, 4, 2, 0),
+                                       new ClassDbField("VOL_C", ValidationType.INTEGER, 4, 2, 0),
+                                       new ClassDbField("VOL", ValidationType.INTEGER, 4, 2, 0),
+                                       new ClassDbField("RFakt", ValidationType.INTEGER, 1, 2, 0),
+                                       new ClassDbField("RM", ValidationType.INTEGER, 4, 2, 0),
+                                       new ClassDbField("UFakt", ValidationType.INTEGER, 1, 2, 0),
+                                       new ClassDbField("FM", ValidationType.INTEGER, 4, 2, 0),
+                                       new ClassDbField("HA", ValidationType.STRING, 3, 0),
+                                       new ClassDbField("HA2", ValidationType.STRING, 3, 0),
+                                       new ClassDbField("HA3", ValidationType.STRING, 3, 0),
+                                       new ClassDbField("HA_Proz", ValidationType.INTEGER, 3, 0, 0),
+                                       new ClassDbField("HA2_Proz", ValidationType.INTEGER, 3, 0, 0),
+                                       new ClassDbField("HA3_Proz", ValidationType.INTEGER, 3, 0, 0),
+                                       new ClassDbField("HS", ValidationType.STRING, 7, 0),
+                                       new ClassDbField("GKL", ValidationType.STRING, 3, 0),
+                                       new ClassDbField("GKL2", ValidationType.STRING, 3, 0),
+                                       new ClassDbField("GKL3", ValidationType.STRING, 3, 0),
+                                       new ClassDbField("GKL_Proz", ValidationType.INTEGER, 3, 0, 0),
+                                       new ClassDbField("GKL2_Proz", ValidationType.INTEGER, 3, 0, 0),
+                                       new ClassDbField("GKL3_Proz", ValidationType.INTEGER, 3, 0, 0),
+                                       new ClassDbField("STKL", ValidationType.STRING, 3, 0),
+                                       new ClassDbField("ENTR", ValidationType.STRING, 3, 0),
+                                       new ClassDbField("STUECK", ValidationType.INTEGER, 5, 0, 0),
+                                       new ClassDbField("PROZENT", ValidationType.INTEGER, 3, 0, 0),
+                                       new ClassDbField("Kal", ValidationType.STRING, 2, 0),
+                                       new ClassDbField("Nutz", ValidationType.STRING, 2, 0),
+                                       new ClassDbField("Bemerk", ValidationType.STRING, 40, 0),
+                                       new ClassDbField("Frei1", ValidationType.STRING, 10, 0),
+                                       new ClassDbField("Frei2", ValidationType.STRING, 10, 0),
+                                       new ClassDbField("Frei3", ValidationType.STRING, 10, 0),
+                                       new ClassDbField("Preis", ValidationType.INTEGER, 10, 2, 0),
+                                       new ClassDbField("WO_ID", ValidationType.INTEGER, 3, 0, 0),
+                                       new ClassDbField("HS_HAUPT", ValidationType.STRING, 3, 0),
+                                       new ClassDbField("Einht_RM", ValidationType.STRING, 3, 0),
+                                       new ClassDbField("LONGITUDE", ValidationType.STRING, 11, 0),
+                                       new ClassDbField("LATITUDE", ValidationType.STRING, 11, 0),
+                                       new ClassDbField("DU_STAT", ValidationType.INTEGER, 1, 0,  4),
+                                       new ClassDbField("UUID", ValidationType.STRING, 38, 0) };
+
+        public SektionsdatenDataset()
+        {
+            this.TableName = "Sektionsdaten";
+            this.Fields = sektionsdaten_fields;
+        }
+    }
+
+    /// <summary>
+    /// Preise je Holzart/Sorte/Güteklasse/Stärkeklasse einer Liste (bis Layout 0018 Tabelle "Preise").
+    /// </summary>
+    public class PreisdatenDataset : ClassDbDataset
+    {
+        private ClassDbField[] preisdaten_fields =
+                                    {
+                                       new ClassDbField("ID_FILE", ValidationType.INTEGER, 8, 0, 0),
+                                       new ClassDbField("HA", ValidationType.STRING, 3, 0),
+                                       new ClassDbField("HS", ValidationType.STRING, 7, 0),
+                                       new ClassDbField("GKL", ValidationType.STRING, 3, 0),
+                                       new ClassDbField("STKL", ValidationType.STRING, 3, 0),
+                                       new ClassDbField("Preis", ValidationType.INTEGER, 10, 2, 0),
+                                       new ClassDbField("Einheit", ValidationType.STRING, 3, 0),
+                                       new ClassDbField("STUECK", ValidationType.INTEGER, 5, 0, 0),
+                                       new ClassDbField("VOL", ValidationType.INTEGER, 4, 2, 0),
+                                       new ClassDbField("FM", ValidationType.INTEGER, 4, 2, 0),
+                                       new ClassDbField("RM", ValidationType.INTEGER, 4, 2, 0),
+                                       new ClassDbField("PREIS_GES", ValidationType.INTEGER, 10, 2, 0),
+                                       new ClassDbField("SORT_STAT", ValidationType.INTEGER, 1, 0, 0),
+                                       new ClassDbField("DU_STAT", ValidationType.INTEGER, 1, 0,  4),
+                                       new ClassDbField("UUID", ValidationType.STRING, 38, 0) };
+
+        public PreisdatenDataset()
+        {
+            this.TableName = "Preisdaten";
+            this.Fields = preisdaten_fields;
+        }
+    }
+
+    /// <summary>
+    /// Geoobjekte einer Liste (Punkte/Linien aus der Karte), übertragen als GEO_INFO.
+    /// </summary>
+    public class GeoobjekteDataset : ClassDbDataset
+    {
+        private ClassDbField[] geoobjekte_fields =
+                                    {
+                                       new ClassDbField("ID_FILE", ValidationType.INTEGER, 8, 0, 0),
+                                       new ClassDbField("LOS", ValidationType.INTEGER, 7, 0, 0),
+                                       new ClassDbField("POLTER", ValidationType.INTEGER, 7, 0, 0),
+                                       new ClassDbField("TYP", ValidationType.STRING, 20, 0),
+                                       new ClassDbField("NAME", ValidationType.STRING, 40, 0),
+                                       new ClassDbField("GEOMETRIE", ValidationType.STRING, 4000, 0),
+                                       new ClassDbField("DU_STAT", ValidationType.INTEGER, 1, 0,  4),
+                                       new ClassDbField("UUID", ValidationType.STRING, 38, 0) };
+
+        public GeoobjekteDataset()
+        {
+            this.TableName = "Geoobjekte";
+            this.Fields = geoobjekte_fields;
+        }
+    }
+
 }

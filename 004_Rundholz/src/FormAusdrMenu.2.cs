@@ -1438,10 +1438,10 @@ namespace Rundholz
 														else iFormCenterTextStyle = 0;
 														if (strVal == "POLTER") strPrintSummePolter = nodelist[iField].SelectSingleNode("UeberText").InnerText.TrimEnd(':') + " " + Globals.theApp.dsPolterdaten.Field(strVal).GetNoSpacesValue();
 
-														ClassDbField dbField = new ClassDbField(strVal, ValidationType.TypeInt, 7, 0, 2);
+														ClassDbField dbField = new ClassDbField(strVal, Sense.ValidationType.TypeInt, 7, 0, 2);
 														if (strVal == "GPS-Länge(CH)" || strVal == "GPS-Breite(CH)")
 														{
-															dbField = new ClassDbField(strVal, ValidationType.TypeInt, 7, 0, 2);
+															dbField = new ClassDbField(strVal, Sense.ValidationType.TypeInt, 7, 0, 2);
 
 															string strGPSLatLong = Globals.theApp.dsPolterdaten.Field("LATITUDE").GetFormatedValue();
 															// The formatted coordinate is read at fixed
@@ -1476,7 +1476,7 @@ namespace Rundholz
 														// GPS Dezimalgrad-Informationen
 														else if (strVal == "GPS-Länge(DG)")
 														{
-															dbField = new ClassDbField(strVal, ValidationType.TypeInt, 2, 6, 2);
+															dbField = new ClassDbField(strVal, Sense.ValidationType.TypeInt, 2, 6, 2);
 															if (!Globals.theApp.dsPolterdaten.Field("LONGITUDE").IsEmpty)
 															{
 																string strGPSLatLong = Globals.theApp.dsPolterdaten.Field("LONGITUDE").GetFormatedValue();
@@ -1491,7 +1491,7 @@ namespace Rundholz
 														}
 														else if (strVal == "GPS-Breite(DG)")
 														{
-															dbField = new ClassDbField(strVal, ValidationType.TypeInt, 2, 6, 2);
+															dbField = new ClassDbField(strVal, Sense.ValidationType.TypeInt, 2, 6, 2);
 															if (!Globals.theApp.dsPolterdaten.Field("LATITUDE").IsEmpty)
 															{
 																string strGPSLatLong = Globals.theApp.dsPolterdaten.Field("LATITUDE").GetFormatedValue();
@@ -2492,7 +2492,7 @@ namespace Rundholz
 
 					if (iType == 3)
 					{
-						Globals.theApp.dsHolzdaten.ExecSql("select sum(STUECK_GES) as STK, HA, HS, GKL, STKL, sum(0) as RM, sum(FM_GES) as FM from " + Globals.theApp.dsManteldaten.TableName + " where ID_FILE = " + Globals.theApp.id_File + " and ID_TYPE = 2" + Globals.theApp.formEvalDisp.strWhereHoehe + " group by HA, HS, GKL, STKL order by HA, HS, GKL, STKL");
+						Globals.theApp.dsHolzdaten.ExecSql("select sum(STUECK_GES) as STK, HA, HS, GKL, STKL, sum(0) as RM, sum(FM_GES) as FM from " + Globals.theApp.dsManteldaten.TableName + " where ID_FILE = " + Globals.theApp.id_File + " and ID_TYPE = 2" + Globals.theApp.formEvalDisp.strWhereMantel + " group by HA, HS, GKL, STKL order by HA, HS, GKL, STKL");
 					}
 
 					if (iType == 4)

@@ -403,7 +403,7 @@ namespace Rundholz
 					+ " group by HA, HS, GKL, STKL, Einht_RM order by HA, HS, GKL, STKL, Einht_RM");				
 				if(iType == 3) theApp.dsHolzdaten.ExecSql("select sum(STUECK_GES) as STK, HA, HS, GKL, STKL, sum(0) as RM, sum(FM_GES) as FM from " 
 					+ theApp.dsManteldaten.TableName + " where ID_FILE = " + theApp.id_File 
-					+ " and ID_TYPE = 2" + theApp.formEvalDisp.strWhereHoehe
+					+ " and ID_TYPE = 2" + theApp.formEvalDisp.strWhereMantel
 					+ " group by HA, HS, GKL, STKL order by HA, HS, GKL, STKL");
 				if(iType == 4) theApp.dsHolzdaten.ExecSql("select sum(STUECK) as STK, HA, HS, GKL, STKL, Einht_RM, sum(RM) as RM, sum(FM) as FM from " 
 					+ theApp.dsSektionsdaten.TableName + " where ID_FILE = " + theApp.id_File 

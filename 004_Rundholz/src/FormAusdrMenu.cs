@@ -8,6 +8,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
+using Color = System.Drawing.Color;
 
 namespace Rundholz
 {

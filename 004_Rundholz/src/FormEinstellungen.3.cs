@@ -624,11 +624,11 @@ namespace Rundholz
                   iconForm.BackgroundImage = Globals.theApp.bmpPrinter;
                   // Each line gets its own field object, so the five lines do not share a value.
                   // Lines 4 and 5 stay hidden for the closing text.
-                  ClassDbField w1 = new ClassDbField("Zeile1", ValidationType.Arbitrary, 100, 0);
-                  ClassDbField w2 = new ClassDbField("Zeile1", ValidationType.Arbitrary, 100, 0);
-                  ClassDbField w3 = new ClassDbField("Zeile1", ValidationType.Arbitrary, 100, 0);
-                  ClassDbField w4 = new ClassDbField("Zeile1", ValidationType.Arbitrary, 100, 0);
-                  ClassDbField w5 = new ClassDbField("Zeile1", ValidationType.Arbitrary, 100, 0);
+                  ClassDbField w1 = new ClassDbField("Zeile1", Sense.ValidationType.Arbitrary, 100, 0);
+                  ClassDbField w2 = new ClassDbField("Zeile1", Sense.ValidationType.Arbitrary, 100, 0);
+                  ClassDbField w3 = new ClassDbField("Zeile1", Sense.ValidationType.Arbitrary, 100, 0);
+                  ClassDbField w4 = new ClassDbField("Zeile1", Sense.ValidationType.Arbitrary, 100, 0);
+                  ClassDbField w5 = new ClassDbField("Zeile1", Sense.ValidationType.Arbitrary, 100, 0);
                   tbZeile1.DbField = w1;
                   tbZeile2.DbField = w2;
                   tbZeile3.DbField = w3;

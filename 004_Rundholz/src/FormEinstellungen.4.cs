@@ -1,20 +1,14 @@
-using CamControl;
-using Camera_Win;
 using GeoViewer;
 using Microsoft.VisualBasic;
 using System;
 using System.Runtime.InteropServices.ComTypes;
 using System.Threading.Tasks;
-using Rundholz.Common;
-using Resco.Data.SQLite;
 using System.Collections.Generic;
 using Sense;
 using System.ComponentModel;
 using System.Windows.Forms;
 using UwpCapture;
-using Windows.Media;
 using Windows.Media.Capture.Frames;
-using Windows.UI.Xaml.Media.Imaging;
 using Camera_NET;
 using DirectShowLib;
 

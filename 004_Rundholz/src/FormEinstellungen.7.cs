@@ -7,7 +7,7 @@ using System.Device.Location;
 using System.Windows.Forms;
 
 using Sense;
-using DotSpatial.Positioning;
+using ClassApp = Rundholz.App;
 
 namespace Rundholz
 {

@@ -6,6 +6,7 @@ using Resco.Controls.SmartGrid;
 using Sense;
 using System.Data;
 using System.Drawing;
+using Style = Resco.Controls.SmartGrid.Style;
 
 namespace Rundholz
 {

@@ -343,7 +343,7 @@ namespace Rundholz
                 if (!Globals.bLocationSensor)
                 {
                     if (Globals.theApp.bGpsDetected)
-                        if (!Globals.theApp.GpsDevice.IsRunning)
+                        if (Globals.theApp.GpsDevice.State != TorveLin.Gps.ExecutionState.Running)
                         {
                             try
                             {
@@ -372,7 +372,7 @@ namespace Rundholz
                 if (!Globals.bLocationSensor)
                 {
                     if (Globals.theApp.bGpsDetected)
-                        if (Globals.theApp.GpsDevice.IsRunning)
+                        if (Globals.theApp.GpsDevice.State == TorveLin.Gps.ExecutionState.Running)
                             Globals.theApp.GpsDevice.Stop();
                     // In on-demand mode, the port is opened and closed once at this point.
                     try  //hier dumme Verbindung zum GPS-Port erstellen, da ja Holznummer eingibt, da wird schon der GPS-Puffer befüllt ohne Wissen der Holzler
@@ -399,7 +399,7 @@ namespace Rundholz
                 if (!Globals.bLocationSensor)
                 {
                     if (Globals.theApp.bGpsDetected)
-                        if (Globals.theApp.GpsDevice.IsRunning)
+                        if (Globals.theApp.GpsDevice.State == TorveLin.Gps.ExecutionState.Running)
                             Globals.theApp.GpsDevice.Stop();
                 }
             }

@@ -704,7 +704,7 @@ namespace Rundholz
                             {
                                 key = (string)rkOption.GetValue("LIC3");
                                 Days = int.Parse((string)rkOption.GetValue("LIC0"));
-                                dtd = int.Parse((string)rkOption.GetValue("LIC1"));
+                                dtd = long.Parse((string)rkOption.GetValue("LIC1"));
                             }
                             catch
                             {

@@ -13,8 +13,6 @@ using Camera_NET;
 using AxVIDEOCAPLib;
 using Windows.Media.Capture;
 using Windows.Media.MediaProperties;
-using System.Windows.Controls;
-using Windows.Storage;
 using Windows.Storage.Streams;
 using System.IO;
 
@@ -42,13 +40,33 @@ namespace Rundholz
 
 		private string filenamefoto;
 
-		private System.Windows.Forms.Integration.ElementHost uwpPreview;
+		/// <summary>
+		/// WPF-/WinRT-Objekte der Kameravorschau (nur Windows 8 und neuer). Sie liegen in einer
+		/// eigenen Klasse, damit FormFoto auch ohne diese Bibliotheken (Mono) geladen wird.
+		/// </summary>
+		private class UwpVorschau
+		{
+			public System.Windows.Forms.Integration.ElementHost uwpPreview;
 
-		private MediaCapture mediaCapture;
+			public MediaCapture mediaCapture;
 
-		private MediaCaptureWPF.CapturePreview capturePreview;
+			public MediaCaptureWPF.CapturePreview capturePreview;
 
-		private System.Windows.Controls.Image wpfImage;
+			public System.Windows.Controls.Image wpfImage;
+
+			public void Anlegen(Control form)
+			{
+				this.uwpPreview = new System.Windows.Forms.Integration.ElementHost();
+				form.Controls.Add(this.uwpPreview);
+			}
+
+			public void Verbergen()
+			{
+				this.uwpPreview.Visible = false;
+			}
+		}
+
+		private UwpVorschau uwp;
 
 		private AxVideoCap ocxvideo;
 
@@ -81,8 +99,8 @@ namespace Rundholz
 			this.timer1.Enabled = false;
 			if (Globals.theApp.IsWindows8OrNewer)
 			{
-				this.uwpPreview = new System.Windows.Forms.Integration.ElementHost();
-				base.Controls.Add(this.uwpPreview);
+				this.uwp = new UwpVorschau();
+				this.uwp.Anlegen(this);
 				return;
 			}
 			if (Globals.theApp.bFotoOcx)
@@ -145,7 +163,7 @@ namespace Rundholz
 			base.InitDialog();
 			if (Globals.theApp.IsWindows8OrNewer)
 			{
-				this.uwpPreview.Visible = false;
+				this.uwp.Verbergen();
 			}
 			else if (Globals.theApp.bFotoOcx)
 			{
@@ -269,7 +287,7 @@ namespace Rundholz
 		{
 			try
 			{
-				this.mediaCapture = new MediaCapture();
+				this.uwp.mediaCapture = new MediaCapture();
 				string deviceid = "";
 				DeviceInformationCollection deviceInfoCollection = await DeviceInformation.FindAllAsync(DeviceClass.VideoCapture);
 				int i = 0;
@@ -292,13 +310,13 @@ namespace Rundholz
 				MediaCaptureInitializationSettings initSettings = new MediaCaptureInitializationSettings();
 				initSettings.StreamingCaptureMode = StreamingCaptureMode.Video;
 				initSettings.VideoDeviceId = deviceid;
-				await this.mediaCapture.InitializeAsync(initSettings);
+				await this.uwp.mediaCapture.InitializeAsync(initSettings);
 				int rid = -1;
 				int ridMax = -1;
 				long maxX = 0L;
 				int maxWidth = 0;
 				int maxHeight = 0;
-				IReadOnlyList<IMediaEncodingProperties> res = this.mediaCapture.VideoDeviceController.GetAvailableMediaStreamProperties(MediaStreamType.Photo);
+				IReadOnlyList<IMediaEncodingProperties> res = this.uwp.mediaCapture.VideoDeviceController.GetAvailableMediaStreamProperties(MediaStreamType.Photo);
 				for (int j = 0; j < res.Count; j++)
 				{
 					IMediaEncodingProperties r = res[j];
@@ -344,11 +362,11 @@ namespace Rundholz
 					ratio = 1f / ratio;
 				}
 				this.SetPreviewWindowSize(ratio);
-				this.uwpPreview.Bounds = this.pictureBoxDisplay.Bounds;
-				this.uwpPreview.Visible = true;
+				this.uwp.uwpPreview.Bounds = this.pictureBoxDisplay.Bounds;
+				this.uwp.uwpPreview.Visible = true;
 				this.pictureBoxDisplay.Visible = false;
 				bool found = false;
-				res = this.mediaCapture.VideoDeviceController.GetAvailableMediaStreamProperties(MediaStreamType.VideoPreview);
+				res = this.uwp.mediaCapture.VideoDeviceController.GetAvailableMediaStreamProperties(MediaStreamType.VideoPreview);
 				// Two passes over the preview formats. The first also requires the configured
 				// frame rate. The second accepts any rate at the same size and MJPG. If neither
 				// finds a format, the device default stays in effect.
@@ -375,7 +393,7 @@ namespace Rundholz
 						if (width == Globals.theApp.iFotoWidth && height == Globals.theApp.iFotoHeight && (framerate == base.theApp.ConvertToInt(Globals.theApp.strFotoFramerate) || k == 1) && res[(int)n].Subtype == "MJPG")
 						{
 							found = true;
-							await this.mediaCapture.VideoDeviceController.SetMediaStreamPropertiesAsync(MediaStreamType.VideoPreview, res[(int)n]);
+							await this.uwp.mediaCapture.VideoDeviceController.SetMediaStreamPropertiesAsync(MediaStreamType.VideoPreview, res[(int)n]);
 							break;
 						}
 					}
@@ -384,11 +402,11 @@ namespace Rundholz
 						break;
 					}
 				}
-				this.capturePreview = new MediaCaptureWPF.CapturePreview(this.mediaCapture);
-				this.wpfImage = new System.Windows.Controls.Image();
-				this.wpfImage.Source = this.capturePreview;
-				this.uwpPreview.Child = this.wpfImage;
-				await this.capturePreview.StartAsync();
+				this.uwp.capturePreview = new MediaCaptureWPF.CapturePreview(this.uwp.mediaCapture);
+				this.uwp.wpfImage = new System.Windows.Controls.Image();
+				this.uwp.wpfImage.Source = this.uwp.capturePreview;
+				this.uwp.uwpPreview.Child = this.uwp.wpfImage;
+				await this.uwp.capturePreview.StartAsync();
 			}
 			catch (System.Exception)
 			{
@@ -547,16 +565,16 @@ namespace Rundholz
 		{
 			try
 			{
-				await this.capturePreview.StopAsync();
-				this.mediaCapture.Dispose();
-				this.capturePreview = null;
+				await this.uwp.capturePreview.StopAsync();
+				this.uwp.mediaCapture.Dispose();
+				this.uwp.capturePreview = null;
 				GC.Collect();
 				GC.WaitForFullGCComplete();
 			}
 			catch
 			{
 			}
-			this.uwpPreview.Visible = false;
+			this.uwp.uwpPreview.Visible = false;
 		}
 
 		/// <summary>
@@ -597,7 +615,7 @@ namespace Rundholz
 			using (InMemoryRandomAccessStream stream = new InMemoryRandomAccessStream())
 			{
 				// Take the photo and store it in the in-memory stream
-				await this.mediaCapture.CapturePhotoToStreamAsync(encProps, stream);
+				await this.uwp.mediaCapture.CapturePhotoToStreamAsync(encProps, stream);
 				var dotNetStream = stream.AsStream();
 				String tmpfile = Path.Combine(Globals.temppath, "foto.bmp");
 				using (var fileStream = File.Create(tmpfile))

@@ -2,7 +2,8 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Device.Location;
-using DotSpatial.Positioning;
+using TorveLin;
+using TorveLin.IO;
 using System.Globalization;
 using Sense;
 

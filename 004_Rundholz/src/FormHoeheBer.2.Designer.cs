@@ -5,7 +5,6 @@ using Resco.Controls.CommonControls;
 using Resco.Controls.OutlookControls;
 using Resco.Controls.SmartGrid;
 using Sense;
-using DotSpatial.Positioning;
 using MessageBox = System.Windows.Forms.MessageBox;
 
 namespace Rundholz {

@@ -62,7 +62,7 @@ namespace Rundholz
 							base.Field("WO_ID").lVal = Globals.theApp.id_Waldort;
 						}
 						SetWaldort();
-						ShowFocused(bShow: true);
+						ShowFocused(true);
 						return;
 					}
 				}
@@ -377,7 +377,7 @@ namespace Rundholz
 				{
 					id_Seite = 1;
 				}
-				ShowFocused(bShow: true);
+				ShowFocused(true);
 				ShowPage();
 				ChangeHSGruppe();
 				// Both keyboard sets are filled every time, whichever mode is active, so switching
@@ -445,7 +445,7 @@ namespace Rundholz
 		{
 			if (lastfield == "Waldort")
 			{
-				ShowFocused(bShow: true);
+				ShowFocused(true);
 				btWoWahl_Click(null, null);
 			}
 			// GPS capture starts once per visit when a coordinate field is entered. bGpsEingabe

@@ -1,17 +1,12 @@
-using Microsoft.AppCenter.Analytics;
-using Microsoft.AppCenter.Crashes;
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
 using Resco.Controls.OutlookControls;
-using DotSpatial.Positioning;
 using Resco.Controls.SmartGrid;
 using SkiaSharp;
-using Resco.Drawing;
 using System.Collections.Generic;
-using System.Device.Location;
 
 namespace Rundholz
 {
@@ -621,6 +616,16 @@ namespace Rundholz
 			tbPOLTER.SetValue(Globals.theApp.m_lNextPol());
 			Calc("POLTER");
 			tbPOLTER.AfterInput();
+		}
+
+        /// <summary>
+        /// Setzt eine neue Losnummer (höchstes Los + 1)
+        /// </summary>
+        private void btLosPlus_Click(object sender, EventArgs e)
+		{
+			tbLOS.SetValue(Globals.theApp.m_lNextLos());
+			Calc("LOS");
+			tbLOS.AfterInput();
 		}
         #endregion
 	}

@@ -1,10 +1,8 @@
 using System;
 using System.Windows.Forms;
+using System.Xml;
 using Resco.Controls.SmartGrid;
 using Sense;
-using Sense.SharedClasses;
-using Convert;
-using DotSpatial.Positioning;
 using Microsoft.VisualBasic;
 
 
@@ -984,6 +982,43 @@ namespace Rundholz
                     Globals.SaveXml();
                 }
             }
+        }
+
+        private void btFavGklDel_Click(object sender, EventArgs e)
+        {
+            if (Globals.theApp.ShowMessageYesNo(Globals.theApp.GetKonfigString("Holzdaten", "Favoriten zurück setzen?"),
+                Globals.theApp.GetKonfigString("Allgemein", "OK"),
+                Globals.theApp.GetKonfigString("Allgemein", "Abbruch")) == DialogResult.Yes)
+                FavoritenLoeschen("_Gkl");
+        }
+
+        /// <summary>
+        /// Rücktaste oder Entf im Favoritenfeld setzt nach Rückfrage alle drei Favoritengruppen
+        /// (Holzart, Hauptsorte, Klasse) der aktuellen Erfassungsart zurück.
+        /// </summary>
+        private void tbFav_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
+        {
+            if (e.KeyCode == Keys.Back || e.KeyCode == Keys.Delete)
+                if (Globals.theApp.ShowMessageYesNo(Globals.theApp.GetKonfigString("Holzdaten", "Favoriten zurück setzen?"), Globals.theApp.GetKonfigString("Allgemein", "OK"), Globals.theApp.GetKonfigString("Allgemein", "Abbruch")) == DialogResult.Yes)
+                    FavoritenLoeschen("_HA", "_HS", "_Gkl");
+        }
+
+        /// <summary>
+        /// Entfernt die Favoritenknoten Rund_xx bzw. Schicht_xx, baut die Tastatur neu auf und speichert.
+        /// </summary>
+        private void FavoritenLoeschen(params string[] gruppen)
+        {
+            XmlNode node_fav = Globals.node_konfig.SelectSingleNode("Favoriten");
+            if (node_fav == null) return;
+            foreach (string gruppe in gruppen)
+            {
+                XmlNode node = node_fav.SelectSingleNode((idType == 1 ? "Rund" : "Schicht") + gruppe);
+                if (node == null) continue;
+                node_fav.RemoveChild(node);
+                if (idType == 1) Globals.theApp.FillFav(1, Globals.theApp.keyboards.keyb_rundfav, this);
+                if (idType == 2) Globals.theApp.FillFav(2, Globals.theApp.keyboards.keyb_schichtfav, this);
+            }
+            Globals.SaveXml();
         }
 
         #endregion

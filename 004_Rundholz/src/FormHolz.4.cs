@@ -5,9 +5,6 @@ using System.IO;
 using System.Windows.Forms;
 using System.Xml;
 using Sense;
-using Microsoft.AppCenter;
-using Microsoft.AppCenter.Analytics;
-using Microsoft.AppCenter.Crashes;
 using Microsoft.VisualBasic;
 
 
@@ -1287,6 +1284,44 @@ namespace Rundholz
 					}
 				}
 			}
+		}
+
+		/// <summary>
+		/// Sucht den Umrechnungsfaktor UFakt für Schichtholz: zuerst bei der Holzsorte (Gruppe
+		/// "Schicht") nach HS, sonst bei der Holzart nach HA; Entr leer gilt für jede ENTR, AHL
+		/// von/bis einschließlich. Ohne Treffer bleibt UFakt unverändert (wie FormPolter).
+		/// </summary>
+		private void FindUmrFaktor()
+		{
+			XmlNode node_holz = Globals.node_konfig.SelectSingleNode("Daten").SelectSingleNode("Holzdaten");
+			bool faktorgefunden = false;
+			//Holzsortenumrechnungsfaktoren auslesen
+			foreach (XmlNode hs in node_holz.SelectSingleNode("Holzsorten").SelectNodes("Holzsorte"))
+				if (hs.SelectSingleNode("Name").InnerText == Field("HS").GetNoSpacesValue() && hs.SelectSingleNode("Gruppe").InnerText.Contains("Schicht"))
+					faktorgefunden |= SetUmrFaktor(hs);
+			//Holzartumrechnungsfaktoren auslesen falls keine passenden Holzsortenfaktoren gefunden wurden
+			if (!faktorgefunden && node_holz.SelectSingleNode("Holzarten") != null)
+				foreach (XmlNode ha in node_holz.SelectSingleNode("Holzarten").SelectNodes("Holzart"))
+					if (ha.SelectSingleNode("Name").InnerText == Field("HA").GetNoSpacesValue())
+						SetUmrFaktor(ha);
+		}
+
+		/// <summary>
+		/// Übernimmt den ersten passenden Faktor aus UmrFaktoren/UmrFakt des Knotens in tbUFakt.
+		/// </summary>
+		private bool SetUmrFaktor(XmlNode node)
+		{
+			if (node.SelectSingleNode("UmrFaktoren") == null) return false;
+			long lAHL = Globals.theApp.ConvertToLong(Field("AHL").lVal);
+			foreach (XmlNode uf in node.SelectSingleNode("UmrFaktoren").SelectNodes("UmrFakt"))
+				if ((uf.SelectSingleNode("Entr").InnerText == "" || Field("ENTR").GetNoSpacesValue() == uf.SelectSingleNode("Entr").InnerText) &&
+					lAHL >= Globals.theApp.ConvertToInt(uf.SelectSingleNode("AHLvon").InnerText.Replace(",", "").Replace(".", "")) &&
+					lAHL <= Globals.theApp.ConvertToInt(uf.SelectSingleNode("AHLbis").InnerText.Replace(",", "").Replace(".", "")))
+				{
+					tbUFakt.SetValue(Globals.theApp.ConvertToLong(uf.SelectSingleNode("Wert").InnerText.Replace(",", "").Replace(".", "")));
+					return true;
+				}
+			return false;
 		}
 	}
 }

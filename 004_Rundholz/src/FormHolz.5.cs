@@ -2,11 +2,9 @@
 
 #region Using Directives
 
-using System.Device.Location;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using ReadWriteCsv;
 using Sense;
 
 #endregion Using Directives
@@ -132,7 +130,7 @@ namespace Rundholz
 
             //fill favoriten
             if (idType == 1) Globals.theApp.FillFav(1, Globals.theApp.keyboards.keyb_rundfav, this);
-            if (idType == 2) Globals.theApp.FillFav(2, Globals.theApp.keyboards.keyb_rundfav, this);
+            if (idType == 2) Globals.theApp.FillFav(2, Globals.theApp.keyboards.keyb_schichtfav, this);
 
             //zunaechst der Rundholzkeyboard
             Globals.theApp.FillHauptKb("tbGKL", Globals.tcGKL_Haupt, Globals.theApp.keyboards.keyb_rund, this);

@@ -1,27 +1,13 @@
-using MF_ToolBox;
 using System;
 using System.Data;
+using System.Xml;
 using System.Threading;
 using System.Windows.Forms;
 
 namespace Rundholz
 {
-	public class FormHolz:Sense.FormDb
+	public partial class FormHolz:Sense.FormDb
 	{
-		public int idType;
-		private int iCounter;
-
-		private int iSummeIndex;
-		public Sense.TextBoxDb tbPOLTER;
-		Sense.TextBoxDb tbLONGITUDE;
-		Sense.TextBoxDb tbLATITUDE;
-		public Sense.MyLabel lbSuchen;
-		public Sense.MyLabel lbZehner;
-
-		private bool bKlst;
-		private bool bKlstManu;
-		public bool bSuche;
-		public bool bFavoriten;
 		public override void btEnter_Click(object sender, EventArgs e)
 		{
 			if (bFavoriten)
@@ -723,6 +709,74 @@ namespace Rundholz
 					}
 				}
 			}
+		}
+
+		/// <summary>
+		/// Automatische Datensicherung während der Erfassung (1 = alle 50 Sätze, 2 = vor dem
+		/// Klammerstamm); nur wenn die automatische Datensicherung eingeschaltet ist.
+		/// </summary>
+		private void AutoBackup(int iArt)
+		{
+			if (!Globals.theApp.bAutoBackup) return;
+			Globals.WriteLog(idType.ToString() + " AutoBackup " + iArt.ToString());
+			DatenSichern(true, idType == 1 ? "_Auto_RH" : "_Auto_SH");
+		}
+
+		private void btDatensicherung_Click(object sender, EventArgs e)
+		{
+			if (Globals.theApp.ShowMessageYesNo2(Globals.theApp.GetKonfigString("Einstellungen", "Manuelle Datensicherung durchführen?"),
+				Globals.theApp.GetKonfigString("Allgemein", "OK"),
+				Globals.theApp.GetKonfigString("Allgemein", "Abbruch")) == DialogResult.Yes)
+				DatenSichern(false, "");
+		}
+
+		/// <summary>
+		/// Sichert die Datenbank; da App.Sichern die Verbindung neu aufbaut, werden die Datensätze
+		/// der Maske danach mit ihren Filtern neu geladen und die Satzzeiger wiederhergestellt.
+		/// </summary>
+		private void DatenSichern(bool bAuto, string strType)
+		{
+			int i = Globals.theApp.dsKopfdaten.Index;
+			int i1 = Globals.theApp.dsPolterdaten.Index;
+			int i2 = Globals.theApp.dsLosdaten.Index;
+			int i3 = Globals.theApp.dsWaldortdaten.Index;
+			int i4 = Globals.theApp.dsVorbeldaten.Index;
+			int i5 = Globals.theApp.dsNFdaten.Index;
+			int i6 = Dataset.Index;
+
+			Globals.theApp.Sichern(bAuto, strType);
+
+			Globals.theApp.dsPolterdaten.Reset("ID_FILE = " + Globals.theApp.id_File.ToString());
+			Globals.theApp.dsLosdaten.Reset("ID_FILE = " + Globals.theApp.id_File.ToString());
+			Globals.theApp.dsWaldortdaten.Reset("ID_FILE = " + Globals.theApp.id_File.ToString());
+			Globals.theApp.dsNFdaten.Reset("ID_FILE = " + Globals.theApp.id_File.ToString());
+			Globals.theApp.dsVorbeldaten.Reset("(ID_FILE = -1 OR ID_FILE = " + Globals.theApp.id_File.ToString() + ") AND ID_TYPE = " + idType.ToString());
+			Dataset.Reset("ID_FILE = " + Globals.theApp.id_File.ToString() + " AND ID_TYPE = " + idType.ToString());
+
+			Globals.theApp.dsKopfdaten.Index = i;
+			Globals.theApp.dsPolterdaten.Index = i1;
+			Globals.theApp.dsLosdaten.Index = i2;
+			Globals.theApp.dsWaldortdaten.Index = i3;
+			Globals.theApp.dsVorbeldaten.Index = i4;
+			Globals.theApp.dsNFdaten.Index = i5;
+			Dataset.Index = i6;
+		}
+
+		//Signal nach jeder 10-en Holznummer ein- oder ausschalten (wie im Funktionsmenü)
+		private void bt10er_Click(object sender, EventArgs e)
+		{
+			XmlNode node_optionen = Globals.node_konfig.SelectSingleNode("Daten").SelectSingleNode("Holzdaten").SelectSingleNode("Optionen");
+			string str10er = node_optionen.SelectSingleNode("Zehner").InnerText;
+			DialogResult res;
+			if (str10er == "1")
+				res = Globals.theApp.ShowMessageYesNo(Globals.theApp.GetKonfigString("Einstellungen", "Signal bei 10ter Holznummer:"), Globals.theApp.GetKonfigString("Einstellungen", "Ein"), Globals.theApp.GetKonfigString("Einstellungen", "Aus"));
+			else
+				res = Globals.theApp.ShowMessageYesNo1(Globals.theApp.GetKonfigString("Einstellungen", "Signal bei 10ter Holznummer:"), Globals.theApp.GetKonfigString("Einstellungen", "Ein"), Globals.theApp.GetKonfigString("Einstellungen", "Aus"));
+			node_optionen.SelectSingleNode("Zehner").InnerText = res == DialogResult.Yes ? "1" : "0";
+			if (str10er != node_optionen.SelectSingleNode("Zehner").InnerText)
+				Globals.SaveXml();
+			Globals.theApp.i10er = Globals.theApp.ConvertToInt(node_optionen.SelectSingleNode("Zehner").InnerText);
+			if (Globals.theApp.i10er != 1) lbZehner.Visible = false;
 		}
 	}
 }

@@ -4,6 +4,7 @@ using Resco.Controls.OutlookControls;
 using Resco.Controls.CommonControls;
 using System.Windows.Forms;
 using Stammzahlerfassung;
+using ClassApp = Rundholz.App;
 
 namespace Rundholz
 {

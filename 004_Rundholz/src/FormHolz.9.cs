@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using System.Xml.XPath;
 using Rundholz.Properties;
 using Sense;
-using MF_CUST = Intd.MoDe.BayWIS.WCFLatsch.CommonBusiness;
-using Convert;
 
 namespace Rundholz
 {

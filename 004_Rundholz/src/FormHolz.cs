@@ -417,13 +417,13 @@ namespace Rundholz
 			tbFrei3.SetProperties(base.Dataset.Field("Frei3"), 16u, Globals.theApp.keyboards.keyb_alpha, lbFrei3, null, 22);
 			tbLATITUDE.SetProperties(base.Dataset.Field("LATITUDE"), 32768u, Globals.theApp.keyboards.keyb_alpha, lbLATITUDE, tbLONGITUDE, 0);
 			tbLONGITUDE.SetProperties(base.Dataset.Field("LONGITUDE"), 32768u, Globals.theApp.keyboards.keyb_alpha, lbLONGITUDE, null, 0);
-			ClassDbField field = new ClassDbField("VORBEL_N", ValidationType.Integer, 1, 0, 0);
+			ClassDbField field = new ClassDbField("VORBEL_N", Sense.ValidationType.Integer, 1, 0, 0);
 			tbVORBEL_N.SetProperties(field, 32768u, null, null, null, 0);
-			ClassDbField field2 = new ClassDbField("Waldort", ValidationType.Text, 100, 0);
+			ClassDbField field2 = new ClassDbField("Waldort", Sense.ValidationType.Text, 100, 0);
 			tbWaldort.SetProperties(field2, 32768u, null, lbWaldort, null, 0);
-			ClassDbField field3 = new ClassDbField("LOSNAME", ValidationType.Text, 15, 0);
+			ClassDbField field3 = new ClassDbField("LOSNAME", Sense.ValidationType.Text, 15, 0);
 			tbLOSNAME.SetProperties(field3, 32768u, null, lbLOSNAME, null, 0);
-			ClassDbField field4 = new ClassDbField("Kluppe", ValidationType.Text, 100, 0);
+			ClassDbField field4 = new ClassDbField("Kluppe", Sense.ValidationType.Text, 100, 0);
 			// Kluppe is shrunk to a one-pixel box at the origin, so the control still exists on
 			// the form while taking no visible space.
 			tbKluppe.SetProperties(field4, 98304u, null, null, null, 0);
@@ -431,7 +431,7 @@ namespace Rundholz
 			tbKluppe.Left = 0;
 			tbKluppe.Width = 1;
 			tbKluppe.Height = 1;
-			ClassDbField field5 = new ClassDbField("RiAbzoKomma", ValidationType.Integer, 2, 0, 0);
+			ClassDbField field5 = new ClassDbField("RiAbzoKomma", Sense.ValidationType.Integer, 2, 0, 0);
 			tbRiAbzoKomma.SetProperties(field5, 32768u, null, lbRiAbzoKomma, null, 0);
 			// tbFav reuses the RiAbzoKomma field definition with a different flag set, so both
 			// controls validate as a two-digit integer.
@@ -443,7 +443,7 @@ namespace Rundholz
 			tbFav.PreviewKeyDown += tbFav_PreviewKeyDown;
 			// The worker thread is static and started for every new form; a second FormHolz
 			// replaces the reference without stopping the earlier thread.
-			thread = new Thread(VerschiebeTask);
+			thread = new Thread(App.VerschiebeTask);
 			thread.Start();
 		}
 

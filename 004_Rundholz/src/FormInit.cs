@@ -2,6 +2,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Resco.Controls.ProgressBar;
+using ProgressBar = Resco.Controls.ProgressBar.ProgressBar;
 
 namespace Rundholz
 {

@@ -82,15 +82,15 @@ namespace Rundholz {
 
 			// The search boxes get their own unbound field of 20 characters each, so typing a
 			// search term never writes to the list or lot record.
-			ClassDbField field1 = new ClassDbField("Suche", (ValidationType)0, 20, 0);
+			ClassDbField field1 = new ClassDbField("Suche", (Sense.ValidationType)0, 20, 0);
 			this.tbSuche1.SetProperties(field1, 0x8000, null, lbSuche1, null, 0);
-			ClassDbField field2 = new ClassDbField("Suche", (ValidationType)0, 20, 0);
+			ClassDbField field2 = new ClassDbField("Suche", (Sense.ValidationType)0, 20, 0);
 			this.tbSuche2.SetProperties(field2, 0x8000, null, this.lbSuche2, null, 0);
-			ClassDbField field3 = new ClassDbField("Suche", (ValidationType)0, 20, 0);
+			ClassDbField field3 = new ClassDbField("Suche", (Sense.ValidationType)0, 20, 0);
 			this.tbSuche3.SetProperties(field3, 0x8000, null, this.lbSuche3, null, 0);
-			ClassDbField field4 = new ClassDbField("Suche", (ValidationType)0, 20, 0);
+			ClassDbField field4 = new ClassDbField("Suche", (Sense.ValidationType)0, 20, 0);
 			this.tbSuche4.SetProperties(field4, 0x8000, null, this.lbSuche4, null, 0);
-			ClassDbField field5 = new ClassDbField("Suche", (ValidationType)0, 20, 0);
+			ClassDbField field5 = new ClassDbField("Suche", (Sense.ValidationType)0, 20, 0);
 			this.tbSuche5.SetProperties(field5, 0x8000, null, this.lbSuche5, null, 0);
 
 			int tbindex = 0;
@@ -327,7 +327,7 @@ namespace Rundholz {
 				// question.
 				if (strAnzeige.Length > 0)
 					if (strAnzeige[strAnzeige.Length - 1] == ':') strAnzeige = strAnzeige.Remove(strAnzeige.Length - 1, 1);
-				if (Globals.theApp.ShowMessageYesNo(Globals.theApp.GetKonfigString("Allgemein", "Zuletzt verwendete(n) $feld$ vorbelegen?".Replace("$feld$", strAnzeige))) == DialogResult.Yes) {
+				if (Globals.theApp.ShowMessageYesNo(Globals.theApp.GetKonfigString("Allgemein", "Zuletzt verwendete(n) $feld$ vorbelegen?").Replace("$feld$", strAnzeige)) == DialogResult.Yes) {
 					int index = Globals.theApp.dsKopfdaten.Index;
 					// Moving past the last record makes the first MovePrev land on the last
 					// record. The walk goes backwards until a non-blank value is found or the
@@ -352,7 +352,7 @@ namespace Rundholz {
 				string strAnzeige = presetField.Label.Text;
 				if (strAnzeige.Length > 0)
 					if (strAnzeige[strAnzeige.Length - 1] == ':') strAnzeige = strAnzeige.Remove(strAnzeige.Length - 1, 1);
-				if (Globals.theApp.ShowMessageYesNo(Globals.theApp.GetKonfigString("Allgemein", "Zuletzt verwendete(n) $feld$ vorbelegen?".Replace("$feld$", strAnzeige))) == DialogResult.Yes) {
+				if (Globals.theApp.ShowMessageYesNo(Globals.theApp.GetKonfigString("Allgemein", "Zuletzt verwendete(n) $feld$ vorbelegen?").Replace("$feld$", strAnzeige)) == DialogResult.Yes) {
 					int index = Globals.theApp.dsLosdaten.Index;
 					// The filter is dropped so that lots of all files are searched for the last
 					// used value. The index is saved before this.
@@ -434,6 +434,73 @@ namespace Rundholz {
 			} else {
 				Globals.theApp.SwitchToForm("FormKontakte");
 			}
+		}
+
+		private void btSuche2_Click(object sender, System.EventArgs e) { SucheKontakte(tbSuche2, "Kontakte2", Globals.kontakte2); }
+		private void btSuche3_Click(object sender, System.EventArgs e) { SucheKontakte(tbSuche3, "Kontakte3", Globals.kontakte3); }
+		private void btSuche4_Click(object sender, System.EventArgs e) { SucheKontakte(tbSuche4, "Kontakte4", Globals.kontakte4); }
+		private void btSuche5_Click(object sender, System.EventArgs e) { SucheKontakte(tbSuche5, "Kontakte5", Globals.kontakte5); }
+
+		/// <summary>
+		/// Kontaktsuche wie btSuche1_Click für die Kontaktgruppe strGruppe ("Kontakte2"…"Kontakte5")
+		/// mit ihrem Suchfeld und ihrer Kontaktdatei.
+		/// </summary>
+		private void SucheKontakte(TextBoxDb tbSuche, string strGruppe, string strDatei) {
+			if (Globals.theApp.formKontakte == null) Globals.theApp.formKontakte = new FormKontakte(Globals.theApp, 0);
+			Focus();
+			if (tbSuche.DbField.IsEmpty) Globals.theApp.formKontakte.filter = null; else Globals.theApp.formKontakte.filter = tbSuche.DbField.GetNoSpacesValue();
+			Globals.theApp.formKontakte.strFilename = null;
+			strKontakte = strGruppe;
+			if (System.IO.File.Exists(strDatei)) Globals.theApp.formKontakte.strFilename = strDatei;
+			Globals.theApp.formKontakte.strLabels = new string[15];
+			Globals.theApp.formKontakte.iColumns = 0;
+			for (int n = 0; n < 15; n++) Globals.theApp.formKontakte.iIndexes[n] = n;
+			int iCount = 0;
+			foreach (XmlNode seite in node_kopfdaten_header.SelectNodes("Kopf")[Globals.theApp.id_Kopf - 1].SelectNodes("Seite"))
+				foreach (XmlNode feld in seite.SelectNodes("Feld")) {
+					XmlNode kontakt = feld.SelectSingleNode("Kontakt");
+					// Feld Kontakt = "KontakteN:Spalte", Spalte 1-basiert
+					if (feld.SelectSingleNode("Feldname").InnerText != "Suche" && kontakt != null && kontakt.InnerText != "" && kontakt.InnerText.Substring(0, 9) == strGruppe) {
+						int iIndex = Globals.theApp.ConvertToInt(kontakt.InnerText.Substring(10, kontakt.InnerText.Length - 10));
+						Globals.theApp.formKontakte.strLabels[iIndex - 1] = feld.SelectSingleNode("UeberText").InnerText;
+						Globals.theApp.formKontakte.iIndexes[iCount++] = iIndex - 1;
+						Globals.theApp.formKontakte.iColumns++;
+					}
+				}
+			if (Globals.theApp.formKontakte.strFilename == null || Globals.theApp.formKontakte.IsEmpty()) {
+				Globals.theApp.ShowMessageOk(Globals.theApp.GetKonfigString("Kopfdaten", "Keine Kontakte gefunden!"));
+				tbSuche.Focus();
+			} else {
+				Globals.theApp.SwitchToForm("FormKontakte");
+			}
+		}
+
+		/// <summary>
+		/// Lupe im Auswahlfeld: schaltet den Suchmodus ein. Der dann eingegebene Text filtert die
+		/// Auswahlliste (Enter, btEnter_Click); ESC bricht die Suche ab (btClose_Click).
+		/// </summary>
+		private void btSucheAuswahl_Click(object sender, System.EventArgs e) {
+			// Erst den Fokus setzen: FieldEntered zeigt die Lupe wieder und stellt die Auswahltastatur ein.
+			presetField.Focus();
+			bSucheMode = true;
+			btSucheAuswahl.Visible = false;
+			presetField.SetValue("");
+			presetField.Keyboard = Globals.theApp.keyboards.keyb_alpha;
+			SetKeyboard(presetField.Keyboard);
+			Invalidate();
+		}
+
+		/// <summary>
+		/// Bearbeitungsarten (Seiten "Hilf" von FormEinstellungen), bei denen die Polterauswahl aus
+		/// Mantel- und Polterdaten gebildet wird: 3 aus der Mantelerfassung, 14 aus der
+		/// Mantel-Übersicht; die übrigen Mantelarten haben in dieser Fassung keine eigene Seite.
+		/// </summary>
+		public enum enumEdit {
+			MANTEL = 3,
+			MANTEL_EDV = 14,
+			MANTEL_N_KM = 22,
+			MANTEL_N_SORTE = 23,
+			MANTEL_N_SORT_KM = 24
 		}
 
 	}

@@ -2,8 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
-using DotSpatial.Positioning;
-using Resco.SmartGrid;
 using Sense;
 
 namespace Rundholz

@@ -2,9 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using Sense;
-using CommonBusiness;
-using GeoViewer;
-using Intd.MoDe.BayWIS.WCFLatsch.CommonBusiness;
 
 
 namespace Rundholz

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using Sense;
 using Resco.Controls.CommonControls;
-using Velribex.MoDe.BayWIS.RngWCF;
 
 namespace Rundholz
 {

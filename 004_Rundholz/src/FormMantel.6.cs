@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using Sense;
-using Convert;
 using Resco.Controls.SmartGrid;
-using Intd.MoDe.BayWIS.WCFLatsch.CommonBusiness;
-using DotSpatial.Positioning;
 
 namespace Rundholz
 {

@@ -6,8 +6,6 @@ using System.IO.Ports;
 #region GPS-Empfänger
 
 #if !WindowsCE
-using System.Device.Location;
-using DotSpatial.Positioning;
 #endif
 
 #endregion

@@ -9,7 +9,6 @@ using System.Xml;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
 
-using System.Device.Location;
 
 using Sense;
 
@@ -47,10 +46,10 @@ namespace Rundholz
 
 			Dataset = Globals.theApp.dsPolterdaten;
 			Keyboard = Globals.theApp.keyboards.keyb_alpha;
-			ClassDbField flGPS_DGL = new ClassDbField("LONGITUDE_DG", ValidationType.Number, 2, 6, 2);
-			ClassDbField flGPS_DGB = new ClassDbField("LATITUDE_DG", ValidationType.Number, 2, 6, 2);
-			ClassDbField flGPS_CHY = new ClassDbField("LONGITUDE_CH", ValidationType.Number, 7, 0, 2);
-			ClassDbField flGPS_CHX = new ClassDbField("LATITUDE_CH", ValidationType.Number, 7, 0, 2);
+			ClassDbField flGPS_DGL = new ClassDbField("LONGITUDE_DG", Sense.ValidationType.Number, 2, 6, 2);
+			ClassDbField flGPS_DGB = new ClassDbField("LATITUDE_DG", Sense.ValidationType.Number, 2, 6, 2);
+			ClassDbField flGPS_CHY = new ClassDbField("LONGITUDE_CH", Sense.ValidationType.Number, 7, 0, 2);
+			ClassDbField flGPS_CHX = new ClassDbField("LATITUDE_CH", Sense.ValidationType.Number, 7, 0, 2);
 
 			tbPOLTER.SetProperties(Dataset.Field("POLTER"), 0x10000001, null, lbPOLTER, null, 0);
 			tbDATUM.SetProperties(Dataset.Field("DATUM"), 0x10000001, null, lbDATUM, null, 2);
@@ -85,7 +84,7 @@ namespace Rundholz
 			tbLATITUDE_CH.SetProperties(flGPS_CHX, 0x00001000, null, lbLATITUDE_CH, tbLONGITUDE_CH, 79);
 
 
-			ClassDbField flFoto = new ClassDbField("Foto", ValidationType.Number, 2, 0, 0);
+			ClassDbField flFoto = new ClassDbField("Foto", Sense.ValidationType.Number, 2, 0, 0);
 			tbFOTO.SetProperties(flFoto, 0x00008000, null, lbFOTO, null, 0);
 
 			tbSTUECK.SetProperties(Dataset.Field("STUECK"), 0x10000001, null, lbSTUECK, null, 0);
@@ -484,6 +483,7 @@ namespace Rundholz
 			Dataset.Field("DATUM").strVal = string.Format("{0,2:00}.{1,2:00}.{2,4:0000}", d.Day, d.Month, d.Year);
 		}
 
+#if FORMPOLTER_ALT // ältere Fassung (GPS über Batchdatei, BayWIS); gültig sind die Fassungen in FormPolter.3.cs/.4.cs
 		/// <summary>
 		/// Derives the degree/minute display from the decimal value in a text box. bChangeGps
 		/// guards against re-entry when setting CurrentText fires change handlers that call back in
@@ -736,12 +736,14 @@ namespace Rundholz
 			{
 			}
 		}
+#endif
 
 		#endregion
 
 
 
 
+#if FORMPOLTER_ALT // ältere Fassung (GPS über Batchdatei, BayWIS); gültig sind die Fassungen in FormPolter.3.cs/.4.cs
         /// <summary>
         /// Clears the search key. If AutoSearchMenue is set, it arms the preset timer, whose
         /// interval comes from the configuration and must parse as an int.
@@ -778,5 +780,6 @@ namespace Rundholz
             }
 
         }
+#endif
     }
 }

@@ -27,7 +27,7 @@ namespace Rundholz
       Globals.theApp.bIsBenutzerfuerung = false;
       string grid_lines = null;
       string header = null;
-      Globals.theApp.KonfigGrid(1, (SmartGrid) this.gridFiles, ref this.node_auswahl_liste_felder, ref grid_lines, ref header);
+      Globals.theApp.KonfigGrid(1, this.gridFiles, ref this.node_auswahl_liste_felder, ref grid_lines, ref header);
       this.label = header;
       // In selection mode, one mark flag is kept per header record. The currently active row
       // starts out marked.

@@ -156,7 +156,7 @@ namespace Rundholz
 				{
 					if (Globals.theApp.CheckDatum(2, 0))
 					{
-						Globals.theApp.SwitchToForm(null);
+						Globals.theApp.SwitchToForm((FormBase)null);
 					}
 					else
 					{
@@ -191,7 +191,7 @@ namespace Rundholz
 				{
 					if (Globals.theApp.CheckDatum(2, 0))
 					{
-						Globals.theApp.SwitchToForm(null);
+						Globals.theApp.SwitchToForm((FormBase)null);
 					}
 					else
 					{
@@ -344,7 +344,7 @@ namespace Rundholz
 				{
 					if (Globals.theApp.CheckDatum(2, 0))
 					{
-						Globals.theApp.SwitchToForm(null);
+						Globals.theApp.SwitchToForm((FormBase)null);
 					}
 					else
 					{
@@ -370,7 +370,7 @@ namespace Rundholz
 				{
 					if (Globals.theApp.CheckDatum(2, 0))
 					{
-						Globals.theApp.SwitchToForm(null);
+						Globals.theApp.SwitchToForm((FormBase)null);
 					}
 					else
 					{
@@ -396,7 +396,7 @@ namespace Rundholz
 				{
 					if (Globals.theApp.CheckDatum(2, 0))
 					{
-						Globals.theApp.SwitchToForm(null);
+						Globals.theApp.SwitchToForm((FormBase)null);
 					}
 					else
 					{
@@ -436,7 +436,7 @@ namespace Rundholz
 				{
 					// Only double fields with decimal places are converted. Every child node is
 					// compared against each field by name.
-					if (ds.Fields[j].Type == ValidationType.Double && ds.Fields[j].After > 0 && node.ChildNodes[i].Name == ds.Fields[j].Name)
+					if (ds.Fields[j].Type == Sense.ValidationType.Double && ds.Fields[j].After > 0 && node.ChildNodes[i].Name == ds.Fields[j].Name)
 					{
 						string str = node.ChildNodes[i].InnerText;
 						// The stored value is scaled by its decimal places, e.g. After = 2 turns

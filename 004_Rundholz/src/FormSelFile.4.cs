@@ -3,11 +3,8 @@ using System.Xml;
 using System.IO;
 using System.Drawing;
 using SkiaSharp;
-using SkiaSharp.Views;
-using SkiaSharp.Views.WindowsForms;
 
 using System.Windows.Forms;
-using Resco.SmartGrid;
 using Resco.Controls.CommonControls;
 using Sense;
 using System.Xml.Linq;

@@ -5,10 +5,8 @@ using System.Text;
 using System.Windows.Forms;
 using System.IO;
 using System.Xml;
-using System.Runtime.InteropServices.WindowsRuntime;
 using System.Threading;
 using System.ServiceModel;
-using Rundholz.ServiceReference1;
 using System.Security.Principal;
 
 namespace Rundholz
@@ -467,9 +465,9 @@ namespace Rundholz
                             }
                         }
 
-                        // When exportpath is the program folder the temp copy is kept; otherwise
-                        // it is deleted. This compares against programpath, not temppath.
-                        if (Globals.exportpath != Globals.programpath) File.Delete(filename);
+                        // When exportpath is the temp folder the file there is the export itself and
+                        // is kept; otherwise the temp copy is deleted.
+                        if (Globals.exportpath != Globals.temppath) File.Delete(filename);
                     }
                     else
                     {

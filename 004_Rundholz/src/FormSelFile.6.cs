@@ -4,7 +4,6 @@ namespace Rundholz
 
     using System;
     using System.Collections.Generic;
-    using System.Device.Location;
     using System.Drawing;
     using System.IO;
     using System.Resources;
@@ -16,7 +15,7 @@ namespace Rundholz
     using System.Windows.Forms;
     using System.Xml;
 
-    using DotSpatial.Positioning;
+    using TorveLin.Gps;
 
     using Resco.Controls.CommonControls;
     using Resco.Controls.OutlookControls;
@@ -28,48 +27,6 @@ namespace Rundholz
 
     public partial class FormSelFile : FormKeyb
     {
-        private System.Xml.XmlNodeList node_auswahl_liste_felder;
-        public bool[] m_bArray;
-        private MyGrid gridFiles;
-        private MyButton btSumme; 
-        private MyButton btLoeschen;
-        private MyButton btLoeschenFilter;
-        private MyButton btModell;
-        private MyButton btNeu;
-        private MyButton btLose;
-        private MyButton btPolter;
-        private MyButton btNummernfolgen;
-        private MyButton btWaldorte;
-        private MyButton btVorbel;
-        public MyButton btAusdruck;
-        public MyButton btAusdruckAuswahl;
-        private MyButton btSenden;
-        private MyButton btEmpfangen;
-        private MyButton btDueMark;
-        public MyButton btKopf2;
-        public MyButton btKopf3;
-        public MyButton btKopf4;
-        public MyButton btKopf5;
-        public MyButton btKopf6;
-        public System.Windows.Forms.Timer timer1;
-        public MyButton btListendaten;
-        public MyButton btHolzdaten;
-        public MyButton btMantel;
-        public MyButton btHoehen;
-        public MyButton btStammzahl;
-        public MyButton btSchichtholz;
-        private MyButton btGisAlle;
-        private MyButton btGisEinzel;
-        private MyButton btGisAbfuhrkarte;
-        private MyButton btBackup;
-        private MyButton btRestore;
-        private MyButton btKonfig;
-        private MyButton btKontakte;
-        private MyButton btSync;
-        private bool bSelectionsmodus;
-        private bool bFirst; //gibt an, ob die Maske zum ersten Mal angezeigt wird
-        private List<string> list_addons;
-        private List<MyButton> list_buttons;
 
         public static void CreateBilderTask(object bilder)
         {
@@ -677,8 +634,8 @@ namespace Rundholz
                         {
                             // A running device is stopped and then started again. In mode 2 it is
                             // started only once as a port check and then stopped straight away.
-                            if (Globals.theApp.GpsDevice.IsRunning) Globals.theApp.GpsDevice.Stop();
-                            if (!Globals.theApp.GpsDevice.IsRunning)
+                            if (Globals.theApp.GpsDevice.State == ExecutionState.Running) Globals.theApp.GpsDevice.Stop();
+                            if (Globals.theApp.GpsDevice.State != ExecutionState.Running)
                             {
                                 try
                                 {

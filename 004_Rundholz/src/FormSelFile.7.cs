@@ -1,4 +1,3 @@
-using Esri.ArcGISRuntime.UI;
 using Resco.Controls.SmartGrid;
 using Sense;
 using System;
@@ -13,7 +12,6 @@ using System.Xml;
 using System.Runtime.InteropServices;
 using Resco.Controls.CommonControls;
 using System.Reflection.Emit;
-using System.Windows.Media.Animation;
 using System.Drawing.Text;
 
 namespace Rundholz

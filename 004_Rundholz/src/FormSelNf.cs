@@ -469,7 +469,7 @@ namespace Rundholz
             this.btNeu.PressedBorderColor = System.Drawing.Color.Transparent;
             this.btNeu.Size = new System.Drawing.Size(71, 72);
             this.btNeu.StretchImage = true;
-            this.btNeu.Style = Style.Normal;
+            this.btNeu.Style = Sense.Style.Normal;
             this.btNeu.TabIndex = 35;
             this.btNeu.TabStop = false;
             this.btNeu.Text = "Neu";
@@ -497,7 +497,7 @@ namespace Rundholz
             this.btLoeschen.PressedBorderColor = System.Drawing.Color.Transparent;
             this.btLoeschen.Size = new System.Drawing.Size(71, 72);
             this.btLoeschen.StretchImage = true;
-            this.btLoeschen.Style = Style.Normal;
+            this.btLoeschen.Style = Sense.Style.Normal;
             this.btLoeschen.TabIndex = 34;
             this.btLoeschen.TabStop = false;
             this.btLoeschen.Text = "Löschen";
@@ -512,7 +512,7 @@ namespace Rundholz
             this.lbListe.Location = new System.Drawing.Point(12, 12);
             this.lbListe.Name = "lbListe";
             this.lbListe.Size = new System.Drawing.Size(52, 13);
-            this.lbListe.Style = Style.Small;
+            this.lbListe.Style = Sense.Style.Small;
             this.lbListe.TabIndex = 33;
             this.lbListe.Text = "myLabel1";
             // 
@@ -564,7 +564,7 @@ namespace Rundholz
             this.btEnde.Location = new System.Drawing.Point(316, 297);
             this.btEnde.Name = "btEnde";
             this.btEnde.Size = new System.Drawing.Size(68, 35);
-            this.btEnde.Style = Style.ButtonGreen;
+            this.btEnde.Style = Sense.Style.ButtonGreen;
             this.btEnde.TabIndex = 85;
             this.btEnde.TabStop = false;
             this.btEnde.Text = "Ende";
@@ -578,7 +578,7 @@ namespace Rundholz
             this.btAnfang.Location = new System.Drawing.Point(230, 297);
             this.btAnfang.Name = "btAnfang";
             this.btAnfang.Size = new System.Drawing.Size(68, 35);
-            this.btAnfang.Style = Style.ButtonGreen;
+            this.btAnfang.Style = Sense.Style.ButtonGreen;
             this.btAnfang.TabIndex = 84;
             this.btAnfang.TabStop = false;
             this.btAnfang.Text = "Anfang";
@@ -604,7 +604,7 @@ namespace Rundholz
             this.btOpen.PressedBorderColor = System.Drawing.Color.Transparent;
             this.btOpen.Size = new System.Drawing.Size(71, 72);
             this.btOpen.StretchImage = true;
-            this.btOpen.Style = Style.Normal;
+            this.btOpen.Style = Sense.Style.Normal;
             this.btOpen.TabIndex = 87;
             this.btOpen.TabStop = false;
             this.btOpen.Text = "Öffnen";

@@ -7,13 +7,12 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
 
-using SDE = Sense.ClassSDE;
-using DBA = Sense.DbAccess;
 
 using SK = SkiaSharp;
 
 using Resco.Controls.OutlookControls;
 using Resco.Controls.SmartGrid;
+using Alignment = Resco.Controls.SmartGrid.Alignment;
 
 namespace Rundholz
 {

@@ -587,7 +587,7 @@ namespace Rundholz
         this.btNeu.PressedBorderColor = System.Drawing.Color.Transparent;
         this.btNeu.Size = new System.Drawing.Size(71, 72);
         this.btNeu.StretchImage = true;
-        this.btNeu.Style = Sense.MyButton.ButtonStyle.Vista;
+        this.btNeu.Style = Sense.MyButtonStyle.Vista;
         this.btNeu.TabIndex = 35;
         this.btNeu.Text = "Neu Rund";
         this.btNeu.TextAlignment = Resco.Controls.OutlookControls.Alignment.BottomCenter;
@@ -610,7 +610,7 @@ namespace Rundholz
         this.btLoeschen.PressedBorderColor = System.Drawing.Color.Transparent;
         this.btLoeschen.Size = new System.Drawing.Size(71, 72);
         this.btLoeschen.StretchImage = true;
-        this.btLoeschen.Style = Sense.MyButton.ButtonStyle.Vista;
+        this.btLoeschen.Style = Sense.MyButtonStyle.Vista;
         this.btLoeschen.TabIndex = 34;
         this.btLoeschen.Text = "Löschen";
         this.btLoeschen.TextAlignment = Resco.Controls.OutlookControls.Alignment.BottomCenter;
@@ -732,7 +732,7 @@ namespace Rundholz
         this.btAuto.PressedBorderColor = System.Drawing.Color.Transparent;
         this.btAuto.Size = new System.Drawing.Size(71, 72);
         this.btAuto.StretchImage = true;
-        this.btAuto.Style = Sense.MyButton.ButtonStyle.Vista;
+        this.btAuto.Style = Sense.MyButtonStyle.Vista;
         this.btAuto.TabIndex = 37;
         this.btAuto.Text = "Auto";
         this.btAuto.TextAlignment = Resco.Controls.OutlookControls.Alignment.BottomCenter;
@@ -756,7 +756,7 @@ namespace Rundholz
         this.btModell.PressedBorderColor = System.Drawing.Color.Transparent;
         this.btModell.Size = new System.Drawing.Size(71, 72);
         this.btModell.StretchImage = true;
-        this.btModell.Style = Sense.MyButton.ButtonStyle.Vista;
+        this.btModell.Style = Sense.MyButtonStyle.Vista;
         this.btModell.TabIndex = 38;
         this.btModell.Text = "Modell";
         this.btModell.TextAlignment = Resco.Controls.OutlookControls.Alignment.BottomCenter;
@@ -803,7 +803,7 @@ namespace Rundholz
         this.btNeuSchicht.PressedBorderColor = System.Drawing.Color.Transparent;
         this.btNeuSchicht.Size = new System.Drawing.Size(71, 72);
         this.btNeuSchicht.StretchImage = true;
-        this.btNeuSchicht.Style = Sense.MyButton.ButtonStyle.Vista;
+        this.btNeuSchicht.Style = Sense.MyButtonStyle.Vista;
         this.btNeuSchicht.TabIndex = 86;
         this.btNeuSchicht.Text = "Neu Schicht";
         this.btNeuSchicht.TextAlignment = Resco.Controls.OutlookControls.Alignment.BottomCenter;
@@ -826,7 +826,7 @@ namespace Rundholz
         this.btOpen.PressedBorderColor = System.Drawing.Color.Transparent;
         this.btOpen.Size = new System.Drawing.Size(71, 72);
         this.btOpen.StretchImage = true;
-        this.btOpen.Style = Sense.MyButton.ButtonStyle.Vista;
+        this.btOpen.Style = Sense.MyButtonStyle.Vista;
         this.btOpen.TabIndex = 87;
         this.btOpen.Text = "Öffnen";
         this.btOpen.TextAlignment = Resco.Controls.OutlookControls.Alignment.BottomCenter;

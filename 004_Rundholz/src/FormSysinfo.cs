@@ -241,6 +241,24 @@ namespace Rundholz
 
         }
 
+        /// <summary>
+        /// Ladezustand des Akkus in Prozent (Windows: PowerStatus, sonst /sys/class/power_supply);
+        /// ohne Akku (Netzbetrieb) 100.
+        /// </summary>
+        private int GetBatteryPercent()
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+            {
+                float f = SystemInformation.PowerStatus.BatteryLifePercent;
+                return f >= 0 && f <= 1 ? (int)Math.Round(f * 100) : 100;
+            }
+            if (System.IO.Directory.Exists("/sys/class/power_supply"))
+                foreach (string dir in System.IO.Directory.GetDirectories("/sys/class/power_supply", "BAT*"))
+                    if (System.IO.File.Exists(System.IO.Path.Combine(dir, "capacity")))
+                        return Globals.theApp.ConvertToInt(System.IO.File.ReadAllText(System.IO.Path.Combine(dir, "capacity")).Trim());
+            return 100;
+        }
+
 
     }
 

@@ -156,7 +156,7 @@ namespace Rundholz
                         int length = (tb.DbField.Length > tl.Text.Length ? tb.DbField.Length : tl.Text.Length);
                         // Integer fields are right-aligned in the header, while every field in the
                         // rows below is padded to the left.
-                        if (tb.DbField.Type == ValidationType.Integer) // numerische Felder rechtsbündig, dann ist's sicher Ri oder Ab...
+                        if (tb.DbField.Type == Sense.ValidationType.Integer) // numerische Felder rechtsbündig, dann ist's sicher Ri oder Ab...
                             letter = string.Format("{0," + length.ToString()  + "}", tl.Text);
                         else
                             letter = string.Format("{0,-" + length.ToString()  + "}", tl.Text);

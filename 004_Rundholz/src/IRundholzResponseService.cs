@@ -17,5 +17,27 @@ namespace Rundholz {
         [System.ServiceModel.OperationContract()]
         void FocusOnMobileforst();
 
-    }   
+    }
+
+    /// <summary>
+    /// Rückantwort-Dienst für BayWIS: meldet sich als erreichbar, nimmt das Ende eines Anwendungsfalls
+    /// entgegen und holt das Programm auf Wunsch in den Vordergrund.
+    /// </summary>
+    [System.ServiceModel.ServiceBehavior(InstanceContextMode = System.ServiceModel.InstanceContextMode.Single)]
+    public class RundholzResponseService : IRundholzResponseService {
+
+        public Intd.MoDe.BayWIS.WCFLatsch.CommonBusiness.enumFunctionReturn UseCaseCompleted(Intd.MoDe.BayWIS.WCFLatsch.CommonBusiness.Polter polter) {
+            return Intd.MoDe.BayWIS.WCFLatsch.CommonBusiness.enumFunctionReturn.OK;
+        }
+
+        public Intd.MoDe.BayWIS.WCFLatsch.CommonBusiness.enumFunctionReturn WCFInterfaceAlive() {
+            return Intd.MoDe.BayWIS.WCFLatsch.CommonBusiness.enumFunctionReturn.OK;
+        }
+
+        public void FocusOnMobileforst() {
+            System.Windows.Forms.Form form = Globals.theApp.activeForm;
+            if (form != null)
+                form.BeginInvoke(new System.Action(() => { form.WindowState = System.Windows.Forms.FormWindowState.Normal; form.Activate(); }));
+        }
+    }
 }

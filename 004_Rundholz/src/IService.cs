@@ -211,3 +211,43 @@ public interface IService
     [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/IService/setFirebaseToken", ReplyAction = "http://tempuri.org/IService/setFirebaseTokenResponse")]
     System.Threading.Tasks.Task<string> setFirebaseTokenAsync(string userName, string password, string target, string deviceId, string token);
 }
+
+/// <summary>
+/// Client des Netlogistik-Webservice (IService); nur die Aufrufe, die das Programm nutzt.
+/// </summary>
+public partial class ServiceClient : System.ServiceModel.ClientBase<IService>
+{
+    public ServiceClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : base(binding, remoteAddress)
+    {
+    }
+
+    public string getMRNGConfig(string userName, string password)
+    {
+        return Channel.getMRNGConfig(userName, password);
+    }
+
+    public string getMRNGVorbelegung(string userName, string password)
+    {
+        return Channel.getMRNGVorbelegung(userName, password);
+    }
+
+    public string postMRNGHab(string userName, string password, string dataXml)
+    {
+        return Channel.postMRNGHab(userName, password, dataXml);
+    }
+
+    public string postMRNGPolterPicture(string userName, string password, string dataXml)
+    {
+        return Channel.postMRNGPolterPicture(userName, password, dataXml);
+    }
+
+    public string getMRNGHab(string userName, string password, string dataXml)
+    {
+        return Channel.getMRNGHab(userName, password, dataXml);
+    }
+
+    public string getMRNGHabDel(string userName, string password, string dataXml)
+    {
+        return Channel.getMRNGHabDel(userName, password, dataXml);
+    }
+}

@@ -1,6 +1,5 @@
 using Sense;
 using System.Drawing;
-using System.Windows.Documents;
 
 
 namespace Rundholz

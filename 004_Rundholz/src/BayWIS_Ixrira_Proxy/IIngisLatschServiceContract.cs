@@ -128,4 +128,14 @@ namespace Rundholz.BayWIS_Ixrira_Proxy {
         [System.ServiceModel.OperationContractAttribute(Action="http://Intd.MoDe.BayWis.WCFLatsch/IIngisLatschServiceContract/ZoomToScale", ReplyAction="http://Intd.MoDe.BayWis.WCFLatsch/IIngisLatschServiceContract/ZoomToScaleResponse")]
         System.Threading.Tasks.Task<Intd.MoDe.BayWIS.WCFLatsch.CommonBusiness.enumFunctionReturn> ZoomToScaleAsync(double pScale);
     }
+
+    /// <summary>
+    /// WCF-Client für den OpenIngis-Ixrira-Server; Endpunkt aus der Anwendungskonfiguration.
+    /// </summary>
+    public partial class IngisLatschServiceContractClient : System.ServiceModel.ClientBase<IIngisLatschServiceContract>
+    {
+        public IngisLatschServiceContractClient(string endpointConfigurationName) : base(endpointConfigurationName)
+        {
+        }
+    }
 }

@@ -1,0 +1,396 @@
+using System;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace Sense
+{
+	/// <summary>
+	/// Basis des Anwendungsobjekts: Bildschirm-Skalierung, Farben und Schriften der Oberfläche,
+	/// Meldungsfenster, Formularwechsel, Datei-Hilfen und tolerante Zahlenumwandlung.
+	/// Rundholz.App leitet über ClassDbAppBase davon ab.
+	/// </summary>
+	public class ClassAppBase
+	{
+		/// <summary>
+		/// Bildschirm-Ausrichtung. Die Dateien schreiben denselben Wert verschieden, daher
+		/// trägt jeder Wert alle Schreibweisen.
+		/// </summary>
+		public enum Orientation
+		{
+			Portrait = 0, portrait = 0, hochformat = 0, eOrientationPortrait = 0, Vert = 0,
+			Landscape = 1, landscape = 1, LANDSCAPE = 1, Hori = 1, HORIZONTAL = 1, Horizontal = 1,
+			Querformat = 1, querformat = 1, Panorama = 1,
+			LandscapeRev = 2
+		}
+
+		public static string AppName = "Sense";
+		public string apptext = "", AppText = "";
+		public Icon icon;
+		public bool bShowHeaderIcon = true;
+		public bool multistart;
+		public bool Sounds = true;
+		public string start_logo, start_back;
+
+		// Bildschirm und Skalierung
+		public int iWidth = 600, iHeight = 1024;
+		public float iDefaultWidth = 600, iDefaultHeight = 1024;
+		public float fFactorX = 1, fFactorY = 1, fFactorFont = 1;
+		public int PanelTopHeight = 50;
+		public int GridRowHeight = 40;
+		public Orientation orientation = Orientation.Portrait;
+		public bool bFullScreen;
+
+		// Farben und Schriften, je Stil-Nummer ein Eintrag
+		public string FontGeneral = "Tahoma", FontFixed = "Lucida Console";
+		public Color BackColorForm = Color.White, BackColorPanel = Color.Black, BackColorKey = Color.FromArgb(0x29, 0x31, 0x33), BackColorTab = Color.Gray;
+		public float[] FontSizeButton = Fill(8, 12f), FontSizeLabel = Fill(8, 12f), FontSizeTextBox = Fill(8, 14f);
+		public FontStyle[] FontStyleButton = Fill(8, FontStyle.Bold), FontStyleLabel = Fill(8, FontStyle.Bold), FontStyleTextBox = Fill(8, FontStyle.Bold);
+		public Color[] ForeColorButton = Fill(8, Color.Black), BackColorButton = Fill(8, Color.Transparent),
+			BackColorFocusedButton = Fill(8, Color.Transparent), BackColorPressedButton = Fill(8, Color.DimGray),
+			ForeColorLabel = Fill(8, Color.Black), BackColorLabel = Fill(8, Color.Transparent),
+			ForeColorTextBox = Fill(8, Color.Black), BackColorTextBox = Fill(8, Color.White),
+			SelectionBackColorTextBox = Fill(8, Color.DarkGreen), SelectionForeColorTextBox = Fill(8, Color.White),
+			DisabledBackColorTextBox = Fill(8, Color.LightGray), DisabledForeColorTextBox = Fill(8, Color.Black);
+		public float FontSizeListViewHeader = 12f, FontSizeListViewItem = 12f;
+		public FontStyle FontStyleListViewHeader = FontStyle.Bold, FontStyleListViewItem = FontStyle.Bold;
+		public Color BackColorListViewHeader = Color.Black, ForeColorListViewHeader = Color.White, ForeColorListViewItem = Color.Black,
+			BackColorListViewItem = Color.White, BackColorFocusedListViewItem = Color.DarkGreen, ForeColorFocusedListViewItem = Color.White;
+
+		// Formularwechsel
+		public FormBase oldForm;
+		public FormKeyb activeForm;
+
+		/// <summary>Testtage; -1 = Vollversion. Bleibt 0, bis die Lizenzprüfung ihn setzt.</summary>
+		public long lDaysLeft;
+
+		/// <summary>Das Anwendungsobjekt, für Steuerelemente, die ohne es erzeugt werden (Designer).</summary>
+		internal static ClassAppBase Aktuell;
+
+		public ClassAppBase()
+		{
+			Aktuell = this;
+		}
+
+		private static T[] Fill<T>(int n, T v)
+		{
+			var a = new T[n];
+			for (int i = 0; i < n; i++) a[i] = v;
+			return a;
+		}
+
+		#region Start und Ende
+
+		/// <summary>
+		/// Grundeinstellung der Anwendung: Ausrichtung und Maßstab aus der Bildschirmgröße
+		/// (iWidth/iHeight gegen die Entwurfsgröße iDefaultWidth/iDefaultHeight), dann das
+		/// Layout (Farben/Schriften) setzen.
+		/// </summary>
+		public virtual bool InitApp()
+		{
+			orientation = iWidth > iHeight ? Orientation.Landscape : Orientation.Portrait;
+			if (iDefaultWidth > 0) fFactorX = iWidth / iDefaultWidth;
+			if (iDefaultHeight > 0) fFactorY = iHeight / iDefaultHeight;
+			SetLayout();
+			return true;
+		}
+
+		/// <summary>Layout einstellen; App liest hier Farben und Schriften aus der Konfiguration.</summary>
+		protected virtual void SetLayout()
+		{
+		}
+
+		/// <summary>Programm beenden: Formulare schließen und die Nachrichtenschleife verlassen.</summary>
+		public virtual void ExitApp()
+		{
+			activeForm = null;
+			Application.Exit();
+		}
+
+		/// <summary>Wird gerufen, wenn ein Formular über das Fenster geschlossen wird.</summary>
+		public virtual void CloseButtonPressed(bool userclosing)
+		{
+		}
+
+		/// <summary>
+		/// Wechselt zum Formular form: das aktive wird zum alten und versteckt, das neue
+		/// initialisiert und gezeigt. null beendet das Programm.
+		/// </summary>
+		public virtual void SwitchToForm(FormBase form)
+		{
+			FormKeyb old = activeForm;
+			if (form == null)
+			{
+				if (old != null) old.Hide();
+				ExitApp();
+				return;
+			}
+			if (old != form) oldForm = old;
+			activeForm = form as FormKeyb;
+			if (activeForm != null) activeForm.InitDialog();
+			if (bFullScreen) form.WindowState = FormWindowState.Maximized;
+			form.Show();
+			form.BringToFront();
+			form.Activate();
+			if (old != null && old != form) old.Hide();
+		}
+
+		#endregion
+
+		#region Texte, Farben, Schriften
+
+		/// <summary>Text aus der Konfiguration; die Basis kennt keine Übersetzung und gibt den Vorgabetext zurück.</summary>
+		public virtual string GetKonfigString(string section, string text)
+		{
+			return text;
+		}
+
+		/// <summary>
+		/// Farbe aus einem Konfigurations-Text: Farbname ("Black", "LightOrange"), "#rrggbb",
+		/// "#aarrggbb" oder "r,g,b". Leer oder unbekannt gibt Color.Empty.
+		/// </summary>
+		public static Color GetColor(string s)
+		{
+			if (string.IsNullOrEmpty(s)) return Color.Empty;
+			s = s.Trim();
+			if (s.Equals("LightOrange", StringComparison.OrdinalIgnoreCase)) return Color.FromArgb(255, 200, 120);
+			if (s.StartsWith("#"))
+			{
+				uint v;
+				if (uint.TryParse(s.Substring(1), NumberStyles.HexNumber, CultureInfo.InvariantCulture, out v))
+					return s.Length <= 7 ? Color.FromArgb((int)(0xFF000000 | v)) : Color.FromArgb((int)v);
+				return Color.Empty;
+			}
+			string[] rgb = s.Split(',');
+			if (rgb.Length == 3)
+			{
+				int r, g, b;
+				if (int.TryParse(rgb[0], out r) && int.TryParse(rgb[1], out g) && int.TryParse(rgb[2], out b))
+					return Color.FromArgb(r & 255, g & 255, b & 255);
+			}
+			Color c = Color.FromName(s);
+			return c.IsKnownColor ? c : Color.Empty;
+		}
+
+		public FontStyle GetFontStyle(string s)
+		{
+			FontStyle fs = FontStyle.Regular;
+			if (string.IsNullOrEmpty(s)) return fs;
+			foreach (string t in s.Split(',', ' ', '|'))
+			{
+				FontStyle x;
+				if (t.Length > 0 && Enum.TryParse(t.Trim(), true, out x)) fs |= x;
+			}
+			return fs;
+		}
+
+		/// <summary>Schriftgröße auf den Bildschirm umgerechnet.</summary>
+		public float GetFontSize(float f)
+		{
+			float size = f * fFactorFont;
+			return size > 1 ? size : 1;
+		}
+
+		/// <summary>Stelle des Textes s in der Liste a (Leerzeichen am Rand zählen nicht), sonst -1.</summary>
+		public int TextOffset(string[] a, string s)
+		{
+			if (a == null || s == null) return -1;
+			s = s.Trim();
+			for (int i = 0; i < a.Length; i++)
+				if (a[i] != null && a[i].Trim() == s) return i;
+			return -1;
+		}
+
+		#endregion
+
+		#region Zahlen
+
+		/// <summary>Wandelt Text, Zahl oder null in double; Ungültiges gibt 0. Dezimalpunkt oder -komma.</summary>
+		public double ConvertToDouble(object o)
+		{
+			if (o == null || o is DBNull) return 0;
+			if (o is IConvertible && !(o is string))
+			{
+				try { return Convert.ToDouble(o, CultureInfo.InvariantCulture); }
+				catch (Exception) { return 0; }
+			}
+			string s = o.ToString().Trim().Replace(',', '.');
+			double d;
+			return double.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out d) ? d : 0;
+		}
+
+		public long ConvertToLong(object o)
+		{
+			if (o == null || o is DBNull) return 0;
+			if (o is string)
+			{
+				long l;
+				string s = ((string)o).Trim();
+				if (long.TryParse(s, NumberStyles.Integer, CultureInfo.InvariantCulture, out l)) return l;
+				return (long)ConvertToDouble(s);
+			}
+			double d = ConvertToDouble(o);
+			if (d > long.MaxValue || d < long.MinValue) return 0;
+			return o is float || o is double || o is decimal ? (long)d : Convert.ToInt64(o, CultureInfo.InvariantCulture);
+		}
+
+		public int ConvertToInt(object o)
+		{
+			long l = ConvertToLong(o);
+			return l > int.MaxValue || l < int.MinValue ? 0 : (int)l;
+		}
+
+		#endregion
+
+		#region Meldungen
+
+		public void ShowMessageOk(string text)
+		{
+			ShowMessageOk(text, apptext);
+		}
+
+		public void ShowMessageOk(string text, string caption)
+		{
+			FormMessage.Zeigen(this, text, caption, new[] { GetKonfigString("Allgemein", "OK") }, new[] { DialogResult.OK }, 1);
+		}
+
+		public DialogResult ShowMessageYesNo(string text)
+		{
+			return ShowMessageYesNo(text, GetKonfigString("Allgemein", "JA"), GetKonfigString("Allgemein", "NEIN"));
+		}
+
+		/// <summary>Frage mit zwei Tasten, Vorgabe "Ja".</summary>
+		public DialogResult ShowMessageYesNo(string text, string yes, string no)
+		{
+			return FormMessage.Zeigen(this, text, apptext, new[] { yes, no }, new[] { DialogResult.Yes, DialogResult.No }, 1);
+		}
+
+		public DialogResult ShowMessageYesNo1(string text)
+		{
+			return ShowMessageYesNo1(text, GetKonfigString("Allgemein", "JA"), GetKonfigString("Allgemein", "NEIN"));
+		}
+
+		/// <summary>Frage mit zwei Tasten, Vorgabe "Nein".</summary>
+		public DialogResult ShowMessageYesNo1(string text, string yes, string no)
+		{
+			return FormMessage.Zeigen(this, text, apptext, new[] { yes, no }, new[] { DialogResult.Yes, DialogResult.No }, 2);
+		}
+
+		public DialogResult ShowMessageYesNo2(string text)
+		{
+			return ShowMessageYesNo2(text, GetKonfigString("Allgemein", "OK"), GetKonfigString("Allgemein", "Abbruch"));
+		}
+
+		/// <summary>Frage mit zwei Tasten ohne Vorgabe.</summary>
+		public DialogResult ShowMessageYesNo2(string text, string yes, string no)
+		{
+			return FormMessage.Zeigen(this, text, apptext, new[] { yes, no }, new[] { DialogResult.Yes, DialogResult.No }, 0);
+		}
+
+		/// <summary>Drei Tasten: Yes, No, Cancel; aktiv = Vorgabetaste (1..3, 0 = keine).</summary>
+		public DialogResult ShowMessage3Buttons(string text, string b1, string b2, string b3, int aktiv)
+		{
+			return FormMessage.Zeigen(this, text, apptext, new[] { b1, b2, b3 }, new[] { DialogResult.Yes, DialogResult.No, DialogResult.Cancel }, aktiv);
+		}
+
+		/// <summary>Vier Tasten: Yes, No, Ignore, Cancel; aktiv = Vorgabetaste (1..4, 0 = keine).</summary>
+		public DialogResult ShowMessage4Buttons(string text, string b1, string b2, string b3, string b4, int aktiv)
+		{
+			return FormMessage.Zeigen(this, text, apptext, new[] { b1, b2, b3, b4 }, new[] { DialogResult.Yes, DialogResult.No, DialogResult.Ignore, DialogResult.Cancel }, aktiv);
+		}
+
+		public void ShowWaitCursor()
+		{
+			ShowWaitCursor(true, null);
+		}
+
+		public void ShowWaitCursor(bool on)
+		{
+			ShowWaitCursor(on, null);
+		}
+
+		/// <summary>Sanduhr ein/aus; ein Text erscheint dabei in der Kopfzeile des aktiven Formulars.</summary>
+		public void ShowWaitCursor(bool on, string text)
+		{
+			Application.UseWaitCursor = on;
+			Cursor.Current = on ? Cursors.WaitCursor : Cursors.Default;
+			if (on && text != null && activeForm != null && activeForm.lbHeader != null)
+			{
+				activeForm.lbHeader.Text = text;
+				activeForm.lbHeader.Refresh();
+			}
+		}
+
+		#endregion
+
+		#region Töne
+
+		public void PlayHard()
+		{
+			Play(System.Media.SystemSounds.Exclamation);
+		}
+
+		public void PlaySoft()
+		{
+			Play(System.Media.SystemSounds.Asterisk);
+		}
+
+		/// <summary>Tastenklick, nur wenn Töne eingeschaltet sind.</summary>
+		public void PlayKeyboard()
+		{
+			if (Sounds) Play(System.Media.SystemSounds.Beep);
+		}
+
+		/// <summary>Systemton; ohne Windows-Tonausgabe (Linux/Mono) bleibt es still.</summary>
+		private static void Play(System.Media.SystemSound sound)
+		{
+			if (Environment.OSVersion.Platform != PlatformID.Win32NT) return;
+			try { sound.Play(); }
+			catch (Exception) { }
+		}
+
+		#endregion
+
+		#region Dateien und Version
+
+		public static void FileCopy(string src, string dst)
+		{
+			FileCopy(src, dst, false);
+		}
+
+		/// <summary>Kopiert eine Datei; der Zielordner wird angelegt.</summary>
+		public static void FileCopy(string src, string dst, bool overwrite)
+		{
+			string dir = Path.GetDirectoryName(Path.GetFullPath(dst));
+			if (!Directory.Exists(dir)) Directory.CreateDirectory(dir);
+			File.Copy(src, dst, overwrite);
+		}
+
+		/// <summary>Verschiebt eine Datei; ein vorhandenes Ziel wird ersetzt.</summary>
+		public static void FileMove(string src, string dst)
+		{
+			string dir = Path.GetDirectoryName(Path.GetFullPath(dst));
+			if (!Directory.Exists(dir)) Directory.CreateDirectory(dir);
+			if (File.Exists(dst)) File.Delete(dst);
+			File.Move(src, dst);
+		}
+
+		/// <summary>
+		/// Programmversion "Vpppp.dddd": Stellen 0-4 = Registry-Unterschlüssel der Version,
+		/// Stellen 6-9 = Datenbank-Layout (zuletzt 0035, siehe App.CheckDb).
+		/// </summary>
+		public static string GetSwVersion()
+		{
+			return "V0001.0035";
+		}
+
+		public string GetAssemblyVersion()
+		{
+			return Assembly.GetExecutingAssembly().GetName().Version.ToString();
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,220 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Globalization;
+using System.Windows.Forms;
+
+namespace Sense
+{
+	/// <summary>
+	/// Eingabefeld, an ein Feld (ClassDbField) gebunden: zeigt dessen Wert, schreibt die Eingabe
+	/// zurück, gehört zu Seiten (Page als Bitmaske), hat seine Tastatur, Beschriftung und ein
+	/// Folgefeld. Nach der Eingabe (AfterInput) rechnet das Formular (Calc) und der Fokus geht
+	/// zum nächsten Feld.
+	/// </summary>
+	public class TextBoxDb : TextBoxMasked
+	{
+		public uint Page;
+		public ClassDbField DbField;
+		public ClassKeyboard Keyboard;
+		public MyLabel Label;
+		public TextBoxDb AfterInputField;
+		public bool AutoNext, ClipboardEnabled, FixedEntry, FieldPreset, PointInput, bCanPressEnter;
+		public int Caret, DecimalPlaces, LengthFieldDecimals;
+		public TestFlags FieldTest;
+		public ValidationType ValidateFor;
+		public bool CanAfterInput = true;
+		/// <summary>false: ein Leerzeichen am Anfang wird nicht angenommen.</summary>
+		public bool FirstSpaceEnabled = true;
+		public FormDb ParentDialog;
+		/// <summary>Reihenfolge der Eingabe innerhalb der Seite.</summary>
+		public int Order;
+
+		private bool geaendert;
+
+		public TextBoxDb()
+		{
+			ShortcutsEnabled = true;
+		}
+
+		public TextBoxDb(ClassAppBase app, FormDb parent)
+			: this()
+		{
+			ParentDialog = parent;
+		}
+
+		/// <summary>Das gebundene Feld.</summary>
+		public ClassDbField LinkedField
+		{
+			get { return DbField; }
+		}
+
+		public string CurrentText
+		{
+			get { return Text; }
+			set { Text = value; geaendert = true; }
+		}
+
+		private FormDb Formular
+		{
+			get { return ParentDialog ?? FindForm() as FormDb; }
+		}
+
+		public void SetProperties(ClassDbField field, long page, ClassKeyboard keyboard, MyLabel label, TextBoxDb next)
+		{
+			SetProperties(field, page, keyboard, label, next, 0);
+		}
+
+		/// <summary>Bindet das Feld: Datenfeld, Seitenmaske, Tastatur, Beschriftung, Folgefeld und Eingabe-Reihenfolge.</summary>
+		public void SetProperties(ClassDbField field, long page, ClassKeyboard keyboard, MyLabel label, TextBoxDb next, int order)
+		{
+			DbField = field;
+			Page = (uint)page;
+			Keyboard = keyboard;
+			Label = label;
+			AfterInputField = next;
+			Order = order;
+			if (field != null)
+			{
+				ValidateFor = field.Type;
+				if (field.Length > 0) MaxLength = field.Length;
+			}
+		}
+
+		/// <summary>
+		/// Schreibt einen Wert in Feld und Anzeige. Ganze Zahlen gehen unverändert in lVal
+		/// (bei Nachkommastellen also schon skaliert), Kommazahlen und Texte werden gelesen.
+		/// </summary>
+		public override void SetValue(object o)
+		{
+			if (DbField == null)
+			{
+				base.SetValue(o);
+				return;
+			}
+			if (o == null) DbField.lVal = null;
+			else if (o is long || o is int || o is short || o is byte || o is uint) DbField.lVal = Convert.ToInt64(o);
+			else if (DbField.IsNumeric && (o is double || o is float || o is decimal))
+				DbField.lVal = (long)Math.Round(Convert.ToDecimal(o) * (decimal)Math.Pow(10, DbField.After), MidpointRounding.AwayFromZero);
+			else DbField.strVal = Convert.ToString(o, CultureInfo.InvariantCulture);
+			Anzeigen();
+		}
+
+		/// <summary>Zeigt den Wert des Feldes.</summary>
+		internal void Anzeigen()
+		{
+			if (DbField == null) return;
+			Text = DbField.GetNoSpacesValue();
+			geaendert = false;
+		}
+
+		/// <summary>Schreibt den eingegebenen Text ins Feld, wenn er geändert wurde.</summary>
+		internal void Uebernehmen()
+		{
+			if (!geaendert || DbField == null) return;
+			geaendert = false;
+			DbField.strVal = Text.Trim().Length == 0 ? null : DbField.IsNumeric ? Text : Text.TrimEnd();
+			Text = DbField.GetNoSpacesValue();
+			FormDb f = Formular;
+			if (f != null) f.bChanged = true;
+		}
+
+		/// <summary>Die Tastatur hat in das Feld geschrieben; bei AutoNext geht es am Feldende weiter.</summary>
+		internal void Getippt()
+		{
+			geaendert = true;
+			if (AutoNext && DbField != null && DbField.Length > 0 && Text.Length >= DbField.Length && SelectionStart >= Text.Length)
+				AfterInput();
+		}
+
+		/// <summary>Eingabe abschließen: Wert übernehmen, Formular rechnen lassen, zum Folgefeld.</summary>
+		public void AfterInput()
+		{
+			geaendert = geaendert || DbField != null && Text != DbField.GetNoSpacesValue();
+			Uebernehmen();
+			FormDb f = Formular;
+			if (f == null || !CanAfterInput) return;
+			f.Calc(DbField != null ? DbField.Name : Name);
+			if (f.ActField != this && f.ActiveControl != this) return;
+			TextBoxDb next = GetAfterInputField();
+			if (next != null && next != this) next.Focus();
+		}
+
+		/// <summary>Folgefeld: AfterInputField, sonst das nächste sichtbare Feld der Seite in Eingabe-Reihenfolge.</summary>
+		public TextBoxDb GetAfterInputField()
+		{
+			if (AfterInputField != null) return AfterInputField;
+			FormDb f = Formular;
+			if (f == null) return null;
+			TextBoxDb best = null;
+			foreach (TextBoxDb tb in f.Felder())
+			{
+				if (tb == this || !tb.Visible || !tb.Enabled || tb.ReadOnly || (Page != 0 && (tb.Page & Page) == 0)) continue;
+				if (Vor(this, tb) && (best == null || Vor(tb, best))) best = tb;
+			}
+			return best;
+		}
+
+		private static bool Vor(TextBoxDb a, TextBoxDb b)
+		{
+			return a.Order != b.Order ? a.Order < b.Order : a.TabIndex < b.TabIndex;
+		}
+
+		protected override void OnEnter(EventArgs e)
+		{
+			base.OnEnter(e);
+			SelectAll();
+			FormDb f = Formular;
+			if (f != null) f.FeldBetreten(this);
+		}
+
+		protected override void OnLeave(EventArgs e)
+		{
+			Uebernehmen();
+			base.OnLeave(e);
+		}
+
+		protected override void OnTextChanged(EventArgs e)
+		{
+			base.OnTextChanged(e);
+			if (Focused) geaendert = true;
+		}
+
+		protected override void OnKeyPress(KeyPressEventArgs e)
+		{
+			if (e.KeyChar == ' ' && !FirstSpaceEnabled && SelectionStart == 0) e.Handled = true;
+			base.OnKeyPress(e);
+		}
+
+		protected override void OnKeyDown(KeyEventArgs e)
+		{
+			base.OnKeyDown(e);
+			if (e.KeyCode == Keys.Enter && !e.Handled)
+			{
+				e.Handled = e.SuppressKeyPress = true;
+				FormDb f = Formular;
+				if (f != null) f.btEnter_Click(this, EventArgs.Empty);
+				else AfterInput();
+			}
+		}
+
+		protected override void OnEnabledChanged(EventArgs e)
+		{
+			base.OnEnabledChanged(e);
+			if (!DisabledForeColor.IsEmpty && !Enabled) ForeColor = DisabledForeColor;
+		}
+	}
+
+	/// <summary>Eingabefeld für die Kluppe (Messgerät): deren Messwert geht auch in das Längenfeld KluppeField.</summary>
+	public class TextBoxFi : TextBoxDb
+	{
+		public bool KluppeAktiv;
+		public TextBoxDb KluppeField;
+
+		public void SetProperties(ClassDbField field, long page, ClassKeyboard keyboard, MyLabel label, TextBoxDb next, TextBoxDb kluppeField, int order)
+		{
+			SetProperties(field, page, keyboard, label, next, order);
+			KluppeField = kluppeField;
+		}
+	}
+}

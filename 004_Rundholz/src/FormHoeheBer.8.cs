@@ -1,0 +1,184 @@
+using System;
+using System.Windows.Forms;
+using System.Xml;
+using Sense;
+
+namespace Rundholz
+{
+    public partial class FormHoeheBer : FormDb
+    {
+        /// <summary>
+        /// Zeigt nach Calc die Meldung zur Längenprüfung (iCalcType 1..13) und setzt die Seite auf
+        /// das geprüfte Feld. bCalcMessage bleibt gesetzt, damit btEnter nicht speichert.
+        /// </summary>
+        private void timerCalc_Tick(object sender, EventArgs e)
+        {
+            timerCalc.Enabled = false;
+            string strText = null;
+            string strFeld = "Polterlänge_v";
+            switch (iCalcType)
+            {
+                case 1:
+                    strText = "Wegen Änderung der Sektionslänge wurden die Polterlängen neu berechnet, bitte kontrollieren!";
+                    break;
+                case 2: case 6: case 10: case 12:
+                    strText = "Länge A-Teil muss exakt ein Vielfaches der Sektionslänge sein, der Rest muss im B-Teil erfasst werden!";
+                    break;
+                case 3: case 7: case 11: case 13:
+                    strText = "Wert passt nicht zur Anzahl der erfassten Höhen!";
+                    break;
+                case 4:
+                    strText = "Höhe B-vorne existiert, aber Polterlänge vorne zu kurz!";
+                    break;
+                case 5:
+                    strText = "Höhe B-vorne existiert, daher muss Länge B-vorne erfasst werden!";
+                    break;
+                case 8:
+                    strText = "Höhe B-hinten existiert, aber Polterlänge hinten zu kurz!";
+                    break;
+                case 9:
+                    strText = "Höhe B-hinten existiert, daher muss Länge B-hinten erfasst werden!";
+                    break;
+            }
+            if (iCalcType >= 6 && iCalcType <= 9) strFeld = "Polterlänge_h";
+            if (iCalcType == 10 || iCalcType == 11) strFeld = "Polterlänge_Av";
+            if (iCalcType == 12 || iCalcType == 13) strFeld = "Polterlänge_Ah";
+            if (strText != null)
+                Globals.theApp.ShowMessageOk(Globals.theApp.GetKonfigString("Sektionsauswahl", strText));
+            // Bei geänderter Sektionslänge die Summen A/B nachziehen, die Calc übersprungen hat
+            if (iCalcType == 1)
+            {
+                Calc("LANG_Bv");
+                Calc("LANG_Bh");
+            }
+            iCalcType = 0;
+            FindSeite(strFeld);
+            TextBoxDb tb = null;
+            MyLabel lb = null;
+            GetField(ref lb, ref tb, strFeld);
+            if (tb != null && tb.Enabled) tb.Focus();
+        }
+
+        /// <summary>
+        /// Los-Nummer um eins erhöhen (wie btPolterPlus für den Polter).
+        /// </summary>
+        private void btLosPlus_Click(object sender, EventArgs e)
+        {
+            tbLOS.SetValue(Globals.theApp.m_lPlusPol(Field("LOS").lVal));
+            Calc("LOS");
+            tbLOS.AfterInput();
+        }
+
+        /// <summary>
+        /// Nächste Polternummer; die Koordinaten gehören zum alten Polter und werden gelöscht.
+        /// </summary>
+        private void btPolterPlus_Click(object sender, EventArgs e)
+        {
+            Field("LATITUDE").strVal = null;
+            Field("LONGITUDE").strVal = null;
+            tbPOLTER.SetValue(Globals.theApp.m_lPlusPol(Field("POLTER").lVal));
+            Calc("POLTER");
+            tbPOLTER.AfterInput();
+        }
+
+        private void btPolterMinus_Click(object sender, EventArgs e)
+        {
+            Field("LATITUDE").strVal = null;
+            Field("LONGITUDE").strVal = null;
+            tbPOLTER.SetValue(Globals.theApp.m_lMinusPol(Field("POLTER").lVal));
+            Calc("POLTER");
+            tbPOLTER.AfterInput();
+        }
+
+        /// <summary>
+        /// Umrechnungsfaktor UFakt aus der Konfiguration: zuerst Holzsorte (Gruppe "Schicht") nach
+        /// HS, sonst Holzart nach HA; jeweils der erste Faktor mit passender Entrindung und AHL.
+        /// Ohne Treffer bleibt UFakt unverändert.
+        /// </summary>
+        private void FindUmrFaktor()
+        {
+            XmlNode node_holzdaten = Globals.node_konfig.SelectSingleNode("Daten").SelectSingleNode("Holzdaten");
+            long? lWert = SucheUmrFakt(node_holzdaten.SelectSingleNode("Holzsorten"), "Holzsorte", Field("HS").GetNoSpacesValue(), true);
+            if (lWert == null)
+                lWert = SucheUmrFakt(node_holzdaten.SelectSingleNode("Holzarten"), "Holzart", Field("HA").GetNoSpacesValue(), false);
+            if (lWert != null)
+                tbUFakt.SetValue(lWert);
+        }
+
+        private long? SucheUmrFakt(XmlNode node_liste, string strEintrag, string strName, bool bSchicht)
+        {
+            if (node_liste == null) return null;
+            XmlNodeList nodes = node_liste.SelectNodes(strEintrag);
+            for (int i = 0; i < nodes.Count; i++)
+            {
+                if (nodes[i].SelectSingleNode("Name").InnerText != strName) continue;
+                if (bSchicht && !nodes[i].SelectSingleNode("Gruppe").InnerText.Contains("Schicht")) continue;
+                if (nodes[i].SelectSingleNode("UmrFaktoren") == null) continue;
+                XmlNodeList faktoren = nodes[i].SelectSingleNode("UmrFaktoren").SelectNodes("UmrFakt");
+                for (int j = 0; j < faktoren.Count; j++)
+                {
+                    if ((faktoren[j].SelectSingleNode("Entr").InnerText == "" || Field("ENTR").GetNoSpacesValue() == faktoren[j].SelectSingleNode("Entr").InnerText) &&
+                        ImBereich(faktoren[j], Field("AHL").lVal))
+                        return Globals.theApp.ConvertToLong(faktoren[j].SelectSingleNode("Wert").InnerText.Replace(",", "").Replace(".", ""));
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// AHL innerhalb AHLvon..AHLbis (beide inklusive, Trennzeichen entfernt wie beim AHL-Feld).
+        /// </summary>
+        private bool ImBereich(XmlNode node, long? lAHL)
+        {
+            long l = Globals.theApp.ConvertToLong(lAHL);
+            return l >= Globals.theApp.ConvertToLong(node.SelectSingleNode("AHLvon").InnerText.Replace(",", "").Replace(".", "")) &&
+                   l <= Globals.theApp.ConvertToLong(node.SelectSingleNode("AHLbis").InnerText.Replace(",", "").Replace(".", ""));
+        }
+
+        /// <summary>
+        /// Reduktionsfaktor RFakt (in Hundertstel): je Holzart aus deren Reduktionsfaktor-Tabelle
+        /// (Holzart/RedFaktTabelle, Daten/Holzdaten/Reduktionsfaktoren/Tabelle) nach AHL, sonst der
+        /// allgemeine Reduktionsfaktor; bei Mischpoltern nach den Holzart-Anteilen gewichtet.
+        /// </summary>
+        private void FindRedFaktor()
+        {
+            double dSumme = 0;
+            long lProz = 0;
+            string[] strHA = { "HA", "HA2", "HA3" };
+            for (int i = 0; i < strHA.Length; i++)
+            {
+                long l = Globals.theApp.ConvertToLong(Field(strHA[i] + "_Proz").lVal);
+                if (Field(strHA[i]).IsEmpty || l <= 0) continue;
+                dSumme += RedFakt(Field(strHA[i]).GetNoSpacesValue()) * l;
+                lProz += l;
+            }
+            if (lProz > 0)
+                tbRFakt.SetValue((long)(dSumme / lProz + 0.5));
+            else
+                tbRFakt.SetValue(RedFakt(Field("HA").GetNoSpacesValue()));
+        }
+
+        private long RedFakt(string strHA)
+        {
+            XmlNode node_holzdaten = Globals.node_konfig.SelectSingleNode("Daten").SelectSingleNode("Holzdaten");
+            XmlNode node_arten = node_holzdaten.SelectSingleNode("Holzarten");
+            XmlNode node_tabellen = node_holzdaten.SelectSingleNode("Reduktionsfaktoren");
+            if (node_arten != null && node_tabellen != null)
+            {
+                XmlNodeList arten = node_arten.SelectNodes("Holzart");
+                for (int i = 0; i < arten.Count; i++)
+                {
+                    if (arten[i].SelectSingleNode("Name").InnerText != strHA || arten[i].SelectSingleNode("RedFaktTabelle") == null) continue;
+                    int iTab = Globals.theApp.ConvertToInt(arten[i].SelectSingleNode("RedFaktTabelle").InnerText) - 1;
+                    if (iTab < 0 || iTab >= node_tabellen.SelectNodes("Tabelle").Count) break;
+                    XmlNodeList faktoren = node_tabellen.SelectNodes("Tabelle")[iTab].SelectNodes("Reduktionsfaktor");
+                    for (int j = 0; j < faktoren.Count; j++)
+                        if (ImBereich(faktoren[j], Field("AHL").lVal))
+                            return (long)Math.Round(Globals.theApp.ConvertToDouble(faktoren[j].SelectSingleNode("RedFakt").InnerText) * 100);
+                    break;
+                }
+            }
+            return Globals.theApp.iReduktionsfaktor;
+        }
+    }
+}

@@ -1,0 +1,419 @@
+using System;
+using System.Windows.Forms;
+using System.Xml;
+using Sense;
+
+namespace Rundholz
+{
+    /// <summary>
+    /// Tasten- und Timer-Ereignisse der Mantelvermessung, die in FormMantel.8.cs verdrahtet sind
+    /// (nach den gleichnamigen Ereignissen von FormHolz und FormHoeheBer).
+    /// </summary>
+    public partial class FormMantel : FormDb
+    {
+        #region Vorbelegungen
+        /// <summary>
+        /// Füllt den Vorbelegungspuffer (ID_TYPE 1) aus der aktuellen Eingabe; nur Felder, die die
+        /// Vorbelegungsmaske anzeigt und die nicht leer bzw. 0 sind.
+        /// </summary>
+        private void CreateVorbel()
+        {
+            Globals.theApp.formVorbel.idType = 1;
+            Globals.theApp.formVorbel.Konfig();
+            Globals.theApp.dsVorbeldaten.Field("ID_TYPE").lVal = 1;
+            Globals.theApp.dsVorbeldaten.Field("ID_FILE").lVal = Globals.theApp.id_File;
+
+            if (Globals.theApp.formVorbel.tbHA.Page != 32768u)
+                if (!Field("HA").IsEmpty) Globals.theApp.dsVorbeldaten.Field("HA").strVal = Field("HA").strVal;
+            if (Globals.theApp.formVorbel.tbHS.Page != 32768u)
+                if (!Field("HS").IsEmpty) Globals.theApp.dsVorbeldaten.Field("HS").strVal = Field("HS_HAUPT").strVal;
+            if (Globals.theApp.formVorbel.tbGKL.Page != 32768u)
+                if (!Field("GKL").IsEmpty) Globals.theApp.dsVorbeldaten.Field("GKL").strVal = Field("GKL").strVal;
+            if (Globals.theApp.formVorbel.tbLOS.Page != 32768u)
+                if (Globals.theApp.ConvertToInt(Field("LOS").lVal) != 0) Globals.theApp.dsVorbeldaten.Field("LOS").lVal = Field("LOS").lVal;
+            if (Globals.theApp.formVorbel.tbENTR.Page != 32768u)
+                if (!Field("ENTR").IsEmpty) Globals.theApp.dsVorbeldaten.Field("ENTR").strVal = Field("ENTR").strVal;
+            if (Globals.theApp.formVorbel.tbKal.Page != 32768u)
+                if (!Field("Kal").IsEmpty) Globals.theApp.dsVorbeldaten.Field("Kal").strVal = Field("Kal").strVal;
+            if (Globals.theApp.formVorbel.tbNutz.Page != 32768u)
+                if (!Field("Nutz").IsEmpty) Globals.theApp.dsVorbeldaten.Field("Nutz").strVal = Field("Nutz").strVal;
+            // Stkl von/bis aus der einen Stärkeklasse, so deckt die Vorbelegung genau diese ab
+            if (Globals.theApp.formVorbel.tbSTKL_VON.Page != 32768u)
+                if (!Field("STKL").IsEmpty) Globals.theApp.dsVorbeldaten.Field("STKL_VON").strVal = Field("STKL").strVal;
+            if (Globals.theApp.formVorbel.tbSTKL_BIS.Page != 32768u)
+                if (!Field("STKL").IsEmpty) Globals.theApp.dsVorbeldaten.Field("STKL_BIS").strVal = Field("STKL").strVal;
+            if (Globals.theApp.formVorbel.tbLANG.Page != 32768u)
+                if (Globals.theApp.ConvertToInt(Field("LANG").lVal) != 0) Globals.theApp.dsVorbeldaten.Field("LANG").lVal = Field("LANG").lVal;
+            if (Globals.theApp.formVorbel.tbPOLTER.Page != 32768u)
+                if (Globals.theApp.ConvertToInt(Field("POLTER").lVal) != 0) Globals.theApp.dsVorbeldaten.Field("POLTER").lVal = Field("POLTER").lVal;
+            if (Globals.theApp.formVorbel.tbBemerk.Page != 32768u)
+                if (!Field("Bemerk").IsEmpty) Globals.theApp.dsVorbeldaten.Field("Bemerk").strVal = Field("Bemerk").strVal;
+            if (Globals.theApp.formVorbel.tbWaldort.Page != 32768u)
+                if (!Field("WO_ID").IsEmpty) Globals.theApp.dsVorbeldaten.Field("WO_ID").lVal = Field("WO_ID").lVal;
+            Globals.theApp.dsVorbeldaten.Field("UUID").strVal = Guid.NewGuid().ToString();
+        }
+
+        /// <summary>
+        /// Legt aus der aktuellen Eingabe eine weitere Vorbelegung an (kein Modell).
+        /// </summary>
+        private void btKopieren_Click(object sender, EventArgs e)
+        {
+            Globals.theApp.dsVorbeldaten.MoveLast();
+            Globals.theApp.dsVorbeldaten.MoveNext();
+            Globals.theApp.dsVorbeldaten.ClearFields();
+            CreateVorbel();
+            Globals.theApp.dsVorbeldaten.Field("MODELL").lVal = 0;
+            Globals.theApp.dsVorbeldaten.SaveDs();
+            Globals.theApp.FillVorbel(2);
+            Invalidate();
+        }
+
+        private void btAuto_Click(object sender, EventArgs e)
+        {
+            Globals.theApp.dsKopfdaten.Read();
+            DialogResult r;
+            if (Globals.theApp.dsKopfdaten.Field("AUTO_VB").lVal == 1)
+                r = Globals.theApp.ShowMessageYesNo(Globals.theApp.GetKonfigString("Holzdaten", "Soll anhand HA, HS, Gkl, Stkl und Länge die definierte Vorbelegung automatisch übernommen werden?"));
+            else
+                r = Globals.theApp.ShowMessageYesNo1(Globals.theApp.GetKonfigString("Holzdaten", "Soll anhand HA, HS, Gkl, Stkl und Länge die definierte Vorbelegung automatisch übernommen werden?"));
+            Globals.theApp.dsKopfdaten.Field("AUTO_VB").lVal = (r == DialogResult.Yes) ? 1 : 0;
+            Globals.theApp.dsKopfdaten.Field("GEAENDERT_AM").strVal = DateTime.UtcNow.ToString("yyyyMMdd_HHmmss");
+            Globals.theApp.dsKopfdaten.SaveDs();
+            // Konfiguration nur schreiben, wenn sich Auto-VB geändert hat
+            XmlNode node_auto = Globals.node_konfig.SelectSingleNode("Daten").SelectSingleNode("Holzdaten").SelectSingleNode("Optionen").SelectSingleNode("Auto-VB");
+            string s = node_auto.InnerText;
+            node_auto.InnerText = Globals.theApp.dsKopfdaten.Load("AUTO_VB").lVal == 1 ? "1" : "0";
+            if (s != node_auto.InnerText)
+                Globals.SaveXml();
+            btEnter.Focus();
+            CentralField.Focus();
+        }
+
+        private void btAutoEinAus_Click(object sender, EventArgs e)
+        {
+            Globals.theApp.dsKopfdaten.Read();
+            if (Globals.theApp.ConvertToInt(Globals.theApp.dsKopfdaten.Load("AUTO_VB").lVal) == 0) Globals.theApp.dsKopfdaten.Field("AUTO_VB").lVal = 1;
+            else Globals.theApp.dsKopfdaten.Field("AUTO_VB").lVal = 0;
+            Globals.theApp.dsKopfdaten.Field("GEAENDERT_AM").strVal = DateTime.UtcNow.ToString("yyyyMMdd_HHmmss");
+            Globals.theApp.dsKopfdaten.SaveDs();
+
+            XmlNode node_auto = Globals.node_konfig.SelectSingleNode("Daten").SelectSingleNode("Holzdaten").SelectSingleNode("Optionen").SelectSingleNode("Auto-VB");
+            node_auto.InnerText = Globals.theApp.dsKopfdaten.Load("AUTO_VB").lVal == 1 ? "1" : "0";
+            Globals.SaveXml();
+
+            btEnter.Focus();
+            CentralField.Focus();
+            Globals.theApp.FillAutoVb(Globals.theApp.keyboards.keyb_mantel, this);
+            Globals.theApp.FillAutoVb(Globals.theApp.keyboards.keyb_manteletc, this);
+        }
+
+        /// <summary>
+        /// Setzt die aktuelle Eingabe als einziges Modell (alle anderen verlieren MODELL).
+        /// </summary>
+        private void btModell_Click(object sender, EventArgs e)
+        {
+            Globals.theApp.dsVorbeldaten.MoveFirst();
+            while (!Globals.theApp.dsVorbeldaten.Eof)
+            {
+                Globals.theApp.dsVorbeldaten.Read();
+                if (Globals.theApp.dsVorbeldaten.Field("MODELL").lVal == 1)
+                {
+                    Globals.theApp.dsVorbeldaten.Field("MODELL").lVal = 0;
+                    Globals.theApp.dsVorbeldaten.SaveDs();
+                }
+                Globals.theApp.dsVorbeldaten.MoveNext();
+            }
+            Globals.theApp.dsVorbeldaten.MoveLast();
+            Globals.theApp.dsVorbeldaten.MoveNext();
+            Globals.theApp.dsVorbeldaten.ClearFields();
+            CreateVorbel();
+            Globals.theApp.dsVorbeldaten.Field("MODELL").lVal = 1;
+            Globals.theApp.dsVorbeldaten.SaveDs();
+
+            Globals.theApp.FillVorbel(2);
+            Refresh();
+
+            m_bVorbModell = true;
+            Globals.theApp.dsVorbeldaten.MoveFirst();
+            while (!Globals.theApp.dsVorbeldaten.Eof)
+            {
+                if (Globals.theApp.dsVorbeldaten.Load("MODELL").lVal == 1)
+                    m_iVorbModell = Globals.theApp.dsVorbeldaten.Index + 1;
+                Globals.theApp.dsVorbeldaten.MoveNext();
+            }
+        }
+
+        /// <summary>
+        /// Nimmt nur die Modell-Kennung weg, die Vorbelegungen bleiben.
+        /// </summary>
+        private void btModellDel_Click(object sender, EventArgs e)
+        {
+            Globals.theApp.dsVorbeldaten.MoveFirst();
+            while (!Globals.theApp.dsVorbeldaten.Eof)
+            {
+                Globals.theApp.dsVorbeldaten.Read();
+                if (Globals.theApp.dsVorbeldaten.Field("MODELL").lVal == 1)
+                {
+                    Globals.theApp.dsVorbeldaten.Field("MODELL").lVal = 0;
+                    Globals.theApp.dsVorbeldaten.SaveDs();
+                }
+                Globals.theApp.dsVorbeldaten.MoveNext();
+            }
+            Globals.theApp.FillVorbel(2);
+            Refresh();
+            m_bVorbModell = false;
+        }
+        #endregion
+
+        #region Wechsel zu anderen Masken
+        /// <summary>
+        /// Gemeinsame Sperre: bei Suche oder Aufruf aus der Übersicht (Hilf 2) nur Warnton,
+        /// sonst muss die Mantelvermessung verlassen werden dürfen.
+        /// </summary>
+        private bool KannWechseln()
+        {
+            if (bSuche || Hilf == 2)
+            {
+                Globals.theApp.PlayHard();
+                return false;
+            }
+            return CanExit();
+        }
+
+        private void btHoehenNeu_Click(object sender, EventArgs e)
+        {
+            if (!KannWechseln()) return;
+            if (Globals.theApp.bAutoBackup) Globals.theApp.Sichern(true, "_Auto_MV");
+            Globals.theApp.SwitchToForm("FormSelHoehe");
+            Globals.theApp.formSelHoehe.btNeu_Click(null, null);
+        }
+
+        private void btHoehenUeber_Click(object sender, EventArgs e)
+        {
+            if (!KannWechseln()) return;
+            Globals.theApp.id_Waldort = -2;
+            Globals.theApp.lPolter = 0;
+            Globals.theApp.SwitchToForm("FormSelHoehe");
+        }
+
+        private void Listenkopf(int iKopf)
+        {
+            if (!KannWechseln()) return;
+            Globals.theApp.id_Los = 0;
+            Globals.theApp.id_Kopf = iKopf;
+            Globals.theApp.SwitchToForm("FormKopf");
+        }
+
+        private void btListenkopf2_Click(object sender, EventArgs e) { Listenkopf(2); }
+
+        private void btListenkopf3_Click(object sender, EventArgs e) { Listenkopf(3); }
+
+        private void btListenkopf4_Click(object sender, EventArgs e) { Listenkopf(4); }
+
+        private void btListenkopf5_Click(object sender, EventArgs e) { Listenkopf(5); }
+
+        private void btListenkopf6_Click(object sender, EventArgs e) { Listenkopf(6); }
+
+        private void btLosUeber_Click(object sender, EventArgs e)
+        {
+            Globals.theApp.id_Los = -1;
+            Globals.theApp.SwitchToForm("FormSelLos");
+        }
+
+        /// <summary>
+        /// Polterübersicht, gefiltert auf das aktuelle Los.
+        /// </summary>
+        private void btPolterUeber_Click(object sender, EventArgs e)
+        {
+            Globals.theApp.id_Polter = -1;
+            Globals.strPolterListe = Field("LOS").GetNoSpacesValue();
+            Globals.theApp.SwitchToForm("FormSelPolter");
+        }
+
+        /// <summary>
+        /// Übersicht über die Stämme: Filtermaske (Hilf 20), danach FormUebersicht mit Hilf 3.
+        /// </summary>
+        public void btUebersicht_Click(object sender, EventArgs e)
+        {
+            if (bSuche || Hilf == 2)
+            {
+                Globals.theApp.PlayHard();
+                return;
+            }
+            Globals.theApp.id_Waldort = -2;
+            Globals.theApp.SwitchToForm("FormEinstellungen", 20);
+        }
+
+        /// <summary>
+        /// Umbuchen gibt es nur für Rund- und Schichtholz (die Taste bleibt in der
+        /// Mantelvermessung leer), hier daher nur Warnton.
+        /// </summary>
+        public void btUmbuchung_Click(object sender, EventArgs e)
+        {
+            Globals.theApp.PlayHard();
+        }
+
+        private void timerLos_Tick(object sender, EventArgs e)
+        {
+            timerLos.Enabled = false;
+            Globals.theApp.SwitchToForm("FormKopf", 2);
+        }
+
+        private void timerPolter_Tick(object sender, EventArgs e)
+        {
+            timerPolter.Enabled = false;
+            Globals.theApp.SwitchToForm("FormPolter", 2);
+        }
+
+        /// <summary>
+        /// Einmalig: kehrt nach der GPS-Eingabe zum vorherigen Feld zurück.
+        /// </summary>
+        private void timerGps_Tick(object sender, EventArgs e)
+        {
+            timerGps.Enabled = false;
+            field_before_gps.Focus();
+        }
+        #endregion
+
+        #region Suche, Favoriten, Datensicherung
+        /// <summary>
+        /// Suchmodus: Eingabefelder leeren, Enter filtert dann (FormMantel.6.cs btEnter_Click).
+        /// </summary>
+        private void btSuchen_Click(object sender, EventArgs e)
+        {
+            if (bFavoriten || Hilf == 2)
+            {
+                Globals.theApp.PlayHard();
+                return;
+            }
+            bSuche = true;
+            lbSuchen.Visible = true;
+            lbSuchen.BringToFront();
+            for (int ii = 0; ii < gridPrev.Length; ii++)
+            {
+                for (int i = 0; i < gridPrev[ii].Rows.Count; i++)
+                    gridPrev[ii].Rows[i].StringData = new String[gridPrev[ii].Columns.Count];
+                gridPrev[ii].Refresh();
+            }
+            ClearFields();
+            tbRiAbzoKomma.SetValue((long?)null);
+            tbWaldort.SetValue((String)null);
+            btEnter.Focus();
+            CentralField.Focus();
+        }
+
+        /// <summary>
+        /// Favoriten bearbeiten: erste Taste wählt die zu ändernde Taste, zweite den neuen Wert
+        /// (FormMantel.3.cs Calc).
+        /// </summary>
+        private void btFavoriten_Click(object sender, EventArgs e)
+        {
+            if (bSuche)
+            {
+                Globals.theApp.PlayHard();
+                return;
+            }
+            bFavoriten = true;
+            tbHA_Fav.Left = -1000;
+            tbHS_Fav.Left = -1000;
+            tbGKL_Fav.Left = -1000;
+            tbFav.Left = -1000;
+            lbFavoriten.Text = Globals.theApp.GetKonfigString("Holzdaten", "Bitte zu ändernde Taste wählen!");
+            lbFavoriten.Visible = true;
+            lbFavoriten.BringToFront();
+            for (int ii = 0; ii < gridPrev.Length; ii++)
+                gridPrev[ii].Visible = false;
+            tbHA_Fav.SetValue((String)null);
+            tbHS_Fav.SetValue((String)null);
+            tbGKL_Fav.SetValue((String)null);
+            tbFav.Keyboard = Globals.theApp.keyboards.keyb_mantelfav;
+            SetNextEmptyField = false;
+            CentralField = tbFav;
+            CentralField.Focus();
+            ShowPage();
+            AutoNextPlane = false;
+        }
+
+        /// <summary>
+        /// Entfernt den Favoriten-Knoten (Mantel_HA/_HS/_Gkl) nach Rückfrage.
+        /// </summary>
+        private bool FavoritenLoeschen(bool bFragen, params string[] strKnoten)
+        {
+            if (bFragen && Globals.theApp.ShowMessageYesNo(Globals.theApp.GetKonfigString("Holzdaten", "Favoriten zurück setzen?"), Globals.theApp.GetKonfigString("Allgemein", "OK"), Globals.theApp.GetKonfigString("Allgemein", "Abbruch")) != DialogResult.Yes)
+                return false;
+            XmlNode node_fav = Globals.node_konfig.SelectSingleNode("Favoriten");
+            if (node_fav == null) return false;
+            foreach (string strName in strKnoten)
+            {
+                if (node_fav.SelectSingleNode(strName) != null)
+                {
+                    node_fav.RemoveChild(node_fav.SelectSingleNode(strName));
+                    Globals.theApp.FillFav(3, Globals.theApp.keyboards.keyb_mantelfav, this);
+                }
+            }
+            Globals.SaveXml();
+            return true;
+        }
+
+        private void btFavHaDel_Click(object sender, EventArgs e) { FavoritenLoeschen(true, "Mantel_HA"); }
+
+        private void btFavHsDel_Click(object sender, EventArgs e) { FavoritenLoeschen(true, "Mantel_HS"); }
+
+        private void btFavGklDel_Click(object sender, EventArgs e) { FavoritenLoeschen(true, "Mantel_Gkl"); }
+
+        /// <summary>
+        /// Rücktaste/Entf im Favoritenfeld setzt nach Rückfrage alle drei Favoritengruppen zurück.
+        /// </summary>
+        private void tbFav_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
+        {
+            if (e.KeyCode == Keys.Back || e.KeyCode == Keys.Delete)
+                FavoritenLoeschen(true, "Mantel_HA", "Mantel_HS", "Mantel_Gkl");
+        }
+
+        private void btDatensicherung_Click(object sender, EventArgs e)
+        {
+            if (Globals.theApp.ShowMessageYesNo2(Globals.theApp.GetKonfigString("Einstellungen", "Manuelle Datensicherung durchführen?"),
+                Globals.theApp.GetKonfigString("Allgemein", "OK"),
+                Globals.theApp.GetKonfigString("Allgemein", "Abbruch")) == DialogResult.Yes)
+            {
+                // Positionen merken, das Sichern lädt die Tabellen neu
+                int i = Globals.theApp.dsKopfdaten.Index;
+                int i1 = Globals.theApp.dsPolterdaten.Index;
+                int i2 = Globals.theApp.dsLosdaten.Index;
+                int i3 = Globals.theApp.dsWaldortdaten.Index;
+                int i4 = Globals.theApp.dsVorbeldaten.Index;
+                int i5 = Dataset.Index;
+
+                Globals.theApp.Sichern(false, "");
+
+                string strFilter = "ID_FILE = " + Globals.theApp.id_File.ToString();
+                Globals.theApp.dsPolterdaten.Reset(strFilter);
+                Globals.theApp.dsLosdaten.Reset(strFilter);
+                Globals.theApp.dsWaldortdaten.Reset(strFilter);
+                Globals.theApp.dsVorbeldaten.Reset(strFilter + " AND ID_TYPE = 1");
+                if (Globals.bPolterListe)
+                    Dataset.Reset(strFilter + " AND ID_TYPE = 1 AND POLTER = " + Globals.theApp.lPolter);
+                else
+                    Dataset.Reset(strFilter + " AND ID_TYPE = 1 AND POLTER = " + Globals.theApp.lPolter + " AND LOS = " + Globals.theApp.lLos);
+
+                Globals.theApp.dsKopfdaten.Index = i;
+                Globals.theApp.dsPolterdaten.Index = i1;
+                Globals.theApp.dsLosdaten.Index = i2;
+                Globals.theApp.dsWaldortdaten.Index = i3;
+                Globals.theApp.dsVorbeldaten.Index = i4;
+                Dataset.Index = i5;
+            }
+        }
+        #endregion
+
+        /// <summary>
+        /// Los-Nummer um eins erhöhen (wie btPolterPlus für den Polter).
+        /// </summary>
+        private void btLosPlus_Click(object sender, EventArgs e)
+        {
+            tbLOS.SetValue(Globals.theApp.m_lPlusPol(Field("LOS").lVal));
+            Calc("LOS");
+            tbLOS.AfterInput();
+        }
+    }
+}

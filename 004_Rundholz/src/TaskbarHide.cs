@@ -1,0 +1,24 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace TaskbarHide
+{
+    /// <summary>
+    /// Blendet die Windows-Taskleiste aus (user32); auf anderen Systemen gibt es keine.
+    /// </summary>
+    public static class Taskbar
+    {
+        [DllImport("user32.dll")]
+        private static extern IntPtr FindWindow(string className, string windowText);
+
+        [DllImport("user32.dll")]
+        private static extern bool ShowWindow(IntPtr hWnd, int nCmdShow);
+
+        public static void Hide()
+        {
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT) return;
+            IntPtr h = FindWindow("Shell_TrayWnd", "");
+            if (h != IntPtr.Zero) ShowWindow(h, 0);
+        }
+    }
+}

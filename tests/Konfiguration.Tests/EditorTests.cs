@@ -1,0 +1,247 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml;
+using Konfiguration;
+using Resco.Controls.SmartGrid;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Konfiguration.Tests
+{
+    /// <summary>
+    /// Je Editor-Familie: Editor auf einer Kopie der mitgelieferten Konfiguration öffnen, einen
+    /// Eintrag ändern, speichern und aus der Datei zurücklesen.
+    /// </summary>
+    public class EditorTests
+    {
+        private readonly List<string> meldungen = new List<string>();
+        private DialogResult antwort = DialogResult.No;
+
+        // Ablauf auf eigenem STA-Thread mit Kopie der mitgelieferten ini/XML; Meldungsfenster
+        // (Mono: MessageBoxForm) werden gemerkt und mit "antwort" geschlossen.
+        private void Ui(Action ablauf)
+        {
+            Exception fehler = null;
+            Thread t = new Thread(() =>
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                    {
+                        meldungen.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f));
+                        f.DialogResult = antwort;
+                        f.Close();
+                    }
+                };
+                timer.Start();
+                try
+                {
+                    string dir = Path.Combine(Path.GetTempPath(), "KonfigTest" + Guid.NewGuid().ToString("N"));
+                    Directory.CreateDirectory(Path.Combine(dir, "Konfiguration"));
+                    string quelle = AppDomain.CurrentDomain.BaseDirectory;
+                    File.Copy(Path.Combine(quelle, "CALRIRO.Rundholz.ini"), Path.Combine(dir, "CALRIRO.Rundholz.ini"));
+                    File.Copy(Path.Combine(quelle, "Konfiguration", "Rundholz.xml"), Path.Combine(dir, "Konfiguration", "Rundholz.xml"));
+                    Assert.True(Program.Init(dir));
+                    Program.mainform = new MainForm();
+                    ablauf();
+                }
+                catch (Exception e) { fehler = e; }
+                timer.Stop();
+            });
+            t.SetApartmentState(ApartmentState.STA);
+            t.Start();
+            t.Join();
+            if (fehler != null)
+                ExceptionDispatchInfo.Capture(fehler).Throw();
+        }
+
+        private static T Feld<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+
+        private static void Klick(Form f, string methode)
+        {
+            f.Show();
+            f.GetType().GetMethod(methode, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null, EventArgs.Empty });
+            Application.DoEvents();
+        }
+
+        private static string Lies(string xpath)
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.Load(Globals.konfigoberflaeche);
+            return doc.SelectSingleNode("Konfiguration/" + xpath).InnerText;
+        }
+
+        [Fact]
+        public void KonfigAuswahl_schreibt_gewaehlte_Datei_in_die_ini()
+        {
+            Ui(() =>
+            {
+                File.Copy(Globals.konfigoberflaeche, Path.Combine(Globals.strKonfigAuswahl, "Zweite.xml"));
+                KonfigAuswahl form = new KonfigAuswahl();
+                SmartGrid grid = Feld<SmartGrid>(form, "grid");
+                Assert.Equal("Rundholz.xml", grid.Rows[grid.ActiveRowIndex][0]);
+                grid.ActiveRowIndex = Enumerable.Range(0, grid.Rows.Count).First(i => (string)grid.Rows[i][0] == "Zweite.xml");
+                Klick(form, "btSpeichern_Click");
+                string[] ini = File.ReadAllLines(Globals.inidatei);
+                Assert.Contains("Konfiguration=Konfiguration" + Path.DirectorySeparatorChar + "Zweite.xml", ini);
+                Assert.DoesNotContain(ini, z => z.Contains("Rundholz.xml"));
+                Assert.Equal("Zweite.xml", Path.GetFileName(Globals.konfigoberflaeche));
+                Assert.True(Program.mainform.Visible);
+                Program.mainform.Dispose();
+            });
+        }
+
+        [Fact]
+        public void Allgemein_Aufloesung()
+        {
+            Ui(() =>
+            {
+                Aufloesung form = new Aufloesung();
+                Feld<NumericUpDown>(form, "tbBreite").Value = 800;
+                Klick(form, "btSpeichern_Click");
+                Assert.Equal("800", Lies("Oberflaeche/Allgemein/Aufloesung/Breite"));
+            });
+        }
+
+        [Fact]
+        public void Farben_falsche_Farbe_wird_abgewiesen()
+        {
+            Ui(() =>
+            {
+                Hintergrund form = new Hintergrund();
+                Feld<ComboBox>(form, "cbHintergrundfarbe").Text = "#12345";
+                Klick(form, "btSpeichern_Click");
+                Assert.Equal(new[] { "Farbe: falsches Format! (#RRGGBB)" }, meldungen);
+                Assert.Equal("#D0732E", Lies("Oberflaeche/Allgemein/Farben/Hintergrundfarbe"));
+            });
+        }
+
+        [Fact]
+        public void Kopfdaten_Liste()
+        {
+            Ui(() =>
+            {
+                Kopfdaten form = new Kopfdaten(1);
+                Feld<SmartGrid>(form, "grid").Cells[1, 5].Data = "Forstrevier:";
+                Klick(form, "btSpeichern_Click");
+                Assert.Equal("Forstrevier:", Lies("Oberflaeche/Kopfdaten/Liste/Kopf/Seite/Feld[Feldname='LISTE1']/UeberText"));
+            });
+        }
+
+        [Fact]
+        public void Auswahl_Listen_Auswahl()
+        {
+            Ui(() =>
+            {
+                AuswahlFelder form = new AuswahlFelder(1);
+                Feld<SmartGrid>(form, "grid").Cells[0, 2].Data = "Listen-Nr";
+                Klick(form, "btSpeichern_Click");
+                Assert.Equal("Listen-Nr", Lies("Oberflaeche/Auswahl/Listen-Auswahl/Feld/Ueberschrift"));
+            });
+        }
+
+        [Fact]
+        public void Masken_Eingabefelder()
+        {
+            Ui(() =>
+            {
+                Eingabefelder form = new Eingabefelder(1);
+                Feld<SmartGrid>(form, "grid").Cells[0, 3].Data = "Nr";
+                Klick(form, "btSpeichern_Click");
+                Assert.Equal("Nr", Lies("Oberflaeche/Rundholz/Eingabezeilen/Zeile/Feld/Ueberschrift/Text"));
+            });
+        }
+
+        [Fact]
+        public void Topleiste_Abbruch_fragt_und_speichert()
+        {
+            antwort = DialogResult.Yes;
+            Ui(() =>
+            {
+                Topleiste form = new Topleiste(1);
+                Feld<CheckBox>(form, "cbIcon").Checked = false;
+                Klick(form, "btAbbruch_Click");
+                Assert.Equal(new[] { "Änderungen speichern?" }, meldungen);
+                Assert.Equal("0", Lies("Oberflaeche/Rundholz/Top-Leiste/Anzeige_Icon"));
+            });
+        }
+
+        [Fact]
+        public void HintergrundRund_speichert_Standard()
+        {
+            Ui(() =>
+            {
+                HintergrundRund form = new HintergrundRund(2);
+                Klick(form, "btSpeichern_Click");
+                Assert.Empty(meldungen);
+                Assert.True(form.IsDisposed);
+                Assert.Equal("Standard", Lies("Oberflaeche/Schichtholz/Hintergrund/Hintergrundfarbe"));
+            });
+        }
+
+        [Fact]
+        public void Ausdruck_Drucker()
+        {
+            Ui(() =>
+            {
+                Drucker form = new Drucker();
+                Feld<ComboBox>(form, "cbAnzeige").SelectedItem = "Nein";
+                Klick(form, "btSpeichern_Click");
+                Assert.Equal("Nein", Lies("Daten/Einstellungen/Ausdruck_anzeigen"));
+            });
+        }
+
+        [Fact]
+        public void Auswahleintraege_Kalamitaeten()
+        {
+            Ui(() =>
+            {
+                Auswahleintraege form = new Auswahleintraege(4);
+                form.Show();
+                Klick(form, "btNeueTaste_Click");
+                Feld<TextBox>(form, "tbKurztext").Text = "ST";
+                Feld<SmartGrid>(form, "grid").Cells[0, 2].Data = "Sturm";
+                Klick(form, "btSpeichern_Click");
+                Assert.Equal("ST", Lies("Daten/Holzdaten/Kalamitaeten/Kal/Eintrag/Wert"));
+                Assert.Equal("Sturm", Lies("Daten/Holzdaten/Kalamitaeten/Kal/Eintrag/Auswahl"));
+            });
+        }
+
+        [Fact]
+        public void Holzdaten_Gueteklassen()
+        {
+            Ui(() =>
+            {
+                Gueteklassen form = new Gueteklassen();
+                Feld<SmartGrid>(form, "grid").Cells[0, 1].Data = "C";
+                Klick(form, "btSpeichern_Click");
+                Assert.Equal("C", Lies("Daten/Holzdaten/Gueteklassen/Gueteklasse/Name"));
+            });
+        }
+
+        [Fact]
+        public void Texte_Hauptmenue()
+        {
+            Ui(() =>
+            {
+                Texte form = new Texte(1);
+                Feld<SmartGrid>(form, "grid").Cells[0, 1].Data = "Start";
+                Klick(form, "btSpeichern_Click");
+                Assert.Equal("Start", Lies("Texte/Hauptmenue/Text/Neu"));
+            });
+        }
+    }
+}
