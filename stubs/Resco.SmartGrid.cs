@@ -327,7 +327,7 @@ namespace Resco.Controls.SmartGrid
 	{
 		int activeRow = -1, activeColumn = -1, topRow, xOffset, dragY = -1, dragTop;
 		int rowHeight = 20, headerHeight = 20, scrollWidth = 16, scrollHeight = 16;
-		bool editing, layoutDirty = true, vShown, hShown;
+		bool editing, layoutDirty = true, vShown, hShown, offCell;
 		int editRow, editColumn;
 		ScrollBars scrollBars = ScrollBars.Both;
 		readonly HScrollBar hScrollBar;
@@ -513,7 +513,7 @@ namespace Resco.Controls.SmartGrid
 		internal void Dirty() { layoutDirty = true; Invalidate(); }
 		void EnsureLayout() { if (layoutDirty) UpdateLayout(); }
 
-		protected override void OnLayout(LayoutEventArgs e) { base.OnLayout(e); Dirty(); }
+		protected override void OnSizeChanged(EventArgs e) { base.OnSizeChanged(e); Dirty(); }
 		protected override void OnFontChanged(EventArgs e) { base.OnFontChanged(e); Invalidate(); }
 
 		int ColumnLeft(int c)
@@ -764,6 +764,7 @@ namespace Resco.Controls.SmartGrid
 			base.OnMouseDown(e);
 			if (e.Button != MouseButtons.Left) return;
 			HitTest(e.Location, out int row, out int column);
+			offCell = row < 0 || column < 0;
 			if (row == -1)
 			{
 				if (column >= 0) HeaderClick?.Invoke(this, new CellEventArgs(new Cell(this, -1, column)));
@@ -778,6 +779,10 @@ namespace Resco.Controls.SmartGrid
 			CellClick?.Invoke(this, new CellEventArgs(new Cell(this, row, column)));
 			if (!editing && row < Rows.Count && column < Columns.Count && Columns[column].CellEditCustomControl != null) BeginEdit(row, column);
 		}
+
+		// Click und DoubleClick nur für Klicks auf eine Zelle (nicht Kopf oder leere Fläche).
+		protected override void OnClick(EventArgs e) { if (!offCell) base.OnClick(e); }
+		protected override void OnDoubleClick(EventArgs e) { if (!offCell) base.OnDoubleClick(e); }
 
 		// Fingerbedienung: Ziehen über die Zeilen blättert.
 		protected override void OnMouseMove(MouseEventArgs e)

@@ -32,7 +32,12 @@ namespace Konfiguration
             }
 
             if (Globals.strKonfigAuswahl != "")
-                Application.Run(new KonfigAuswahl());
+            {
+                // bei leerem oder fehlendem Verzeichnis hat die Auswahl schon gemeldet und beendet
+                KonfigAuswahl auswahl = new KonfigAuswahl();
+                if (auswahl.grid.Rows.Count > 0)
+                    Application.Run(auswahl);
+            }
             else
             {
                 mainform = new MainForm();

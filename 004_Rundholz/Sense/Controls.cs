@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
@@ -54,7 +55,7 @@ namespace Sense
 	#endregion
 
 	/// <summary>Knopf im Stil der Anwendung; Active zeigt den gewählten Zustand (z.B. Kartenreiter).</summary>
-	public class MyButton : ImageButton
+	public class MyButton : ImageButton, ISupportInitialize
 	{
 		private bool active = true;
 		private StyleValue style;
@@ -87,6 +88,10 @@ namespace Sense
 			}
 		}
 
+		// Designer: Eigenschaften werden zwischen BeginInit und EndInit gesetzt; danach neu zeichnen.
+		public void BeginInit() { }
+		public void EndInit() { Invalidate(); }
+
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			base.OnPaint(e);
@@ -97,7 +102,7 @@ namespace Sense
 	}
 
 	/// <summary>Beschriftung im Stil der Anwendung.</summary>
-	public class MyLabel : ImageButton
+	public class MyLabel : ImageButton, ISupportInitialize
 	{
 		public enum Styles { Normal = 0, Bold = 1 }
 		public enum TypeLabel { Normal = 0, Bold = 1 }
@@ -120,6 +125,9 @@ namespace Sense
 		{
 		}
 
+		public void BeginInit() { }
+		public void EndInit() { Invalidate(); }
+
 		/// <summary>Stil-Nummer: 0 Kopfzeile, 1 Beschriftung, 2 hell auf dunkel.</summary>
 		public StyleValue Style
 		{
@@ -141,7 +149,7 @@ namespace Sense
 	/// Taste der Bildschirmtastatur. Nimmt keinen Fokus, damit das Eingabefeld ihn behält.
 	/// Eine vom Formular angelegte Taste (Key gesetzt) zeichnet sich aus den Werten der ClassKey.
 	/// </summary>
-	public class ButtonKeyb : Control
+	public class ButtonKeyb : Control, ISupportInitialize
 	{
 		public enum ButtonStyle { Smooth = 0, Grün = 1, Small = 1, BtnSmall = 1 }
 		public enum TypeStyle { Control = 0 }
@@ -184,6 +192,9 @@ namespace Sense
 				ForeColor = app.ForeColorButton[i];
 			}
 		}
+
+		public void BeginInit() { }
+		public void EndInit() { Invalidate(); }
 
 		protected override void OnMouseDown(MouseEventArgs e) { base.OnMouseDown(e); pressed = true; Invalidate(); }
 		protected override void OnMouseUp(MouseEventArgs e) { base.OnMouseUp(e); pressed = false; Invalidate(); }

@@ -106,6 +106,12 @@ namespace Rundholz
 			if (Globals.theApp.oldForm != null && Globals.theApp.oldForm != this) formZurueck = Globals.theApp.oldForm;
 			lbHeader.Text = Globals.theApp.GetKonfigString("Vorschau", "Preise") + " (" + Globals.theApp.dsKopfdaten.Load("LISTE").GetNoSpacesValue() + ")";
 			lbPreis.Text = Globals.theApp.GetKonfigString("Vorschau", "Preis");
+			// Grid wie die Auswahl-Listen gestalten, darunter die Eingabezeile
+			System.Xml.XmlNodeList nodeFelder = null;
+			string strGitter = null, strMaske = null;
+			Globals.theApp.KonfigGrid(0, gridPreise, ref nodeFelder, ref strGitter, ref strMaske);
+			gridPreise.Bounds = new Rectangle(0, panelTop.Bottom, ClientSize.Width, ClientSize.Height / 2);
+			lbPreis.Top = tbPreis.Top = lbEinheit.Top = tbEinheit.Top = gridPreise.Bottom + 10;
 			Preisliste();
 			FillGrid();
 			// erstes Sortiment ohne Preis vorwählen
