@@ -104,7 +104,7 @@ namespace Konfiguration
             {
                 // Exact string match on the full path, so case and separators must agree with
                 // Globals.konfigoberflaeche. Bracketed folder rows never match.
-                if (Globals.konfigoberflaeche == Globals.strKonfigAuswahl + "\\" + grid.Rows[i].StringData[0])
+                if (Globals.konfigoberflaeche == Path.Combine(Globals.strKonfigAuswahl, grid.Rows[i].StringData[0]))
                     grid.ActiveRowIndex = i;
             }
 
@@ -170,8 +170,8 @@ namespace Konfiguration
                             // Takes the value after the 15-character prefix, resolved against
                             // Globals.inipath. For example, ";Konfiguration=a\b.xml" trims to 22
                             // characters, giving the 7-character value "a\b.xml".
-                            string s = Path.Combine(Globals.inipath, strZeile.Substring(15, strZeile.TrimEnd().Length - 15));
-                            if (s == Globals.strKonfigAuswahl + "\\" + strFile)
+                            string s = Path.GetFullPath(Path.Combine(Globals.inipath, strZeile.Substring(15, strZeile.TrimEnd().Length - 15)));
+                            if (s == Path.Combine(Globals.strKonfigAuswahl, strFile))
                             {
                                 strZeile = strZeile.Remove(0, 1);
                                 bKonfigAuswahl = true;

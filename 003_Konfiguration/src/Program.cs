@@ -94,13 +94,13 @@ namespace Konfiguration
 
             string s = ini.GetValue("Pfad", "Konfiguration");
             if (s != null)
-                Globals.konfigoberflaeche = Path.Combine(s.IndexOf('\\') == -1 && s.IndexOf('/') == -1 ? iniordner : Globals.inipath, s);
+                Globals.konfigoberflaeche = Path.GetFullPath(Path.Combine(s.IndexOf('\\') == -1 && s.IndexOf('/') == -1 ? iniordner : Globals.inipath, s));
 
             s = ini.GetValue("Pfad", "Konfiguration-Auswahl");
             if (s != null)
             {
                 Globals.strKonfigAuswahlIni = s;
-                Globals.strKonfigAuswahl = Path.Combine(Globals.inipath, s);
+                Globals.strKonfigAuswahl = Path.GetFullPath(Path.Combine(Globals.inipath, s));
             }
 
             s = ini.GetValue("Pfad", "Ausdruck");

@@ -115,8 +115,9 @@ namespace Sense
 		}
 
 		/// <summary>
-		/// Wechselt zum Formular form: das aktive wird zum alten und versteckt, das neue
-		/// initialisiert und gezeigt. null beendet das Programm.
+		/// Wechselt zum Formular form: das aktive wird zum alten und versteckt, das neue gezeigt
+		/// und initialisiert (InitDialog läuft auf dem sichtbaren Formular, damit es den Fokus
+		/// setzen kann). null beendet das Programm.
 		/// </summary>
 		public virtual void SwitchToForm(FormBase form)
 		{
@@ -129,12 +130,18 @@ namespace Sense
 			}
 			if (old != form) oldForm = old;
 			activeForm = form as FormKeyb;
-			if (activeForm != null) activeForm.InitDialog();
+			// Jeder Bildschirm füllt die eingestellte Größe (der Designer setzt seine Entwurfsgröße).
 			if (bFullScreen) form.WindowState = FormWindowState.Maximized;
+			else
+			{
+				form.Location = Point.Empty;
+				form.ClientSize = new Size(iWidth, iHeight);
+			}
 			form.Show();
 			form.BringToFront();
 			form.Activate();
 			if (old != null && old != form) old.Hide();
+			if (activeForm != null && activeForm == form) activeForm.InitDialog();
 		}
 
 		#endregion

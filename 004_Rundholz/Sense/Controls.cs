@@ -118,11 +118,27 @@ namespace Sense
 			BackColor = Color.Transparent;
 			TabStop = false;
 			SetStyle(ControlStyles.Selectable, false);
+			base.DisabledForeColor = ForeColor;
 		}
 
 		public MyLabel(ClassAppBase app)
 			: this()
 		{
+		}
+
+		private bool disabledGesetzt;
+
+		/// <summary>Textfarbe im gesperrten Zustand; ohne eigene Angabe die normale Textfarbe (gesperrte Beschriftungen bleiben lesbar).</summary>
+		public new Color DisabledForeColor
+		{
+			get { return base.DisabledForeColor; }
+			set { disabledGesetzt = true; base.DisabledForeColor = value; Invalidate(); }
+		}
+
+		protected override void OnForeColorChanged(EventArgs e)
+		{
+			base.OnForeColorChanged(e);
+			if (!disabledGesetzt) base.DisabledForeColor = ForeColor;
 		}
 
 		public void BeginInit() { }

@@ -56,7 +56,7 @@ namespace Sense
 				Text = app.AppText;
 				if (app.icon != null) Icon = app.icon;
 			}
-			panelTop = new Panel { Name = "panelTop", Bounds = new Rectangle(0, 0, breite, kopf), BackColor = app != null && !app.BackColorPanel.IsEmpty ? app.BackColorPanel : Color.Black, Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right };
+			panelTop = new Panel { Name = "panelTop", Bounds = new Rectangle(0, 0, breite, kopf), BackColor = app != null && !app.BackColorPanel.IsEmpty ? app.BackColorPanel : Color.Black, Dock = DockStyle.Top };
 			iconForm = new PictureBox { Name = "iconForm", Bounds = new Rectangle(4, 4, kopf - 8, kopf - 8), BackgroundImageLayout = ImageLayout.Zoom, BackColor = Color.Transparent };
 			lbHeader = new MyLabel { Name = "lbHeader", Bounds = new Rectangle(kopf, 0, breite - 2 * kopf, kopf), TextAlignment = Alignment.MiddleLeft, ForeColor = Color.White, Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right };
 			lbHeader.Style = 0;
@@ -319,6 +319,7 @@ namespace Sense
 	{
 		public ClassDbDataset Dataset;
 		public TextBoxDb CentralField, ActField, LastFocused;
+		/// <summary>Tastatur des Formulars (für Felder ohne eigene) und die gerade gezeigte.</summary>
 		public ClassKeyboard Keyboard, ActKeyboard;
 		/// <summary>Gezeigte Seite (Bit der Seite; TextBoxDb.Page enthält die Seiten des Feldes).</summary>
 		public uint Page = 1;
@@ -412,7 +413,9 @@ namespace Sense
 		{
 			ActField = tb;
 			LastFocused = tb;
-			if (tb.Keyboard != null) ShowPageEx(tb.Keyboard);
+			// Ein Feld ohne eigene Tastatur nutzt die Tastatur des Formulars.
+			ClassKeyboard k = tb.Keyboard ?? Keyboard;
+			if (k != null) ShowPageEx(k);
 			FieldEntered(tb.DbField != null ? tb.DbField.Name : tb.Name);
 		}
 

@@ -16,6 +16,7 @@ using System.Device.Location;
 using TorveLin;
 using TorveLin.Gps.Nmea;
 using TorveLin.IO;
+using TorveLin.IO.Serial;
 using System.Threading;
 
 namespace Rundholz
@@ -69,6 +70,9 @@ namespace Rundholz
                     Devices.IsExhaustiveDetectionEnabled = true;
                     Devices.DetectionTimeout = TimeSpan.FromSeconds(60);
                     Devices.DeviceDetected += Devices_DeviceDetected;
+                    // Linux: ein GPS an einem Gerätepfad, den die Suche nicht kennt (z. B. /dev/pts/3), nennt MRNG_GPS_PORT; er wird zuerst geprüft.
+                    string strGpsPort = Environment.GetEnvironmentVariable("MRNG_GPS_PORT");
+                    if (!string.IsNullOrEmpty(strGpsPort)) Devices.AddDevice(new SerialDevice(strGpsPort, BaudRate.Baud4800, DataBits.Eight, Parity.None, StopBits.One, FlowControl.None));
                     // Detection runs asynchronously. InitGps returns before any device is found.
                     Devices.Detect();
                 }

@@ -713,6 +713,10 @@ namespace Rundholz
 					{
 						Globals.theApp.SwitchToForm("FormPolter");
 					}
+					else if (theApp.oldForm == Globals.theApp.formFom)
+					{
+						Globals.theApp.SwitchToForm("FormFom");
+					}
 					else
 					{
 						Globals.theApp.SwitchToForm("FormSelPolter");

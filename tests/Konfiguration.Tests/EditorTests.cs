@@ -101,6 +101,10 @@ namespace Konfiguration.Tests
                 Assert.Equal("Zweite.xml", Path.GetFileName(Globals.konfigoberflaeche));
                 Assert.True(Program.mainform.Visible);
                 Program.mainform.Dispose();
+                // beim nächsten Start ist die gewählte Datei vorgewählt
+                Program.Init(Globals.programpath);
+                grid = new KonfigAuswahl().grid;
+                Assert.Equal("Zweite.xml", grid.Rows[grid.ActiveRowIndex][0]);
             });
         }
 

@@ -1,0 +1,206 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace Rundholz.Tests
+{
+	/// <summary>
+	/// Läuft in der eigenen AppDomain des Tests (Programmordner = Temp-Kopie der Ausgabe): startet
+	/// das Programm über Program.Main auf einem STA-Thread mit seiner Nachrichtenschleife, führt
+	/// Testschritte auf diesem Thread aus und beantwortet Meldungs- und Auswahlfenster.
+	/// </summary>
+	public class Sitzung : MarshalByRefObject
+	{
+		/// <summary>Gezeigte Meldungen (Text des Fensters), in der Reihenfolge ihres Erscheinens.</summary>
+		public static readonly List<string> Meldungen = new List<string>();
+
+		/// <summary>Antwort eines Schritts auf eine Meldung (Text → Ergebnis); null = Vorgabetaste.</summary>
+		public static Func<string, DialogResult?> Antwort;
+
+		/// <summary>Die Meldungen des Programmstarts.</summary>
+		public static string[] StartMeldungen;
+
+		private Thread ui;
+		private Control steuer;
+		private readonly ManualResetEvent bereit = new ManualResetEvent(false);
+		private Exception startFehler;
+		private volatile bool beendet;
+
+		public override object InitializeLifetimeService()
+		{
+			return null;
+		}
+
+		/// <summary>Startet das Programm und wartet, bis es FormSelFile zeigt und dessen Starttimer gelaufen ist.</summary>
+		public string Starten()
+		{
+			ui = new Thread(() =>
+			{
+				try
+				{
+					steuer = new Control();
+					IntPtr h = steuer.Handle;
+					var timer = new System.Windows.Forms.Timer { Interval = 100 };
+					timer.Tick += (s, e) => Beantworten();
+					timer.Start();
+					bereit.Set();
+					// Hinweise der Testversion beantwortet der Benutzer mit "Fortsetzen" bzw. "Abbruch".
+					Antwort = t => t.Contains("Demo") ? DialogResult.No : (DialogResult?)null;
+					Program.Main(new string[0]);
+				}
+				catch (Exception e)
+				{
+					startFehler = e;
+				}
+				beendet = true;
+				bereit.Set();
+			});
+			ui.SetApartmentState(ApartmentState.STA);
+			ui.IsBackground = true;
+			ui.Start();
+			bereit.WaitOne();
+			DateTime ende = DateTime.Now.AddSeconds(120);
+			while (DateTime.Now < ende)
+			{
+				if (beendet)
+					return "Programm beendet beim Start: " + startFehler + " Meldungen: " + string.Join(" | ", Meldungen);
+				bool fertig = false;
+				try
+				{
+					fertig = (bool)steuer.Invoke((Func<bool>)(() =>
+					{
+						App app = Globals.theApp;
+						if (app == null || app.activeForm == null || app.formSelFile == null || app.formSelFile.timer1.Enabled || app.lDaysLeft == 0) return false;
+						if (Application.OpenForms.Cast<Form>().Any(f => f.Visible && f.Modal)) return false;
+						// Abgelaufene Testversion, "Abbruch": FormMain; der Benutzer wählt dort "Listen-Auswahl".
+						if (app.activeForm == app.formMain) Hilfe.Klick(app.formMain, "btAuswahl_Click");
+						return app.activeForm == app.formSelFile;
+					}));
+				}
+				catch (Exception)
+				{
+				}
+				if (fertig)
+				{
+					steuer.Invoke((Action)(() => StartMeldungen = Meldungen.ToArray()));
+					return null;
+				}
+				Thread.Sleep(200);
+			}
+			return "Start nicht fertig nach 120 s; aktives Formular: " +
+			       (Globals.theApp == null || Globals.theApp.activeForm == null ? "keins" : Globals.theApp.activeForm.GetType().Name) +
+			       " Meldungen: " + string.Join(" | ", Meldungen);
+		}
+
+		/// <summary>
+		/// Führt die statische Methode methode der Klasse typ auf dem Programm-Thread aus. Gibt null
+		/// zurück oder den Fehler als Text (Ausnahmen gehen nicht sicher über die Domänengrenze).
+		/// </summary>
+		public string Lauf(string typ, string methode)
+		{
+			if (beendet) return "Programm läuft nicht mehr";
+			MethodInfo m = Type.GetType(typ, true).GetMethod(methode, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+			string fehler = null;
+			steuer.Invoke((Action)(() =>
+			{
+				Meldungen.Clear();
+				Antwort = null;
+				try
+				{
+					m.Invoke(null, null);
+				}
+				catch (TargetInvocationException e)
+				{
+					fehler = e.InnerException.ToString();
+				}
+				catch (Exception e)
+				{
+					fehler = e.ToString();
+				}
+				Antwort = null;
+			}));
+			return fehler;
+		}
+
+		public void Beenden()
+		{
+			if (beendet) return;
+			try
+			{
+				steuer.BeginInvoke((Action)(() =>
+				{
+					Antwort = t => DialogResult.OK;
+					Globals.theApp.ExitApp();
+					Application.ExitThread();
+				}));
+			}
+			catch (Exception)
+			{
+			}
+			ui.Join(20000);
+		}
+
+		/// <summary>Lässt die Nachrichtenschleife ms Millisekunden laufen (Timer des Programms ticken).</summary>
+		public static void Warten(int ms)
+		{
+			DateTime ende = DateTime.Now.AddMilliseconds(ms);
+			while (DateTime.Now < ende)
+			{
+				Application.DoEvents();
+				Thread.Sleep(10);
+			}
+		}
+
+		/// <summary>Schließt offene Meldungen und die Auswahl der Konfiguration so, wie ein Benutzer sie bestätigt.</summary>
+		private static void Beantworten()
+		{
+			foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+			{
+				if (!f.Visible) continue;
+				string name = f.GetType().Name;
+				if (name == "FormMessage" || name == "MessageBoxForm")
+				{
+					string text = name == "MessageBoxForm"
+						? (string)f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f)
+						: string.Join(" ", f.Controls.OfType<Label>().Select(l => l.Text));
+					Meldungen.Add(text);
+					List<Button> tasten = Alle(f).OfType<Button>().ToList();
+					DialogResult? r = Antwort == null ? null : Antwort(text);
+					Button b = r == null ? (f.AcceptButton as Button ?? tasten.FirstOrDefault()) : tasten.FirstOrDefault(t => t.DialogResult == r);
+					if (b != null && b.DialogResult != DialogResult.None)
+					{
+						f.DialogResult = b.DialogResult;
+					}
+					else
+					{
+						if (b != null) b.PerformClick();
+						else f.DialogResult = r ?? DialogResult.OK;
+					}
+				}
+				else if (f is FormDbAuswahl)
+				{
+					// Vorgewählt ist die Datei, die die ini nennt.
+					Meldungen.Add(f.Text);
+					f.GetType().GetMethod("btYes_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null, EventArgs.Empty });
+				}
+				else if (f.Modal)
+				{
+					Meldungen.Add("unerwartetes Fenster " + name);
+					f.DialogResult = DialogResult.Cancel;
+				}
+			}
+		}
+
+		private static IEnumerable<Control> Alle(Control c)
+		{
+			foreach (Control k in c.Controls)
+			{
+				yield return k;
+				foreach (Control u in Alle(k)) yield return u;
+			}
+		}
+	}
+}
