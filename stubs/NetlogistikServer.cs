@@ -5,7 +5,7 @@
 // GZip-packed XML, like the service) and keeps everything as files in the data folder:
 //   Konfiguration.xml   configuration handed out by getMRNGConfig
 //   Vorbelegungen.xml   presets handed out by getMRNGVorbelegung (default: none)
-//   Listen/<UUID>.xml   lists received by postMRNGHab; getMRNGHab hands out those the device lacks
+//   Listen/<UUID>.xml   lists received by postMRNGHab (UUID of Liste/Kopfdaten); getMRNGHab hands out those the device lacks
 //                       or holds with an older GEAENDERT_AM
 //   Geloescht.xml       <Geloescht><DEL><MODUL>LISTE|LOS|POLTER</MODUL><UUID/></DEL>...</Geloescht>:
 //                       getMRNGHabDel reports the entries the device still holds
@@ -170,7 +170,7 @@ namespace Netlogistik
 
 		private string ListeSpeichern(XmlDocument liste)
 		{
-			string uuid = liste.DocumentElement?["UUID"]?.InnerText;
+			string uuid = liste.SelectSingleNode("Liste/Kopfdaten/UUID")?.InnerText;
 			if (!GueltigerName(uuid)) return Fehler("Liste ohne gültige UUID!");
 			Directory.CreateDirectory(Path.Combine(ordner, "Listen"));
 			liste.Save(Path.Combine(ordner, "Listen", uuid + ".xml"));
@@ -190,9 +190,9 @@ namespace Netlogistik
 				{
 					var liste = new XmlDocument();
 					liste.Load(datei);
-					string uuid = liste.DocumentElement["UUID"]?.InnerText ?? "";
+					string uuid = liste.SelectSingleNode("Liste/Kopfdaten/UUID")?.InnerText ?? "";
 					string geaendert;
-					if (geraet.TryGetValue(uuid, out geaendert) && string.CompareOrdinal(liste.DocumentElement["GEAENDERT_AM"]?.InnerText ?? "", geaendert) <= 0) continue;
+					if (geraet.TryGetValue(uuid, out geaendert) && string.CompareOrdinal(liste.SelectSingleNode("Liste/Kopfdaten/GEAENDERT_AM")?.InnerText ?? "", geaendert) <= 0) continue;
 					sb.Append(liste.DocumentElement.OuterXml);
 				}
 			}

@@ -2,7 +2,8 @@
 // that the print menu (FormAusdrMenu) uses. A small working RTF writer of its own: document with
 // paper size, margins, font and colour tables; paragraphs with alignment, default and ranged
 // character formats (font, size, colour, bold, underline); tables with column widths, header rows,
-// cell alignment, backgrounds and borders; JPEG pictures. All sizes are in points.
+// cell alignment, backgrounds and borders; JPEG pictures; page header and footer with a page-number
+// field. All sizes are in points.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -186,9 +187,15 @@ namespace RtfWriter
 		}
 	}
 
+	public static class RtfFieldControlWord
+	{
+		public enum FieldType { Page }
+	}
+
 	public class RtfParagraph : RtfBlock
 	{
 		private readonly List<RtfCharFormat> formate = new List<RtfCharFormat>();
+		private readonly List<KeyValuePair<int, RtfFieldControlWord.FieldType>> felder = new List<KeyValuePair<int, RtfFieldControlWord.FieldType>>();
 
 		public Align Alignment { get; set; }
 		public StringBuilder Text { get; } = new StringBuilder();
@@ -207,6 +214,12 @@ namespace RtfWriter
 			return f;
 		}
 
+		/// <summary>Field (e.g. the page number) inserted before the character at position.</summary>
+		public void addControlWord(int position, RtfFieldControlWord.FieldType type)
+		{
+			felder.Add(new KeyValuePair<int, RtfFieldControlWord.FieldType>(position, type));
+		}
+
 		internal override void Render(StringBuilder sb, Kontext k)
 		{
 			sb.Append("\\pard");
@@ -216,11 +229,24 @@ namespace RtfWriter
 			int start = 0;
 			for (int i = 1; i <= text.Length; i++)
 			{
-				if (i < text.Length && FormatBei(i) == FormatBei(start)) continue;
+				if (i < text.Length && FormatBei(i) == FormatBei(start) && !felder.Exists(f => f.Key == i)) continue;
+				Felder(sb, k, start);
 				Lauf(sb, k, FormatBei(start), text.Substring(start, i - start));
 				start = i;
 			}
 			if (text.Length == 0) Lauf(sb, k, null, "");
+			Felder(sb, k, text.Length);
+		}
+
+		private void Felder(StringBuilder sb, Kontext k, int pos)
+		{
+			foreach (KeyValuePair<int, RtfFieldControlWord.FieldType> f in felder)
+			{
+				if (f.Key != pos) continue;
+				sb.Append("{\\field{\\*\\fldinst PAGE}{\\fldrslt ");
+				Lauf(sb, k, FormatBei(Math.Max(0, pos - 1)), "1");
+				sb.Append("}}");
+			}
 		}
 
 		private RtfCharFormat FormatBei(int pos)
@@ -368,8 +394,28 @@ namespace RtfWriter
 		}
 	}
 
+	/// <summary>Page header or footer: paragraphs repeated on every page.</summary>
+	public class RtfHeaderFooter : RtfBlockList
+	{
+		private readonly string art;
+
+		internal RtfHeaderFooter(string art) { this.art = art; }
+
+		internal override void Render(StringBuilder sb, Kontext k)
+		{
+			sb.Append("{\\").Append(art).Append("\r\n");
+			for (int i = 0; i < Bloecke.Count; i++)
+			{
+				Bloecke[i].Render(sb, k);
+				if (i < Bloecke.Count - 1) sb.Append("\\par\r\n");
+			}
+			sb.Append("}\r\n");
+		}
+	}
+
 	public class RtfDocument : RtfBlockList
 	{
+		private RtfHeaderFooter header, footer;
 		private readonly PaperSize papier;
 		private readonly PaperOrientation ausrichtung;
 		private readonly Lcid sprache;
@@ -386,6 +432,8 @@ namespace RtfWriter
 
 		public Margins Margins { get; } = new Margins();
 		public RtfCharFormat DefaultCharFormat { get; } = new RtfCharFormat();
+		public RtfHeaderFooter Header => header ?? (header = new RtfHeaderFooter("header"));
+		public RtfHeaderFooter Footer => footer ?? (footer = new RtfHeaderFooter("footer"));
 
 		public FontDescriptor createFont(string fontName)
 		{
@@ -434,6 +482,8 @@ namespace RtfWriter
 			sb.Append("\\margl").Append(RtfUtility.Twips(Margins[Direction.Left])).Append("\\margr").Append(RtfUtility.Twips(Margins[Direction.Right]))
 				.Append("\\margt").Append(RtfUtility.Twips(Margins[Direction.Top])).Append("\\margb").Append(RtfUtility.Twips(Margins[Direction.Bottom]))
 				.Append("\\uc1\r\n");
+			header?.Render(sb, k);
+			footer?.Render(sb, k);
 			foreach (RtfBlock b in Bloecke)
 			{
 				b.Render(sb, k);

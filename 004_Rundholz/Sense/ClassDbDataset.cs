@@ -32,7 +32,9 @@ namespace Sense
 		None = 0, NoValidation = 0,
 		INTEGER = 1, VALIDATION_TYPE_INTEGER = 1, Integer = 1, TypeInt = 1, Number = 1, Numeric = 1, mNumerisch = 1, LONG = 1,
 		STRING = 2, VALIDATION_TYPE_STRING = 2, Text = 2, Arbitrary = 2, mAlle = 2,
-		Double = 3, vDOUBLE = 3
+		// Zahlen mit Nachkommastellen stehen als ganze Zahl mal 10^After in einem INTEGER-Feld;
+		// ConvertXmlFields (Export) und FormMantel erkennen diese Felder als Double.
+		Double = 1, vDOUBLE = 1
 	}
 
 	/// <summary>
@@ -635,12 +637,17 @@ namespace Sense
 			Update();
 		}
 
-		/// <summary>Schreibt die Zeilen des Zwischenspeichers samt Aufbau als XML.</summary>
+		/// <summary>
+		/// Schreibt die Zeilen des Zwischenspeichers als XML so, wie Due/ExportTable sie lesen:
+		/// Wurzel "Dataset", darin je Zeile ein Element mit dem Tabellennamen (leere Felder fehlen).
+		/// </summary>
 		public void WriteXml(string file)
 		{
 			DataTable t = Tabelle;
 			if (t == null) { Reset("1 = 0"); t = Tabelle; }
-			t.WriteXml(file, XmlWriteMode.WriteSchema);
+			var ds = new DataSet("Dataset");
+			ds.Tables.Add(t.Copy());
+			ds.WriteXml(file, XmlWriteMode.IgnoreSchema);
 		}
 
 		#endregion

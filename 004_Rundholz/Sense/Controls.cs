@@ -173,7 +173,6 @@ namespace Sense
 		private bool pressed, active = true;
 		private StyleValue style;
 		internal ClassKey Key;
-		internal ClassKeyboard Keyboard;
 
 		public ButtonKeyb()
 		{

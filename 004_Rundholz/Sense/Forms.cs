@@ -151,7 +151,7 @@ namespace Sense
 				if (eigene.Parent == null) Controls.Add(eigene);
 				return eigene;
 			}
-			var bt = new ButtonKeyb { Key = key, Keyboard = kb, Visible = false };
+			var bt = new ButtonKeyb { Key = key, Visible = false };
 			if (key.TextFont != null) bt.Font = key.TextFont;
 			bt.Click += (s, e) => kb.KeyPressed(this, key);
 			Controls.Add(bt);
@@ -505,14 +505,12 @@ namespace Sense
 		{
 		}
 
-		/// <summary>Plausibilitätsprüfung vor dem Speichern; gibt das fehlerhafte Feld zurück (null = in Ordnung).</summary>
+		/// <summary>
+		/// Plausibilitätsprüfung vor dem Speichern; gibt das fehlerhafte Feld zurück (null = in
+		/// Ordnung). Die Prüfregeln (FieldTest) kennt nur das Formular, die Basis lässt alles zu.
+		/// </summary>
 		protected virtual TextBoxDb Test()
 		{
-			foreach (TextBoxDb tb in Felder())
-			{
-				if (!tb.Visible || !tb.Enabled || tb.DbField == null) continue;
-				if ((tb.FieldTest == TestFlags.Required || tb.FieldTest == TestFlags.Table) && tb.DbField.IsEmpty) return tb;
-			}
 			return null;
 		}
 

@@ -50,18 +50,39 @@ namespace Rundholz
 		/// Ausdruck/Kopfzeile {Typ ("keine" = ohne), Ausrichtung (links/mittig/rechts), Text,
 		/// Hoehe (pt)}. Die Kopfzeile beginnt ab der zweiten Seite eine neue Seite und setzt y auf
 		/// den Anfang des Seiteninhalts; die Fußzeile trägt die Seitenzahl.
-		/// Das RTF-Dokument (RtfWriter) kennt keine Kopf-/Fußzeilen, dort fließt der Text über
-		/// die Seiten.
+		/// Im RTF-Dokument werden Kopf- und Fußzeile einmal angelegt und wiederholen sich auf jeder
+		/// Seite; die Seitenzahl ist dort ein Feld.
 		/// </summary>
 		private void HeaderFooter(int iTyp)
 		{
-			if (bAusdruckRtf || print1 == null) return;
+			if (bAusdruckRtf ? rtf == null : print1 == null) return;
 			node_ausdruck_kopfzeile = node_ausdruck != null ? node_ausdruck.SelectSingleNode("Kopfzeile") : null;
 			node_ausdruck_kopfzeile_typ = node_ausdruck_kopfzeile != null ? node_ausdruck_kopfzeile.SelectSingleNode("Typ") : null;
 			node_ausdruck_kopfzeile_ausrichtung = node_ausdruck_kopfzeile != null ? node_ausdruck_kopfzeile.SelectSingleNode("Ausrichtung") : null;
 			node_ausdruck_kopfzeile_text = node_ausdruck_kopfzeile != null ? node_ausdruck_kopfzeile.SelectSingleNode("Text") : null;
 			node_ausdruck_kopfzeile_hoehe = node_ausdruck_kopfzeile != null ? node_ausdruck_kopfzeile.SelectSingleNode("Hoehe") : null;
 			bool bOhne = node_ausdruck_kopfzeile_typ != null && node_ausdruck_kopfzeile_typ.InnerText == "keine";
+			string strAusrichtung = node_ausdruck_kopfzeile_ausrichtung != null ? node_ausdruck_kopfzeile_ausrichtung.InnerText : "links";
+
+			if (bAusdruckRtf)
+			{
+				if (bOhne) return;
+				RtfWriter.RtfParagraph parKopf = iTyp == 0 ? rtf.Header.addParagraph() : rtf.Footer.addParagraph();
+				parKopf.DefaultCharFormat.FontSize = 8;
+				if (iTyp == 0)
+				{
+					parKopf.Alignment = strAusrichtung == "mittig" ? RtfWriter.Align.Center : strAusrichtung == "rechts" ? RtfWriter.Align.Right : RtfWriter.Align.Left;
+					parKopf.setText((node_ausdruck_kopfzeile_text != null && node_ausdruck_kopfzeile_text.InnerText != "" ? node_ausdruck_kopfzeile_text.InnerText
+						: Globals.theApp.GetKonfigString("Ausdruck", "Liste") + " " + Globals.theApp.dsKopfdaten.Load("LISTE").GetNoSpacesValue()) + "    " + DateTime.Now.ToString("dd.MM.yyyy"));
+				}
+				else
+				{
+					parKopf.Alignment = RtfWriter.Align.Center;
+					parKopf.setText(Globals.theApp.GetKonfigString("Ausdruck", "Seite") + " ");
+					parKopf.addControlWord(parKopf.Text.Length, RtfWriter.RtfFieldControlWord.FieldType.Page);
+				}
+				return;
+			}
 
 			print1.FontSize = 8;
 			print1.FontBold = false;
@@ -75,7 +96,6 @@ namespace Rundholz
 				{
 					string strText = node_ausdruck_kopfzeile_text != null && node_ausdruck_kopfzeile_text.InnerText != "" ? node_ausdruck_kopfzeile_text.InnerText
 						: Globals.theApp.GetKonfigString("Ausdruck", "Liste") + " " + Globals.theApp.dsKopfdaten.Load("LISTE").GetNoSpacesValue();
-					string strAusrichtung = node_ausdruck_kopfzeile_ausrichtung != null ? node_ausdruck_kopfzeile_ausrichtung.InnerText : "links";
 					if (strAusrichtung == "mittig") print1.DrawAlignedText(strText, print1.PageWidth / 2, 0, TextHorAlign.hCenter, TextVertAlign.vTop);
 					else if (strAusrichtung == "rechts") print1.DrawAlignedText(strText, print1.PageWidth, 0, TextHorAlign.hRight, TextVertAlign.vTop);
 					else print1.DrawAlignedText(strText, 0, 0, TextHorAlign.hLeft, TextVertAlign.vTop);

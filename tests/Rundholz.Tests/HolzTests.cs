@@ -47,7 +47,6 @@ namespace Rundholz.Tests
 			long d1 = 4000 - Convert.ToInt64(r[4] is DBNull ? 0 : r[4]);
 			Assert.Equal((long)((float)d1 * d1 * 3.1416 * 40 / 40000000 + 0.5), Convert.ToInt64(r[5]));
 			Assert.True(Convert.ToInt64(r[5]) > 0);
-			Assert.True(false, string.Join(",", r) + " M: " + string.Join(" | ", Sitzung.Meldungen));
 			holz.btClose_Click(null, EventArgs.Empty);
 			Assert.Same(app.formSelFile, app.activeForm);
 		}

@@ -1,0 +1,101 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using Sense;
+using Xunit;
+
+namespace Rundholz.Tests
+{
+	[Collection("App")]
+	public class AusdruckTests
+	{
+		private readonly AppFixture fx;
+
+		public AusdruckTests(AppFixture fx)
+		{
+			this.fx = fx;
+		}
+
+		/// <summary>Ausdruck-Drucker "RTF-Datei": Vorschau/Ausdruck → Ausdruckmenü mit Aufnahmeliste schreibt &lt;Liste&gt;.rtf in den Ausdruck-Ordner.</summary>
+		[Fact]
+		public void AufnahmelisteAlsRtf()
+		{
+			fx.Lauf(typeof(AusdruckTests), nameof(RtfAblauf));
+		}
+
+		/// <summary>Ausdruck-Drucker "PDF-Datei": dieselbe Liste als &lt;Liste&gt;.pdf (PrintCE-Ersatz).</summary>
+		[Fact]
+		public void AufnahmelisteAlsPdf()
+		{
+			fx.Lauf(typeof(AusdruckTests), nameof(PdfAblauf));
+		}
+
+		private static void RtfAblauf()
+		{
+			string summe;
+			string datei = Drucken("6101", "RTF-Datei", ".rtf", out summe);
+			string text = File.ReadAllText(datei, Encoding.ASCII);
+			Assert.StartsWith("{\\rtf1", text);
+			Assert.Contains("6101", text);
+			Assert.Contains(summe, text);
+		}
+
+		private static void PdfAblauf()
+		{
+			string summe;
+			string datei = Drucken("6102", "PDF-Datei", ".pdf", out summe);
+			using (var pdf = UglyToad.PdfPig.PdfDocument.Open(datei))
+			{
+				string text = string.Join("\n", pdf.GetPages().Select(p => p.Text));
+				Assert.Contains("6102", text);
+				Assert.Contains(summe.Replace(" ", ""), text.Replace(" ", ""));
+			}
+		}
+
+		/// <summary>
+		/// Neue Liste mit zwei Stämmen (FormHolz), dann Listenauswahl → Vorschau/Ausdruck → Filter (Enter)
+		/// → Vorschau → Ausdruck → Ausdruckmenü (Aufnahmeliste an) → Drucken. Gibt die Datei im
+		/// Ausdruck-Ordner und die Rundholz-Summe in FM, wie der Ausdruck sie schreibt, zurück.
+		/// </summary>
+		private static string Drucken(string liste, string drucker, string endung, out string summe)
+		{
+			App app = Globals.theApp;
+			long idFile = Hilfe.NeueListe(liste);
+			app.formSelFile.btHolzdaten_Click(null, EventArgs.Empty);
+			FormHolz holz = app.formHolz;
+			foreach (string dm in new[] { "40", "32" })
+			{
+				Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(holz, "tbHA"), "FI");
+				Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(holz, "tbHS"), "L");
+				Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(holz, "tbGKL"), "B");
+				Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(holz, "tbLANG"), "4,0");
+				Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(holz, "tbDM"), dm);
+				holz.btEnter_Click(null, EventArgs.Empty);
+			}
+			holz.btClose_Click(null, EventArgs.Empty);
+			long fm = Hilfe.Sql("SELECT FM FROM Holzdaten WHERE ID_FILE = @p0", idFile).Sum(z => Convert.ToInt64(z[0]));
+			Assert.True(fm > 0, "keine Stämme gespeichert; Meldungen: " + string.Join(" | ", Sitzung.Meldungen));
+			summe = string.Format("{0,4:0.00}", fm / 100.0);
+
+			Globals.node_konfig.SelectSingleNode("Daten/Einstellungen/Ausdruck-Drucker").InnerText = drucker;
+			app.SwitchToForm("FormSelFile");
+			MyGrid grid = Hilfe.Feld<MyGrid>(app.formSelFile, "gridFiles");
+			grid.ActiveRowIndex = Enumerable.Range(0, grid.Rows.Count).First(i => grid.Rows[i].StringData.Contains(liste));
+			app.formSelFile.btAusdruck_Click(null, EventArgs.Empty);
+			Assert.Same(app.formEinstellungen, app.activeForm);
+			app.formEinstellungen.btEnter_Click(null, EventArgs.Empty);
+			Assert.Same(app.formEvalDisp, app.activeForm);
+			Hilfe.Klick(app.formEvalDisp, "btAusdruck_Click");
+			FormAusdrMenu menu = app.formAusdrMenu;
+			Assert.Same(menu, app.activeForm);
+			Hilfe.Klick(menu, "btAufnahmeliste_Click");
+			string datei = Path.Combine(Globals.ausdruckpath, liste + endung);
+			File.Delete(datei);
+			Hilfe.Klick(menu, "btAusdruck_Click");
+			Assert.True(File.Exists(datei), datei + " fehlt; Meldungen: " + string.Join(" | ", Sitzung.Meldungen));
+			Assert.Contains("Ausdruck fertiggestellt.", Sitzung.Meldungen);
+			return datei;
+		}
+	}
+}

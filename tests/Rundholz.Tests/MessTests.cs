@@ -1,0 +1,55 @@
+using System;
+using System.Linq;
+using Sense;
+using Xunit;
+
+namespace Rundholz.Tests
+{
+	[Collection("App")]
+	public class MessTests
+	{
+		private readonly AppFixture fx;
+
+		public MessTests(AppFixture fx)
+		{
+			this.fx = fx;
+		}
+
+		/// <summary>
+		/// Mantelvermessung: Mantel-Über → FormSelMantel "Neu" → FormMantel, ein Stamm (FI, 4,0 m, 40 cm):
+		/// Enter speichert ihn in Manteldaten (ID_TYPE 1) mit dem Walzenvolumen der Formel des Programms.
+		/// </summary>
+		[Fact]
+		public void MantelStammWirdMitVolumenGespeichert()
+		{
+			fx.Lauf(typeof(MessTests), nameof(MantelAblauf));
+		}
+
+		private static void MantelAblauf()
+		{
+			App app = Globals.theApp;
+			long idFile = Hilfe.NeueListe("7001");
+			app.formSelFile.btMantel_Click(null, EventArgs.Empty);
+			Assert.Same(app.formSelMantel, app.activeForm);
+			app.formSelMantel.btNeu_Click(null, EventArgs.Empty);
+			FormMantel mantel = app.formMantel;
+			Assert.Same(mantel, app.activeForm);
+			Hilfe.Eingabe(mantel.tbHA, "FI");
+			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(mantel, "tbHS"), "L");
+			Hilfe.Eingabe(mantel.tbGKL, "B");
+			Hilfe.Eingabe(mantel.tbLANG, "4,0");
+			Hilfe.Eingabe(mantel.tbDM, "40");
+			mantel.btEnter_Click(null, EventArgs.Empty);
+			var z = Hilfe.Sql("SELECT LANG, DM, ABZUG_CM, STUECK, FM FROM Manteldaten WHERE ID_FILE = @p0 AND ID_TYPE = 1", idFile);
+			Assert.True(z.Count == 1, "Manteldaten-Zeilen: " + z.Count + "; aktiv: " + app.activeForm + "; Meldungen: " + string.Join(" | ", Sitzung.Meldungen));
+			object[] r = z[0];
+			Assert.Equal(40L, Convert.ToInt64(r[0]));
+			Assert.Equal(40L, Convert.ToInt64(r[1]));
+			long d1 = 4000 - Convert.ToInt64(r[2] is DBNull ? 0 : r[2]);
+			long stueck = Convert.ToInt64(r[3]);
+			Assert.True(stueck >= 1);
+			Assert.Equal((long)((float)d1 * d1 * 3.1416 * 40 / 40000000.0 + 0.5) * stueck, Convert.ToInt64(r[4]));
+			Assert.True(false, string.Join(",", r) + " aktiv " + app.activeForm + " M: " + string.Join(" | ", Sitzung.Meldungen));
+		}
+	}
+}

@@ -1,0 +1,337 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Xml;
+using Mono.Data.Sqlite;
+using Sense;
+using Xunit;
+
+namespace Rundholz.Tests
+{
+	/// <summary>DÜ-Senden / DÜ-Empfangen über Ordner und FTP (FormSelFile).</summary>
+	[Collection("App")]
+	public class TransferTests
+	{
+		private readonly AppFixture fx;
+
+		public TransferTests(AppFixture fx)
+		{
+			this.fx = fx;
+		}
+
+		/// <summary>
+		/// DÜ-Senden schreibt die markierte Liste als XML in den Export-Ordner, das Polterfoto in den
+		/// Foto-Export und setzt DU_STAT/DU_MARK/DU_ANZAHL; DÜ-Empfangen liest die Datei aus dem
+		/// Import-Ordner mit denselben Zeilen wieder ein und löscht sie; ein zweiter Import derselben
+		/// Liste wird abgelehnt und lässt die Datei liegen.
+		/// </summary>
+		[Fact]
+		public void SendenUndEmpfangenUeberOrdner()
+		{
+			fx.Lauf(typeof(TransferTests), nameof(OrdnerAblauf));
+		}
+
+		/// <summary>
+		/// Mit [FTP] lädt DÜ-Senden Liste und Polterfoto auf einen FTP-Server auf 127.0.0.1, und
+		/// Kontakte-Empfangen holt die Kontaktdatei von dort.
+		/// </summary>
+		[Fact]
+		public void SendenUeberFtp()
+		{
+			fx.Lauf(typeof(TransferTests), nameof(FtpAblauf));
+		}
+
+		/// <summary>
+		/// DÜ-Senden mit [Netlogistik] schickt die Liste (postMRNGHab) und das Polterfoto
+		/// (postMRNGPolterPicture) an den Ersatz-Webdienst auf 127.0.0.1; nach dem Löschen auf dem
+		/// Gerät holt Empfangen (getMRNGHab) sie mit denselben Zeilen zurück.
+		/// </summary>
+		[Fact]
+		public void SendenUndEmpfangenUeberWebdienst()
+		{
+			fx.Lauf(typeof(TransferTests), nameof(WebdienstAblauf));
+		}
+
+		private static void OrdnerAblauf()
+		{
+			App app = Globals.theApp;
+			string basis = Path.Combine(Path.GetTempPath(), "RundholzDue" + Guid.NewGuid().ToString("N"));
+			string export = Path.Combine(basis, "Export"), import = Path.Combine(basis, "Import"), fotoExport = Path.Combine(basis, "Fotos");
+			Directory.CreateDirectory(import);
+			string[] alt = { Globals.exportpath, Globals.exportpath2, Globals.importpath, Globals.fotoexportpath };
+			Globals.exportpath = export;
+			Globals.exportpath2 = null;
+			Globals.importpath = import;
+			Globals.fotoexportpath = fotoExport;
+			try
+			{
+				long id = ListeMitPolter("5001", out string foto);
+				List<string> kopf = Zeilen("Kopfdaten", "LISTE", "5001"), polter = Zeilen("Polterdaten", "ID_FILE", id);
+
+				app.formSelFile.btSenden_Click(null, EventArgs.Empty);
+
+				string datei = Directory.GetFiles(export, "5001_*.xml").Single();
+				Assert.Equal("5001", Xml(datei).SelectSingleNode("Liste/Kopfdaten/LISTE").InnerText);
+				Assert.Equal(1, Xml(datei).SelectNodes("Liste/Polterdaten/Polter").Count);
+				Assert.True(File.Exists(Path.Combine(fotoExport, foto)));
+				Assert.Empty(Directory.GetFiles(Globals.temppath, "5001_*.xml"));
+				object[] stat = Hilfe.Sql("SELECT DU_STAT, DU_MARK, DU_ANZAHL FROM Kopfdaten WHERE identity_id = @p0", id).Single();
+				Assert.Equal(new object[] { 1L, "", 1L }, stat.Select(v => v is DBNull ? "" : v));
+				Assert.Equal(1L, Hilfe.Sql("SELECT DU_STAT FROM Polterdaten WHERE ID_FILE = @p0", id).Single()[0]);
+
+				// Liste entfernen und aus dem Import-Ordner wieder einlesen.
+				app.dsKopfdaten.Reset("identity_id = " + id);
+				app.id_File = id;
+				app.formSelFile.DeleteFileData();
+				app.dsKopfdaten.Reset();
+				File.Copy(datei, Path.Combine(import, Path.GetFileName(datei)));
+				Hilfe.Klick(app.formSelFile, "btEmpfangen_Click");
+				Assert.Empty(Directory.GetFiles(import));
+				long neu = Convert.ToInt64(Hilfe.Sql("SELECT identity_id FROM Kopfdaten WHERE LISTE = @p0", "5001").Single()[0]);
+				Assert.Equal(kopf, Zeilen("Kopfdaten", "LISTE", "5001"));
+				Assert.Equal(polter, Zeilen("Polterdaten", "ID_FILE", neu));
+
+				// Zweiter Import derselben Liste: abgelehnt, Datei bleibt, keine weitere Liste.
+				File.Copy(datei, Path.Combine(import, Path.GetFileName(datei)));
+				Hilfe.Klick(app.formSelFile, "btEmpfangen_Click");
+				Assert.Contains(Sitzung.Meldungen, m => m.Contains("'5001' existiert bereits"));
+				Assert.Single(Directory.GetFiles(import));
+				Assert.Single(Hilfe.Sql("SELECT identity_id FROM Kopfdaten WHERE LISTE = @p0", "5001"));
+				Assert.Single(Hilfe.Sql("SELECT identity_id FROM Polterdaten WHERE ID_FILE = @p0", neu));
+			}
+			finally
+			{
+				Globals.exportpath = alt[0];
+				Globals.exportpath2 = alt[1];
+				Globals.importpath = alt[2];
+				Globals.fotoexportpath = alt[3];
+				Directory.Delete(basis, true);
+			}
+		}
+
+		private static void FtpAblauf()
+		{
+			string basis = Path.Combine(Path.GetTempPath(), "RundholzFtp" + Guid.NewGuid().ToString("N"));
+			string wurzel = Path.Combine(basis, "Server");
+			Directory.CreateDirectory(Path.Combine(wurzel, "Listen"));
+			int port = FreierPort();
+			var log = new StringBuilder();
+			var server = new Process
+			{
+				StartInfo = new ProcessStartInfo("/usr/bin/python3", "-m pyftpdlib -i 127.0.0.1 -p " + port + " -w -u due -P geheim -d \"" + wurzel + "\"")
+				{
+					UseShellExecute = false,
+					RedirectStandardError = true,
+					RedirectStandardOutput = true
+				}
+			};
+			server.ErrorDataReceived += (s, e) => { lock (log) log.AppendLine(e.Data); };
+			server.OutputDataReceived += (s, e) => { lock (log) log.AppendLine(e.Data); };
+			server.Start();
+			server.BeginErrorReadLine();
+			server.BeginOutputReadLine();
+			object[] alt = { Globals.bFtpDue, Globals.ftpServer, Globals.ftpPort, Globals.strFtpProtokoll, Globals.ftpUsername, Globals.ftpPassword, Globals.ftpFilesDir, Globals.ftpFotoDir, Globals.ftpPrintDir, Globals.exportpath, Globals.pfadKontakteDir, Globals.ftpKontakteDir, Globals.kontakte1, Globals.kontakte2, Globals.kontakte3, Globals.kontakte4, Globals.kontakte5 };
+			try
+			{
+				WartenAufPort(server, port, log);
+				Globals.bFtpDue = true;
+				Globals.ftpServer = "127.0.0.1";
+				Globals.ftpPort = port;
+				Globals.strFtpProtokoll = "FTP";
+				Globals.ftpUsername = "due";
+				Globals.ftpPassword = "geheim";
+				Globals.ftpFilesDir = "Listen";
+				Globals.ftpFotoDir = "";
+				Globals.ftpPrintDir = null;
+				Globals.exportpath = Path.Combine(basis, "Export");
+
+				long id = ListeMitPolter("5002", out string foto);
+				Globals.theApp.formSelFile.btSenden_Click(null, EventArgs.Empty);
+
+				string datei = Directory.GetFiles(Path.Combine(wurzel, "Listen"), "5002_*.xml").SingleOrDefault();
+				Assert.True(datei != null, "keine Liste auf dem FTP-Server; Meldungen: " + string.Join(" | ", Sitzung.Meldungen) + "\n" + log);
+				Assert.Equal("5002", Xml(datei).SelectSingleNode("Liste/Kopfdaten/LISTE").InnerText);
+				Assert.True(File.Exists(Path.Combine(wurzel, foto)));
+				Assert.Contains(Sitzung.Meldungen, m => m.Contains("FTP-Upload erfolgreich"));
+				Assert.Equal(1L, Hilfe.Sql("SELECT DU_STAT FROM Kopfdaten WHERE identity_id = @p0", id).Single()[0]);
+
+				File.WriteAllText(Path.Combine(wurzel, "Kontakte1.txt"), "Förster Huber;0171 555");
+				Globals.pfadKontakteDir = null;
+				Globals.ftpKontakteDir = "";
+				Globals.kontakte1 = Path.Combine(basis, "Kontakte1.txt");
+				Globals.kontakte2 = Globals.kontakte3 = Globals.kontakte4 = Globals.kontakte5 = null;
+				Globals.theApp.formSelFile.btKontakte_Click(null, EventArgs.Empty);
+				Assert.Equal("Förster Huber;0171 555", File.ReadAllText(Globals.kontakte1));
+			}
+			finally
+			{
+				Globals.bFtpDue = (bool)alt[0];
+				Globals.ftpServer = (string)alt[1];
+				Globals.ftpPort = (int)alt[2];
+				Globals.strFtpProtokoll = (string)alt[3];
+				Globals.ftpUsername = (string)alt[4];
+				Globals.ftpPassword = (string)alt[5];
+				Globals.ftpFilesDir = (string)alt[6];
+				Globals.ftpFotoDir = (string)alt[7];
+				Globals.ftpPrintDir = (string)alt[8];
+				Globals.exportpath = (string)alt[9];
+				Globals.pfadKontakteDir = (string)alt[10];
+				Globals.ftpKontakteDir = (string)alt[11];
+				Globals.kontakte1 = (string)alt[12];
+				Globals.kontakte2 = (string)alt[13];
+				Globals.kontakte3 = (string)alt[14];
+				Globals.kontakte4 = (string)alt[15];
+				Globals.kontakte5 = (string)alt[16];
+				if (!server.HasExited) server.Kill();
+				server.WaitForExit(5000);
+				Directory.Delete(basis, true);
+			}
+		}
+
+		private static void WebdienstAblauf()
+		{
+			App app = Globals.theApp;
+			string basis = Path.Combine(Path.GetTempPath(), "RundholzWeb" + Guid.NewGuid().ToString("N"));
+			object[] alt = { Globals.bNetlogistikDue, Globals.netlogistikServer, Globals.netlogistikUsername, Globals.netlogistikPassword };
+			using (var server = new Netlogistik.NetlogistikServer(basis, "due", "geheim"))
+			{
+				server.Start();
+				try
+				{
+					Globals.bNetlogistikDue = true;
+					Globals.netlogistikServer = server.Adresse;
+					Globals.netlogistikUsername = "due";
+					Globals.netlogistikPassword = "geheim";
+					long id = ListeMitPolter("5003", out string foto);
+					List<string> kopf = Zeilen("Kopfdaten", "LISTE", "5003"), polter = Zeilen("Polterdaten", "ID_FILE", id);
+					string uuid = foto.Split('#')[2];
+
+					Assert.True(app.formSelFile.Due(false, false, true), string.Join(" | ", Sitzung.Meldungen));
+					Assert.Single(Directory.GetFiles(Path.Combine(basis, "Listen")));
+					Assert.Equal(1L, Hilfe.Sql("SELECT DU_STAT FROM Kopfdaten WHERE identity_id = @p0", id).Single()[0]);
+					// Das Upload-Dokument des Fotos entsteht im Hintergrund (CreateBilderTask).
+					string auftrag = Path.Combine(Globals.fotopath, foto + ".xml");
+					for (DateTime ende = DateTime.Now.AddSeconds(10); !File.Exists(Path.Combine(Globals.fotopath, foto + ".due")) && DateTime.Now < ende; ) Thread.Sleep(50);
+					Assert.True(File.Exists(auftrag));
+					FormSelFile.PostBilderTask();
+					Assert.True(File.Exists(Path.Combine(basis, "Fotos", uuid, foto)));
+					Assert.False(File.Exists(auftrag));
+
+					app.dsKopfdaten.Reset("identity_id = " + id);
+					app.id_File = id;
+					app.formSelFile.DeleteFileData();
+					Assert.True(app.formSelFile.Empfangen(true), string.Join(" | ", Sitzung.Meldungen));
+					long neu = Convert.ToInt64(Hilfe.Sql("SELECT identity_id FROM Kopfdaten WHERE LISTE = @p0", "5003").Single()[0]);
+					Assert.Equal(kopf, Zeilen("Kopfdaten", "LISTE", "5003"));
+					Assert.Equal(polter, Zeilen("Polterdaten", "ID_FILE", neu));
+				}
+				finally
+				{
+					Globals.bNetlogistikDue = (bool)alt[0];
+					Globals.netlogistikServer = (string)alt[1];
+					Globals.netlogistikUsername = (string)alt[2];
+					Globals.netlogistikPassword = (string)alt[3];
+					Directory.Delete(basis, true);
+				}
+			}
+		}
+
+		/// <summary>Neue Liste mit einem Polter und dessen Foto, zur DÜ markiert ("A" = alle Daten).</summary>
+		private static long ListeMitPolter(string liste, out string foto)
+		{
+			App app = Globals.theApp;
+			long id = Hilfe.NeueListe(liste);
+			string uuid = Guid.NewGuid().ToString("B").ToUpper();
+			ClassDbDataset ds = app.dsPolterdaten;
+			ds.Reset("ID_FILE = " + id);
+			ds.MoveLast();
+			ds.MoveNext();
+			ds.ClearFields();
+			ds.Field("ID_FILE").lVal = id;
+			ds.Field("POLTER").lVal = 7;
+			ds.Field("POLTER1").strVal = "Weg am Bach";
+			ds.Field("FM").lVal = 1234;
+			ds.Field("DU_STAT").lVal = 0;
+			ds.Field("UUID").strVal = uuid;
+			ds.SaveDs();
+			foto = liste + "#7#" + uuid + "#01.jpg";
+			Directory.CreateDirectory(Path.Combine(Globals.fotopath, liste));
+			using (var bild = new System.Drawing.Bitmap(8, 8)) bild.Save(Path.Combine(Globals.fotopath, liste, foto), System.Drawing.Imaging.ImageFormat.Jpeg);
+			app.dsKopfdaten.Reset("identity_id = " + id);
+			app.dsKopfdaten.Read();
+			app.dsKopfdaten.Field("DU_MARK").strVal = "A";
+			app.dsKopfdaten.SaveDs();
+			app.dsKopfdaten.Reset();
+			return id;
+		}
+
+		/// <summary>
+		/// Die Zeilen einer Tabelle als Text, ohne identity_id und ID_FILE (beim Import neu vergeben)
+		/// und ohne die Gerätefelder, die der Export weglässt (App.RemoveXmlTags).
+		/// </summary>
+		private static readonly string[] Ohne = { "identity_id", "ID_FILE", "DU_MARK", "HNRSET", "HNR_LAST", "HNR_ON", "AUTO_VB" };
+
+		private static List<string> Zeilen(string tabelle, string spalte, object wert)
+		{
+			var zeilen = new List<string>();
+			using (var con = new SqliteConnection("Data Source=" + Globals.theApp.dbfile + ".sdf;Version=3;Read Only=True;"))
+			{
+				con.Open();
+				using (SqliteCommand cmd = con.CreateCommand())
+				{
+					cmd.CommandText = "SELECT * FROM " + tabelle + " WHERE " + spalte + " = @w ORDER BY identity_id";
+					cmd.Parameters.Add(new SqliteParameter("@w", wert));
+					using (SqliteDataReader r = cmd.ExecuteReader())
+						while (r.Read())
+							zeilen.Add(string.Join(";", Enumerable.Range(0, r.FieldCount).Where(i => !Ohne.Contains(r.GetName(i)))
+								.Select(i => r.GetName(i) + "=" + Convert.ToString(r.GetValue(i), System.Globalization.CultureInfo.InvariantCulture))));
+				}
+			}
+			return zeilen;
+		}
+
+		private static XmlDocument Xml(string datei)
+		{
+			var d = new XmlDocument();
+			d.Load(datei);
+			return d;
+		}
+
+		private static int FreierPort()
+		{
+			var l = new TcpListener(IPAddress.Loopback, 0);
+			l.Start();
+			int port = ((IPEndPoint)l.LocalEndpoint).Port;
+			l.Stop();
+			return port;
+		}
+
+		/// <summary>Wartet höchstens 15 s, bis der Server auf dem Port annimmt.</summary>
+		private static void WartenAufPort(Process server, int port, StringBuilder log)
+		{
+			DateTime ende = DateTime.Now.AddSeconds(15);
+			while (DateTime.Now < ende && !server.HasExited)
+			{
+				try
+				{
+					using (var c = new TcpClient())
+					{
+						c.Connect(IPAddress.Loopback, port);
+						return;
+					}
+				}
+				catch (SocketException)
+				{
+					Thread.Sleep(100);
+				}
+			}
+			throw new InvalidOperationException("FTP-Server (python3-pyftpdlib) nicht bereit auf Port " + port + ": " + log);
+		}
+	}
+}
