@@ -372,6 +372,9 @@ namespace Sense
 		{
 			string dir = Path.GetDirectoryName(Path.GetFullPath(dst));
 			if (!Directory.Exists(dir)) Directory.CreateDirectory(dir);
+			// wie unter Windows: eine Datei auf sich selbst zu kopieren ist ein Fehler (Mono leert sie sonst)
+			if (string.Equals(Path.GetFullPath(src), Path.GetFullPath(dst), StringComparison.OrdinalIgnoreCase))
+				throw new IOException("Quelle und Ziel sind dieselbe Datei: " + dst);
 			File.Copy(src, dst, overwrite);
 		}
 

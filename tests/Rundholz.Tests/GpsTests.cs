@@ -56,6 +56,8 @@ namespace Rundholz.Tests
 				Assert.True(Warten(() => Hilfe.Feld<Control>(gps, "btYes").Text == app.GetKonfigString("Allgemein", "OK")), "keine Position in der GPS-Maske");
 				Assert.Contains("48 07 02.28", Hilfe.Feld<Label>(gps, "lbText").Text);
 				Assert.Contains("11 31 00.00", Hilfe.Feld<Label>(gps, "lbText").Text);
+				// Satelliten im Fix oder mit Signal/Rauschen ab 20 (GSV/GSA): 04, 05, 09, 12, 24, 29.
+				Assert.Contains(app.GetKonfigString("Allgemein", "Satelliten:") + " 6", Hilfe.Feld<Label>(gps, "lbText").Text);
 				Hilfe.Klick(gps, "btYes_Click");
 				Assert.Null(app.formGps);
 				Assert.Equal(TorveLin.Gps.ExecutionState.Stopped, app.GpsDevice.State);

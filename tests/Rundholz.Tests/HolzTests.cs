@@ -28,7 +28,7 @@ namespace Rundholz.Tests
 		private static void StammAblauf()
 		{
 			App app = Globals.theApp;
-			long idFile = Hilfe.NeueListe("5001");
+			long idFile = Hilfe.NeueListe("8002");
 			app.formSelFile.btHolzdaten_Click(null, EventArgs.Empty);
 			FormHolz holz = app.formHolz;
 			Assert.Same(holz, app.activeForm);

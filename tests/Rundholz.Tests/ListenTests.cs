@@ -25,11 +25,11 @@ namespace Rundholz.Tests
 		private static void NeueListeAblauf()
 		{
 			App app = Globals.theApp;
-			Hilfe.NeueListe("4711");
-			Assert.Equal("Revier 4711", Hilfe.Sql("SELECT LISTE1 FROM Kopfdaten WHERE LISTE = '4711'").Single()[0]);
+			Hilfe.NeueListe("8001");
+			Assert.Equal("Revier 8001", Hilfe.Sql("SELECT LISTE1 FROM Kopfdaten WHERE LISTE = '8001'").Single()[0]);
 			Assert.Same(app.formSelFile, app.activeForm);
 			MyGrid grid = Hilfe.Feld<MyGrid>(app.formSelFile, "gridFiles");
-			Assert.Contains(Enumerable.Range(0, grid.Rows.Count), i => grid.Rows[i].StringData.Contains("4711"));
+			Assert.Contains(Enumerable.Range(0, grid.Rows.Count), i => grid.Rows[i].StringData.Contains("8001"));
 		}
 	}
 }

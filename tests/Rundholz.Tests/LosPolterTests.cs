@@ -32,7 +32,7 @@ namespace Rundholz.Tests
 		private static void LosAblauf()
 		{
 			App app = Globals.theApp;
-			long idFile = Hilfe.NeueListe("6001");
+			long idFile = Hilfe.NeueListe("8003");
 			app.formSelFile.btLose_Click(null, EventArgs.Empty);
 			Assert.Same(app.formSelLos, app.activeForm);
 			app.formSelLos.btNeu_Click(null, EventArgs.Empty);
@@ -52,7 +52,7 @@ namespace Rundholz.Tests
 		private static void PolterAblauf()
 		{
 			App app = Globals.theApp;
-			long idFile = Hilfe.NeueListe("6002");
+			long idFile = Hilfe.NeueListe("8004");
 			app.formSelFile.btPolter_Click(null, EventArgs.Empty);
 			Assert.Same(app.formSelPolter, app.activeForm);
 			app.formSelPolter.btNeu_Click(null, EventArgs.Empty);

@@ -28,9 +28,11 @@ namespace Rundholz.Tests
 		private static void MantelAblauf()
 		{
 			App app = Globals.theApp;
-			long idFile = Hilfe.NeueListe("7001");
+			long idFile = Hilfe.NeueListe("8005");
 			app.formSelFile.btMantel_Click(null, EventArgs.Empty);
 			Assert.Same(app.formSelMantel, app.activeForm);
+			// "Polterangaben sofort bearbeiten?" – Nein: die Polterdaten bleiben für später.
+			Sitzung.Antwort = t => t.Contains("Polterangaben") ? System.Windows.Forms.DialogResult.No : (System.Windows.Forms.DialogResult?)null;
 			app.formSelMantel.btNeu_Click(null, EventArgs.Empty);
 			FormMantel mantel = app.formMantel;
 			Assert.Same(mantel, app.activeForm);
@@ -49,7 +51,17 @@ namespace Rundholz.Tests
 			long stueck = Convert.ToInt64(r[3]);
 			Assert.True(stueck >= 1);
 			Assert.Equal((long)((float)d1 * d1 * 3.1416 * 40 / 40000000.0 + 0.5) * stueck, Convert.ToInt64(r[4]));
-			Assert.True(false, string.Join(",", r) + " aktiv " + app.activeForm + " M: " + string.Join(" | ", Sitzung.Meldungen));
+			// Verlassen erst nach Hochrechnung: FormMantelBer rechnet die Stichprobe auf 5 Stämme hoch.
+			mantel.btClose_Click(null, EventArgs.Empty);
+			FormMantelBer ber = app.formMantelBer;
+			Assert.Same(ber, app.activeForm);
+			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(ber, "tbSTUECK_GES"), "5");
+			ber.btEnter_Click(null, EventArgs.Empty);
+			Assert.Same(app.formSelMantel, app.activeForm);
+			var p = Hilfe.Sql("SELECT STUECK, STUECK_GES, FM FROM Manteldaten WHERE ID_FILE = @p0 AND ID_TYPE = 3", idFile).Single();
+			Assert.Equal(new long[] { stueck, 5, 5 * Convert.ToInt64(r[4]) / stueck }, p.Select(Convert.ToInt64).ToArray());
+			app.formSelMantel.btClose_Click(null, EventArgs.Empty);
+			Assert.Same(app.formSelFile, app.activeForm);
 		}
 	}
 }
