@@ -20,10 +20,19 @@ namespace Rundholz.Tests
 		public readonly string StartFehler;
 
 		public AppFixture()
+			: this(true)
 		{
+		}
+
+		/// <summary>Start in einem eigenen Ordner; mitIni = false startet ohne die ini (Fehlerfall).</summary>
+		internal AppFixture(bool mitIni)
+		{
+			// Programmordner eine Ebene tiefer, damit die ini-Suche in ".." nur diesen Ordner trifft.
 			Ordner = Path.Combine(Path.GetTempPath(), "RundholzTest" + Guid.NewGuid().ToString("N"));
-			Kopieren(AppDomain.CurrentDomain.BaseDirectory, Ordner);
-			domain = AppDomain.CreateDomain("Rundholz", null, new AppDomainSetup { ApplicationBase = Ordner, ShadowCopyFiles = "false" });
+			string programm = Path.Combine(Ordner, "Programm");
+			Kopieren(AppDomain.CurrentDomain.BaseDirectory, programm);
+			if (!mitIni) File.Delete(Path.Combine(programm, "CALRIRO.Rundholz.ini"));
+			domain = AppDomain.CreateDomain("Rundholz", null, new AppDomainSetup { ApplicationBase = programm, ShadowCopyFiles = "false" });
 			sitzung = (Sitzung)domain.CreateInstanceAndUnwrap(typeof(Sitzung).Assembly.FullName, typeof(Sitzung).FullName);
 			StartFehler = sitzung.Starten();
 		}
@@ -49,6 +58,12 @@ namespace Rundholz.Tests
 			{
 				sitzung.Beenden();
 				AppDomain.Unload(domain);
+			}
+			catch (Exception)
+			{
+			}
+			try
+			{
 				Directory.Delete(Ordner, true);
 			}
 			catch (Exception)

@@ -32,6 +32,8 @@ namespace Rundholz.Tests
 			app.formSelFile.btHolzdaten_Click(null, EventArgs.Empty);
 			FormHolz holz = app.formHolz;
 			Assert.Same(holz, app.activeForm);
+			// Nach einer Sekunde fragt die Maske (timer2) nach einem neuen Polter, wenn schon Stämme da sind.
+			Sitzung.Warten(1200);
 			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(holz, "tbHA"), "FI");
 			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(holz, "tbHS"), "L");
 			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(holz, "tbGKL"), "B");
@@ -42,6 +44,7 @@ namespace Rundholz.Tests
 			Assert.True(z.Count == 1, "Holzdaten-Zeilen: " + z.Count + "; Meldungen: " + string.Join(" | ", Sitzung.Meldungen));
 			object[] r = z[0];
 			Assert.Equal("FI", Convert.ToString(r[0]).Trim());
+			Assert.Equal(1L, Convert.ToInt64(r[6]));
 			Assert.Equal(40L, Convert.ToInt64(r[2]));
 			Assert.Equal(40L, Convert.ToInt64(r[3]));
 			long d1 = 4000 - Convert.ToInt64(r[4] is DBNull ? 0 : r[4]);

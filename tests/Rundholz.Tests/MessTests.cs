@@ -25,6 +25,47 @@ namespace Rundholz.Tests
 			fx.Lauf(typeof(MessTests), nameof(MantelAblauf));
 		}
 
+		/// <summary>
+		/// Sektionsvermessung: Sektions-Über → FormSelHoehe "Neu" → FormHoeheBer (SV-Hochrechnung): aus Tiefe,
+		/// Polterlänge und Höhen rechnet das Programm VOL, RM = VOL·RFakt und FM = RM·UFakt; Enter speichert den
+		/// Polter (Sektionsdaten ID_TYPE 2) und öffnet danach die Höheneingabe FormHoehe.
+		/// </summary>
+		[Fact]
+		public void SektionsvermessungRechnetUndSpeichert()
+		{
+			fx.Lauf(typeof(MessTests), nameof(SektionAblauf));
+		}
+
+		private static void SektionAblauf()
+		{
+			App app = Globals.theApp;
+			long idFile = Hilfe.NeueListe("8006");
+			app.formSelFile.btHoehen_Click(null, EventArgs.Empty);
+			Assert.Same(app.formSelHoehe, app.activeForm);
+			Sitzung.Antwort = t => t.Contains("Polterangaben") ? System.Windows.Forms.DialogResult.No : (System.Windows.Forms.DialogResult?)null;
+			app.formSelHoehe.btNeu_Click(null, EventArgs.Empty);
+			FormHoeheBer ber = app.formHoeheBer;
+			Assert.Same(ber, app.activeForm);
+			foreach (var (feld, wert) in new[] { ("tbHA", "FI"), ("tbHS", "IS"), ("tbLANG_v", "12,0"), ("tbAHL", "1,00"), ("tbHOHE_A", "2,0"),
+				("tbHOHE_B", "1,5"), ("tbRFakt", "0,80"), ("tbUFakt", "0,70") })
+				Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(ber, feld), wert);
+			ber.btEnter_Click(null, EventArgs.Empty);
+			Assert.True(Sitzung.WartenBis(() => app.activeForm == app.formHoehe, 5000), "aktiv: " + app.activeForm + "; Meldungen: " + string.Join(" | ", Sitzung.Meldungen));
+			long[] r = Hilfe.Sql("SELECT AHL, LANG_A, HOHE_A, LANG_B, HOHE_B, VOL_A, VOL_B, VOL, RFakt, RM, UFakt, FM FROM Sektionsdaten WHERE ID_FILE = @p0 AND ID_TYPE = 2", idFile)
+				.Single().Select(o => o is DBNull ? 0 : Convert.ToInt64(o)).ToArray();
+			Assert.Equal((long)((double)r[0] * r[1] * r[2] / 10000 + 0.5), r[5]);
+			Assert.Equal((long)((double)r[0] * r[3] * r[4] / 10000 + 0.5), r[6]);
+			Assert.Equal(r[5] + r[6], r[7]);
+			Assert.Equal((long)((double)r[7] * r[8] / 100 + 0.5), r[9]);
+			Assert.Equal((long)((double)r[9] * r[10] / 100 + 0.5), r[11]);
+			Assert.True(r[11] > 0);
+			// Die Höheneingabe ohne Höhen verlassen: das Programm fragt und löscht die Vermessung.
+			Hilfe.Klick(app.formHoehe, "btClose_Click");
+			Assert.Same(app.formSelHoehe, app.activeForm);
+			Hilfe.Klick(app.formSelHoehe, "btClose_Click");
+			Assert.Same(app.formSelFile, app.activeForm);
+		}
+
 		private static void MantelAblauf()
 		{
 			App app = Globals.theApp;

@@ -20,8 +20,9 @@ namespace Rundholz.Tests
 		/// <summary>Antwort eines Schritts auf eine Meldung (Text → Ergebnis); null = Vorgabetaste.</summary>
 		public static Func<string, DialogResult?> Antwort;
 
-		/// <summary>Die Meldungen des Programmstarts.</summary>
+		/// <summary>Die Meldungen des Programmstarts und das Formular, das er zuletzt zeigt.</summary>
 		public static string[] StartMeldungen;
+		public static string StartFormular;
 
 		private Thread ui;
 		private Control steuer;
@@ -46,9 +47,9 @@ namespace Rundholz.Tests
 					var timer = new System.Windows.Forms.Timer { Interval = 100 };
 					timer.Tick += (s, e) => Beantworten();
 					timer.Start();
-					bereit.Set();
 					// Hinweise der Testversion beantwortet der Benutzer mit "Fortsetzen" bzw. "Abbruch".
 					Antwort = t => t.Contains("Demo") ? DialogResult.No : (DialogResult?)null;
+					bereit.Set();
 					Program.Main(new string[0]);
 				}
 				catch (Exception e)
@@ -85,7 +86,11 @@ namespace Rundholz.Tests
 				}
 				if (fertig)
 				{
-					steuer.Invoke((Action)(() => StartMeldungen = Meldungen.ToArray()));
+					steuer.Invoke((Action)(() =>
+					{
+						StartMeldungen = Meldungen.ToArray();
+						StartFormular = Globals.theApp.activeForm.GetType().Name;
+					}));
 					return null;
 				}
 				Thread.Sleep(200);
@@ -104,7 +109,7 @@ namespace Rundholz.Tests
 			if (beendet) return "Programm läuft nicht mehr";
 			MethodInfo m = Type.GetType(typ, true).GetMethod(methode, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
 			string fehler = null;
-			steuer.Invoke((Action)(() =>
+			IAsyncResult lauf = steuer.BeginInvoke((Action)(() =>
 			{
 				Meldungen.Clear();
 				Antwort = null;
@@ -122,6 +127,9 @@ namespace Rundholz.Tests
 				}
 				Antwort = null;
 			}));
+			// Ein hängender Schritt (z.B. ein nicht beantwortetes Fenster) wird gemeldet statt zu warten.
+			if (!lauf.AsyncWaitHandle.WaitOne(120000))
+				return "Schritt nach 120 s nicht fertig; Meldungen: " + string.Join(" | ", Meldungen);
 			return fehler;
 		}
 
@@ -154,6 +162,19 @@ namespace Rundholz.Tests
 			}
 		}
 
+		/// <summary>Lässt die Nachrichtenschleife laufen, bis bedingung gilt (höchstens ms Millisekunden).</summary>
+		public static bool WartenBis(Func<bool> bedingung, int ms)
+		{
+			DateTime ende = DateTime.Now.AddMilliseconds(ms);
+			while (!bedingung())
+			{
+				if (DateTime.Now > ende) return false;
+				Application.DoEvents();
+				Thread.Sleep(10);
+			}
+			return true;
+		}
+
 		/// <summary>Schließt offene Meldungen und die Auswahl der Konfiguration so, wie ein Benutzer sie bestätigt.</summary>
 		private static void Beantworten()
 		{
@@ -170,15 +191,9 @@ namespace Rundholz.Tests
 					List<Button> tasten = Alle(f).OfType<Button>().ToList();
 					DialogResult? r = Antwort == null ? null : Antwort(text);
 					Button b = r == null ? (f.AcceptButton as Button ?? tasten.FirstOrDefault()) : tasten.FirstOrDefault(t => t.DialogResult == r);
-					if (b != null && b.DialogResult != DialogResult.None)
-					{
-						f.DialogResult = b.DialogResult;
-					}
-					else
-					{
-						if (b != null) b.PerformClick();
-						else f.DialogResult = r ?? DialogResult.OK;
-					}
+					if (b != null && b.DialogResult != DialogResult.None) f.DialogResult = b.DialogResult;
+					else if (b != null) b.PerformClick();
+					else f.DialogResult = r ?? DialogResult.OK;
 				}
 				else if (f is FormDbAuswahl)
 				{

@@ -1,5 +1,4 @@
 using System.IO;
-using Mono.Data.Sqlite;
 using Xunit;
 
 namespace Rundholz.Tests
@@ -22,11 +21,22 @@ namespace Rundholz.Tests
 			fx.Lauf(typeof(StartTests), nameof(StartAblauf));
 		}
 
+		/// <summary>Ohne ini endet der Start mit der Meldung "Die INI-Datei fehlt!" und legt keine Datenbank an.</summary>
+		[Fact]
+		public void OhneIniStopptDerStartMitMeldung()
+		{
+			using (var ohneIni = new AppFixture(false))
+			{
+				Assert.StartsWith("Programm beendet beim Start", ohneIni.StartFehler);
+				Assert.Contains("Die INI-Datei fehlt!", ohneIni.StartFehler);
+				Assert.Empty(Directory.GetFiles(ohneIni.Ordner, "*.sdf", SearchOption.AllDirectories));
+			}
+		}
+
 		private static void StartAblauf()
 		{
 			App app = Globals.theApp;
-			Assert.Same(app.formSelFile, app.activeForm);
-			Assert.True(app.formSelFile.Visible);
+			Assert.Equal("FormSelFile", Sitzung.StartFormular);
 			Assert.True(File.Exists(app.dbfile + ".sdf"));
 			Assert.StartsWith(Path.GetDirectoryName(typeof(App).Assembly.Location), app.dbfile);
 			Assert.Equal(Sense.ClassAppBase.GetSwVersion().Substring(6, 4), app.ReadKonfig("VERSION").Substring(6, 4));
