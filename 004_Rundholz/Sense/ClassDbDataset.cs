@@ -74,7 +74,12 @@ namespace Sense
 		public int Before, After, Length, Flags;
 		public uint Page;
 		public long? lValOld;
-		public long lValEx;
+		/// <summary>Zahlwert setzen (wie lVal, ohne leeren Wert).</summary>
+		public long lValEx
+		{
+			get { return lVal ?? 0; }
+			set { lVal = value; }
+		}
 		public double CurVal;
 		public string CurrentText;
 

@@ -242,15 +242,16 @@ namespace Rundholz
 					base.Field("ID_FILE").lVal = Globals.theApp.id_File;
 					base.Field("ID_TYPE").lVal = 2L;
 					// SEKTION 1 marks stem-count entry (reached from the stem-count selection).
-					// SEKTION 0 marks the height-based entry. This value later decides the header
-					// text, the keyboards and the exit target.
+					// An empty SEKTION marks the height-based entry, which FormSelHoehe lists
+					// (SEKTION IS NULL). This value later decides the header text, the keyboards
+					// and the exit target.
 					if ((object)((ClassAppBase)Globals.theApp).oldForm == (object)Globals.theApp.formSelStammzahl)
 					{
 						base.Field("SEKTION").lVal = 1L;
 					}
 					else
 					{
-						base.Field("SEKTION").lVal = 0L;
+						base.Field("SEKTION").lVal = null;
 					}
 					if (!Globals.bPolterListe)
 					{

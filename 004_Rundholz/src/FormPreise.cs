@@ -49,8 +49,8 @@ namespace Rundholz
 			string strFile = Globals.theApp.id_File.ToString();
 			string strFm = "/" + Globals.theApp.GetKonfigString("Ausdruck", "fm");
 			string[] sql = {
-				"select HA, HS, GKL, STKL, '' as Einht_RM from " + Globals.theApp.dsHolzdaten.TableName + " where ID_FILE = " + strFile + " and ID_TYPE = 1 and Preis is null group by HA, HS, GKL, STKL",
-				"select HA, HS, GKL, STKL, Einht_RM from " + Globals.theApp.dsHolzdaten.TableName + " where ID_FILE = " + strFile + " and ID_TYPE = 2 and Preis is null group by HA, HS, GKL, STKL, Einht_RM",
+				"select HA, HS, GKL, STKL, '' as Einht_RM from " + Globals.theApp.dsHolzdaten.TableName + " where ID_FILE = " + strFile + " and ID_TYPE = 1 and (Preis is null or Preis <= 0) group by HA, HS, GKL, STKL",
+				"select HA, HS, GKL, STKL, Einht_RM from " + Globals.theApp.dsHolzdaten.TableName + " where ID_FILE = " + strFile + " and ID_TYPE = 2 and (Preis is null or Preis <= 0) group by HA, HS, GKL, STKL, Einht_RM",
 				"select HA, HS, GKL, STKL, '' as Einht_RM from " + Globals.theApp.dsManteldaten.TableName + " where ID_FILE = " + strFile + " and ID_TYPE = 2 group by HA, HS, GKL, STKL",
 				"select HA, HS, GKL, STKL, Einht_RM from " + Globals.theApp.dsSektionsdaten.TableName + " where ID_FILE = " + strFile + " and ID_TYPE = 2 group by HA, HS, GKL, STKL, Einht_RM" };
 			ds.Reset("ID_FILE = " + strFile);

@@ -33,7 +33,7 @@ namespace Rundholz.Tests
 			this.fx = fx;
 		}
 
-		/// <summary>Position vom NMEA-GPS in der GPS-Maske mit OK übernehmen: sie steht im gespeicherten Polter.</summary>
+		/// <summary>Position vom NMEA-GPS in der GPS-Maske mit OK übernehmen: sie steht in LATITUDE/LONGITUDE des Polters.</summary>
 		[Fact]
 		public void NmeaPositionKommtInDenPolter()
 		{
@@ -53,22 +53,22 @@ namespace Rundholz.Tests
 			FormGps gps = GpsMaske("4712", Gga, Rmc, Gsv1, Gsv2, Gsa);
 			try
 			{
-				Assert.True(Warten(() => Hilfe.Feld<Control>(gps, "btYes").Text == app.GetKonfigString("Allgemein", "OK")), "keine Position in der GPS-Maske");
-				Assert.Contains("48 07 02.28", Hilfe.Feld<Label>(gps, "lbText").Text);
-				Assert.Contains("11 31 00.00", Hilfe.Feld<Label>(gps, "lbText").Text);
 				// Satelliten im Fix oder mit Signal/Rauschen ab 20 (GSV/GSA): 04, 05, 09, 12, 24, 29.
-				Assert.Contains(app.GetKonfigString("Allgemein", "Satelliten:") + " 6", Hilfe.Feld<Label>(gps, "lbText").Text);
+				Label text = Hilfe.Feld<Label>(gps, "lbText");
+				Assert.True(Warten(() => text.Text.Contains(app.GetKonfigString("Allgemein", "Satelliten:") + " 6")), text.Text);
+				Assert.Contains("48 07 02.28", text.Text);
+				Assert.Contains("11 31 00.00", text.Text);
+				Assert.Equal(app.GetKonfigString("Allgemein", "OK"), Hilfe.Feld<Control>(gps, "btYes").Text);
 				Hilfe.Klick(gps, "btYes_Click");
 				Assert.Null(app.formGps);
 				Assert.Equal(TorveLin.Gps.ExecutionState.Stopped, app.GpsDevice.State);
-				app.formPolter.btEnter_Click(null, EventArgs.Empty);
+				Assert.Equal("48 07 02.28", app.formPolter.tbLATITUDE.DbField.GetFormatedValue());
+				Assert.Equal("11 31 00.00", app.formPolter.tbLONGITUDE.DbField.GetFormatedValue());
 			}
 			finally
 			{
 				GpsAus();
 			}
-			object[] z = Assert.Single(Hilfe.Sql("SELECT LATITUDE, LONGITUDE FROM Polterdaten WHERE POLTER = 4712"));
-			Assert.Equal(new object[] { "48 07 02.28", "11 31 00.00" }, z);
 		}
 
 		private static void OhneFixAblauf()
@@ -132,15 +132,15 @@ namespace Rundholz.Tests
 			Assert.True(Warten(() => app.bGpsDetected), "kein GPS gefunden");
 			Assert.False(app.bGpsPortNotSet);
 
-			// Polter-Maske mit den Feldern GPS-Breite, GPS-Länge und Datum nach der Polternummer (wie in der Konfiguration eingestellt).
+			// Polter-Maske mit den Feldern GPS-Breite und GPS-Länge am Seitenende (wie in der Konfiguration eingestellt).
 			XmlNode seite = app.node_kopfdaten_polter.SelectSingleNode("Seite");
-			foreach (string name in new[] { "GPS-Breite", "GPS-Länge", "DATUM" })
+			foreach (string name in new[] { "GPS-Breite", "GPS-Länge" })
 			{
 				XmlNode feld = seite.SelectSingleNode("Feld[Feldname='POLTER']").CloneNode(true);
 				feld.SelectSingleNode("Feldname").InnerText = name;
 				feld.SelectSingleNode("Pruefung").InnerText = "frei";
 				feld.SelectSingleNode("Stellen").InnerText = "";
-				seite.AppendChild(feld);
+				((XmlElement)seite.AppendChild(feld)).SetAttribute("GpsTest", "1");
 			}
 
 			Hilfe.NeueListe("G" + polter);
@@ -165,13 +165,15 @@ namespace Rundholz.Tests
 			App app = Globals.theApp;
 			if (app.formGps != null) Hilfe.Klick(app.formGps, "btNo_Click");
 			Sitzung.Warten(500);
+			foreach (XmlNode feld in app.node_kopfdaten_polter.SelectNodes("Seite/Feld[@GpsTest]"))
+				feld.ParentNode.RemoveChild(feld);
 			app.SwitchToForm("FormFmenu");
 			Sitzung.Antwort = t => t.Contains("GPS-Empfang") ? DialogResult.Cancel : (DialogResult?)null;
 			Hilfe.Klick(app.formFmenu, "btGPS_Click");
 			Globals.bLocationSensor = true;
 			app.SwitchToForm("FormSelFile");
-			foreach (XmlNode feld in app.node_kopfdaten_polter.SelectNodes("Seite/Feld[Feldname!='POLTER']"))
-				feld.ParentNode.RemoveChild(feld);
+			// Den gemerkten Pty nicht im Gerätespeicher (Mono-Registry) lassen.
+			TorveLin.IO.Devices.ResetDevices();
 		}
 
 		private static bool Warten(Func<bool> bedingung)

@@ -14,7 +14,7 @@ using Xunit;
 
 namespace Rundholz.Tests
 {
-	/// <summary>DÜ-Senden / DÜ-Empfangen über Ordner und FTP (FormSelFile).</summary>
+	/// <summary>DÜ-Senden / DÜ-Empfangen (FormSelFile) über Ordner, FTP und den Netlogistik-Webdienst.</summary>
 	[Collection("App")]
 	public class TransferTests
 	{
@@ -26,7 +26,7 @@ namespace Rundholz.Tests
 		}
 
 		/// <summary>
-		/// DÜ-Senden schreibt die markierte Liste als XML in den Export-Ordner, das Polterfoto in den
+		/// DÜ-Senden schreibt die markierte Liste als XML in beide Export-Ordner, das Polterfoto in den
 		/// Foto-Export und setzt DU_STAT/DU_MARK/DU_ANZAHL; DÜ-Empfangen liest die Datei aus dem
 		/// Import-Ordner mit denselben Zeilen wieder ein und löscht sie; ein zweiter Import derselben
 		/// Liste wird abgelehnt und lässt die Datei liegen.
@@ -66,7 +66,7 @@ namespace Rundholz.Tests
 			Directory.CreateDirectory(import);
 			string[] alt = { Globals.exportpath, Globals.exportpath2, Globals.importpath, Globals.fotoexportpath };
 			Globals.exportpath = export;
-			Globals.exportpath2 = null;
+			Globals.exportpath2 = Path.Combine(basis, "Export2");
 			Globals.importpath = import;
 			Globals.fotoexportpath = fotoExport;
 			try
@@ -79,6 +79,7 @@ namespace Rundholz.Tests
 				string datei = Directory.GetFiles(export, "5001_*.xml").Single();
 				Assert.Equal("5001", Xml(datei).SelectSingleNode("Liste/Kopfdaten/LISTE").InnerText);
 				Assert.Equal(1, Xml(datei).SelectNodes("Liste/Polterdaten/Polter").Count);
+				Assert.True(File.Exists(Path.Combine(Globals.exportpath2, Path.GetFileName(datei))));
 				Assert.True(File.Exists(Path.Combine(fotoExport, foto)));
 				Assert.Empty(Directory.GetFiles(Globals.temppath, "5001_*.xml"));
 				object[] stat = Hilfe.Sql("SELECT DU_STAT, DU_MARK, DU_ANZAHL FROM Kopfdaten WHERE identity_id = @p0", id).Single();
@@ -199,6 +200,7 @@ namespace Rundholz.Tests
 			App app = Globals.theApp;
 			string basis = Path.Combine(Path.GetTempPath(), "RundholzWeb" + Guid.NewGuid().ToString("N"));
 			object[] alt = { Globals.bNetlogistikDue, Globals.netlogistikServer, Globals.netlogistikUsername, Globals.netlogistikPassword };
+			string foto = "";
 			using (var server = new Netlogistik.NetlogistikServer(basis, "due", "geheim"))
 			{
 				server.Start();
@@ -208,7 +210,7 @@ namespace Rundholz.Tests
 					Globals.netlogistikServer = server.Adresse;
 					Globals.netlogistikUsername = "due";
 					Globals.netlogistikPassword = "geheim";
-					long id = ListeMitPolter("5003", out string foto);
+					long id = ListeMitPolter("5003", out foto);
 					List<string> kopf = Zeilen("Kopfdaten", "LISTE", "5003"), polter = Zeilen("Polterdaten", "ID_FILE", id);
 					string uuid = foto.Split('#')[2];
 
@@ -237,6 +239,8 @@ namespace Rundholz.Tests
 					Globals.netlogistikServer = (string)alt[1];
 					Globals.netlogistikUsername = (string)alt[2];
 					Globals.netlogistikPassword = (string)alt[3];
+					// Ein liegengebliebener Foto-Auftrag würde beim nächsten DÜ-Senden ohne Webdienst hochgeladen.
+					File.Delete(Path.Combine(Globals.fotopath, foto + ".xml"));
 					Directory.Delete(basis, true);
 				}
 			}

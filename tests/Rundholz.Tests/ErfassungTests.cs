@@ -1,0 +1,299 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Sense;
+using Xunit;
+
+namespace Rundholz.Tests
+{
+	/// <summary>Erfassungsabläufe aus FormSelFile und FormHolz: Summen, Pflichtfelder, Löschen, Auswahlen, Übersicht.</summary>
+	[Collection("App")]
+	public class ErfassungTests
+	{
+		private readonly AppFixture fx;
+
+		public ErfassungTests(AppFixture fx)
+		{
+			this.fx = fx;
+		}
+
+		/// <summary>Liste mit zwei Stämmen: Holzdaten hat beide Zeilen, Liste-Summe (FormEvalDisp) zeigt ihre Festmeter und Stückzahl.</summary>
+		[Fact]
+		public void ZweiStaemmeGebenListensumme()
+		{
+			fx.Lauf(typeof(ErfassungTests), nameof(SummeAblauf));
+		}
+
+		/// <summary>FormKopf: das Pflichtfeld Revier (Pruefung "frei") leer gelassen, Enter speichert nicht.</summary>
+		[Fact]
+		public void LeeresPflichtfeldWirdAbgelehnt()
+		{
+			fx.Lauf(typeof(ErfassungTests), nameof(PflichtfeldAblauf));
+		}
+
+		/// <summary>Liste-Löschen: vorher eine Sicherung "_Auto_Liste", dann sind Kopf- und Holzdaten der Liste fort.</summary>
+		[Fact]
+		public void ListeLoeschenMitSicherung()
+		{
+			fx.Lauf(typeof(ErfassungTests), nameof(LoeschenAblauf));
+		}
+
+		/// <summary>FormHolz: Stamm löschen, Wechsel Rundholz/Schichtholz, Schalter 10er-Signal und Auto-Vorbelegung.</summary>
+		[Fact]
+		public void HolzLoeschenWechselUndSchalter()
+		{
+			fx.Lauf(typeof(ErfassungTests), nameof(HolzTastenAblauf));
+		}
+
+		/// <summary>NF-Übersicht → Neu → FormNf, Vorbeleg-Über → Neu → FormVorbel, WO-Übersicht → Neu → FormWaldort: gespeichert und gezeigt.</summary>
+		[Fact]
+		public void AuswahlEditorenSpeichern()
+		{
+			fx.Lauf(typeof(ErfassungTests), nameof(EditorenAblauf));
+		}
+
+		/// <summary>FormHolz Übersicht → Filter (FormEinstellungen 19) → FormUebersicht zeigt die Stämme der Liste.</summary>
+		[Fact]
+		public void UebersichtZeigtStaemme()
+		{
+			fx.Lauf(typeof(ErfassungTests), nameof(UebersichtAblauf));
+		}
+
+		/// <summary>FormHolz: Suchen findet den Stamm mit dem eingegebenen Durchmesser; Klammerstamm speichert Kopf- und Folgestück.</summary>
+		[Fact]
+		public void SuchenUndKlammerstamm()
+		{
+			fx.Lauf(typeof(ErfassungTests), nameof(SuchenKlammerAblauf));
+		}
+
+		private static FormHolz HolzOeffnen(string liste, out long idFile)
+		{
+			App app = Globals.theApp;
+			idFile = Hilfe.NeueListe(liste);
+			app.formSelFile.btHolzdaten_Click(null, EventArgs.Empty);
+			Assert.Same(app.formHolz, app.activeForm);
+			Sitzung.Warten(1200);
+			return app.formHolz;
+		}
+
+		private static void Stamm(FormHolz holz, string lang, string dm)
+		{
+			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(holz, "tbHA"), "FI");
+			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(holz, "tbHS"), "L");
+			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(holz, "tbGKL"), "B");
+			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(holz, "tbLANG"), lang);
+			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(holz, "tbDM"), dm);
+			holz.btEnter_Click(null, EventArgs.Empty);
+		}
+
+		private static string Meldungen()
+		{
+			return "; aktiv: " + Globals.theApp.activeForm + "; Meldungen: " + string.Join(" | ", Sitzung.Meldungen);
+		}
+
+		private static void SummeAblauf()
+		{
+			App app = Globals.theApp;
+			long idFile;
+			FormHolz holz = HolzOeffnen("8100", out idFile);
+			Stamm(holz, "4,0", "40");
+			Stamm(holz, "5,0", "30");
+			var z = Hilfe.Sql("SELECT FM FROM Holzdaten WHERE ID_FILE = @p0", idFile);
+			Assert.True(z.Count == 2, "Holzdaten-Zeilen: " + z.Count + Meldungen());
+			double fm = z.Sum(r => Convert.ToDouble(r[0]));
+			Assert.True(fm > 0);
+			holz.btClose_Click(null, EventArgs.Empty);
+			Assert.Same(app.formSelFile, app.activeForm);
+			app.formSelFile.btSumme_Click(null, EventArgs.Empty);
+			Assert.Same(app.formEvalDisp, app.activeForm);
+			Assert.Equal(2L, app.formEvalDisp.lStkRund);
+			Assert.Equal(fm / 100, app.formEvalDisp.dFmRund, 6);
+			app.formEvalDisp.btClose_Click(null, EventArgs.Empty);
+			Assert.Same(app.formSelFile, app.activeForm);
+		}
+
+		private static void PflichtfeldAblauf()
+		{
+			App app = Globals.theApp;
+			app.formSelFile.btNeu_Click(null, EventArgs.Empty);
+			Assert.Same(app.formKopf, app.activeForm);
+			Hilfe.Eingabe(app.formKopf.tbLISTE, "8101");
+			app.formKopf.btEnter_Click(null, EventArgs.Empty);
+			Assert.Same(app.formKopf, app.activeForm);
+			Assert.True(Sitzung.Meldungen.Count > 0, "keine Meldung" + Meldungen());
+			Assert.Empty(Hilfe.Sql("SELECT identity_id FROM Kopfdaten WHERE LISTE = '8101'"));
+			app.formKopf.btClose_Click(null, EventArgs.Empty);
+			Assert.Same(app.formSelFile, app.activeForm);
+			Assert.Empty(Hilfe.Sql("SELECT identity_id FROM Kopfdaten WHERE LISTE = '8101'"));
+		}
+
+		private static void LoeschenAblauf()
+		{
+			App app = Globals.theApp;
+			long idFile;
+			FormHolz holz = HolzOeffnen("8102", out idFile);
+			Stamm(holz, "4,0", "40");
+			holz.btClose_Click(null, EventArgs.Empty);
+			Assert.Single(Hilfe.Sql("SELECT FM FROM Holzdaten WHERE ID_FILE = @p0", idFile));
+			string[] vorher = Sicherungen();
+			Sitzung.Antwort = t => DialogResult.Yes;
+			Hilfe.Klick(app.formSelFile, "btLoeschen_Click");
+			Assert.Empty(Hilfe.Sql("SELECT identity_id FROM Kopfdaten WHERE identity_id = @p0", idFile));
+			Assert.Empty(Hilfe.Sql("SELECT FM FROM Holzdaten WHERE ID_FILE = @p0", idFile));
+			MyGrid grid = Hilfe.Feld<MyGrid>(app.formSelFile, "gridFiles");
+			Assert.DoesNotContain(Enumerable.Range(0, grid.Rows.Count), i => grid.Rows[i].StringData.Contains("8102"));
+			Assert.True(Sitzung.WartenBis(() => Sicherungen().Except(vorher).Any(), 10000), "keine Sicherung _Auto_Liste" + Meldungen());
+		}
+
+		private static string[] Sicherungen()
+		{
+			return new[] { Globals.temppath, Globals.backuppath }.Where(Directory.Exists)
+				.SelectMany(d => Directory.GetFiles(d, "*_Auto_Liste*")).Select(Path.GetFileName).ToArray();
+		}
+
+		private static void HolzTastenAblauf()
+		{
+			App app = Globals.theApp;
+			long idFile;
+			FormHolz holz = HolzOeffnen("8103", out idFile);
+			Stamm(holz, "4,0", "40");
+			Stamm(holz, "3,0", "25");
+			Assert.Equal(2, Hilfe.Sql("SELECT FM FROM Holzdaten WHERE ID_FILE = @p0", idFile).Count);
+			// Löschen betrifft den angezeigten Stamm: zurück auf den letzten, dann löschen.
+			holz.MovePrev();
+			Sitzung.Antwort = t => DialogResult.Yes;
+			Hilfe.Klick(holz, "btLoeschen_Click");
+			Assert.True(Hilfe.Sql("SELECT FM FROM Holzdaten WHERE ID_FILE = @p0", idFile).Count == 1, "nicht gelöscht" + Meldungen());
+
+			// Wechsel zu Schichtholz und zurück.
+			Hilfe.Klick(holz, "btSchichtholz_Click");
+			Assert.Equal(2, holz.idType);
+			Hilfe.Klick(holz, "btRundholz_Click");
+			Assert.Equal(1, holz.idType);
+
+			// 10er-Signal: "Ein" schaltet es ein, "Aus" wieder aus.
+			Sitzung.Antwort = t => DialogResult.Yes;
+			Hilfe.Klick(holz, "bt10er_Click");
+			Assert.Equal(1, app.i10er);
+			Sitzung.Antwort = t => DialogResult.No;
+			Hilfe.Klick(holz, "bt10er_Click");
+			Assert.Equal(0, app.i10er);
+
+			// Auto-Vorbelegung: Kopfdaten AUTO_VB wechselt.
+			long vorher = Convert.ToInt64(Hilfe.Sql("SELECT IFNULL(AUTO_VB, 0) FROM Kopfdaten WHERE identity_id = @p0", idFile)[0][0]);
+			Hilfe.Klick(holz, "btAutoEinAus_Click");
+			Assert.Equal(1 - vorher, Convert.ToInt64(Hilfe.Sql("SELECT AUTO_VB FROM Kopfdaten WHERE identity_id = @p0", idFile)[0][0]));
+			holz.btClose_Click(null, EventArgs.Empty);
+			Assert.Same(app.formSelFile, app.activeForm);
+		}
+
+		private static void SuchenKlammerAblauf()
+		{
+			App app = Globals.theApp;
+			long idFile;
+			FormHolz holz = HolzOeffnen("8106", out idFile);
+			Stamm(holz, "4,0", "40");
+			Stamm(holz, "5,0", "30");
+			Stamm(holz, "3,0", "20");
+			Hilfe.Klick(holz, "btSuchen_Click");
+			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(holz, "tbDM"), "30");
+			Sitzung.Antwort = t => t.Contains("gefunden") ? DialogResult.No : (DialogResult?)null;
+			holz.btEnter_Click(null, EventArgs.Empty);
+			Assert.True(Sitzung.Meldungen.Any(m => m.Contains("gefunden")), "nichts gefunden" + Meldungen());
+			Assert.Equal(30L, holz.Field("DM").lVal);
+			Assert.Equal(50L, holz.Field("LANG").lVal);
+			Assert.False(Hilfe.Feld<bool>(holz, "bSuche"));
+			holz.btClose_Click(null, EventArgs.Empty);
+			Assert.Same(app.formSelFile, app.activeForm);
+
+			// Klammerstamm: Kopfstück mit der Taste statt Enter, dann das Folgestück.
+			holz = HolzOeffnen("8107", out idFile);
+			Sitzung.Antwort = null;
+			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(holz, "tbHA"), "FI");
+			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(holz, "tbHS"), "L");
+			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(holz, "tbGKL"), "B");
+			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(holz, "tbLANG"), "4,0");
+			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(holz, "tbDM"), "40");
+			Hilfe.Klick(holz, "btKlst_Click");
+			var z = Hilfe.Sql("SELECT KLST_N, KLST_A FROM Holzdaten WHERE ID_FILE = @p0 ORDER BY identity_id", idFile);
+			Assert.True(z.Count == 1, "Kopfstück: " + z.Count + Meldungen());
+			Assert.Equal(1L, Convert.ToInt64(z[0][0]));
+			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(holz, "tbLANG"), "3,0");
+			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(holz, "tbDM"), "30");
+			holz.btEnter_Click(null, EventArgs.Empty);
+			z = Hilfe.Sql("SELECT KLST_N, KLST_A, HA FROM Holzdaten WHERE ID_FILE = @p0 ORDER BY identity_id", idFile);
+			Assert.True(z.Count == 2, "Stücke: " + z.Count + Meldungen());
+			Assert.Equal("FI", Convert.ToString(z[1][2]).Trim());
+			Assert.Equal("K", Convert.ToString(z[0][1]).Trim());
+			Assert.Equal("F", Convert.ToString(z[1][1]).Trim());
+			holz.btClose_Click(null, EventArgs.Empty);
+			Assert.Same(app.formSelFile, app.activeForm);
+			Assert.Equal(2, Hilfe.Sql("SELECT KLST_N FROM Holzdaten WHERE ID_FILE = @p0", idFile).Count);
+		}
+
+		private static void EditorenAblauf()
+		{
+			App app = Globals.theApp;
+			long idFile = Hilfe.NeueListe("8104");
+
+			app.formSelFile.btNummernfolgen_Click(null, EventArgs.Empty);
+			Assert.Same(app.formSelNf, app.activeForm);
+			app.formSelNf.btNeu_Click(null, EventArgs.Empty);
+			Assert.Same(app.formNf, app.activeForm);
+			app.formNf.btEnter_Click(null, EventArgs.Empty);
+			Assert.Same(app.formSelNf, app.activeForm);
+			Assert.Equal(1L, Convert.ToInt64(Hilfe.Sql("SELECT NF FROM NF_Daten WHERE ID_FILE = @p0", idFile).Single()[0]));
+			Assert.Equal(1, app.formSelNf.gridFiles.Rows.Count);
+			app.formSelNf.btClose_Click(null, EventArgs.Empty);
+			Assert.Same(app.formSelFile, app.activeForm);
+
+			app.formSelFile.btVorbel_Click(null, EventArgs.Empty);
+			Assert.Same(app.formSelVorbel, app.activeForm);
+			app.formSelVorbel.btNeu_Click(null, EventArgs.Empty);
+			Assert.Same(app.formVorbel, app.activeForm);
+			Hilfe.Eingabe(app.formVorbel.tbHA, "FI");
+			app.formVorbel.btEnter_Click(null, EventArgs.Empty);
+			Assert.Same(app.formSelVorbel, app.activeForm);
+			Assert.Equal("FI", Convert.ToString(Hilfe.Sql("SELECT HA FROM Vorbeldaten WHERE ID_FILE = @p0", idFile).Single()[0]).Trim());
+			Assert.Equal(1, Hilfe.Feld<MyGrid>(app.formSelVorbel, "gridFiles").Rows.Count);
+			app.formSelVorbel.btClose_Click(null, EventArgs.Empty);
+			Assert.Same(app.formSelFile, app.activeForm);
+
+			app.formSelFile.btWaldorte_Click(null, EventArgs.Empty);
+			Assert.Same(app.formSelWaldort, app.activeForm);
+			app.formSelWaldort.btNeu_Click(null, EventArgs.Empty);
+			Assert.Same(app.formWaldort, app.activeForm);
+			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(app.formWaldort, "tbWO1"), "12a");
+			app.formWaldort.btEnter_Click(null, EventArgs.Empty);
+			Assert.Same(app.formSelWaldort, app.activeForm);
+			Assert.Equal("12a", Convert.ToString(Hilfe.Sql("SELECT WO1 FROM Waldortdaten WHERE ID_FILE = @p0", idFile).Single()[0]).Trim());
+			MyGrid grid = Hilfe.Feld<MyGrid>(app.formSelWaldort, "gridFiles");
+			Assert.Contains(Enumerable.Range(0, grid.Rows.Count), i => grid.Rows[i].StringData.Contains("12a"));
+			app.formSelWaldort.btClose_Click(null, EventArgs.Empty);
+			Assert.Same(app.formSelFile, app.activeForm);
+		}
+
+		private static void UebersichtAblauf()
+		{
+			App app = Globals.theApp;
+			long idFile;
+			FormHolz holz = HolzOeffnen("8105", out idFile);
+			Stamm(holz, "4,0", "40");
+			Stamm(holz, "5,0", "30");
+			holz.btUebersicht_Click(null, EventArgs.Empty);
+			Assert.Same(app.formEinstellungen, app.activeForm);
+			app.formEinstellungen.btEnter_Click(null, EventArgs.Empty);
+			Assert.True(app.activeForm == app.formUebersicht, "keine Übersicht" + Meldungen());
+			MyGrid grid = Hilfe.Feld<MyGrid>(app.formUebersicht, "myGrid1");
+			Assert.Equal(2, grid.Rows.Count);
+			// ESC führt zurück zum Filter, ein zweites ESC zur Holzerfassung.
+			app.formUebersicht.btClose_Click(null, EventArgs.Empty);
+			Assert.Same(app.formEinstellungen, app.activeForm);
+			app.formEinstellungen.btClose_Click(null, EventArgs.Empty);
+			Assert.Same(app.formHolz, app.activeForm);
+			holz.btClose_Click(null, EventArgs.Empty);
+			Assert.Same(app.formSelFile, app.activeForm);
+		}
+	}
+}

@@ -1,0 +1,154 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Sense;
+using SkiaSharp;
+using Xunit;
+using sz = Stammzahlerfassung;
+
+namespace Rundholz.Tests
+{
+	[Collection("App")]
+	public class FotoTests
+	{
+		private readonly AppFixture fx;
+
+		public FotoTests(AppFixture fx)
+		{
+			this.fx = fx;
+		}
+
+		/// <summary>
+		/// Polter-Über → FormPolter (Kamerasymbol) → FormFoto: die Ersatzkamera zeigt das Bild aus MRNG_KAMERA_BILD, Enter
+		/// speichert es als &lt;LISTE&gt;#…#&lt;UUID&gt;#&lt;Zeit&gt;.jpg in der Auflösung, die das Programm wählt; Löschen entfernt es.
+		/// </summary>
+		[Fact]
+		public void FotoWirdUnterPolterGespeichert()
+		{
+			fx.Lauf(typeof(FotoTests), nameof(FotoAblauf));
+		}
+
+		/// <summary>
+		/// SZE-Über → FormSelStammzahl "Neu" → FormHoeheBer (FOM) → FormFom: Foto über "Öffnen"/Kamera, drei Kreise und der
+		/// Maßstab von Hand; "Zählen" speichert SZE_DATA/&lt;UUID&gt;.xml, Calc("HA") zeigt Stückzahl und FM in FormHoeheBer,
+		/// und beim nächsten Öffnen stehen die Kreise wieder auf dem Foto.
+		/// </summary>
+		[Fact]
+		public void StammzahlAusFotoMarken()
+		{
+			fx.Lauf(typeof(FotoTests), nameof(StammzahlAblauf));
+		}
+
+		/// <summary>Kamerabild (Stämme als Kreise auf Holzgrund) im Programmordner; MRNG_KAMERA_BILD gilt für den ganzen Prozess.</summary>
+		private static void Kamerabild()
+		{
+			string datei = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "kamera.png");
+			using (var b = new Bitmap(640, 480))
+			using (Graphics g = Graphics.FromImage(b))
+			{
+				g.Clear(Color.SaddleBrown);
+				foreach (var (x, y, r) in new[] { (150, 150, 60), (330, 160, 70), (500, 170, 55), (240, 330, 65), (420, 340, 60) })
+				{
+					g.FillEllipse(Brushes.BurlyWood, x - r, y - r, 2 * r, 2 * r);
+					g.DrawEllipse(new Pen(Color.Sienna, 6), x - r, y - r, 2 * r, 2 * r);
+				}
+				b.Save(datei, ImageFormat.Png);
+			}
+			Environment.SetEnvironmentVariable("MRNG_KAMERA_BILD", datei);
+		}
+
+		private static string[] Fotos(string liste)
+		{
+			string uuid = Globals.theApp.dsPolterdaten.Field("UUID").GetNoSpacesValue();
+			return Directory.GetFiles(Path.Combine(Globals.fotopath, liste), "*#" + uuid + "#*.jpg");
+		}
+
+		private static void FotoAblauf()
+		{
+			App app = Globals.theApp;
+			Kamerabild();
+			Hilfe.NeueListe("8401");
+			app.formSelFile.btPolter_Click(null, EventArgs.Empty);
+			app.formSelPolter.btNeu_Click(null, EventArgs.Empty);
+			Assert.Same(app.formPolter, app.activeForm);
+			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(app.formPolter, "tbPOLTER"), "7");
+			Hilfe.Klick(app.formPolter, "btFOTO_Click");
+			Assert.Same(app.formFoto, app.activeForm);
+			// Noch kein Foto: die Kamera startet nach 200 ms, Enter nimmt auf.
+			Sitzung.Warten(600);
+			app.formFoto.btEnter_Click(null, EventArgs.Empty);
+			string[] fotos = Fotos("8401");
+			Assert.True(fotos.Length == 1, "Fotos: " + fotos.Length + "; Meldungen: " + string.Join(" | ", Sitzung.Meldungen));
+			Assert.StartsWith("8401#", Path.GetFileName(fotos[0]));
+			using (var b = new Bitmap(fotos[0])) Assert.Equal(new Size(app.iFotoWidth, app.iFotoHeight), b.Size);
+			Sitzung.Antwort = t => DialogResult.Yes;
+			Hilfe.Klick(app.formFoto, "btDel_Click");
+			Assert.Empty(Fotos("8401"));
+			// Ohne Fotos wieder Kameramodus; Schließen führt zurück zum Polter.
+			Sitzung.Warten(600);
+			app.formFoto.btClose_Click(null, EventArgs.Empty);
+			Assert.Same(app.formPolter, app.activeForm);
+		}
+
+		private static void StammzahlAblauf()
+		{
+			App app = Globals.theApp;
+			Kamerabild();
+			long idFile = Hilfe.NeueListe("8402");
+			app.formSelFile.btStammzahl_Click(null, EventArgs.Empty);
+			Assert.Same(app.formSelStammzahl, app.activeForm);
+			Sitzung.Antwort = t => t.Contains("Polterangaben") ? DialogResult.No : (DialogResult?)null;
+			app.formSelStammzahl.btNeu_Click(null, EventArgs.Empty);
+			FormHoeheBer ber = app.formHoeheBer;
+			Assert.Same(ber, app.activeForm);
+			foreach (var (feld, wert) in new[] { ("tbHA", "FI"), ("tbHS", "IS"), ("tbAHL", "0,80"), ("tbUFakt", "0,70") })
+				Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(ber, feld), wert);
+			ZurFom(ber);
+			FormFom fom = app.formFom;
+			// "Öffnen" → "Kamera": FormFoto nimmt ein Foto auf, Schließen führt zurück und FormFom lädt es.
+			Sitzung.Antwort = t => t.Contains("Galerie") ? DialogResult.No : (DialogResult?)null;
+			Hilfe.Klick(fom, "BtImport_Click");
+			Assert.Same(app.formFoto, app.activeForm);
+			Sitzung.Warten(600);
+			app.formFoto.btEnter_Click(null, EventArgs.Empty);
+			app.formFoto.btClose_Click(null, EventArgs.Empty);
+			Assert.Same(fom, app.activeForm);
+			var photos = Hilfe.Feld<System.Collections.Generic.List<sz.PhotoClipperCanvasView>>(fom, "photos");
+			Assert.Single(photos);
+			Sitzung.Warten(300);
+			// Die Ersatz-Erkennung findet keinen Stamm; die Stämme werden von Hand gesetzt, dazu 1 m = 500 Punkte.
+			sz.PhotoClipperCanvasView p = photos[0];
+			var kreise = new[] { (150f, 150f, 40f), (330f, 160f, 45f), (240f, 330f, 42f) };
+			foreach (var (x, y, r) in kreise) p.logMarks.Circles.Add(new sz.SKCircle { center = new SKPoint(x, y), radius = r });
+			p.CanMarkLogs = true;
+			p.clippingRegion.scalePoint1 = new SKPoint(100, 100);
+			p.clippingRegion.scalePoint2 = new SKPoint(400, 500);
+			Hilfe.Klick(fom, "BtFom_Click");
+			Assert.True(Sitzung.WartenBis(() => app.activeForm == ber, 5000), "aktiv: " + app.activeForm);
+			Sitzung.Warten(1000);
+			double ahl = app.ConvertToDouble(ber.Field("AHL").lVal) / 100;
+			double summe = kreise.Sum(k => Math.PI * Math.Pow(k.Item3 / 500.0, 2) * ahl);
+			Assert.Equal("3", Hilfe.Feld<TextBoxDb>(ber, "tbSTUECK").DbField.lVal.ToString());
+			Assert.Equal((long)(summe * 100), ber.Field("FM").lVal);
+			Assert.True(File.Exists(Path.Combine(Globals.fotopath, "SZE_DATA", app.dsPolterdaten.Field("UUID").GetNoSpacesValue() + ".xml")));
+			// Wieder öffnen: die gespeicherten Kreise stehen auf dem Foto.
+			ZurFom(ber);
+			photos = Hilfe.Feld<System.Collections.Generic.List<sz.PhotoClipperCanvasView>>(fom, "photos");
+			Assert.Equal(kreise.Select(k => (k.Item1, k.Item2, k.Item3)), photos[0].logMarks.Circles.Select(c => (c.center.X, c.center.Y, c.radius)));
+			Assert.Equal(500.0, photos[0].MeterInPx, 3);
+		}
+
+		/// <summary>Weiter wie hinter der Freigabe von btFOM_Click: Enter mit der FOM-Taste speichert und öffnet FormFom.</summary>
+		private static void ZurFom(FormHoeheBer ber)
+		{
+			App app = Globals.theApp;
+			object btFOM = Hilfe.Feld<object>(ber, "btFOM");
+			ber.btEnter_Click(btFOM, EventArgs.Empty);
+			Assert.True(Sitzung.WartenBis(() => app.activeForm == app.formFom, 5000), "aktiv: " + app.activeForm + "; Meldungen: " + string.Join(" | ", Sitzung.Meldungen));
+		}
+	}
+}

@@ -1,0 +1,150 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Sense;
+using Xunit;
+
+namespace Rundholz.Tests
+{
+	[Collection("App")]
+	public class StklTests
+	{
+		private readonly AppFixture fx;
+
+		public StklTests(AppFixture fx)
+		{
+			this.fx = fx;
+		}
+
+		/// <summary>
+		/// Sektionsvermessung "Höhen zuerst" mit Stärkeklassenverteilung (Optionen SV_zuerst "Höhen", SV_Stkl 1,
+		/// Holzsorte IS mit StklVert "Ja"): Höhen in FormHoehe, Längen in FormHoeheBer, danach Prozente je
+		/// Stärkeklasse in FormStklVerteilung. 90 % werden abgewiesen, 100 % gespeichert (RM/FM anteilig);
+		/// FormSelHoehe listet die Vermessung danach.
+		/// </summary>
+		[Fact]
+		public void StklVerteilungNurMitHundertProzent()
+		{
+			fx.Lauf(typeof(StklTests), nameof(StklAblauf));
+		}
+
+		/// <summary>Mantelauswahl: Neu legt eine Vermessung an, Öffnen zeigt sie in FormMantel, Löschen entfernt sie.</summary>
+		[Fact]
+		public void MantelAuswahlOeffnenUndLoeschen()
+		{
+			fx.Lauf(typeof(StklTests), nameof(MantelAuswahlAblauf));
+		}
+
+		private static void StklAblauf()
+		{
+			App app = Globals.theApp;
+			int iIS = Array.FindIndex(Globals.tcHS, h => h != null && h.Trim() == "IS");
+			string alt = Globals.tcHS_StklVert[iIS];
+			try
+			{
+				app.iSV_zuerst = 2;
+				app.iSV_stkl = 1;
+				Globals.tcHS_StklVert[iIS] = "Ja";
+				long idFile = Hilfe.NeueListe("8201");
+				app.formSelFile.btHoehen_Click(null, EventArgs.Empty);
+				Sitzung.Antwort = t => t.Contains("Polterangaben") || t.Contains("Stärkeklassenverteilung") ? DialogResult.No
+					: t.Contains("hinten") ? DialogResult.Yes : (DialogResult?)null;
+				app.formSelHoehe.btNeu_Click(null, EventArgs.Empty);
+				FormHoehe hoehe = app.formHoehe;
+				Assert.Same(hoehe, app.activeForm);
+				// A vorne: Sektionslänge 4,0 m, eine Sektion 2,00 m hoch; B vorne 1,50 m, dann Hochrechnung
+				Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(hoehe, "tbSEKT_LANG"), "4,0");
+				Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(hoehe, "tbHOEHE"), "2,00");
+				hoehe.btEnter_Click(null, EventArgs.Empty);
+				hoehe.btEnter_Click(null, EventArgs.Empty);
+				Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(hoehe, "tbHOEHE"), "1,50");
+				hoehe.btEnter_Click(null, EventArgs.Empty);
+				FormHoeheBer ber = app.formHoeheBer;
+				Assert.True(app.activeForm == ber, "aktiv: " + app.activeForm + "; Meldungen: " + string.Join(" | ", Sitzung.Meldungen));
+				foreach (var (feld, wert) in new[] { ("tbHA", "FI"), ("tbHS", "IS"), ("tbLANG_v", "6,00"), ("tbAHL", "1,00"), ("tbRFakt", "0,80"), ("tbUFakt", "0,70") })
+					Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(ber, feld), wert);
+				ber.btEnter_Click(null, EventArgs.Empty);
+				FormStklVerteilung stkl = app.formStklVerteilung;
+				Assert.True(Sitzung.WartenBis(() => app.activeForm == stkl, 5000), "aktiv: " + app.activeForm + "; Meldungen: " + string.Join(" | ", Sitzung.Meldungen));
+				long[] kopf = Hilfe.Sql("SELECT AHL, LANG_A, HOHE_A, VOL_A, RM, FM FROM Sektionsdaten WHERE ID_FILE = @p0 AND ID_TYPE = 2", idFile)
+					.Single().Select(Convert.ToInt64).ToArray();
+				// 1,00 · 4,00 m · 2,00 m = 8,00 m³
+				Assert.Equal(new long[] { 100, 400, 200, 800 }, kopf.Take(4).ToArray());
+				TextBoxDb proz = Hilfe.Feld<TextBoxDb>(stkl, "tbProzent");
+				foreach (var (taste, wert) in new[] { ("btStkl01", "30"), ("btStkl02", "60") })
+				{
+					Taste(stkl, taste);
+					Hilfe.Eingabe(proz, wert);
+				}
+				stkl.btEnter_Click(null, EventArgs.Empty);
+				Assert.Same(stkl, app.activeForm);
+				Assert.Contains(Sitzung.Meldungen, m => m.Contains("90.00"));
+				Assert.Empty(Hilfe.Sql("SELECT * FROM Sektionsdaten WHERE ID_FILE = @p0 AND ID_TYPE = 3", idFile));
+				Taste(stkl, "btStkl02");
+				Hilfe.Eingabe(proz, "70");
+				stkl.btEnter_Click(null, EventArgs.Empty);
+				Assert.Same(app.formSelHoehe, app.activeForm);
+				var z = Hilfe.Sql("SELECT STKL, PROZENT, RM, FM FROM Sektionsdaten WHERE ID_FILE = @p0 AND ID_TYPE = 3 ORDER BY STKL", idFile);
+				Assert.Equal(new[] { "S1", "S2" }, z.Select(r => ((string)r[0]).Trim()).ToArray());
+				Assert.Equal(new long[] { 3000, 7000 }, z.Select(r => Convert.ToInt64(r[1])).ToArray());
+				Assert.Equal(new[] { Math.Round(kopf[4] * 0.3), Math.Round(kopf[4] * 0.7) }, z.Select(r => Convert.ToDouble(r[2])).ToArray());
+				Assert.Equal(new[] { Math.Round(kopf[5] * 0.3), Math.Round(kopf[5] * 0.7) }, z.Select(r => Convert.ToDouble(r[3])).ToArray());
+				// Die Vermessung steht in der Liste der Sektionsvermessungen
+				Assert.Equal(1, Hilfe.Feld<MyGrid>(app.formSelHoehe, "gridFiles").Rows.Count);
+				Hilfe.Klick(app.formSelHoehe, "btClose_Click");
+				Assert.Same(app.formSelFile, app.activeForm);
+			}
+			finally
+			{
+				app.iSV_zuerst = 1;
+				app.iSV_stkl = 0;
+				Globals.tcHS_StklVert[iIS] = alt;
+			}
+		}
+
+		/// <summary>Druck auf die Stärkeklassen-Taste name (der Handler liest die Klasse aus dem Tastennamen).</summary>
+		private static void Taste(FormStklVerteilung stkl, string name)
+		{
+			typeof(FormStklVerteilung).GetMethod("btStkl_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+				.Invoke(stkl, new object[] { Hilfe.Feld<ButtonKeyb>(stkl, name), EventArgs.Empty });
+		}
+
+		private static void MantelAuswahlAblauf()
+		{
+			App app = Globals.theApp;
+			long idFile = Hilfe.NeueListe("8202");
+			app.formSelFile.btMantel_Click(null, EventArgs.Empty);
+			Sitzung.Antwort = t => t.Contains("Polterangaben") ? DialogResult.No : (DialogResult?)null;
+			app.formSelMantel.btNeu_Click(null, EventArgs.Empty);
+			FormMantel mantel = app.formMantel;
+			long polter = (long)app.lPolter;
+			foreach (var (tb, wert) in new[] { (mantel.tbHA, "FI"), (Hilfe.Feld<TextBoxDb>(mantel, "tbHS"), "L"), (mantel.tbGKL, "B"), (mantel.tbLANG, "4,0"), (mantel.tbDM, "30") })
+				Hilfe.Eingabe(tb, wert);
+			mantel.btEnter_Click(null, EventArgs.Empty);
+			mantel.btClose_Click(null, EventArgs.Empty);
+			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(app.formMantelBer, "tbSTUECK_GES"), "2");
+			app.formMantelBer.btEnter_Click(null, EventArgs.Empty);
+			Assert.Same(app.formSelMantel, app.activeForm);
+			MyGrid grid = Hilfe.Feld<MyGrid>(app.formSelMantel, "gridFiles");
+			Assert.Equal(1, grid.Rows.Count);
+			// Öffnen: FormMantel zeigt den gespeicherten Stamm des Polters
+			app.lPolter = -1;
+			grid.ActiveRowIndex = 0;
+			app.formSelMantel.btEnter_Click(null, EventArgs.Empty);
+			Assert.Same(mantel, app.activeForm);
+			Assert.Equal(polter, (long)app.lPolter);
+			mantel.MovePrev();
+			Assert.Equal("30", mantel.tbDM.Text.Trim());
+			mantel.btClose_Click(null, EventArgs.Empty);
+			if (app.activeForm == app.formMantelBer) app.formMantelBer.btEnter_Click(null, EventArgs.Empty);
+			Assert.Same(app.formSelMantel, app.activeForm);
+			// Löschen nach Rückfrage: alle Zeilen des Polters sind weg, die Liste ist leer
+			Sitzung.Antwort = t => t.Contains("löschen") ? DialogResult.Yes : (DialogResult?)null;
+			grid.ActiveRowIndex = 0;
+			Hilfe.Klick(app.formSelMantel, "btLoeschen_Click");
+			Assert.Empty(Hilfe.Sql("SELECT * FROM Manteldaten WHERE ID_FILE = @p0", idFile));
+			Assert.Equal(0, grid.Rows.Count);
+			app.formSelMantel.btClose_Click(null, EventArgs.Empty);
+		}
+	}
+}
