@@ -23,7 +23,7 @@ namespace Sense
 			Portrait = 0, portrait = 0, hochformat = 0, eOrientationPortrait = 0, Vert = 0,
 			Landscape = 1, landscape = 1, LANDSCAPE = 1, Hori = 1, HORIZONTAL = 1, Horizontal = 1,
 			Querformat = 1, querformat = 1, Panorama = 1,
-			LandscapeRev = 2
+			LandscapeRev = 1
 		}
 
 		public static string AppName = "Sense";

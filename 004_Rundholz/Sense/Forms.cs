@@ -133,6 +133,13 @@ namespace Sense
 			return gezeigt.Contains(k);
 		}
 
+		/// <summary>Neu zeichnen; die Tasten der gezeigten Tastatur übernehmen dabei geänderte Auswahltexte (text_array).</summary>
+		public new void Invalidate()
+		{
+			base.Invalidate();
+			RefreshKeyboard();
+		}
+
 		internal void RefreshKeyboard()
 		{
 			foreach (ClassKeyboard k in gezeigt.ToArray())

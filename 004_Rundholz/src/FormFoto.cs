@@ -128,6 +128,7 @@ namespace Rundholz
 		private void GetFiles()
 		{
 			DirectoryInfo directoryInfo = new DirectoryInfo(Globals.fotopath + Globals.strSlash + Globals.theApp.dsKopfdaten.Load("LISTE").GetNoSpacesValue());
+			directoryInfo.Create();
 			FileInfo[] files = directoryInfo.GetFiles("*#" + Globals.theApp.dsPolterdaten.Field("UUID").GetNoSpacesValue() + "#*.jpg");
 			this.m_count = files.Length;
 			this.m_files = new string[this.m_count];

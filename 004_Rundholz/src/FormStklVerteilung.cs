@@ -348,9 +348,8 @@ namespace Rundholz
             if (this.Hilf == 2)
             {
                 ((Sense.TextBoxMasked) this.tbProzent).SetValue((long) this.iProzent[iKey]);
-                // The field is set to -1 after the box shows the stored value. Calc reads
-                // DbField.lVal, so a class that is tapped and closed without typing stores -1
-                // instead of keeping its old percentage.
+                // The field is set to -1 after the box shows the stored value (lValOld keeps
+                // it for Close). -1 means nothing typed yet, and Calc then keeps the old percentage.
                 this.tbProzent.DbField.lVal = -1L;
                 int iRow, iCol;
                 int iTopKeys = Globals.theApp.keyboards.keyb_stklverteilung_proz1.Top;
@@ -380,7 +379,8 @@ namespace Rundholz
             {
                 // Percentages are held as hundredths of a percent: an entry of 1250 means 12.50 %,
                 // and all classes together must total 10000.
-                this.iProzent[iKey] = Globals.theApp.ConvertToInt(this.tbProzent.DbField.lVal);
+                if (this.tbProzent.DbField.lVal != -1L)
+                    this.iProzent[iKey] = Globals.theApp.ConvertToInt(this.tbProzent.DbField.lVal);
                 this.tbStk.Focus();
                 ShowValues(-1);
             }

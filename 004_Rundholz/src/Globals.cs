@@ -25,7 +25,7 @@ namespace Rundholz
         public static string pfadKonfigDir, pfadKontakteDir, kontakte1, kontakte2, kontakte3, kontakte4, kontakte5;
         public static string konvert_db;
         public static string dbext = ".sdf";
-        public static string strSlash = "\\";
+        public static string strSlash = System.IO.Path.DirectorySeparatorChar.ToString();
         public static string strTpk;
 
         // Werte aus der ini

@@ -67,6 +67,20 @@ namespace Rundholz.Tests
 			fx.Lauf(typeof(ErfassungTests), nameof(SuchenKlammerAblauf));
 		}
 
+		/// <summary>Schichtholz: FI/IS mit 10 rm, der Umrechnungsfaktor kommt aus der Holzsorte, FM = RM × UFakt.</summary>
+		[Fact]
+		public void SchichtholzMitUmrechnungsfaktor()
+		{
+			fx.Lauf(typeof(ErfassungTests), nameof(SchichtholzAblauf));
+		}
+
+		/// <summary>DÜ-Markieren setzt DU_MARK "A" (alle); Liste-Modell legt die Modell-Liste mit dem Kopf der markierten Liste an.</summary>
+		[Fact]
+		public void DueMarkierenUndListeModell()
+		{
+			fx.Lauf(typeof(ErfassungTests), nameof(MarkModellAblauf));
+		}
+
 		private static FormHolz HolzOeffnen(string liste, out long idFile)
 		{
 			App app = Globals.theApp;
@@ -230,6 +244,61 @@ namespace Rundholz.Tests
 			holz.btClose_Click(null, EventArgs.Empty);
 			Assert.Same(app.formSelFile, app.activeForm);
 			Assert.Equal(2, Hilfe.Sql("SELECT KLST_N FROM Holzdaten WHERE ID_FILE = @p0", idFile).Count);
+		}
+
+		private static void SchichtholzAblauf()
+		{
+			App app = Globals.theApp;
+			long idFile = Hilfe.NeueListe("8108");
+			app.formSelFile.btSchichtholz_Click(null, EventArgs.Empty);
+			FormHolz holz = app.formHolz;
+			Assert.Same(holz, app.activeForm);
+			Assert.Equal(2, holz.idType);
+			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(holz, "tbHA"), "FI");
+			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(holz, "tbHS"), "IS");
+			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(holz, "tbRM"), "10,0");
+			holz.btEnter_Click(null, EventArgs.Empty);
+			var z = Hilfe.Sql("SELECT RM, UFakt, FM, ID_TYPE FROM Holzdaten WHERE ID_FILE = @p0", idFile);
+			Assert.True(z.Count == 1, "Holzdaten-Zeilen: " + z.Count + Meldungen());
+			long rm = Convert.ToInt64(z[0][0]), ufakt = Convert.ToInt64(z[0][1]);
+			Assert.Equal(70L, ufakt);
+			Assert.Equal(2L, Convert.ToInt64(z[0][3]));
+			Assert.Equal((long)((float)rm * ufakt / 100.0f + 0.5), Convert.ToInt64(z[0][2]));
+			// Schichtholz liegt im Polter: der neue Polter wird danach in FormPolter erfasst.
+			Assert.True(Sitzung.WartenBis(() => app.activeForm == app.formPolter, 5000), "kein FormPolter" + Meldungen());
+			app.formPolter.btEnter_Click(null, EventArgs.Empty);
+			Assert.Same(holz, app.activeForm);
+			Assert.Single(Hilfe.Sql("SELECT POLTER FROM Polterdaten WHERE ID_FILE = @p0", idFile));
+			holz.btClose_Click(null, EventArgs.Empty);
+			Assert.Same(app.formSelFile, app.activeForm);
+		}
+
+		private static void MarkModellAblauf()
+		{
+			App app = Globals.theApp;
+			long idFile;
+			FormHolz holz = HolzOeffnen("8109", out idFile);
+			Stamm(holz, "4,0", "40");
+			holz.btClose_Click(null, EventArgs.Empty);
+			// Frage nach der Art der DÜ: "Alle".
+			Sitzung.Antwort = t => DialogResult.Yes;
+			Hilfe.Klick(app.formSelFile, "btDueMark_Click");
+			Assert.Equal("A", Convert.ToString(Hilfe.Sql("SELECT DU_MARK FROM Kopfdaten WHERE identity_id = @p0", idFile).Single()[0]).Trim());
+
+			// Modell mit den Angaben der markierten Liste vorbelegen.
+			string modell = app.GetKonfigString("Listenauswahl", "MODELL");
+			Hilfe.Klick(app.formSelFile, "btModell_Click");
+			var z = Hilfe.Sql("SELECT identity_id, LISTE1, DU_MARK FROM Kopfdaten WHERE LISTE = @p0", modell);
+			Assert.True(z.Count == 1, "Modell-Listen: " + z.Count + Meldungen());
+			Assert.Equal("Revier 8109", Convert.ToString(z[0][1]));
+			Assert.Equal("", Convert.ToString(z[0][2]).Trim());
+
+			// Die Modell-Liste wieder löschen, damit neue Listen nicht nach ihr fragen.
+			app.SwitchToForm("FormSelFile");
+			MyGrid grid = Hilfe.Feld<MyGrid>(app.formSelFile, "gridFiles");
+			grid.ActiveRowIndex = Enumerable.Range(0, grid.Rows.Count).Single(i => grid.Rows[i].StringData.Contains(modell));
+			Hilfe.Klick(app.formSelFile, "btLoeschen_Click");
+			Assert.Empty(Hilfe.Sql("SELECT identity_id FROM Kopfdaten WHERE LISTE = @p0", modell));
 		}
 
 		private static void EditorenAblauf()

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Sense;
 using SkiaSharp;
@@ -132,7 +131,7 @@ namespace Rundholz.Tests
 			Sitzung.Warten(1000);
 			double ahl = app.ConvertToDouble(ber.Field("AHL").lVal) / 100;
 			double summe = kreise.Sum(k => Math.PI * Math.Pow(k.Item3 / 500.0, 2) * ahl);
-			Assert.Equal("3", Hilfe.Feld<TextBoxDb>(ber, "tbSTUECK").DbField.lVal.ToString());
+			Assert.Equal("3", Hilfe.Feld<TextBoxDb>(ber, "tbSTUECK").Text.Trim());
 			Assert.Equal((long)(summe * 100), ber.Field("FM").lVal);
 			Assert.True(File.Exists(Path.Combine(Globals.fotopath, "SZE_DATA", app.dsPolterdaten.Field("UUID").GetNoSpacesValue() + ".xml")));
 			// Wieder öffnen: die gespeicherten Kreise stehen auf dem Foto.

@@ -28,9 +28,12 @@ namespace Rundholz.Tests
 			fx.Lauf(typeof(StklTests), nameof(StklAblauf));
 		}
 
-		/// <summary>Mantelauswahl: Neu legt eine Vermessung an, Öffnen zeigt sie in FormMantel, Löschen entfernt sie.</summary>
+		/// <summary>
+		/// Mantelauswahl: Neu legt eine Vermessung an, Öffnen zeigt sie in FormMantel (auch nach einem Neustart
+		/// über RestoreDialog), Löschen entfernt sie.
+		/// </summary>
 		[Fact]
-		public void MantelAuswahlOeffnenUndLoeschen()
+		public void MantelAuswahlOeffnenNeustartLoeschen()
 		{
 			fx.Lauf(typeof(StklTests), nameof(MantelAuswahlAblauf));
 		}
@@ -80,6 +83,8 @@ namespace Rundholz.Tests
 				Assert.Same(stkl, app.activeForm);
 				Assert.Contains(Sitzung.Meldungen, m => m.Contains("90.00"));
 				Assert.Empty(Hilfe.Sql("SELECT * FROM Sektionsdaten WHERE ID_FILE = @p0 AND ID_TYPE = 3", idFile));
+				// Klasse 1 nur antippen (ohne Eingabe) behält ihre 30 %
+				Taste(stkl, "btStkl01");
 				Taste(stkl, "btStkl02");
 				Hilfe.Eingabe(proz, "70");
 				stkl.btEnter_Click(null, EventArgs.Empty);
@@ -131,6 +136,17 @@ namespace Rundholz.Tests
 			app.lPolter = -1;
 			grid.ActiveRowIndex = 0;
 			app.formSelMantel.btEnter_Click(null, EventArgs.Empty);
+			Assert.Same(mantel, app.activeForm);
+			Assert.Equal(polter, (long)app.lPolter);
+			// Neustart: beim Beenden merkt sich das Programm FormMantel und den Polter, beim Start öffnet
+			// RestoreDialog beides wieder.
+			var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+			app.CloseButtonPressed(false);
+			typeof(App).GetField("bClosing", flags).SetValue(app, false);
+			Assert.Equal("FormMantel", app.ReadKonfig("ACTIVE_FORM"));
+			app.SwitchToForm("FormSelFile");
+			app.lPolter = -1;
+			typeof(App).GetMethod("RestoreDialog", flags).Invoke(app, null);
 			Assert.Same(mantel, app.activeForm);
 			Assert.Equal(polter, (long)app.lPolter);
 			mantel.MovePrev();
