@@ -155,6 +155,19 @@ namespace Sense
 				if (t != null) t.Visible = false;
 		}
 
+		/// <summary>Setzt nur die Texte der Werte-Tasten neu (nach geändertem text_array bzw. act_page).</summary>
+		internal void TexteAuffrischen(FormKeyb form)
+		{
+			Control[] c;
+			if (!tasten.TryGetValue(form, out c)) return;
+			for (int i = 0; i < c.Length && i < keys.Length; i++)
+			{
+				var bt = c[i] as ButtonKeyb;
+				if (bt != null && keys[i] != null && bt.Key == keys[i] && keys[i].Index > -1 && (keys[i].Flags & ClassKey.FLAG_ICON) == 0)
+					bt.Text = TastenText(keys[i]) ?? "";
+			}
+		}
+
 		/// <summary>Zeichnet die Taste i auf dem Formular neu (Lage, Text, sichtbar).</summary>
 		public void Refresh(int i, FormKeyb form)
 		{

@@ -133,11 +133,11 @@ namespace Sense
 			return gezeigt.Contains(k);
 		}
 
-		/// <summary>Neu zeichnen; die Tasten der gezeigten Tastatur übernehmen dabei geänderte Auswahltexte (text_array).</summary>
+		/// <summary>Neu zeichnen; die Werte-Tasten der gezeigten Tastatur übernehmen dabei geänderte Auswahltexte (text_array).</summary>
 		public new void Invalidate()
 		{
 			base.Invalidate();
-			RefreshKeyboard();
+			foreach (ClassKeyboard k in gezeigt.ToArray()) k.TexteAuffrischen(this);
 		}
 
 		internal void RefreshKeyboard()

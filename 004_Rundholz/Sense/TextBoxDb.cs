@@ -170,7 +170,11 @@ namespace Sense
 
 		protected override void OnLeave(EventArgs e)
 		{
+			// Ein beim Verlassen übernommener Wert wird auch gerechnet (z.B. Enter im Feld DM: FM vor dem Speichern).
+			bool neu = geaendert && DbField != null;
 			Uebernehmen();
+			FormDb f = Formular;
+			if (neu && f != null && CanAfterInput) f.Calc(DbField.Name);
 			base.OnLeave(e);
 		}
 

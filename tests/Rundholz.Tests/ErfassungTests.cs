@@ -112,11 +112,16 @@ namespace Rundholz.Tests
 			long idFile;
 			FormHolz holz = HolzOeffnen("8100", out idFile);
 			Stamm(holz, "4,0", "40");
-			Stamm(holz, "5,0", "30");
-			var z = Hilfe.Sql("SELECT FM FROM Holzdaten WHERE ID_FILE = @p0", idFile);
+			// Zweiter Stamm: der Durchmesser wird getippt und gleich mit Enter gespeichert (ohne Feldabschluss).
+			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(holz, "tbLANG"), "5,0");
+			TextBoxDb dm = Hilfe.Feld<TextBoxDb>(holz, "tbDM");
+			dm.Focus();
+			dm.Text = "30";
+			holz.btEnter_Click(dm, EventArgs.Empty);
+			var z = Hilfe.Sql("SELECT FM FROM Holzdaten WHERE ID_FILE = @p0 ORDER BY identity_id", idFile);
 			Assert.True(z.Count == 2, "Holzdaten-Zeilen: " + z.Count + Meldungen());
+			Assert.True(Convert.ToDouble(z[1][0]) > 0, "FM des getippten Stamms");
 			double fm = z.Sum(r => Convert.ToDouble(r[0]));
-			Assert.True(fm > 0);
 			holz.btClose_Click(null, EventArgs.Empty);
 			Assert.Same(app.formSelFile, app.activeForm);
 			app.formSelFile.btSumme_Click(null, EventArgs.Empty);
