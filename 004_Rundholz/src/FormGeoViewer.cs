@@ -1,3 +1,4 @@
+// Stand-in für das Kartenprogramm GeoViewer (Host-Programm, nicht vorhanden): zeigt die Position als Text.
 using System;
 using System.IO;
 using System.Xml;
