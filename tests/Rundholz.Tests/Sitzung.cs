@@ -20,6 +20,9 @@ namespace Rundholz.Tests
 		/// <summary>Antwort eines Schritts auf eine Meldung (Text → Ergebnis); null = Vorgabetaste.</summary>
 		public static Func<string, DialogResult?> Antwort;
 
+		/// <summary>Bedienung eines anderen modalen Fensters durch einen Schritt (true = bedient); sonst Abbruch.</summary>
+		public static Func<Form, bool> Fenster;
+
 		/// <summary>Die Meldungen des Programmstarts und das Formular, das er zuletzt zeigt.</summary>
 		public static string[] StartMeldungen;
 		public static string StartFormular;
@@ -113,6 +116,7 @@ namespace Rundholz.Tests
 			{
 				Meldungen.Clear();
 				Antwort = null;
+				Fenster = null;
 				try
 				{
 					m.Invoke(null, null);
@@ -203,6 +207,7 @@ namespace Rundholz.Tests
 				}
 				else if (f.Modal)
 				{
+					if (Fenster != null && Fenster(f)) continue;
 					Meldungen.Add("unerwartetes Fenster " + name);
 					f.DialogResult = DialogResult.Cancel;
 				}

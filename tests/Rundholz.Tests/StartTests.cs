@@ -1,4 +1,9 @@
+using System;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml;
+using Sense;
 using Xunit;
 
 namespace Rundholz.Tests
@@ -31,6 +36,107 @@ namespace Rundholz.Tests
 				Assert.Contains("Die INI-Datei fehlt!", ohneIni.StartFehler);
 				Assert.Empty(Directory.GetFiles(ohneIni.Ordner, "*.sdf", SearchOption.AllDirectories));
 			}
+		}
+
+		/// <summary>
+		/// Funktionen → "Daten sichern" (App.Sichern), Liste in der Listen-Auswahl löschen, Funktionen →
+		/// "Daten wiederherstellen" (FormRestore, die manuelle Sicherung): die Liste ist wieder da.
+		/// </summary>
+		[Fact]
+		public void DatensicherungStelltListeWiederHer()
+		{
+			fx.Lauf(typeof(StartTests), nameof(SicherungAblauf));
+		}
+
+		/// <summary>
+		/// Funktionen: Sounds, 10-er Signal und Kubatur in Listen-Auswahl schreiben ihren Wert in die XML-Datei
+		/// (die mitgelieferte Konfiguration zeigt nur "Töne"; die beiden anderen Tasten über ihre Handler).
+		/// </summary>
+		[Fact]
+		public void FunktionsSchalterSpeichernXml()
+		{
+			fx.Lauf(typeof(StartTests), nameof(SchalterAblauf));
+		}
+
+		private static void SicherungAblauf()
+		{
+			App app = Globals.theApp;
+			Hilfe.NeueListe("8501");
+			Funktionen();
+			Assert.True(Hilfe.Feld<MyButton>(app.formFmenu, "btBackup").Visible);
+			Sitzung.Antwort = t => DialogResult.Yes;
+			Hilfe.Klick(app.formFmenu, "btBackup_Click");
+			Assert.Contains(Sitzung.Meldungen, m => m.Contains("Datensicherung ist abgeschlossen"));
+
+			// Liste in der Listen-Auswahl anwählen und löschen
+			app.formFmenu.btClose_Click(null, EventArgs.Empty);
+			Hilfe.Klick(app.formMain, "btAuswahl_Click");
+			MyGrid grid = Hilfe.Feld<MyGrid>(app.formSelFile, "gridFiles");
+			grid.ActiveRowIndex = Enumerable.Range(0, grid.Rows.Count).First(i => grid.Rows[i].StringData.Contains("8501"));
+			Hilfe.Klick(app.formSelFile, "btLoeschen_Click");
+			Assert.Empty(Hilfe.Sql("SELECT * FROM Kopfdaten WHERE LISTE = '8501'"));
+
+			// Wiederherstellen: in FormRestore die manuelle Sicherung wählen und bestätigen
+			Funktionen();
+			string gewaehlt = null;
+			Sitzung.Fenster = f =>
+			{
+				if (!(f is FormRestore)) return false;
+				Sitzung.Fenster = null;
+				ListBox lb = Hilfe.Feld<ListBox>(f, "lbDateien");
+				lb.SelectedIndex = lb.Items.Cast<string>().ToList().FindIndex(d => d.EndsWith("_Manu" + Globals.dbext));
+				gewaehlt = (string)lb.SelectedItem;
+				f.BeginInvoke((Action)(() => Hilfe.Klick(f, "btOk_Click")));
+				return true;
+			};
+			Hilfe.Klick(app.formFmenu, "btRestore_Click");
+			Assert.NotNull(gewaehlt);
+			Assert.Contains(Sitzung.Meldungen, m => m.Contains(gewaehlt));
+			Assert.Contains(Sitzung.Meldungen, m => m.Contains("Datenwiederherstellung ist abgeschlossen"));
+			Assert.Single(Hilfe.Sql("SELECT * FROM Kopfdaten WHERE LISTE = '8501'"));
+			app.formFmenu.btClose_Click(null, EventArgs.Empty);
+			Hilfe.Klick(app.formMain, "btAuswahl_Click");
+			Assert.Same(app.formSelFile, app.activeForm);
+			Assert.Contains(Enumerable.Range(0, grid.Rows.Count), i => grid.Rows[i].StringData.Contains("8501"));
+		}
+
+		private static void SchalterAblauf()
+		{
+			App app = Globals.theApp;
+			Funktionen();
+			Assert.True(Hilfe.Feld<MyButton>(app.formFmenu, "btPiepser").Visible);
+			// Umschalten und wieder zurück: beide Werte stehen danach in der Datei
+			foreach (bool zurueck in new[] { false, true })
+			{
+				Schalter("btPiepser_Click", "Daten/Einstellungen/Sounds", zurueck ? "Ein" : "Aus");
+				Assert.Equal(zurueck, app.Sounds);
+				Schalter("bt10er_Click", "Daten/Holzdaten/Optionen/Zehner", zurueck ? "0" : "1");
+				Assert.Equal(zurueck ? 0 : 1, app.i10er);
+				Schalter("btSummeListe_Click", "Daten/Einstellungen/KubaturListenauswahl", zurueck ? "Nein" : "Ja");
+				Assert.Equal(!zurueck, app.bKubaturListenauswahl);
+			}
+			app.formFmenu.btClose_Click(null, EventArgs.Empty);
+			Hilfe.Klick(app.formMain, "btAuswahl_Click");
+		}
+
+		/// <summary>Taste drücken, in der Frage "Ein"/"JA" bzw. "Aus"/"NEIN" wählen; die gespeicherte Datei enthält wert.</summary>
+		private static void Schalter(string taste, string pfad, string wert)
+		{
+			Sitzung.Antwort = t => wert == "Aus" || wert == "0" || wert == "Nein" ? DialogResult.No : DialogResult.Yes;
+			Hilfe.Klick(Globals.theApp.formFmenu, taste);
+			var doc = new XmlDocument();
+			doc.Load(Globals.konfigoberflaeche);
+			Assert.Equal(wert, doc.DocumentElement.SelectSingleNode(pfad).InnerText);
+		}
+
+		/// <summary>Listen-Auswahl schließen → Hauptmenü → Funktionen.</summary>
+		private static void Funktionen()
+		{
+			App app = Globals.theApp;
+			app.formSelFile.btClose_Click(null, EventArgs.Empty);
+			Assert.Same(app.formMain, app.activeForm);
+			app.formMain.btEinstellungen_Click(null, EventArgs.Empty);
+			Assert.Same(app.formFmenu, app.activeForm);
 		}
 
 		private static void StartAblauf()
