@@ -141,9 +141,21 @@ namespace Sense
 		internal void Show(FormKeyb form, List<ClassKeyboard> gezeigt)
 		{
 			if (gezeigt.Contains(this)) return;
+			// Die erste Tastatur blendet die Tasten des Formulars aus; sichtbar ist nur, was eine gezeigte Taste platziert.
+			if (gezeigt.Count == 0) FormTastenAusblenden(form);
 			gezeigt.Add(this);
 			for (int i = 0; i < keys.Length; i++) Refresh(i, form);
 			if (Next != null) Next.Show(form, gezeigt);
+		}
+
+		private static void FormTastenAusblenden(Control c)
+		{
+			foreach (Control t in c.Controls)
+			{
+				var bt = t as ButtonKeyb;
+				if (bt == null) FormTastenAusblenden(t);
+				else if (bt.Key == null) bt.Visible = false;
+			}
 		}
 
 		/// <summary>Blendet die Tasten dieser Tastatur auf dem Formular aus.</summary>
@@ -191,7 +203,8 @@ namespace Sense
 			Control t = c[i];
 			if (!form.IsKeyboardShown(this))
 			{
-				t.Visible = false;
+				// Eine Taste des Formulars kann die gezeigte Tastatur platzieren: sie bleibt, wie sie ist.
+				if (!(t is ButtonKeyb) || ((ButtonKeyb)t).Key != null) t.Visible = false;
 				return;
 			}
 			float fx = app != null ? app.fFactorX : 1, fy = app != null ? app.fFactorY : 1;
