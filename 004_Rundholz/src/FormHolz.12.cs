@@ -635,15 +635,15 @@ namespace Rundholz
             Calc("HNr");
 
             // The setting is stored in the header record with a UTC time stamp, and both log-mode
-            // keyboards are redrawn so the key label matches the new state.
+            // keyboards of this wood type are redrawn so the key label matches the new state.
             Globals.theApp.dsKopfdaten.Read();
             Globals.theApp.dsKopfdaten.Field("HNR_ON").lVal = Globals.theApp.lHnrOn;
             Globals.theApp.dsKopfdaten.Field("GEAENDERT_AM").strVal = DateTime.UtcNow.ToString("yyyyMMdd_HHmmss");
             Globals.theApp.dsKopfdaten.SaveDs();
 
-            Globals.theApp.FillHnrEinAus(Globals.theApp.keyboards.keyb_rund, this);
+            Globals.theApp.FillHnrEinAus(idType == 1 ? Globals.theApp.keyboards.keyb_rund : Globals.theApp.keyboards.keyb_schicht, this);
 
-            Globals.theApp.FillHnrEinAus(Globals.theApp.keyboards.keyb_rundetc, this);
+            Globals.theApp.FillHnrEinAus(idType == 1 ? Globals.theApp.keyboards.keyb_rundetc : Globals.theApp.keyboards.keyb_schichtetc, this);
 
         }
 
