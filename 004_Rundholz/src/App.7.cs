@@ -89,7 +89,7 @@ namespace Rundholz
                 }
 
             // node is non-null only when the favourite node for this iType exists; otherwise the
-            // defaults from tcHA are copied, which must be at least as long as tcHA_Haupt.
+            // defaults from tcHA are copied; slots beyond the configured species stay empty.
             if (node != null)
             {
                 for (int i = 0; i < Globals.tcHA_Haupt.Length; i++)
@@ -98,7 +98,7 @@ namespace Rundholz
             else
             {
                 for (int i = 0; i < Globals.tcHA_Haupt.Length; i++)
-                    Globals.tcHA_Haupt[i] = Globals.tcHA[i];
+                    Globals.tcHA_Haupt[i] = i < Globals.tcHA.Length ? Globals.tcHA[i] : "";
             }
 
             // Reset so a species node found above is not mistaken for an assortment node.

@@ -81,6 +81,13 @@ namespace Rundholz.Tests
 			fx.Lauf(typeof(ErfassungTests), nameof(MarkModellAblauf));
 		}
 
+		/// <summary>FormHolz: neues Los und neuer Polter beim Speichern (Rückfrage "Nein"), Polter +1/−1, Favoriten zurücksetzen und wieder öffnen.</summary>
+		[Fact]
+		public void LosPolterNeuUndFavoriten()
+		{
+			fx.Lauf(typeof(ErfassungTests), nameof(LosPolterFavAblauf));
+		}
+
 		private static FormHolz HolzOeffnen(string liste, out long idFile)
 		{
 			App app = Globals.theApp;
@@ -203,6 +210,43 @@ namespace Rundholz.Tests
 			long vorher = Convert.ToInt64(Hilfe.Sql("SELECT IFNULL(AUTO_VB, 0) FROM Kopfdaten WHERE identity_id = @p0", idFile)[0][0]);
 			Hilfe.Klick(holz, "btAutoEinAus_Click");
 			Assert.Equal(1 - vorher, Convert.ToInt64(Hilfe.Sql("SELECT AUTO_VB FROM Kopfdaten WHERE identity_id = @p0", idFile)[0][0]));
+			holz.btClose_Click(null, EventArgs.Empty);
+			Assert.Same(app.formSelFile, app.activeForm);
+		}
+
+		private static void LosPolterFavAblauf()
+		{
+			App app = Globals.theApp;
+			long idFile;
+			FormHolz holz = HolzOeffnen("8150", out idFile);
+			Sitzung.Antwort = t => DialogResult.No;
+			Hilfe.Eingabe(holz.tbLOS, "5");
+			Hilfe.Eingabe(holz.tbPOLTER, "3");
+			Stamm(holz, "4,0", "40");
+			Assert.Contains(Sitzung.Meldungen, m => m.Contains("Neues Los"));
+			Assert.Contains(Sitzung.Meldungen, m => m.Contains("Neuer Polter"));
+			var z = Hilfe.Sql("SELECT LOS, POLTER FROM Holzdaten WHERE ID_FILE = @p0", idFile);
+			Assert.True(z.Count == 1, "Holzdaten-Zeilen: " + z.Count + Meldungen());
+			Assert.Equal(new object[] { 5L, 3L }, z[0].Select(Convert.ToInt64).Cast<object>().ToArray());
+			Assert.Equal(5L, Convert.ToInt64(Hilfe.Sql("SELECT LOS FROM Losdaten WHERE ID_FILE = @p0", idFile).Single()[0]));
+			Assert.Equal(3L, Convert.ToInt64(Hilfe.Sql("SELECT POLTER FROM Polterdaten WHERE ID_FILE = @p0", idFile).Single()[0]));
+
+			// P+1 gibt den nächsten freien Polter nach dem zuletzt angelegten, P-1 zählt zurück.
+			Hilfe.Klick(holz, "btPolterPlus_Click");
+			Assert.Equal(4L, holz.Field("POLTER").lVal);
+			Hilfe.Klick(holz, "btPolterMinus_Click");
+			Assert.Equal(3L, holz.Field("POLTER").lVal);
+
+			// Favoriten der Holzarten zurücksetzen: die Tastatur wird aus den Holzarten der Konfiguration neu gefüllt.
+			Hilfe.Klick(holz, "btFavoriten_Click");
+			Sitzung.Antwort = t => DialogResult.Yes;
+			Hilfe.Klick(holz, "btFavHaDel_Click");
+			Assert.Equal("FI", Globals.tcHA_Haupt[0]);
+			holz.btClose_Click(null, EventArgs.Empty);
+			holz.btClose_Click(null, EventArgs.Empty);
+			Assert.Same(app.formSelFile, app.activeForm);
+			app.formSelFile.btHolzdaten_Click(null, EventArgs.Empty);
+			Assert.Same(holz, app.activeForm);
 			holz.btClose_Click(null, EventArgs.Empty);
 			Assert.Same(app.formSelFile, app.activeForm);
 		}
