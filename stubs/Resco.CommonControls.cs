@@ -1,7 +1,7 @@
-// Kleiner funktionierender Ersatz für Resco.Controls.CommonControls (Resco MobileForms Toolkit, kommerziell,
-// von keinem Paketverzeichnis angeboten). Eigener Code, nur die Mitglieder, die 004 und Sense aufrufen:
-// TouchTextBox ist eine TextBox (Basis von Sense.TextBoxMasked/TextBoxDb), TouchCheckBox ein Kontrollkästchen
-// mit einstellbarer Kästchengröße für Fingerbedienung.
+// Small working replacement for Resco.Controls.CommonControls (Resco MobileForms Toolkit; commercial,
+// not served by any package registry). Own code, only the members that 004 and Sense call:
+// TouchTextBox is a TextBox (base of Sense.TextBoxMasked/TextBoxDb), TouchCheckBox a check box
+// with a settable box size for use by finger.
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -15,7 +15,7 @@ namespace Resco.Controls.CommonControls
 	{
 		Size checkBoxSize;
 
-		/// <summary>Größe des gezeichneten Kästchens; leer = normales Kontrollkästchen.</summary>
+		/// <summary>Size of the drawn box; empty = normal check box.</summary>
 		public Size CheckBoxSize
 		{
 			get { return checkBoxSize; }

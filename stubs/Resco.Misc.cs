@@ -1,7 +1,7 @@
-// Kleiner funktionierender Ersatz für Resco.Controls.ProgressBar und den Namensraum Resco.Controls.LayoutPanels
-// (Resco MobileForms Toolkit, kommerziell, von keinem Paketverzeichnis angeboten). Eigener Code, nur was
-// 004 aufruft: FormInit zeigt den Ladefortschritt mit ProgressBar; FormPolter.cs importiert LayoutPanels,
-// benutzt daraus aber nichts.
+// Small working replacement for Resco.Controls.ProgressBar and the namespace Resco.Controls.LayoutPanels
+// (Resco MobileForms Toolkit; commercial, not served by any package registry). Own code, only what
+// 004 calls: FormInit shows the loading progress with ProgressBar; FormPolter.cs imports LayoutPanels
+// but uses nothing from it.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -10,7 +10,7 @@ namespace Resco.Controls.ProgressBar
 {
 	public enum ProgressBarBorderStyle { None = 0, Solid = 1 }
 
-	/// <summary>Fortschrittsbalken in BarColor mit dem Text (z. B. "0%") in der Mitte.</summary>
+	/// <summary>Progress bar in BarColor with the text (e.g. "0%") in the middle.</summary>
 	public class ProgressBar : Control
 	{
 		int value, minimum, maximum = 100;
@@ -49,7 +49,7 @@ namespace Resco.Controls.ProgressBar
 
 namespace Resco.Controls.LayoutPanels
 {
-	// Hält nur den Namensraum, den FormPolter.cs importiert.
+	// Only holds the namespace that FormPolter.cs imports.
 	internal static class Namensraum
 	{
 	}
