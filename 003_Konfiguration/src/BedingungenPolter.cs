@@ -3,8 +3,8 @@ using System.Windows.Forms;
 namespace Konfiguration
 {
     /// <summary>
-    /// Herkunft des Bedingungsfeldes bei den Polterdaten: OK = Kopfdaten (Liste), Yes = Losdaten,
-    /// No = eigene Polterdaten, Cancel = Abbruch.
+    /// Source of the condition field in the pile data: OK = header data (list), Yes = lot data,
+    /// No = the pile's own data, Cancel = cancel.
     /// </summary>
     public class BedingungenPolter : Form
     {

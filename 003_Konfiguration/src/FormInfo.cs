@@ -3,7 +3,7 @@ using System.Windows.Forms;
 namespace Konfiguration
 {
     /// <summary>
-    /// Hinweisfenster "Bitte warten", solange ein Editor die Konfiguration einliest.
+    /// Notice window "Bitte warten" while an editor reads in the configuration.
     /// </summary>
     public class FormInfo : Form
     {

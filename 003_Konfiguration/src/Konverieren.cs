@@ -7,12 +7,12 @@ using System.Xml;
 namespace Konvertieren
 {
     /// <summary>
-    /// Hilfen fuer die XML-Konfiguration, von Konfiguration und Rundholz benutzt.
+    /// Helpers for the XML configuration, used by Konfiguration and Rundholz.
     /// </summary>
     public class Konverieren
     {
         /// <summary>
-        /// Schreibt alle Elemente ohne Inhalt als leeres Element (&lt;a /&gt;).
+        /// Writes all elements without content as empty elements (&lt;a /&gt;).
         /// </summary>
         public static void CollapseEmptyElements(XmlNode node)
         {
@@ -24,9 +24,9 @@ namespace Konvertieren
         }
 
         /// <summary>
-        /// Bringt die Konfiguration auf die Struktur dieses Programms: sichert die Datei als *.old,
-        /// traegt die Versionsnummer in Struktur_Nr ein und schreibt sie neu.
-        /// 0 = schon aktuell, 1 = konvertiert, 2 = fehlgeschlagen.
+        /// Brings the configuration to this program's structure: saves the file as *.old,
+        /// enters the version number in Struktur_Nr and writes it anew.
+        /// 0 = already current, 1 = converted, 2 = failed.
         /// </summary>
         public int Do(string path)
         {

@@ -1566,7 +1566,7 @@ namespace Konfiguration
                                                             if (i == iKopf + 1)
                                                             {
                                                                 node.SelectSingleNode( "Menue" ).SelectNodes( "Tab" )[index].RemoveChild( node.SelectSingleNode( "Menue" ).SelectNodes( "Tab" )[index].SelectNodes( "Taste" )[tabindex] );
-                                                                // die nachfolgende Taste rückt auf diesen Platz
+                                                                // the next key moves up into this place
                                                                 tabindex--;
                                                             }
                                                         }
@@ -1578,7 +1578,7 @@ namespace Konfiguration
                                                             if (i == iKopf + 1)
                                                             {
                                                                 node.SelectSingleNode( "Menue" ).SelectNodes( "Tab" )[index].RemoveChild( node.SelectSingleNode( "Menue" ).SelectNodes( "Tab" )[index].SelectNodes( "Taste" )[tabindex] );
-                                                                // die nachfolgende Taste rückt auf diesen Platz
+                                                                // the next key moves up into this place
                                                                 tabindex--;
                                                             }
                                                         }

@@ -1,4 +1,4 @@
-// Namespace MF_Handy: von Kartenreiter eingebunden (using), aus ihm wird nichts verwendet.
+// Namespace MF_Handy: imported by Kartenreiter (using), nothing from it is used.
 namespace MF_Handy
 {
 }

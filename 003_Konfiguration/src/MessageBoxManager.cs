@@ -1,6 +1,6 @@
-// Stand-in fuer den MessageBoxManager (Windows-Hook, der die Knoepfe der Standard-MessageBox
-// umbeschriftet). Unter Mono gibt es den Hook nicht: die Beschriftungen werden gehalten,
-// Register/Unregister tun nichts, die Knoepfe behalten ihre Standardtexte und -ergebnisse.
+// Stand-in for the MessageBoxManager (a Windows hook that relabels the buttons of the standard
+// MessageBox). Mono has no such hook: the labels are kept,
+// Register/Unregister do nothing, the buttons keep their standard texts and results.
 namespace Konfiguration
 {
     public static class MessageBoxManager

@@ -4,8 +4,8 @@ using System.Windows.Forms;
 namespace Konfiguration
 {
     /// <summary>
-    /// Eingabefeld der Editoren; verhaelt sich wie eine TextBox und wird auch ueber den
-    /// Designer-Container (components) angelegt.
+    /// Input field of the editors; behaves like a TextBox and is also created through the
+    /// designer container (components).
     /// </summary>
     public class MyTextBox : TextBox
     {

@@ -10,8 +10,8 @@ using Rundholz;
 namespace Konfiguration
 {
     /// <summary>
-    /// Start des Konfigurationsprogramms: liest dieselbe ini-Datei wie Rundholz (CALRIRO.Rundholz.ini),
-    /// setzt die Globals und zeigt die Konfigurations-Auswahl oder gleich das Hauptfenster.
+    /// Start of the configuration program: reads the same ini file as Rundholz (CALRIRO.Rundholz.ini),
+    /// sets the Globals and shows the configuration selection or straight away the main window.
     /// </summary>
     public static class Program
     {
@@ -21,7 +21,7 @@ namespace Konfiguration
         [STAThread]
         static void Main()
         {
-            // alle Zahlen der Konfiguration sind deutsch geschrieben ("0,96")
+            // all numbers in the configuration are written the German way ("0,96")
             Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
@@ -34,7 +34,7 @@ namespace Konfiguration
 
             if (Globals.strKonfigAuswahl != "")
             {
-                // bei leerem oder fehlendem Verzeichnis hat die Auswahl schon gemeldet und beendet
+                // with an empty or missing folder the selection has already reported it and closed
                 KonfigAuswahl auswahl = new KonfigAuswahl();
                 if (auswahl.grid.Rows.Count > 0)
                     Application.Run(auswahl);
@@ -48,8 +48,8 @@ namespace Konfiguration
         }
 
         /// <summary>
-        /// Sucht die ini wie Rundholz (Programmverzeichnis, ..\, ..\Einstellungen\) und setzt alle Globals.
-        /// false, wenn keine ini gefunden wurde.
+        /// Looks for the ini as Rundholz does (program folder, ..\, ..\Einstellungen\) and sets all Globals.
+        /// false if no ini was found.
         /// </summary>
         public static bool Init(string programpath)
         {
@@ -86,8 +86,8 @@ namespace Konfiguration
             Globals.inidatei_orig = Globals.inidatei;
             ini = new IniParser(Globals.inidatei);
 
-            // wie Rundholz: ein Dateiname ohne Verzeichnis gilt im Verzeichnis der ini, alle anderen
-            // relativen Pfade im Verzeichnis der ini ohne "Einstellungen"
+            // as in Rundholz: a file name without folder is taken in the ini's folder, all other
+            // relative paths in the ini's folder without "Einstellungen"
             string iniordner = Path.GetDirectoryName(Globals.inidatei);
             Globals.inipath = iniordner;
             if (Path.GetFileName(iniordner) == "Einstellungen")
@@ -120,7 +120,7 @@ namespace Konfiguration
         }
 
         /// <summary>
-        /// Zahl mit Komma oder Punkt ("0,96", "0.96"); 0 wenn keine Zahl.
+        /// Number with comma or point ("0,96", "0.96"); 0 if not a number.
         /// </summary>
         public static double ConvertToDouble(string s)
         {
@@ -131,7 +131,7 @@ namespace Konfiguration
         }
 
         /// <summary>
-        /// Ganze Zahl; 0 wenn keine Zahl.
+        /// Integer; 0 if not a number.
         /// </summary>
         public static int ConvertToInt(string s)
         {
@@ -142,7 +142,7 @@ namespace Konfiguration
         }
 
         /// <summary>
-        /// true fuer "#RRGGBB" oder einen Farbnamen aus Globals.colors.
+        /// true for "#RRGGBB" or a colour name from Globals.colors.
         /// </summary>
         public static bool TestFarbe(string s)
         {
