@@ -21,8 +21,8 @@ namespace TorveLin.Tests
         const string Gsv2 = "$GPGSV,2,2,08,24,56,145,44,25,10,020,00,29,33,270,38,31,05,111,*73";
         const string Gsa = "$GPGSA,A,3,04,05,,09,12,,,24,,,,,2.5,1.3,2.1*39";
 
-        // Wie App.InitGps den Empfänger anlegt (IsFixRequired, PositionReceived), hier auf einem Datenstrom gestartet;
-        // er läuft weiter, denn Stop setzt alle Werte zurück.
+        // Sets up the receiver as App.InitGps does (IsFixRequired, PositionReceived), here started on a data stream;
+        // it keeps running, as Stop resets all values.
         static List<Position> Empfange(Stream daten, out NmeaInterpreter gps)
         {
             List<Position> positionen = new List<Position>();
@@ -68,7 +68,7 @@ namespace TorveLin.Tests
         [Fact]
         public void Beschaedigter_Satz_wird_verworfen()
         {
-            // Breite 4907 statt 4807: die Prüfsumme *6A passt nicht mehr.
+            // Latitude 4907 instead of 4807: the checksum *6A no longer matches.
             string beschaedigt = Rmc.Replace("4807.038", "4907.038");
             string gga2 = "$GPGGA,123521,4900.000,N,01200.000,E,1,08,0.9,545.4,M,46.9,M,,*40";
 
@@ -84,7 +84,7 @@ namespace TorveLin.Tests
         [Fact]
         public void Start_ohne_gefundenes_GPS_wirft_und_bleibt_gestoppt()
         {
-            // FormSelFile.timer1_Tick meldet dann "kein GPS-Programm-Port".
+            // FormSelFile.timer1_Tick then reports "kein GPS-Programm-Port".
             NmeaInterpreter gps = new NmeaInterpreter();
             Assert.Throws<IOException>(() => gps.Start());
             Assert.Equal(ExecutionState.Stopped, gps.State);
@@ -93,7 +93,7 @@ namespace TorveLin.Tests
         [Fact]
         public void Geraetesuche_findet_GPS_an_gespeistem_Pty()
         {
-            // Ein Python-Schreiber hält ein Pseudo-Terminal und schreibt NMEA-Sätze hinein (wie ein Empfänger am seriellen Port).
+            // A Python writer holds a pseudo terminal and writes NMEA sentences into it (like a receiver on a serial port).
             string skript = "import os,pty,tty,time,sys\n" +
                 "m,s=pty.openpty(); tty.setraw(s); os.set_blocking(m,False)\n" +
                 "print(os.ttyname(s),flush=True)\n" +
@@ -114,14 +114,14 @@ namespace TorveLin.Tests
                 string pty = schreiber.StandardOutput.ReadLine();
                 Assert.StartsWith("/dev/", pty);
 
-                // Wie App.InitGps: serielle Geräte zulassen, Ereignis anmelden, Suche starten.
+                // As App.InitGps does: allow serial devices, register the event, start the search.
                 Devices.AllowSerialConnections = true;
                 Devices.AddDevice(new SerialDevice(pty, BaudRate.Baud4800, DataBits.Eight, Parity.None, StopBits.One, FlowControl.None));
                 Devices.DeviceDetected += erkannt;
                 Devices.Detect();
                 Assert.True(gefunden.WaitOne(30000), "kein GPS gefunden");
 
-                // Wie App.Devices_DeviceDetected: der Empfänger ohne eigenen Datenstrom liest vom gefundenen Gerät.
+                // As App.Devices_DeviceDetected does: the receiver without a stream of its own reads from the found device.
                 NmeaInterpreter gps = new NmeaInterpreter();
                 gps.IsFixRequired = true;
                 ManualResetEvent position = new ManualResetEvent(false);
