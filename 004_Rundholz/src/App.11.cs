@@ -342,8 +342,8 @@ namespace Rundholz
         }
 
         /// <summary>
-        /// CALLANIX-Betrieb: Listen mit dem Netlogistik-Webservice (ini USEWEBSERVICE), Listennummer
-        /// aus der Nummerierung/HABNR, Benutzer als LISTE5, Vorbelegungen vom Server.
+        /// CALLANIX mode: lists with the Netlogistik web service (ini USEWEBSERVICE), list number
+        /// from the numbering/HABNR, user as LISTE5, presets from the server.
         /// </summary>
         public bool CALLANIX
         {

@@ -70,7 +70,7 @@ namespace Rundholz
                     Devices.IsExhaustiveDetectionEnabled = true;
                     Devices.DetectionTimeout = TimeSpan.FromSeconds(60);
                     Devices.DeviceDetected += Devices_DeviceDetected;
-                    // Linux: ein GPS an einem Gerätepfad, den die Suche nicht kennt (z. B. /dev/pts/3), nennt MRNG_GPS_PORT; er wird zuerst geprüft.
+                    // Linux: MRNG_GPS_PORT names a GPS at a device path the search does not know (e.g. /dev/pts/3); it is probed first.
                     string strGpsPort = Environment.GetEnvironmentVariable("MRNG_GPS_PORT");
                     if (!string.IsNullOrEmpty(strGpsPort)) Devices.AddDevice(new SerialDevice(strGpsPort, BaudRate.Baud4800, DataBits.Eight, Parity.None, StopBits.One, FlowControl.None));
                     // Detection runs asynchronously. InitGps returns before any device is found.

@@ -572,8 +572,8 @@ namespace Rundholz
     }
 
     /// <summary>
-    /// Höhenvermessung älterer Datenbanken (ALTG): ID_TYPE 2 = Polterzeile, ID_TYPE 1 = Höhe.
-    /// Die Tabelle wird gelöscht, sobald keine Liste sie mehr nutzt.
+    /// Height measurement of older databases (ALTG): ID_TYPE 2 = pile row, ID_TYPE 1 = height.
+    /// The table is dropped as soon as no list uses it any more.
     /// </summary>
     public class HoehedatenDataset : ClassDbDataset
     {
@@ -600,8 +600,8 @@ namespace Rundholz
     }
 
     /// <summary>
-    /// Sektionsvermessung: ID_TYPE 2 = Polterzeile, ID_TYPE 1 = Sektion (Teile A/B vorne/hinten).
-    /// Spalten wie die Umbauliste in CheckDb, dazu Frei1..3 und Preis.
+    /// Section measurement: ID_TYPE 2 = pile row, ID_TYPE 1 = section (parts A/B front/back).
+    /// Columns as in the rebuild list in CheckDb, plus Frei1..3 and Preis.
     /// </summary>
     public class SektionsdatenDataset : ClassDbDataset
     {
@@ -674,7 +674,7 @@ namespace Rundholz
     }
 
     /// <summary>
-    /// Preise je Holzart/Sorte/Güteklasse/Stärkeklasse einer Liste (bis Layout 0018 Tabelle "Preise").
+    /// Prices per wood type/sort/quality class/diameter class of a list (up to layout 0018 table "Preise").
     /// </summary>
     public class PreisdatenDataset : ClassDbDataset
     {
@@ -704,7 +704,7 @@ namespace Rundholz
     }
 
     /// <summary>
-    /// Geoobjekte einer Liste (Punkte/Linien aus der Karte), übertragen als GEO_INFO.
+    /// Geo objects of a list (points/lines from the map), transferred as GEO_INFO.
     /// </summary>
     public class GeoobjekteDataset : ClassDbDataset
     {

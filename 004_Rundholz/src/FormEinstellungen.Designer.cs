@@ -5,7 +5,7 @@ namespace Rundholz
 	public partial class FormEinstellungen : FormDb
 	{
 		/// <summary>
-		/// Verwendete Ressourcen bereinigen.
+		/// Clean up any resources being used.
 		/// </summary>
 		protected override void Dispose(bool disposing)
 		{
@@ -19,8 +19,8 @@ namespace Rundholz
 		#region Vom Windows Form-Designer generierter Code
 
 		/// <summary>
-		/// Erforderliche Methode für die Designerunterstützung.
-		/// Lage und Größe der Felder setzt Konfig() je nach Hilf und Ausrichtung.
+		/// Required method for Designer support.
+		/// Konfig() sets the fields' position and size according to Hilf and the orientation.
 		/// </summary>
 		private void InitializeComponent()
 		{

@@ -41,8 +41,8 @@ namespace Rundholz
 		private string filenamefoto;
 
 		/// <summary>
-		/// WPF-/WinRT-Objekte der Kameravorschau (nur Windows 8 und neuer). Sie liegen in einer
-		/// eigenen Klasse, damit FormFoto auch ohne diese Bibliotheken (Mono) geladen wird.
+		/// WPF/WinRT objects of the camera preview (Windows 8 and newer only). They live in a class
+		/// of their own so that FormFoto also loads without these libraries (Mono).
 		/// </summary>
 		private class UwpVorschau
 		{

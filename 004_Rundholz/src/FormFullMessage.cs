@@ -5,8 +5,8 @@ using Sense;
 namespace Rundholz
 {
     /// <summary>
-    /// Meldung über dem aktiven Formular, solange eine längere Arbeit läuft (Datensicherung ...).
-    /// Nicht modal: der Aufrufer arbeitet weiter und schließt sie mit HideFullMessage.
+    /// Message over the active form while a longer job runs (backup ...).
+    /// Not modal: the caller works on and closes it with HideFullMessage.
     /// </summary>
     public class FormFullMessage : Form
     {
@@ -45,7 +45,7 @@ namespace Rundholz
         }
 
         /// <summary>
-        /// Zeigt den Text über owner (ohne owner mittig auf dem Bildschirm).
+        /// Shows the text over owner (without owner in the middle of the screen).
         /// </summary>
         public void Show(Form owner, string text)
         {

@@ -1,4 +1,4 @@
-// Stand-in für das Kartenprogramm GeoViewer (Host-Programm, nicht vorhanden): zeigt die Position als Text.
+// Stand-in for the map program GeoViewer (host program, not present): shows the position as text.
 using System;
 using System.IO;
 using System.Xml;
@@ -7,15 +7,15 @@ using Sense;
 namespace Rundholz
 {
     /// <summary>
-    /// Kartenanzeige (GeoViewer). Das Kartenprogramm (GeoViewer.dll, Esri) ist nicht vorhanden:
-    /// diese Form zeigt die übergebene Position als Text, lädt keine Karten (InitMaps liefert false)
-    /// und hat keine Lizenz.
+    /// Map view (GeoViewer). The map program (GeoViewer.dll, Esri) is not present:
+    /// this form shows the given position as text, loads no maps (InitMaps returns false)
+    /// and has no licence.
     /// </summary>
     public class FormGeoViewer : FormKeyb
     {
-        /// <summary>Lizenzstufe des Kartenmoduls: "basis", "plus" oder leer (keine Lizenz).</summary>
+        /// <summary>Licence level of the map module: "basis", "plus" or empty (no licence).</summary>
         public string strCaption = "";
-        /// <summary>Verzeichnis der Kartenausdrucke (US#&lt;Liste&gt;.jpg, EZ#&lt;Liste&gt;#*.jpg).</summary>
+        /// <summary>Folder of the map printouts (US#&lt;Liste&gt;.jpg, EZ#&lt;Liste&gt;#*.jpg).</summary>
         public string strPrintPfad;
         private System.Windows.Forms.Label lbPosition;
 
@@ -50,7 +50,7 @@ namespace Rundholz
         }
 
         /// <summary>
-        /// Karten laden; ohne Kartenprogramm nicht möglich (false: Start ohne GIS).
+        /// Loads the maps; not possible without the map program (false: start without GIS).
         /// </summary>
         public bool InitMaps()
         {
@@ -63,7 +63,7 @@ namespace Rundholz
         }
 
         /// <summary>
-        /// Lizenz des Kartenmoduls prüfen: ohne Kartenprogramm gibt es keine gültige Lizenz.
+        /// Checks the map module's licence: without the map program there is no valid licence.
         /// </summary>
         public void Lizenzierung()
         {
@@ -75,7 +75,7 @@ namespace Rundholz
         }
 
         /// <summary>
-        /// Position(en) aus &lt;GeoViewer&gt;&lt;Position0&gt;&lt;Longitude/&gt;&lt;Latitude/&gt;... anzeigen.
+        /// Shows the position(s) from &lt;GeoViewer&gt;&lt;Position0&gt;&lt;Longitude/&gt;&lt;Latitude/&gt;...
         /// </summary>
         public void ShowPosition(string xml, PositionMsg msg)
         {

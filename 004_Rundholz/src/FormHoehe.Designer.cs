@@ -20,7 +20,7 @@ namespace Rundholz
         private Sense.ButtonKeyb btHochrechnung;
 
         /// <summary>
-        /// Erforderliche Methode für die Designerunterstützung.
+        /// Required method for Designer support.
         /// </summary>
         private void InitializeComponent()
         {

@@ -619,7 +619,7 @@ namespace Rundholz
 		}
 
         /// <summary>
-        /// Setzt eine neue Losnummer (höchstes Los + 1)
+        /// New lot number (highest lot + 1)
         /// </summary>
         private void btLosPlus_Click(object sender, EventArgs e)
 		{

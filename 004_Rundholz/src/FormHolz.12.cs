@@ -993,8 +993,8 @@ namespace Rundholz
         }
 
         /// <summary>
-        /// Rücktaste oder Entf im Favoritenfeld setzt nach Rückfrage alle drei Favoritengruppen
-        /// (Holzart, Hauptsorte, Klasse) der aktuellen Erfassungsart zurück.
+        /// Backspace or Delete in the favourites field resets, after asking, all three favourite groups
+        /// (wood type, main sort, class) of the current kind of entry.
         /// </summary>
         private void tbFav_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
@@ -1004,7 +1004,7 @@ namespace Rundholz
         }
 
         /// <summary>
-        /// Entfernt die Favoritenknoten Rund_xx bzw. Schicht_xx, baut die Tastatur neu auf und speichert.
+        /// Removes the favourite nodes Rund_xx or Schicht_xx, rebuilds the keyboard and saves.
         /// </summary>
         private void FavoritenLoeschen(params string[] gruppen)
         {

@@ -25,7 +25,7 @@ namespace Rundholz
         private Resco.Controls.SmartGrid.Column columnFmGes;
 
         /// <summary>
-        /// Erforderliche Methode für die Designerunterstützung.
+        /// Required method for Designer support.
         /// </summary>
         private void InitializeComponent()
         {

@@ -6,8 +6,8 @@ namespace Rundholz
 	public partial class FormPolter : FormDb
 	{
 		/// <summary>
-		/// Lupe am Auswahlfeld: Suchtext mit der Alpha-Tastatur eingeben; Enter filtert dann die
-		/// Auswahlliste (FormPolter.2.cs btEnter_Click, bSucheMode).
+		/// Magnifier at the selection field: type a search text on the alpha keyboard; Enter then filters the
+		/// selection list (FormPolter.2.cs btEnter_Click, bSucheMode).
 		/// </summary>
 		private void btSucheAuswahl_Click(object sender, EventArgs e)
 		{

@@ -8,9 +8,9 @@ using System.Windows.Forms;
 namespace Rundholz
 {
     /// <summary>
-    /// Auswahl einer Datei: mit der Überschrift "Auswahl PDF" die PDF-Dateien des Ausdruck-Pfads
-    /// (die gewählte wird geöffnet), sonst die Datensicherungen des Sicherungs-Pfads (die gewählte
-    /// ersetzt die Datenbank).
+    /// Choice of a file: with the heading "Auswahl PDF" the PDF files of the print path
+    /// (the chosen one is opened), else the backups of the backup path (the chosen one
+    /// replaces the database).
     /// </summary>
     public class FormRestore : Form
     {
@@ -76,7 +76,7 @@ namespace Rundholz
         }
 
         /// <summary>
-        /// Füllt die Liste (neueste Datei zuerst); false mit Meldung, wenn keine Datei da ist.
+        /// Fills the list (newest file first); false, with a message, when there is no file.
         /// </summary>
         public bool SetApp(App app)
         {
@@ -111,7 +111,7 @@ namespace Rundholz
             else
             {
                 if (app.ShowMessageYesNo(app.GetKonfigString("Einstellungen", "Datensicherung 'xxx' wiederherstellen?").Replace("xxx", Path.GetFileName(datei))) != DialogResult.Yes) return;
-                // Verbindung schließen, Sicherung über die Datenbank kopieren, neu öffnen und auf die aktuelle Struktur bringen
+                // close the connection, copy the backup over the database, reopen it and bring it to the current structure
                 app.CloseConnection();
                 App.FileCopy(datei, app.dbfile + Globals.dbext, true);
                 app.OpenConnection();

@@ -3,7 +3,7 @@ namespace Rundholz
     public partial class FormSelPolter
     {
         /// <summary>
-        /// Erforderliche Methode für die Designerunterstützung.
+        /// Required method for Designer support.
         /// </summary>
         private void InitializeComponent()
         {

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace Rundholz
 {
     /// <summary>
-    /// Startbild, solange die Einstellungen gelesen werden (vor FormInit); label1 zeigt den Starttext.
+    /// Splash screen while the settings are read (before FormInit); label1 shows the start text.
     /// </summary>
     public class FormStart : Form
     {

@@ -242,8 +242,8 @@ namespace Rundholz
         }
 
         /// <summary>
-        /// Ladezustand des Akkus in Prozent (Windows: PowerStatus, sonst /sys/class/power_supply);
-        /// ohne Akku (Netzbetrieb) 100.
+        /// Battery charge in percent (Windows: PowerStatus, else /sys/class/power_supply);
+        /// 100 without a battery (mains power).
         /// </summary>
         private int GetBatteryPercent()
         {

@@ -20,8 +20,8 @@ namespace Rundholz {
     }
 
     /// <summary>
-    /// Rückantwort-Dienst für BayWIS: meldet sich als erreichbar, nimmt das Ende eines Anwendungsfalls
-    /// entgegen und holt das Programm auf Wunsch in den Vordergrund.
+    /// Reply service for BayWIS: reports itself reachable, takes the end of a use case
+    /// and brings the program to the front on request.
     /// </summary>
     [System.ServiceModel.ServiceBehavior(InstanceContextMode = System.ServiceModel.InstanceContextMode.Single)]
     public class RundholzResponseService : IRundholzResponseService {

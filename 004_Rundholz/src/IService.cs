@@ -213,7 +213,7 @@ public interface IService
 }
 
 /// <summary>
-/// Client des Netlogistik-Webservice (IService); nur die Aufrufe, die das Programm nutzt.
+/// Client of the Netlogistik web service (IService); only the calls the program uses.
 /// </summary>
 public partial class ServiceClient : System.ServiceModel.ClientBase<IService>
 {

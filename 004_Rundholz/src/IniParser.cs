@@ -6,8 +6,8 @@ using System.Text;
 namespace Rundholz
 {
     /// <summary>
-    /// Liest eine ini-Datei ([Abschnitt], Schluessel=Wert; Zeilen mit ';' oder '#' sind Kommentare).
-    /// Abschnitte und Schluessel ohne Beachtung der Gross-/Kleinschreibung; der erste Eintrag gilt.
+    /// Reads an ini file ([section], key=value; lines starting with ';' or '#' are comments).
+    /// Sections and keys ignore case; the first entry counts.
     /// </summary>
     public class IniParser
     {
@@ -43,7 +43,7 @@ namespace Rundholz
         }
 
         /// <summary>
-        /// Wert des Schluessels, null wenn Abschnitt oder Schluessel fehlen.
+        /// Value of the key, null if the section or key is missing.
         /// </summary>
         public string GetValue(string section, string key)
         {

@@ -4,12 +4,12 @@ using System.Windows.Forms;
 namespace Rundholz
 {
     /// <summary>
-    /// Programmstart: Kommandozeile auswerten, App anlegen und initialisieren, dann die
-    /// Nachrichtenschleife ohne Hauptformular (die Timer aus InitApp öffnen das erste Formular).
+    /// Program start: reads the command line, creates and initialises the App, then runs the
+    /// message loop without a main form (the timers from InitApp open the first form).
     /// </summary>
     public static class Program
     {
-        /// <summary>Schalter "NoGIS" (/NoGIS oder -NoGIS): BayWIS und GeoViewer nicht starten.</summary>
+        /// <summary>Switch "NoGIS" (/NoGIS or -NoGIS): do not start BayWIS and GeoViewer.</summary>
         public static bool bArgNoGIS;
 
         [STAThread]

@@ -5,7 +5,7 @@ using System.Text;
 namespace Rundholz
 {
     /// <summary>
-    /// Antworten des Netlogistik-Webservice kommen als Base64 eines GZip-gepackten UTF-8-Textes.
+    /// Replies of the Netlogistik web service come as Base64 of a GZip-packed UTF-8 text.
     /// </summary>
     public static class StringCompressor
     {

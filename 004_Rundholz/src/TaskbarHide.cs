@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 namespace TaskbarHide
 {
     /// <summary>
-    /// Blendet die Windows-Taskleiste aus (user32); auf anderen Systemen gibt es keine.
+    /// Hides the Windows taskbar (user32); other systems have none.
     /// </summary>
     public static class Taskbar
     {

@@ -130,7 +130,7 @@ namespace Rundholz.BayWIS_Ixrira_Proxy {
     }
 
     /// <summary>
-    /// WCF-Client für den OpenIngis-Ixrira-Server; Endpunkt aus der Anwendungskonfiguration.
+    /// WCF client for the OpenIngis Ixrira server; endpoint from the application configuration.
     /// </summary>
     public partial class IngisLatschServiceContractClient : System.ServiceModel.ClientBase<IIngisLatschServiceContract>
     {
