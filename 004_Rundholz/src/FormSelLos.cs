@@ -8,8 +8,8 @@ using Resco.Controls.SmartGrid;
 namespace Rundholz
 {
 	/// <summary>
-	/// Los-Übersicht: Lose der aktuellen Liste (Losdaten), von hier werden die Loskopfdaten
-	/// (FormKopf mit id_Los) geöffnet, neue Lose angelegt, Lose gelöscht und die Los-Summe gezeigt.
+	/// Lot overview: the lots of the current list (Losdaten); from here the lot header data
+	/// (FormKopf with id_Los) are opened, lots are added and deleted and the lot sum is shown.
 	/// </summary>
 	public class FormSelLos : Sense.FormKeyb
 	{
@@ -30,7 +30,7 @@ namespace Rundholz
 		private Sense.ButtonKeyb btEnde;
 		private Sense.ButtonKeyb btAnfang;
 		/// <summary>
-		/// Erforderliche Designervariable.
+		/// Required designer variable.
 		/// </summary>
 		private System.ComponentModel.IContainer components = null;
 
@@ -44,7 +44,7 @@ namespace Rundholz
 			btNeu.ImageBackground = Globals.theApp.GetButtonBackground("Neu");
 			btLoeschen.ImageBackground = Globals.theApp.GetButtonBackground("Löschen");
 			btSumme.ImageBackground = Globals.theApp.GetButtonBackground("Übersicht");
-			// Feste Anordnung je Ausrichtung; Position und Breite der konfigurierten Tasten setzt KonfigTabs.
+			// Fixed layout per orientation; KonfigTabs sets position and width of the configured keys.
 			Sense.MyButton[] tasten = { btLosdaten, btKopf2, btKopf3, btKopf4, btKopf5, btKopf6, btNeu, btLoeschen, btSumme };
 			if (theApp.orientation == Sense.ClassAppBase.Orientation.landscape)
 			{
@@ -68,8 +68,8 @@ namespace Rundholz
 
 			SetKeyboard(Globals.theApp.keyboards.keyb_empty_auswahl);
 
-			// Hilf merkt sich den Aufrufer (1 Rundholz, 2 Mantel, 3 Sektion, sonst Listenauswahl);
-			// die Rückkehr aus Loskopf oder Los-Summe behält ihn.
+			// Hilf remembers the caller (1 Rundholz, 2 Mantel, 3 Sektion, else list selection);
+			// returning from the lot header or lot sum keeps it.
 			if (Globals.theApp.oldForm != Globals.theApp.formKopf && Globals.theApp.oldForm != Globals.theApp.formEvalDisp)
 			{
 				if (Globals.theApp.oldForm == Globals.theApp.formHolz) Hilf = 1;
@@ -84,7 +84,7 @@ namespace Rundholz
 			lbHeader.Text = strUeberschrift;
 			lbListe.Text = Globals.theApp.formKopf.lbLISTE.Text + " " + Globals.theApp.dsKopfdaten.Field("LISTE").GetNoSpacesValue();
 
-			// Nur die konfigurierten (und bei den Kopftasten aktiven) Tasten werden gezeigt.
+			// Only the configured keys (and, of the header keys, the active ones) are shown.
 			btLosdaten.Visible = btKopf2.Visible = btKopf3.Visible = btKopf4.Visible = btKopf5.Visible = btKopf6.Visible = btNeu.Visible = btLoeschen.Visible = btSumme.Visible = false;
 			KonfigTabs();
 
@@ -97,7 +97,7 @@ namespace Rundholz
 				Column column = new Column();
 				column.HeaderText = Globals.theApp.GetKonfigString(null, node_auswahl_liste_felder[j].SelectSingleNode("Ueberschrift").InnerText);
 				column.HeaderStyle = "HeaderStyle";
-				// Breite in Promille der Gitterbreite
+				// width in per mille of the grid width
 				column.Width = column.MinimumWidth = (int)((double)gridFiles.Width * Globals.theApp.ConvertToDouble(node_auswahl_liste_felder[j].SelectSingleNode("Breite").InnerText) / 1000.0 + 0.5);
 				column.Alignment = Resco.Controls.SmartGrid.Alignment.MiddleCenter;
 				if (node_auswahl_liste_felder[j].SelectSingleNode("Ausrichtung").InnerText == "links")
@@ -110,7 +110,7 @@ namespace Rundholz
 				gridFiles.Columns.Add(column);
 			}
 
-			// Zeile i des Gitters entspricht Satz i von dsLosdaten (SetFile verlässt sich darauf).
+			// Grid row i is record i of dsLosdaten (SetFile relies on this).
 			Globals.theApp.dsLosdaten.MoveFirst();
 			while (!Globals.theApp.dsLosdaten.Eof)
 			{
@@ -126,14 +126,14 @@ namespace Rundholz
 			}
 			gridFiles.Refresh();
 
-			// id_Los -1: kein Los vorgewählt, dann die erste Zeile
+			// id_Los -1: no lot preselected, so the first row
 			if (gridFiles.ActiveRowIndex == -1 && gridFiles.Rows.Count > 0)
 				gridFiles.ActiveRowIndex = 0;
 			gridFiles.Focus();
 		}
 
 		/// <summary>
-		/// Stellt dsLosdaten auf das Los der aktiven Zeile; false bei leerer Liste.
+		/// Moves dsLosdaten to the lot of the active row; false for an empty list.
 		/// </summary>
 		private bool SetFile()
 		{
@@ -148,7 +148,7 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Öffnet den Loskopf id_Kopf (1…6) des gewählten Loses.
+		/// Opens the lot header id_Kopf (1…6) of the chosen lot.
 		/// </summary>
 		private void OpenKopf(int id_Kopf)
 		{
@@ -166,7 +166,7 @@ namespace Rundholz
 		public void btKopf6_Click(object sender, EventArgs e) { OpenKopf(6); }
 
 		/// <summary>
-		/// id_Los -1 legt in FormKopf ein neues Los an.
+		/// id_Los -1 makes FormKopf add a new lot.
 		/// </summary>
 		public void btNeu_Click(object sender, EventArgs e)
 		{
@@ -189,8 +189,8 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Ein Los kann nur gelöscht werden, solange ihm keine Holz-, Mantel-, Sektions- oder
-		/// Polterdaten zugeordnet sind.
+		/// A lot can only be deleted while no wood, Mantel, section or
+		/// pile data belong to it.
 		/// </summary>
 		private void btLoeschen_Click(object sender, EventArgs e)
 		{
@@ -205,7 +205,7 @@ namespace Rundholz
 				Globals.theApp.ShowMessageOk(Globals.theApp.GetKonfigString("Losauswahl", "Los löschen nicht möglich, da diesem Daten zugeordnet sind!"));
 			else if (Globals.theApp.ShowMessageYesNo1(Globals.theApp.GetKonfigString("Losauswahl", "Soll das gewählte Los wirklich gelöscht werden?")) == DialogResult.Yes)
 			{
-				// Satz und Gitterzeile werden zusammen entfernt, damit die Reihenfolge gleich bleibt.
+				// Record and grid row are removed together so that the order stays the same.
 				Globals.theApp.dsLosdaten.DeleteDs();
 				gridFiles.Rows.RemoveAt(gridFiles.ActiveRowIndex);
 				gridFiles.Refresh();
@@ -218,7 +218,7 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Los-Summe des gewählten Loses (FormEvalDisp erkennt die Herkunft an oldForm).
+		/// Lot sum of the chosen lot (FormEvalDisp tells the caller by oldForm).
 		/// </summary>
 		private void btSumme_Click(object sender, EventArgs e)
 		{
@@ -232,7 +232,7 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Blättert um die Zahl der sichtbaren Zeilen nach oben.
+		/// Pages up by the number of visible rows.
 		/// </summary>
 		private void btAnfang_Click(object sender, EventArgs e)
 		{
@@ -253,8 +253,8 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Ordnet die Funktionsnamen der Konfiguration den Tasten zu; die Loskopf-Tasten nur, wenn
-		/// der zugehörige Loskopf konfiguriert ist (Active, gesetzt von App.KonfigKopf).
+		/// Maps the configuration's function names to the keys; the lot header keys only when
+		/// their lot header is configured (Active, set by App.KonfigKopf).
 		/// </summary>
 		private Sense.MyButton GetButton(string strTaste)
 		{
@@ -274,8 +274,8 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Tasten aus Oberflaeche/Auswahl/Los-Uebersicht/Menue/Tab/Taste (Funktion, Position, Breite,
-		/// Text); Position und Breite in Promille der Bildschirmbreite.
+		/// Keys from Oberflaeche/Auswahl/Los-Uebersicht/Menue/Tab/Taste (Funktion, Position, Breite,
+		/// Text); position and width in per mille of the screen width.
 		/// </summary>
 		private void KonfigTabs()
 		{
@@ -291,7 +291,7 @@ namespace Rundholz
 						continue;
 					btTaste.Bounds = new Rectangle((int)(Globals.theApp.iDefaultWidth * Globals.theApp.fFactorX * Globals.theApp.ConvertToDouble(nodeTaste[j].SelectSingleNode("Position").InnerText) / 1000), btTaste.Top,
 						(int)(Globals.theApp.iDefaultWidth * Globals.theApp.fFactorX * Globals.theApp.ConvertToDouble(nodeTaste[j].SelectSingleNode("Breite").InnerText) / 1000), btTaste.Height);
-					// Die Kopftasten tragen den Text des Loskopfes (App.KonfigKopf).
+					// The header keys carry the text of their lot header (App.KonfigKopf).
 					if (nodeTaste[j].SelectSingleNode("Text").InnerText != "" && !nodeTaste[j].SelectSingleNode("Funktion").InnerText.StartsWith("Loskopf"))
 						btTaste.Text = nodeTaste[j].SelectSingleNode("Text").InnerText;
 					btTaste.Visible = true;
@@ -300,7 +300,7 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Verwendete Ressourcen bereinigen.
+		/// Clean up any resources being used.
 		/// </summary>
 		protected override void Dispose(bool disposing)
 		{
@@ -316,8 +316,8 @@ namespace Rundholz
 
 		#region Vom Windows Form-Designer generierter Code
 		/// <summary>
-		/// Erforderliche Methode für die Designerunterstützung.
-		/// Der Inhalt der Methode darf nicht mit dem Code-Editor geändert werden.
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
 		/// </summary>
 		private void InitializeComponent()
 		{

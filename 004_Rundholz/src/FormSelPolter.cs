@@ -8,9 +8,9 @@ using Sense;
 namespace Rundholz
 {
 	/// <summary>
-	/// Polter-Übersicht (Tabelle Polterdaten): Liste der Polter der Datei bzw. des Loses
-	/// (Globals.strPolterListe), Neu/Öffnen/Löschen wie FormSelMantel, dazu Fotos, Stammzahl-
-	/// erfassung per Foto (FormFom), Polter-Summe (FormEvalDisp) und Kartenanzeige.
+	/// Pile overview (table Polterdaten): the piles of the file or of the lot
+	/// (Globals.strPolterListe); new/open/delete as in FormSelMantel, plus photos, stem counting
+	/// by photo (FormFom), pile sum (FormEvalDisp) and map view.
 	/// </summary>
 	public partial class FormSelPolter : FormKeyb
 	{
@@ -79,7 +79,7 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Filter der Polterdaten: ohne Polterliste nur das Los der Liste (leer = alle Lose).
+		/// Filter of the pile data: without a pile list only the list's lot (empty = all lots).
 		/// </summary>
 		private string Filter()
 		{
@@ -95,8 +95,8 @@ namespace Rundholz
 
 			SetKeyboard(Globals.theApp.keyboards.keyb_empty_auswahl);
 
-			// Aus der Dateiauswahl alle Polter, aus Los-Übersicht/Erfassung die des Loses; zurück
-			// aus Polter, Foto, Stammzahl, Vorschau oder Karte bleibt die Liste wie sie war.
+			// From the file selection all piles, from the lot overview/entry those of the lot; coming back
+			// from pile, photo, stem count, preview or map the list stays as it was.
 			if (theApp.oldForm == Globals.theApp.formSelFile)
 				strLosListe = "";
 			else if (theApp.oldForm != Globals.theApp.formPolter && theApp.oldForm != Globals.theApp.formFoto && theApp.oldForm != Globals.theApp.formFom
@@ -109,7 +109,7 @@ namespace Rundholz
 			this.lbHeader.Text = sTitle;
 			this.lbListe.Text = Globals.theApp.formKopf.lbLISTE.Text + " " + Globals.theApp.dsKopfdaten.Field("LISTE").GetNoSpacesValue();
 
-			// Ohne gewählten Polter (-1) wird der zuletzt gewählte (SEL_POL) markiert
+			// Without a chosen pile (-1) the last chosen one (SEL_POL) is marked
 			if (Globals.theApp.id_Polter == -1)
 				Globals.theApp.id_Polter = SelPol();
 
@@ -122,7 +122,7 @@ namespace Rundholz
 				Resco.Controls.SmartGrid.Column newColumn = new Resco.Controls.SmartGrid.Column();
 				newColumn.HeaderText = Globals.theApp.GetKonfigString(null, node_auswahl_liste_felder[i].SelectSingleNode("Ueberschrift").InnerText);
 				newColumn.HeaderStyle = "HeaderStyle";
-				// Spaltenbreite in Promille der Gridbreite
+				// column width in per mille of the grid width
 				newColumn.Width = newColumn.MinimumWidth = (int)((this.gridFiles.Width * (Globals.theApp.ConvertToDouble(node_auswahl_liste_felder[i].SelectSingleNode("Breite").InnerText)) / 1000) + 0.5);
 				newColumn.Alignment = Resco.Controls.SmartGrid.Alignment.MiddleCenter;
 				if (node_auswahl_liste_felder[i].SelectSingleNode("Ausrichtung").InnerText == "links")
@@ -159,7 +159,7 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Zuletzt gewählter Polter: aus dem Listenkopf bzw. (ohne Polterliste) aus dem Los.
+		/// Last chosen pile: from the list header or (without a pile list) from the lot.
 		/// </summary>
 		private long? SelPol()
 		{
@@ -176,13 +176,13 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Markierten Polter lesen und als gewählten Polter merken (SEL_POL im Kopf bzw. Los).
+		/// Reads the marked pile and keeps it as the chosen pile (SEL_POL in the header or lot).
 		/// </summary>
 		private bool SetFile()
 		{
 			if (Globals.theApp.dsPolterdaten.RecordCount == 0 || this.gridFiles.ActiveRowIndex < 0)
 				return false;
-			// Gridzeilen entsprechen den Datensätzen des Filters aus InitDialog
+			// grid rows are the records of the filter from InitDialog
 			Globals.theApp.dsPolterdaten.Reset(Filter());
 			Globals.theApp.dsPolterdaten.Index = this.gridFiles.ActiveRowIndex;
 			Globals.theApp.dsPolterdaten.Read();
@@ -239,12 +239,12 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Neuer Polter: id_Polter -1 lässt FormPolter einen neuen Datensatz anlegen.
+		/// New pile: id_Polter -1 makes FormPolter add a new record.
 		/// </summary>
 		public void btNeu_Click(object sender, EventArgs e)
 		{
 			Globals.theApp.id_Polter = -1;
-			// FormPolter legt den neuen Polter im Los strPolterListe an
+			// FormPolter adds the new pile in the lot strPolterListe
 			if (!Globals.bPolterListe)
 			{
 				if (!string.IsNullOrEmpty(strLosListe))
@@ -266,7 +266,7 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Löscht den Polter mit seinen Holz-, Mantel- und Sektionsdaten und den Fotos.
+		/// Deletes the pile with its wood, Mantel and section data and its photos.
 		/// </summary>
 		private void btLoeschen_Click(object sender, EventArgs e)
 		{
@@ -316,8 +316,8 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Stammzahlerfassung per Foto (FormFom) für den markierten bzw. in FormPolter offenen
-		/// Polter; die Demo-Prüfung der Stammzahlerfassung gilt wie in FormHoeheBer.btFOM_Click.
+		/// Stem counting by photo (FormFom) for the marked pile or the one open in FormPolter;
+		/// the stem counting's demo check applies as in FormHoeheBer.btFOM_Click.
 		/// </summary>
 		public void btStammzahlerfassung_Click(object sender, EventArgs e)
 		{
@@ -327,7 +327,7 @@ namespace Rundholz
 			}
 			else if (Globals.theApp.dsPolterdaten.Eof)
 			{
-				// neuer, noch nicht gespeicherter Polter hat noch keine Fotos
+				// a new pile, not saved yet, has no photos yet
 				Globals.theApp.PlayHard();
 				return;
 			}
@@ -364,8 +364,8 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Position eines Polters in der Karte: bListe = markierter Listeneintrag, sonst der in
-		/// FormPolter bearbeitete Polter (Puffer von dsPolterdaten).
+		/// Position of a pile on the map: bListe = the marked list entry, else the pile
+		/// edited in FormPolter (buffer of dsPolterdaten).
 		/// </summary>
 		public void GisEinzeln(bool bListe)
 		{
@@ -383,8 +383,8 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Alle Polter des aktuellen Filters von dsPolterdaten in der Karte; bFrage fragt vorher,
-		/// bAbfuhrkarte zeigt sie als Abfuhrkarte.
+		/// All piles of dsPolterdaten's current filter on the map; bFrage asks first,
+		/// bAbfuhrkarte shows them as a haulage map.
 		/// </summary>
 		public void GisAlle(bool bAnzeigen, bool bFrage, bool bAbfuhrkarte)
 		{
@@ -417,7 +417,7 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Hängt "Position{n}" (Polter, Longitude, Latitude) an; ohne beide Koordinaten false.
+		/// Appends "Position{n}" (Polter, Longitude, Latitude); false without both coordinates.
 		/// </summary>
 		private bool AddPosition(XmlDocument xmlDoc, XmlNode geoViewer, int n, string sPolter, string sLong, string sLat)
 		{

@@ -7,10 +7,10 @@ using Sense;
 namespace Rundholz
 {
 	/// <summary>
-	/// Waldort bearbeiten oder neu anlegen (Waldortdaten). Felder und Seiten kommen aus
-	/// Oberflaeche/Kopfdaten/Waldorte/Seite/Feld. id_Waldort -1 legt einen neuen Waldort an;
-	/// WOWahl sagt, woher die Maske aufgerufen wurde (0 Übersicht, 1 Rundholz, 2 Mantel,
-	/// 3 Sektion, 4 Vorbelegung, 5 Einstellungen, 7 Benutzerführung).
+	/// Edits or adds a forest location (Waldortdaten). Fields and pages come from
+	/// Oberflaeche/Kopfdaten/Waldorte/Seite/Feld. id_Waldort -1 adds a new location;
+	/// WOWahl tells where the mask was called from (0 overview, 1 Rundholz, 2 Mantel,
+	/// 3 Sektion, 4 Vorbelegung, 5 Einstellungen, 7 guided mode).
 	/// </summary>
 	public class FormWaldort : Sense.FormDb
 	{
@@ -37,9 +37,9 @@ namespace Rundholz
 		private Sense.MyLabel lbWO10;
 		private Sense.TextBoxDb tbWO10;
 		private int id_Seite = 1;
-		private bool bAuswahl;	// aus der Waldort-Übersicht aufgerufen
+		private bool bAuswahl;	// called from the location overview
 		/// <summary>
-		/// Erforderliche Designervariable.
+		/// Required designer variable.
 		/// </summary>
 		private System.ComponentModel.IContainer components = null;
 
@@ -104,7 +104,7 @@ namespace Rundholz
 			Dataset.Reset("ID_FILE = " + Globals.theApp.id_File);
 			if (Globals.theApp.id_Waldort == -1)
 			{
-				// neuer Waldort hinter dem letzten Satz
+				// new location after the last record
 				if (!Dataset.Eof)
 				{
 					Dataset.MoveLast();
@@ -136,7 +136,7 @@ namespace Rundholz
 		public override void Calc(string lastfield)
 		{
 			base.Calc(lastfield);
-			// Jede Änderung macht aus DU_STAT 1 oder 3 den Stand 2 (geändert).
+			// Any change turns DU_STAT 1 or 3 into 2 (changed).
 			if (lastfield != null && (Globals.theApp.ConvertToInt(Field("DU_STAT").lVal) == 1 || Globals.theApp.ConvertToInt(Field("DU_STAT").lVal) == 3))
 				Field("DU_STAT").lVal = 2;
 		}
@@ -147,7 +147,7 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Enter: nächste Seite, auf der letzten Seite speichern und zurück.
+		/// Enter: next page; on the last page save and go back.
 		/// </summary>
 		public override void btEnter_Click(object sender, EventArgs e)
 		{
@@ -163,7 +163,7 @@ namespace Rundholz
 			Globals.theApp.id_Waldort = Dataset.Identity;
 			Globals.theApp.dsKopfdaten.Read();
 			Globals.theApp.dsKopfdaten.Field("SEL_WO").lVal = Globals.theApp.id_Waldort;
-			// In der Benutzerführung gilt der neue Waldort als zuletzt verwendet.
+			// In guided mode the new location counts as the last one used.
 			if (Globals.theApp.WOWahl == 7)
 				Globals.theApp.dsKopfdaten.Field("LAST_WO").lVal = Globals.theApp.id_Waldort;
 			Globals.theApp.dsKopfdaten.Field("GEAENDERT_AM").strVal = DateTime.UtcNow.ToString("yyyyMMdd_HHmmss");
@@ -172,7 +172,7 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// ESC: eine Seite zurück, auf der ersten Seite ohne Speichern verlassen.
+		/// ESC: one page back; on the first page leave without saving.
 		/// </summary>
 		public override void btClose_Click(object sender, EventArgs e)
 		{
@@ -182,7 +182,7 @@ namespace Rundholz
 				ShowFocused();
 				return;
 			}
-			// -1 bedeutet für die aufrufende Maske: kein Waldort gewählt.
+			// -1 tells the calling mask: no location chosen.
 			if (Dataset.Eof)
 				Globals.theApp.id_Waldort = -1;
 			Zurueck(false);
@@ -199,7 +199,7 @@ namespace Rundholz
 			else if (Globals.theApp.WOWahl == 5) Globals.theApp.SwitchToForm("FormEinstellungen");
 			else if (Globals.theApp.WOWahl == 7 && bGespeichert)
 			{
-				// Benutzerführung: weiter zur Rundholzerfassung
+				// guided mode: on to entering round wood
 				Globals.theApp.formHolz.idType = 1;
 				Globals.theApp.SwitchToForm("FormHolz");
 			}
@@ -221,7 +221,7 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Verwendete Ressourcen bereinigen.
+		/// Clean up any resources being used.
 		/// </summary>
 		protected override void Dispose(bool disposing)
 		{
@@ -237,8 +237,8 @@ namespace Rundholz
 
 		#region Vom Windows Form-Designer generierter Code
 		/// <summary>
-		/// Erforderliche Methode für die Designerunterstützung.
-		/// Der Inhalt der Methode darf nicht mit dem Code-Editor geändert werden.
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
 		/// </summary>
 		private void InitializeComponent()
 		{
@@ -575,10 +575,10 @@ namespace Rundholz
 	}
 
 	/// <summary>
-	/// Seitenweise Feldanordnung der Kopfdaten-Masken (Waldorte, Nummernfolgen) nach
+	/// Page-wise field layout of the header data masks (Waldorte, Nummernfolgen) from
 	/// Seite/Feld/{Feldname, UeberText, UeberBreite, FeldBreite, Schriftfarbe, Hintergrundfarbe,
-	/// Pruefung, Stellen, CR, Abstand, Preset} wie in FormKopf.Konfig; Seite n bekommt das
-	/// Seitenbit 1 &lt;&lt; (n - 1), Felder ohne Seite bleiben auf 0x8000.
+	/// Pruefung, Stellen, CR, Abstand, Preset} as in FormKopf.Konfig; page n gets the
+	/// page bit 1 &lt;&lt; (n - 1), fields without a page stay at 0x8000.
 	/// </summary>
 	public static class KopfSeiten
 	{
@@ -609,7 +609,7 @@ namespace Rundholz
 					else if (Text(feld, "Pruefung") == "fix") tb.FieldTest = TestFlags.Fix;
 					else if (Text(feld, "Pruefung") == "frei") tb.FieldTest = TestFlags.Frei;
 					else if (Text(feld, "Pruefung") == "Stellen") tb.FieldTest = TestFlags.Stellen;
-					// Breiten in Promille von iDefaultWidth, dann skaliert
+					// widths in per mille of iDefaultWidth, then scaled
 					int w = (int)((int)(Globals.theApp.iDefaultWidth * Globals.theApp.ConvertToDouble(Text(feld, "UeberBreite")) / 1000.0 + 0.5) * Globals.theApp.fFactorX);
 					int w2 = (int)((int)(Globals.theApp.iDefaultWidth * Globals.theApp.ConvertToDouble(Text(feld, "FeldBreite")) / 1000.0 + 0.5) * Globals.theApp.fFactorX);
 					if (lb != null)
@@ -631,7 +631,7 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Zeigt Seite id_Seite und setzt den Fokus auf ihr erstes freigegebenes Feld.
+		/// Shows page id_Seite and focuses its first enabled field.
 		/// </summary>
 		public static void ShowSeite(FormDb form, XmlNode node_seiten, int id_Seite, Func<string, TextBoxDb> getField)
 		{
@@ -649,7 +649,7 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Pflichtfelder (Pruefung fix/frei) aller Seiten dürfen nicht leer sein.
+		/// Required fields (Pruefung fix/frei) of all pages must not be empty.
 		/// </summary>
 		public static TextBoxDb Test(XmlNode node_seiten, Func<string, TextBoxDb> getField)
 		{
@@ -667,8 +667,8 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Vorbelegung: Felder mit Preset=True, die leer sind, erhalten den zuletzt verwendeten
-		/// Wert des Datensatzes (rückwärts gesucht); die Satzposition bleibt erhalten.
+		/// Preset: empty fields with Preset=True get the last value used
+		/// in the dataset (searched backwards); the record position is kept.
 		/// </summary>
 		public static void Preset(ClassDbDataset ds, XmlNode node_seiten)
 		{
