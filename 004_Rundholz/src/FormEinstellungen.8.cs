@@ -8,7 +8,7 @@ namespace Rundholz
 	public partial class FormEinstellungen : FormDb
 	{
 		/// <summary>
-		/// Seitenkennung ausgeblendeter Felder (wie 0x8000 in InitDialog/Umbuchung).
+		/// Page flag of hidden fields (as 0x8000 in InitDialog/Umbuchung).
 		/// </summary>
 		private static class OverlayPage
 		{
@@ -16,8 +16,8 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Ablage der Kameravorschau des Windows-Zweigs (UwpGetCameras); die Vorschau-Elemente
-		/// liegen in Children. Unter Linux/Mono bleibt sie leer.
+		/// Holder of the camera preview of the Windows branch (UwpGetCameras); the preview elements
+		/// are in Children. Under Linux/Mono it stays empty.
 		/// </summary>
 		private class KameraAblage
 		{
@@ -27,7 +27,7 @@ namespace Rundholz
 		private KameraAblage gpCameraControl = new KameraAblage();
 
 		/// <summary>
-		/// Zeigt den Zu-/Abschlag iZuAbschlag aus Daten/Holzdaten/ZuAbschlaege (Hilf 12).
+		/// Shows the surcharge/discount iZuAbschlag from Daten/Holzdaten/ZuAbschlaege (Hilf 12).
 		/// </summary>
 		private void ReadZuAbschlag()
 		{
@@ -42,9 +42,9 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Druckeinstellungen (Hilf 15/16): Pfad, Port und Baudrate wieder auf die Seite 128
-		/// (die Kamera-Einstellungen Hilf 18 legen sie auf 512). Port und Baudrate gelten nur für
-		/// einen Drucker am Anschluss, bei RTF- und PDF-Datei sind sie ausgeblendet.
+		/// Print settings (Hilf 15/16): path, port and baud rate back on page 128
+		/// (the camera settings, Hilf 18, put them on 512). Port and baud rate only apply to
+		/// a printer on a port; for RTF and PDF files they are hidden.
 		/// </summary>
 		private void KonfigAusdruck()
 		{
@@ -63,7 +63,7 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Hilf 12: nächster Zu-/Abschlag, nach dem letzten zurück ins Ausdruckmenü.
+		/// Hilf 12: next surcharge/discount; after the last one back to the print menu.
 		/// </summary>
 		public override void MoveNext()
 		{
@@ -82,7 +82,7 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Hilf 12: voriger Zu-/Abschlag.
+		/// Hilf 12: previous surcharge/discount.
 		/// </summary>
 		public override void MovePrev()
 		{
@@ -96,7 +96,7 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// QR-Code-Eingabe: am Gerät nicht vorhanden (Taste wird nie eingeblendet).
+		/// QR code input: not available on the device (the key is never shown).
 		/// </summary>
 		private void btQR_Click(object sender, EventArgs e)
 		{
@@ -104,7 +104,7 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Zur Anmeldung am Netlogistik-Webservice (Hilf 30).
+		/// To the login at the Netlogistik web service (Hilf 30).
 		/// </summary>
 		private void btLogin_Click(object sender, EventArgs e)
 		{
@@ -112,9 +112,9 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// "Lizenz entfernen": nach zweifacher Rückfrage wird die Lizenz gelöscht und die
-		/// Installation in der Registry als deaktiviert markiert; das Programm endet. Beim
-		/// nächsten Start meldet App.InitApp die Deaktivierung und beendet sich.
+		/// "Lizenz entfernen": after asking twice, the licence is deleted and the
+		/// installation is marked deactivated in the registry; the program ends. At the
+		/// next start App.InitApp reports the deactivation and exits.
 		/// </summary>
 		private void btDeaktivieren_Click(object sender, EventArgs e)
 		{

@@ -7,14 +7,14 @@ using Sense;
 namespace Rundholz
 {
 	/// <summary>
-	/// MV-Hochrechnung: rechnet die vermessenen Stämme eines Polters (Manteldaten ID_TYPE 1) je
-	/// Holzart/Sorte/Güte/Stärkeklasse auf die Gesamtstückzahl des Polters hoch. Ergebnis: eine
-	/// Zeile ID_TYPE 2 je Klasse (STUECK_GES, FM_GES) und der Kopf ID_TYPE 3 (STUECK_GES, FM).
-	/// Aufgerufen von FormMantel.Hochrechnung.
+	/// MV extrapolation: scales the measured logs of a pile (Manteldaten ID_TYPE 1) per
+	/// wood type/sort/quality/diameter class up to the pile's total count. Result: one
+	/// row ID_TYPE 2 per class (STUECK_GES, FM_GES) and the header ID_TYPE 3 (STUECK_GES, FM).
+	/// Called by FormMantel.Hochrechnung.
 	/// </summary>
 	public partial class FormMantelBer : FormDb
 	{
-		/// <summary>Summen der Stichprobe einer Klasse und ihre Hochrechnung.</summary>
+		/// <summary>Sample sums of one class and their extrapolation.</summary>
 		private class Klasse
 		{
 			public string HA, HS, GKL, STKL, HS_HAUPT, ENTR, Kal, Nutz;
@@ -58,7 +58,7 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Datensätze des Polters (ohne Polterliste auch nach Los) vom Typ iType.
+		/// Records of the pile (without a pile list also by lot) of type iType.
 		/// </summary>
 		private string Filter(int iType)
 		{
@@ -75,7 +75,7 @@ namespace Rundholz
 			lbHeader.Text = Globals.theApp.GetKonfigString("Holzdaten", "MV-Hochrechnung") + " (" + Globals.theApp.dsKopfdaten.Load("LISTE").GetNoSpacesValue() + ")";
 
 			Stichprobe();
-			// Kopf der Mantelvermessung (ID_TYPE 3, von FormMantel.Hochrechnung angelegt)
+			// header of the Mantel measurement (ID_TYPE 3, added by FormMantel.Hochrechnung)
 			Dataset.Reset(Filter(3));
 			Read();
 			if (Dataset.Eof)
@@ -104,7 +104,7 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Vermessene Stämme je Klasse summieren (ein Satz ohne Stückangabe zählt als ein Stück).
+		/// Sums the measured logs per class (a record without a count counts as one log).
 		/// </summary>
 		private void Stichprobe()
 		{
@@ -134,8 +134,8 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Stückzahl je Klasse im Verhältnis Gesamtstück/Stichprobe (gerundet), FM je Klasse mit
-		/// dem mittleren Stamm-FM der Klasse; füllt die Liste. Gibt die Summe der Stücke zurück.
+		/// Count per class in the ratio total/sample (rounded), FM per class from
+		/// the class's mean log FM; fills the list. Returns the sum of the counts.
 		/// </summary>
 		private long Hochrechnen(long lGes)
 		{
@@ -183,8 +183,8 @@ namespace Rundholz
 				tbSTUECK_GES.Focus();
 				return;
 			}
-			// Stichprobe: mindestens ein Zehntel der Gesamtstückzahl (Prüfung laut Option
-			// Prüfung_Stichprobenumfang: 1 fix, 2 Frage, 3 keine)
+			// sample: at least a tenth of the total count (checked as the option
+			// Prüfung_Stichprobenumfang says: 1 fixed, 2 ask, 3 none)
 			if (lStichprobe * 10 < lGes)
 			{
 				if (Globals.theApp.iStichprobenumfang == 1)
@@ -205,7 +205,7 @@ namespace Rundholz
 				tbSTUECK_GES.Focus();
 				return;
 			}
-			// FM_GES/FM haben 4 Vor- und 2 Nachkommastellen
+			// FM_GES/FM have 4 digits before and 2 after the decimal point
 			foreach (Klasse k in klassen)
 				if (k.lFmGes > 999999)
 				{
@@ -225,7 +225,7 @@ namespace Rundholz
 			if (!SaveDs())
 				return;
 
-			// Ergebnissätze je Klasse neu schreiben
+			// rewrite the result records per class
 			Dataset.ClearTable(Filter(2));
 			Dataset.Reset(Filter(2));
 			foreach (Klasse k in klassen)
@@ -261,7 +261,7 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Abbruch: zurück zur Mantelvermessung, dort bleibt die Hochrechnung offen.
+		/// Cancel: back to the Mantel measurement, where the extrapolation stays open.
 		/// </summary>
 		public override void btClose_Click(object sender, EventArgs e)
 		{

@@ -6,9 +6,9 @@ using Sense;
 namespace Rundholz
 {
 	/// <summary>
-	/// Nummernfolge bearbeiten oder neu anlegen (NF_Daten). Felder und Seiten kommen aus
-	/// Oberflaeche/Kopfdaten/Nummernfolgen/Seite/Feld. id_Nummernfolge -1 legt eine neue
-	/// Nummernfolge an; Hilf 1: aus der Rundholzerfassung (neue NF), sonst aus der NF-Übersicht.
+	/// Edits or adds a number sequence (NF_Daten). Fields and pages come from
+	/// Oberflaeche/Kopfdaten/Nummernfolgen/Seite/Feld. id_Nummernfolge -1 adds a new
+	/// sequence; Hilf 1: called from round wood entry (new NF), else from the NF overview.
 	/// </summary>
 	public class FormNf : Sense.FormDb
 	{
@@ -24,7 +24,7 @@ namespace Rundholz
 		private Sense.TextBoxDb tbNF4;
 		private int id_Seite = 1;
 		/// <summary>
-		/// Erforderliche Designervariable.
+		/// Required designer variable.
 		/// </summary>
 		private System.ComponentModel.IContainer components = null;
 
@@ -64,7 +64,7 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Ordnet die Felder nach der Konfiguration an (setzt auch die Preset-Kennungen).
+		/// Lays out the fields as configured (also sets the preset flags).
 		/// </summary>
 		public void Konfig()
 		{
@@ -72,8 +72,8 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Belegt die leeren Preset-Felder der neuen Nummernfolge (Feldpuffer von dsNFdaten) mit
-		/// den zuletzt verwendeten Werten vor.
+		/// Fills the empty preset fields of the new sequence (field buffer of dsNFdaten) with
+		/// the values used last.
 		/// </summary>
 		public void PresetNummernfolge()
 		{
@@ -88,7 +88,7 @@ namespace Rundholz
 			Dataset.Reset("ID_FILE = " + Globals.theApp.id_File);
 			if (Globals.theApp.id_Nummernfolge == -1)
 			{
-				// neue Nummernfolge: höchste NF + 1, hinter dem letzten Satz
+				// new sequence: highest NF + 1, after the last record
 				long lNf = 0;
 				Dataset.MoveFirst();
 				while (!Dataset.Eof)
@@ -109,7 +109,7 @@ namespace Rundholz
 					Dataset.MoveNext();
 				Read();
 			}
-			// Die Nummer einer aus der Rundholzerfassung angelegten NF steht fest.
+			// An NF added from round wood entry keeps its number.
 			tbNF.Enabled = Hilf != 1;
 			id_Seite = 1;
 			ShowFocused();
@@ -126,13 +126,13 @@ namespace Rundholz
 		public override void Calc(string lastfield)
 		{
 			base.Calc(lastfield);
-			// Jede Änderung macht aus DU_STAT 1 oder 3 den Stand 2 (geändert).
+			// Any change turns DU_STAT 1 or 3 into 2 (changed).
 			if (lastfield != null && (Globals.theApp.ConvertToInt(Field("DU_STAT").lVal) == 1 || Globals.theApp.ConvertToInt(Field("DU_STAT").lVal) == 3))
 				Field("DU_STAT").lVal = 2;
 		}
 
 		/// <summary>
-		/// Pflichtfelder, NF größer 0 und je Liste nur einmal.
+		/// Required fields; NF above 0 and only once per list.
 		/// </summary>
 		protected override TextBoxDb Test()
 		{
@@ -165,7 +165,7 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Enter: nächste Seite, auf der letzten Seite speichern und zurück.
+		/// Enter: next page; on the last page save and go back.
 		/// </summary>
 		public override void btEnter_Click(object sender, EventArgs e)
 		{
@@ -188,7 +188,7 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// ESC: eine Seite zurück, auf der ersten Seite ohne Speichern verlassen.
+		/// ESC: one page back; on the first page leave without saving.
 		/// </summary>
 		public override void btClose_Click(object sender, EventArgs e)
 		{
@@ -226,7 +226,7 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Verwendete Ressourcen bereinigen.
+		/// Clean up any resources being used.
 		/// </summary>
 		protected override void Dispose(bool disposing)
 		{
@@ -242,8 +242,8 @@ namespace Rundholz
 
 		#region Vom Windows Form-Designer generierter Code
 		/// <summary>
-		/// Erforderliche Methode für die Designerunterstützung.
-		/// Der Inhalt der Methode darf nicht mit dem Code-Editor geändert werden.
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
 		/// </summary>
 		private void InitializeComponent()
 		{

@@ -8,9 +8,9 @@ using Resco.Controls.SmartGrid;
 namespace Rundholz
 {
 	/// <summary>
-	/// Preiseingabe: Preise je Sortiment (HA, HS, GKL, STKL) der aktuellen Liste, Tabelle
-	/// Preisdaten. Preis in Cent, Einheit "/fm" oder "/" + Raummaß-Einheit der Sorte.
-	/// Aufruf aus der Vorschau (FormEvalDisp) und aus dem Ausdruckmenü, wenn Preise fehlen.
+	/// Price entry: prices per assortment (HA, HS, GKL, STKL) of the current list, table
+	/// Preisdaten. Price in cents, unit "/fm" or "/" + the sort's stacked-measure unit.
+	/// Called from the preview (FormEvalDisp) and from the print menu when prices are missing.
 	/// </summary>
 	public class FormPreise : Sense.FormDb
 	{
@@ -21,7 +21,7 @@ namespace Rundholz
 		private Sense.TextBoxDb tbEinheit;
 		private FormBase formZurueck;
 		/// <summary>
-		/// Erforderliche Designervariable.
+		/// Required designer variable.
 		/// </summary>
 		private System.ComponentModel.IContainer components = null;
 
@@ -38,9 +38,9 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Liest die Preise der aktuellen Liste und legt für jedes Sortiment der Holz-, Mantel- und
-		/// Sektionsdaten, das noch keinen Eintrag hat, einen leeren Preis an. Danach stehen in
-		/// dsPreisdaten genau die Preise der Liste.
+		/// Reads the prices of the current list and adds an empty price for each assortment of the wood,
+		/// Mantel and section data that has no entry yet. Afterwards dsPreisdaten holds
+		/// exactly the list's prices.
 		/// </summary>
 		public void Preisliste()
 		{
@@ -57,7 +57,7 @@ namespace Rundholz
 			bool bNeu = false;
 			foreach (string s in sql)
 			{
-				// Ergebnis landet in der Tabelle von dsManteldaten (Hilfsabfrage wie in der Vorschau)
+				// the result lands in dsManteldaten's table (helper query as in the preview)
 				dsTemp.ExecSql(s);
 				DataTable table = GlobalsDb.mydataset.Tables[dsTemp.TableName];
 				if (table == null) continue;
@@ -69,7 +69,7 @@ namespace Rundholz
 					for (ds.MoveFirst(); !ds.Eof && !bVorhanden; ds.MoveNext())
 						bVorhanden = ds.Load("HA").GetNoSpacesValue() == ha && ds.Load("HS").GetNoSpacesValue() == hs && ds.Load("GKL").GetNoSpacesValue() == gkl && ds.Load("STKL").GetNoSpacesValue() == stkl;
 					if (bVorhanden) continue;
-					// neuer Eintrag ohne Preis hinter dem letzten Satz
+					// new entry without price after the last record
 					ds.MoveLast();
 					ds.MoveNext();
 					ds.ClearFields();
@@ -90,7 +90,7 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// true, wenn jedes Sortiment einen Preis größer 0 hat.
+		/// true if every assortment has a price above 0.
 		/// </summary>
 		private bool PreiseVollstaendig()
 		{
@@ -102,11 +102,11 @@ namespace Rundholz
 		public override void InitDialog()
 		{
 			base.InitDialog();
-			// zurück zum Aufrufer (Vorschau oder Ausdruckmenü), nicht zu einem Unterdialog
+			// back to the caller (preview or print menu), not to a sub-dialog
 			if (Globals.theApp.oldForm != null && Globals.theApp.oldForm != this) formZurueck = Globals.theApp.oldForm;
 			lbHeader.Text = Globals.theApp.GetKonfigString("Vorschau", "Preise") + " (" + Globals.theApp.dsKopfdaten.Load("LISTE").GetNoSpacesValue() + ")";
 			lbPreis.Text = Globals.theApp.GetKonfigString("Vorschau", "Preis");
-			// Grid wie die Auswahl-Listen gestalten, darunter die Eingabezeile
+			// grid styled like the selection lists, the input line below it
 			System.Xml.XmlNodeList nodeFelder = null;
 			string strGitter = null, strMaske = null;
 			Globals.theApp.KonfigGrid(0, gridPreise, ref nodeFelder, ref strGitter, ref strMaske);
@@ -114,7 +114,7 @@ namespace Rundholz
 			lbPreis.Top = tbPreis.Top = lbEinheit.Top = tbEinheit.Top = gridPreise.Bottom + 10;
 			Preisliste();
 			FillGrid();
-			// erstes Sortiment ohne Preis vorwählen
+			// preselect the first assortment without a price
 			int iRow = 0;
 			for (Dataset.MoveFirst(); !Dataset.Eof; Dataset.MoveNext(), iRow++)
 				if (Globals.theApp.ConvertToLong(Dataset.Load("Preis").lVal) <= 0) break;
@@ -136,7 +136,7 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Satz iRow in die Eingabefelder lesen und im Grid markieren.
+		/// Reads record iRow into the input fields and marks it in the grid.
 		/// </summary>
 		private void ShowRow(int iRow)
 		{
@@ -149,7 +149,7 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Enter: Preis speichern und zum nächsten Sortiment; nach dem letzten zurück.
+		/// Enter: saves the price and moves to the next assortment; after the last one goes back.
 		/// </summary>
 		public override void btEnter_Click(object sender, EventArgs e)
 		{
@@ -187,7 +187,7 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Taste "/fm": Preis je Festmeter.
+		/// Key "/fm": price per solid cubic metre.
 		/// </summary>
 		private void btProFm_Click(object sender, EventArgs e)
 		{
@@ -196,7 +196,7 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Taste "/einh": Preis je Raummaß-Einheit der Sorte (rm, srm ...).
+		/// Key "/einh": price per stacked-measure unit of the sort (rm, srm ...).
 		/// </summary>
 		private void btProEinh_Click(object sender, EventArgs e)
 		{
@@ -220,7 +220,7 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Verwendete Ressourcen bereinigen.
+		/// Clean up any resources being used.
 		/// </summary>
 		protected override void Dispose(bool disposing)
 		{

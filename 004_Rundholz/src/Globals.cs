@@ -8,18 +8,18 @@ using System.Xml;
 namespace Rundholz
 {
     /// <summary>
-    /// Globale Werte des Programms: Anwendung, Konfiguration (XML), Pfade und Werte aus der ini,
-    /// Lizenzstatus und die aus der Konfiguration gelesenen Codetabellen (Holzarten, Sorten ...).
+    /// The program's global values: application, configuration (XML), paths and values from the ini,
+    /// licence status and the code tables read from the configuration (wood types, sorts ...).
     /// </summary>
     public static class Globals
     {
         public static App theApp;
 
-        // Konfiguration (XML)
+        // configuration (XML)
         public static XmlDocument doc;
         public static XmlNode node_konfig;
 
-        // Pfade
+        // paths
         public static string programpath, inidatei, inipath, konfigoberflaeche, geoviewerini, logodatei;
         public static string temppath, backuppath, exportpath, exportpath2, importpath, ausdruckpath, fotopath, fotoexportpath;
         public static string pfadKonfigDir, pfadKontakteDir, kontakte1, kontakte2, kontakte3, kontakte4, kontakte5;
@@ -28,7 +28,7 @@ namespace Rundholz
         public static string strSlash = System.IO.Path.DirectorySeparatorChar.ToString();
         public static string strTpk;
 
-        // Werte aus der ini
+        // values from the ini
         public static bool usewebservice, herunterfahren1, herunterfahren2;
         public static bool bLocationSensor = true;
         public static bool bVolumenberechnung, bVolumenberechnung_Modus;
@@ -39,10 +39,10 @@ namespace Rundholz
         public static string ftpFilesDir, ftpFotoDir, ftpPrintDir, ftpKonfigDir, ftpKontakteDir;
         public static bool bFtpDue;
 
-        // Netlogistik-Webservice
+        // Netlogistik web service
         public static string netlogistikServer = "", netlogistikUsername = "", netlogistikPassword = "", netlogistikPasswordInHash;
         public static bool bNetlogistikDue;
-        /// <summary>Struktur der Datenübertragung (Datenbank-Layout, mit dem die Daten geschrieben werden).</summary>
+        /// <summary>Structure of the data transfer (database layout the data is written with).</summary>
         public static string due_struktur = "0035";
         public class bilder
         {
@@ -50,22 +50,22 @@ namespace Rundholz
         }
         public static List<bilder> due_bilder;
 
-        // Lizenz- und Meldungsstatus
+        // licence and message status
         public static bool bDeactivate, showdemoonceaday, showdemoonceadayfom, showdemoonceadaygeoviewer, showbackuponce;
         public static long showtooold;
         public static string geoviewererror, geoviewerdays, geoviewerlicensereg, geoviewerlicense, geoviewerlicenseAlgiz, geoviewerlicenseplus, geoviewerlicenseplusAlgiz;
         public static string fomerror, fomdays, fomlicensereg, fomlicense, fomlicenseAlgiz;
         public static int iErstinitialisierung;
 
-        // Polter-Zuordnung
+        // pile assignment
         public static bool bPolterListe = true, bPolterSystem, bFragePolterNeu;
         public static string strPolterListe;
         public static bool bSV_Changed, bSvHochrechnungFirstTime;
 
-        // Tastatur
+        // keyboard
         public static int iKeyHeight, iFixHeight, iStklCount;
 
-        // Codetabellen aus der Konfiguration (Application.cs InitKonfig); die nicht neu angelegten Tabellen haben feste Größen
+        // code tables from the configuration (Application.cs InitKonfig); the tables not created anew have fixed sizes
         public static string[] tcHA, tcHA_Rinde;
         public static char[] tcHA_Gruppe;
         public static byte[] tcHA_Tabnum;
@@ -87,16 +87,16 @@ namespace Rundholz
         public static long[] iLOS, iPOLTER, iNF, iVORBEL;
         public static string[] tcWALDORT_SELECT = new string[1];
         public static string[] tcAUSWAHL, tcAUSWAHL_Lang;
-        /// <summary>Holznummern-Zählung je Liste, je Los oder durchgehend (Kopfdaten HNRSET).</summary>
+        /// <summary>Log numbers counted per list, per lot or throughout (Kopfdaten HNRSET).</summary>
         public static string[] tcHNRSET = { "Liste", "Los", "Durch" };
         public static string[] tcHNRSET_Lang = { "je Liste", "je Los", "durchgehend" };
-        /// <summary>Erfassungsart eines Polters (Polterdaten GRUPPE): Rundholz, Schichtholz, Mantel-, Sektionsvermessung.</summary>
+        /// <summary>Kind of entry of a pile (Polterdaten GRUPPE): round wood, stacked wood, Mantel or section measurement.</summary>
         public static string[] tcGRUPPE = { "Rund", "Schicht", "Mantel", "Sektion" };
-        // Teile der Sektionsvermessung (TEIL)
+        // parts of the section measurement (TEIL)
         public static string Avorne, Bvorne, Ahinten, Bhinten;
 
         /// <summary>
-        /// Schreibt die Konfiguration (doc) zurück in die XML-Datei.
+        /// Writes the configuration (doc) back to the XML file.
         /// </summary>
         public static void SaveXml()
         {
@@ -111,7 +111,7 @@ namespace Rundholz
         }
 
         /// <summary>
-        /// Hängt eine Zeile mit Zeitstempel an die Protokolldatei (Temp-Verzeichnis, sonst Programmverzeichnis).
+        /// Appends a time-stamped line to the log file (temp folder, else program folder).
         /// </summary>
         public static void WriteLog(string text)
         {
@@ -122,7 +122,7 @@ namespace Rundholz
             }
             catch
             {
-                // Protokoll ist nicht wichtig
+                // the log does not matter
             }
         }
 
@@ -140,7 +140,7 @@ namespace Rundholz
         }
 
         /// <summary>
-        /// Verschlüsselt ein Passwort für die Einstellungen-Tabelle (AES, Base64).
+        /// Encrypts a password for the Einstellungen table (AES, Base64).
         /// </summary>
         public static string Crypt(string text)
         {
@@ -159,7 +159,7 @@ namespace Rundholz
         }
 
         /// <summary>
-        /// Umkehrung von Crypt; leerer oder ungültiger Text ergibt "".
+        /// Reverse of Crypt; empty or invalid text gives "".
         /// </summary>
         public static string Decrypt(string text)
         {
