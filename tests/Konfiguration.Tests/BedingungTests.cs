@@ -1,0 +1,36 @@
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Konfiguration.Tests
+{
+    public class BedingungTests
+    {
+        // A lot entry made dependent on a list-head field: the shipped file holds the list-head choices it reads.
+        [Fact]
+        public void Losdaten_Eintrag_mit_Bedingung_aus_den_Kopfdaten()
+        {
+            using (Bedienung b = new Bedienung())
+            {
+                b.Menue("Daten", "Auswahleinträge", "Losdaten");
+                Auswahleintraege form = b.Fenster<Auswahleintraege>();
+                b.Antippen(Bedienung.Feld<Button>(form, "btNeueTaste"));
+                b.Tippen(Bedienung.Feld<TextBox>(form, "tbKurztext"), "A1");
+                b.Taste(Bedienung.Feld<TextBox>(form, "tbKurztext"), Keys.Enter);
+                b.Tippen(Bedienung.Feld<TextBox>(form, "tbLangtext"), "Auswahl A1");
+                b.Taste(Bedienung.Feld<TextBox>(form, "tbLangtext"), Keys.Enter);
+                b.Antippen(Bedienung.Feld<CheckBox>(form, "checkBedingung"));
+                b.Antippen(Bedienung.Feld<Button>(b.Fenster<Bedingungen>(), "btKopf"));
+                // first entry of the opened list: "LISTE1 - Revier:"
+                ComboBox cb = Bedienung.Feld<ComboBox>(form, "cbBedingung");
+                Control liste = b.Auf(() => (Control)typeof(ComboBox).GetField("listbox_ctrl", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(cb));
+                b.Antippen(liste, new System.Drawing.Point(20, 5));
+                Assert.Equal("LISTE1 - Revier:", b.Auf(() => cb.Text));
+                b.Antippen(Bedienung.Feld<Button>(form, "btSpeichern"));
+                Assert.Equal("LISTE1", b.Lies("Daten/Kopfdaten/Losdaten/LOS1/Bedingungsfeld"));
+                Assert.Equal("A1", b.Lies("Daten/Kopfdaten/Losdaten/LOS1/Eintrag/Wert"));
+                Assert.Equal("Auswahl A1", b.Lies("Daten/Kopfdaten/Losdaten/LOS1/Eintrag/Auswahl"));
+            }
+        }
+    }
+}
