@@ -767,7 +767,8 @@ namespace Resco.Controls.SmartGrid
 			offCell = row < 0 || column < 0;
 			if (row == -1)
 			{
-				if (column >= 0) HeaderClick?.Invoke(this, new CellEventArgs(new Cell(this, -1, column)));
+				// a header click may sort the rows, so an open edit goes into its own row first
+				if (column >= 0) { EndEdit(); HeaderClick?.Invoke(this, new CellEventArgs(new Cell(this, -1, column))); }
 				return;
 			}
 			if (row < 0 || column < 0) return;
