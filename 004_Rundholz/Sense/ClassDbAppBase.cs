@@ -12,6 +12,7 @@ namespace Sense
 {
 	/// <summary>
 	/// Anwendungsbasis mit Datenbank (SQLite-Datei dbfile + ".sdf") und Lizenzwerten.
+	/// Stand-in: the licence keys (region Lizenz) match no key; see the note there.
 	/// </summary>
 	public class ClassDbAppBase : ClassAppBase
 	{
@@ -148,6 +149,12 @@ namespace Sense
 				return new Guid(md5.ComputeHash(Encoding.UTF8.GetBytes(basis))).ToString().ToUpperInvariant();
 		}
 
+		// Stand-in for the maker's licence-key algorithm, which is not part of this source: the keys
+		// below are derived from a random value made once per program run, so no typed or stored key
+		// can match them. The licence entry refuses every key and the program stays a demo; within
+		// one run the keys stay the same (CheckLicense, registry copy, deactivation marker).
+		private static readonly string Zufall = Guid.NewGuid().ToString("N");
+
 		/// <summary>Schlüssel der Vollversion für AppName und SerialNumber.</summary>
 		public static string GetLicenseKey()
 		{
@@ -172,7 +179,7 @@ namespace Sense
 			const string zeichen = "ABCDEFGHJKLMNPQRSTUVWXYZ23456789";
 			byte[] h;
 			using (var sha = SHA256.Create())
-				h = sha.ComputeHash(Encoding.UTF8.GetBytes(art + "|" + name + "|" + nummer));
+				h = sha.ComputeHash(Encoding.UTF8.GetBytes(art + "|" + name + "|" + nummer + "|" + Zufall));
 			var sb = new StringBuilder();
 			for (int i = 0; i < 16; i++)
 			{
