@@ -641,6 +641,8 @@ namespace Rundholz
 							{   // auto Rindenabzug
 								tbRiAb.SetValue(0);
 								tbRiAbzoKomma.SetValue(Field("RiAb").lVal / 100);
+								Field("ABZUG_CM").lVal = 0;
+								Field("ABZUG_PER").lVal = 0;
 								if (Globals.node_konfig.SelectSingleNode("Daten").SelectSingleNode("Holzdaten").SelectSingleNode("Rindentabellen").SelectNodes("Tabelle") != null)
 								{	XmlNode varnode = Globals.node_konfig.SelectSingleNode("Daten").SelectSingleNode("Holzdaten").SelectSingleNode("Rindentabellen").SelectNodes("Tabelle")[Globals.tcHA_Tabnum[m_HA_Offset] - 1].SelectSingleNode("Variante");
 									XmlNodeList nodelist = Globals.node_konfig.SelectSingleNode("Daten").SelectSingleNode("Holzdaten").SelectSingleNode("Rindentabellen").SelectNodes("Tabelle")[Globals.tcHA_Tabnum[m_HA_Offset] - 1].SelectNodes("Rindenabzug");
