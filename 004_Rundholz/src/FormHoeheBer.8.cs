@@ -139,26 +139,33 @@ namespace Rundholz
         /// Reduktionsfaktor RFakt (in Hundertstel): je Holzart aus deren Reduktionsfaktor-Tabelle
         /// (Holzart/RedFaktTabelle, Daten/Holzdaten/Reduktionsfaktoren/Tabelle) nach AHL, sonst der
         /// allgemeine Reduktionsfaktor; bei Mischpoltern nach den Holzart-Anteilen gewichtet.
+        /// Without a table for any of the species RFakt stays as it is (as UFakt in FindUmrFaktor);
+        /// a changed factor is run through Calc("RFakt"), so RM and FM follow it.
         /// </summary>
         private void FindRedFaktor()
         {
             double dSumme = 0;
             long lProz = 0;
+            bool bTabelle = false;
             string[] strHA = { "HA", "HA2", "HA3" };
             for (int i = 0; i < strHA.Length; i++)
             {
                 long l = Globals.theApp.ConvertToLong(Field(strHA[i] + "_Proz").lVal);
                 if (Field(strHA[i]).IsEmpty || l <= 0) continue;
-                dSumme += RedFakt(Field(strHA[i]).GetNoSpacesValue()) * l;
+                long? lWert = RedFakt(Field(strHA[i]).GetNoSpacesValue());
+                bTabelle |= lWert != null;
+                dSumme += (lWert ?? Globals.theApp.iReduktionsfaktor) * l;
                 lProz += l;
             }
+            long? lFakt = RedFakt(Field("HA").GetNoSpacesValue());
             if (lProz > 0)
-                tbRFakt.SetValue((long)(dSumme / lProz + 0.5));
-            else
-                tbRFakt.SetValue(RedFakt(Field("HA").GetNoSpacesValue()));
+                lFakt = bTabelle ? (long)(dSumme / lProz + 0.5) : (long?)null;
+            if (lFakt == null || lFakt == Field("RFakt").lVal) return;
+            tbRFakt.SetValue(lFakt);
+            Calc("RFakt");
         }
 
-        private long RedFakt(string strHA)
+        private long? RedFakt(string strHA)
         {
             XmlNode node_holzdaten = Globals.node_konfig.SelectSingleNode("Daten").SelectSingleNode("Holzdaten");
             XmlNode node_arten = node_holzdaten.SelectSingleNode("Holzarten");
@@ -178,7 +185,7 @@ namespace Rundholz
                     break;
                 }
             }
-            return Globals.theApp.iReduktionsfaktor;
+            return null;
         }
     }
 }
