@@ -136,6 +136,8 @@ namespace Rundholz
 						continue;
 					tb.Page = 1;
 					tb.TabIndex = tbindex++;
+					// Pruefung fix/frei: the field must not be left empty (Test)
+					tb.FieldTest = Wert(feld, "Eingabefeld/Pruefung", "") == "fix" ? TestFlags.Fix : Wert(feld, "Eingabefeld/Pruefung", "") == "frei" ? TestFlags.Frei : TestFlags.Nein;
 					if (tbErstes == null) tbErstes = tb;
 					// Breiten in Promille von iDefaultWidth (ohne Angabe 150 bzw. 200), dann skaliert
 					int w = (int)(Globals.theApp.iDefaultWidth * Globals.theApp.ConvertToDouble(Wert(feld, "Ueberschrift/Breite", "150")) / 1000.0 * Globals.theApp.fFactorX + 0.5);
@@ -147,6 +149,26 @@ namespace Rundholz
 				}
 				y += iHoehe;
 			}
+		}
+
+		/// <summary>
+		/// Must-fill fields (Pruefung fix/frei) of the laid-out input lines must not be empty.
+		/// </summary>
+		protected override TextBoxDb Test()
+		{
+			XmlNode node = Globals.node_konfig.SelectSingleNode("Oberflaeche").SelectSingleNode("Vorbelegungen").SelectSingleNode(idType == 2 ? "EingabezeilenS" : "EingabezeilenR");
+			foreach (XmlNode feld in node.SelectNodes("Zeile/Feld"))
+			{
+				TextBoxDb tb = null;
+				MyLabel lb = null;
+				GetField(ref lb, ref tb, feld.SelectSingleNode("Feldname").InnerText);
+				if (tb != null && (tb.FieldTest == TestFlags.Fix || tb.FieldTest == TestFlags.Frei) && tb.DbField.IsEmpty)
+				{
+					Globals.theApp.ShowMessageOk(Globals.theApp.GetKonfigString("Allgemein", "Eingabe fehlt!"));
+					return tb;
+				}
+			}
+			return null;
 		}
 
 		private static string Wert(XmlNode feld, string pfad, string standard)
