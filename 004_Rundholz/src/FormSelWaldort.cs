@@ -63,7 +63,7 @@ namespace Rundholz
 			btKeinWo.ImageBackground = Globals.theApp.GetButtonBackground("Löschen");
 			// Fixed layout per orientation. The X position and width of the configured buttons are
 			// replaced later by KonfigTabs.
-			if (theApp.orientation == Sense.ClassAppBase.Orientation.Portrait)
+			if (theApp.orientation == Sense.ClassAppBase.Orientation.Landscape)
 			{
 				lbListe.Bounds = new Rectangle(0, 35, 1024, 0 + 25);
 				gridFiles.Bounds = new Rectangle(10, 70, 1004, 360 - Globals.iFixHeight);
