@@ -141,10 +141,13 @@ namespace Sense
 			get { return IsNumeric ? l == null : string.IsNullOrEmpty(s) || s.Trim().Length == 0; }
 		}
 
-		/// <summary>Wert auf Feldlänge: Zahlen rechtsbündig mit After Nachkommastellen, Texte links mit Leerzeichen aufgefüllt.</summary>
+		/// <summary>
+		/// Wert auf Feldlänge: Zahlen rechtsbündig mit After Nachkommastellen, Texte links mit Leerzeichen aufgefüllt.
+		/// Flag 2 (coordinate fields, e.g. decimal degrees "dd.dddddd") fills numbers with leading zeros.
+		/// </summary>
 		public string GetFormatedValue()
 		{
-			if (IsNumeric) return (l == null ? "" : FormatNumber(l.Value, CultureInfo.InvariantCulture)).PadLeft(Length);
+			if (IsNumeric) return (l == null ? "" : FormatNumber(l.Value, CultureInfo.InvariantCulture)).PadLeft(Length, l != null && (Flags & 2) != 0 ? '0' : ' ');
 			return (s ?? "").PadRight(Length);
 		}
 
