@@ -1,0 +1,65 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Sense;
+using Xunit;
+
+namespace Rundholz.Tests
+{
+	[Collection("App")]
+	public class RindenabzugTests
+	{
+		private readonly AppFixture fx;
+
+		public RindenabzugTests(AppFixture fx)
+		{
+			this.fx = fx;
+		}
+
+		/// <summary>
+		/// Rundholz: Stämme von 14, 30 und 42 cm nacheinander getippt und mit Enter gespeichert; jeder bekommt das
+		/// Walzenvolumen π/4·d²·L mit dem Rindenabzug seines eigenen Durchmessers (mitgelieferte Rindentabelle:
+		/// 0-20 cm 1 cm, darüber keiner).
+		/// </summary>
+		[Fact]
+		public void VolumenMitRindenabzugDesEigenenDurchmessers()
+		{
+			fx.Lauf(typeof(RindenabzugTests), nameof(Ablauf));
+		}
+
+		private static void Ablauf()
+		{
+			App app = Globals.theApp;
+			long idFile = Hilfe.NeueListe("8201");
+			app.formSelFile.btHolzdaten_Click(null, EventArgs.Empty);
+			FormHolz holz = app.formHolz;
+			Assert.Same(holz, app.activeForm);
+			Sitzung.Warten(1200);
+			var staemme = new[] { (45L, 42L, 0L), (40L, 30L, 0L), (40L, 14L, 100L) };
+			foreach (var (lang, dm, abzug) in staemme)
+			{
+				Hilfe.Tippen(Hilfe.Feld<TextBoxDb>(holz, "tbHA"), "FI");
+				Hilfe.Tippen(Hilfe.Feld<TextBoxDb>(holz, "tbHS"), "L");
+				Hilfe.Tippen(Hilfe.Feld<TextBoxDb>(holz, "tbGKL"), "B");
+				Hilfe.Tippen(Hilfe.Feld<TextBoxDb>(holz, "tbLANG"), (lang / 10.0).ToString("0.0"));
+				// The shown 0 is deleted first: that key down also ends the key-press suppression the last
+				// Enter left in this box (Hilfe.Tippen posts the characters only).
+				TextBoxDb tbDM = Hilfe.Feld<TextBoxDb>(holz, "tbDM");
+				Hilfe.Tippen(tbDM, "");
+				Hilfe.Taste(tbDM, Keys.Delete);
+				Hilfe.TippenEnter(tbDM, dm.ToString());
+			}
+			var z = Hilfe.Sql("SELECT LANG, DM, ABZUG_CM, FM FROM Holzdaten WHERE ID_FILE = @p0 ORDER BY identity_id", idFile);
+			Assert.True(z.Count == 3, "Holzdaten-Zeilen: " + z.Count + "; Meldungen: " + string.Join(" | ", Sitzung.Meldungen));
+			for (int i = 0; i < 3; i++)
+			{
+				var (lang, dm, abzug) = staemme[i];
+				long d1 = dm * 100 - abzug;
+				Assert.Equal(new[] { lang, dm, abzug, (long)(Math.PI / 4 * d1 * d1 * lang / 1e7 + 0.5) },
+					z[i].Select(o => o is DBNull ? 0 : Convert.ToInt64(o)).ToArray());
+			}
+			holz.btClose_Click(null, EventArgs.Empty);
+			Assert.Same(app.formSelFile, app.activeForm);
+		}
+	}
+}
