@@ -41,7 +41,7 @@ namespace Rundholz.Tests
 			}).ToList();
 			try
 			{
-				long idFile = Hilfe.NeueListe("8205");
+				long idFile = Hilfe.NeueListe("8724");
 				app.formSelFile.btPolter_Click(null, EventArgs.Empty);
 				app.formSelPolter.btNeu_Click(null, EventArgs.Empty);
 				FormPolter polter = app.formPolter;

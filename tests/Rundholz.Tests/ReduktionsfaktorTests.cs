@@ -44,7 +44,7 @@ namespace Rundholz.Tests
 			}).ToList();
 			try
 			{
-				long idFile = Hilfe.NeueListe("8202");
+				long idFile = Hilfe.NeueListe("8721");
 				app.formSelFile.btHoehen_Click(null, EventArgs.Empty);
 				Assert.Same(app.formSelHoehe, app.activeForm);
 				Sitzung.Antwort = t => t.Contains("Polterangaben") ? DialogResult.No : (DialogResult?)null;

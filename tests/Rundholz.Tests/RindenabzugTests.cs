@@ -30,7 +30,7 @@ namespace Rundholz.Tests
 		private static void Ablauf()
 		{
 			App app = Globals.theApp;
-			long idFile = Hilfe.NeueListe("8201");
+			long idFile = Hilfe.NeueListe("8720");
 			app.formSelFile.btHolzdaten_Click(null, EventArgs.Empty);
 			FormHolz holz = app.formHolz;
 			Assert.Same(holz, app.activeForm);

@@ -24,7 +24,7 @@ namespace Rundholz.Tests
 		private static void Ablauf()
 		{
 			App app = Globals.theApp;
-			long idFile = Hilfe.NeueListe("8203");
+			long idFile = Hilfe.NeueListe("8722");
 			app.formSelFile.btVorbel_Click(null, EventArgs.Empty);
 			Assert.Same(app.formSelVorbel, app.activeForm);
 			app.formSelVorbel.btNeu_Click(null, EventArgs.Empty);

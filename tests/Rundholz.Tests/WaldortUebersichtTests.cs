@@ -26,7 +26,7 @@ namespace Rundholz.Tests
 		private static void Ablauf()
 		{
 			App app = Globals.theApp;
-			Hilfe.NeueListe("8204");
+			Hilfe.NeueListe("8723");
 			app.formSelFile.btWaldorte_Click(null, EventArgs.Empty);
 			FormSelWaldort wo = app.formSelWaldort;
 			Assert.Same(wo, app.activeForm);
