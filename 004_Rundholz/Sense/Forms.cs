@@ -64,7 +64,7 @@ namespace Sense
 			btClose.Font = new Font(app != null ? app.FontGeneral : "Tahoma", 16F, FontStyle.Bold);
 			btClose.Click += (s, e) => btClose_Click(s, e);
 			btEnter = new MyButton { Name = "btEnter", Bounds = new Rectangle(0, 0, 1, 1), BorderStyle = Resco.Controls.RescoBorderStyle.None, TabStop = false };
-			btEnter.Click += (s, e) => btEnter_Click(s, e);
+			btEnter.Click += (s, e) => EnterGedrueckt(s, e);
 			panelTop.Controls.Add(btClose);
 			panelTop.Controls.Add(lbHeader);
 			panelTop.Controls.Add(iconForm);
@@ -229,7 +229,7 @@ namespace Sense
 			switch (name)
 			{
 				case "btClose": btClose_Click(this, e); return true;
-				case "btEnter": btEnter_Click(this, e); return true;
+				case "btEnter": EnterGedrueckt(this, e); return true;
 				case "btDel": btDel_Click(this, e); return true;
 				case "btLeft": btLeft_Click(this, e); return true;
 				case "btRight": btRight_Click(this, e); return true;
@@ -277,6 +277,17 @@ namespace Sense
 
 		public virtual void btEnter_Click(object sender, EventArgs e)
 		{
+		}
+
+		/// <summary>
+		/// Enter (Taste, Tastenleiste): das aktive Feld übergibt zuerst seinen getippten Text, denn die
+		/// Handler lesen nach Focus() die Felder (Focus() nimmt dem Feld hier den Fokus nicht).
+		/// </summary>
+		internal void EnterGedrueckt(object sender, EventArgs e)
+		{
+			var tb = ActiveTextBox() as TextBoxDb;
+			if (tb != null) tb.Abschliessen();
+			btEnter_Click(sender, e);
 		}
 
 		/// <summary>Löscht die Auswahl bzw. das Zeichen vor der Schreibmarke.</summary>

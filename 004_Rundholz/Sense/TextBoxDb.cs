@@ -15,7 +15,7 @@ namespace Sense
 	public class TextBoxDb : TextBoxMasked
 	{
 		public uint Page;
-		public ClassDbField DbField;
+		private ClassDbField dbField;
 		public ClassKeyboard Keyboard;
 		public MyLabel Label;
 		public TextBoxDb AfterInputField;
@@ -41,6 +41,17 @@ namespace Sense
 			: this()
 		{
 			ParentDialog = parent;
+		}
+
+		/// <summary>Das gebundene Feld; die Eingabe ist so lang wie das zuletzt gebundene Feld.</summary>
+		public ClassDbField DbField
+		{
+			get { return dbField; }
+			set
+			{
+				dbField = value;
+				if (value != null && value.Length > 0) MaxLength = value.Length;
+			}
 		}
 
 		/// <summary>Das gebundene Feld.</summary>
@@ -74,11 +85,7 @@ namespace Sense
 			Label = label;
 			AfterInputField = next;
 			Order = order;
-			if (field != null)
-			{
-				ValidateFor = field.Type;
-				if (field.Length > 0) MaxLength = field.Length;
-			}
+			if (field != null) ValidateFor = field.Type;
 		}
 
 		/// <summary>
@@ -168,13 +175,21 @@ namespace Sense
 			if (f != null) f.FeldBetreten(this);
 		}
 
-		protected override void OnLeave(EventArgs e)
+		/// <summary>
+		/// Übernimmt den getippten Text ins Feld und lässt das Formular mit ihm rechnen, wie beim Verlassen
+		/// des Feldes; Enter ruft es vor dem Handler des Formulars, der danach die Felder liest.
+		/// </summary>
+		internal void Abschliessen()
 		{
-			// Ein beim Verlassen übernommener Wert wird auch gerechnet (z.B. Enter im Feld DM: FM vor dem Speichern).
 			bool neu = geaendert && DbField != null;
 			Uebernehmen();
 			FormDb f = Formular;
 			if (neu && f != null && CanAfterInput) f.Calc(DbField.Name);
+		}
+
+		protected override void OnLeave(EventArgs e)
+		{
+			Abschliessen();
 			base.OnLeave(e);
 		}
 
@@ -197,7 +212,7 @@ namespace Sense
 			{
 				e.Handled = e.SuppressKeyPress = true;
 				FormDb f = Formular;
-				if (f != null) f.btEnter_Click(this, EventArgs.Empty);
+				if (f != null) f.EnterGedrueckt(this, EventArgs.Empty);
 				else AfterInput();
 			}
 		}

@@ -129,8 +129,7 @@ namespace Rundholz.Tests
 			Assert.Same(einst, app.activeForm);
 			TextBoxDb tb = Hilfe.Feld<TextBoxDb>(einst, "tbPRODUCTKEY");
 			Assert.True(tb.Enabled && tb.Visible, "Schlüsselfeld gesperrt");
-			Hilfe.Eingabe(tb, "ABCD1234");
-			einst.btEnter_Click(null, EventArgs.Empty);
+			Hilfe.TippenEnter(tb, "ABCD1234");
 			Assert.Contains("Lizenz ungültig!", Sitzung.Meldungen);
 			Assert.Equal(lic3, app.ReadKonfig("LIC3"));
 			Assert.Same(einst, app.activeForm);
