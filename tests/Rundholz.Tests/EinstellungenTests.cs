@@ -45,7 +45,7 @@ namespace Rundholz.Tests
 		}
 
 		/// <summary>
-		/// FormKopf: Suchtext in das Kontakt-Suchfeld, Lupe (btSuche1) → FormKontakte zeigt nur die passenden
+		/// FormKopf: Suchtext in das Kontakt-Suchfeld getippt, Enter → FormKontakte zeigt nur die passenden
 		/// Kontakte der Kontaktdatei; Enter übernimmt den gewählten in die Felder mit Kontakt "Kontakte1:n".
 		/// </summary>
 		[Fact]
@@ -164,9 +164,8 @@ namespace Rundholz.Tests
 				app.formSelFile.btNeu_Click(null, EventArgs.Empty);
 				FormKopf kopf = app.formKopf;
 				Assert.Same(kopf, app.activeForm);
-				Hilfe.Eingabe(kopf.tbLISTE, "8304");
-				Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(kopf, "tbSuche1"), "Tölz");
-				Hilfe.Klick(kopf, "btSuche1_Click");
+				Hilfe.Tippen(kopf.tbLISTE, "8304");
+				Hilfe.TippenEnter(Hilfe.Feld<TextBoxDb>(kopf, "tbSuche1"), "Tölz");
 				Assert.Same(app.formKontakte, app.activeForm);
 				MyGrid grid = Hilfe.Feld<MyGrid>(app.formKontakte, "gridPrev");
 				Assert.Equal(1, grid.Rows.Count);

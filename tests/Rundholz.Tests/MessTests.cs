@@ -16,8 +16,9 @@ namespace Rundholz.Tests
 		}
 
 		/// <summary>
-		/// Mantelvermessung: Mantel-Über → FormSelMantel "Neu" → FormMantel, ein Stamm (FI, 4,0 m, 40 cm):
-		/// Enter speichert ihn in Manteldaten (ID_TYPE 1) mit dem Walzenvolumen der Formel des Programms.
+		/// Mantelvermessung: Mantel-Über → FormSelMantel "Neu" → FormMantel, drei Stämme (FI, 4,0 m, 40 cm):
+		/// Enter speichert sie in Manteldaten (ID_TYPE 1) mit dem Walzenvolumen der Formel des Programms;
+		/// FormMantelBer weist ein getipptes Gesamtstück unter der Stichprobe ab.
 		/// </summary>
 		[Fact]
 		public void MantelStammWirdMitVolumenGespeichert()
@@ -66,6 +67,14 @@ namespace Rundholz.Tests
 			Assert.Same(app.formSelFile, app.activeForm);
 		}
 
+		/// <summary>Replaces the one-digit number shown in tb (End, Backspace) by text and confirms it with Enter.</summary>
+		private static void Neu(TextBoxDb tb, string text)
+		{
+			Hilfe.Taste(tb, System.Windows.Forms.Keys.End);
+			Hilfe.Taste(tb, System.Windows.Forms.Keys.Back);
+			Hilfe.TippenEnter(tb, text);
+		}
+
 		private static void MantelAblauf()
 		{
 			App app = Globals.theApp;
@@ -77,30 +86,37 @@ namespace Rundholz.Tests
 			app.formSelMantel.btNeu_Click(null, EventArgs.Empty);
 			FormMantel mantel = app.formMantel;
 			Assert.Same(mantel, app.activeForm);
-			Hilfe.Eingabe(mantel.tbHA, "FI");
-			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(mantel, "tbHS"), "L");
-			Hilfe.Eingabe(mantel.tbGKL, "B");
-			Hilfe.Eingabe(mantel.tbLANG, "4,0");
-			Hilfe.Eingabe(mantel.tbDM, "40");
-			mantel.btEnter_Click(null, EventArgs.Empty);
+			// Three equal stems; the shipped configuration does not show the mask's stem fields, so they are not typed yet.
+			for (int i = 0; i < 3; i++)
+			{
+				Hilfe.Eingabe(mantel.tbHA, "FI");
+				Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(mantel, "tbHS"), "L");
+				Hilfe.Eingabe(mantel.tbGKL, "B");
+				Hilfe.Eingabe(mantel.tbLANG, "4,0");
+				Hilfe.Eingabe(mantel.tbDM, "40");
+				mantel.btEnter_Click(null, EventArgs.Empty);
+			}
 			var z = Hilfe.Sql("SELECT LANG, DM, ABZUG_CM, STUECK, FM FROM Manteldaten WHERE ID_FILE = @p0 AND ID_TYPE = 1", idFile);
-			Assert.True(z.Count == 1, "Manteldaten-Zeilen: " + z.Count + "; aktiv: " + app.activeForm + "; Meldungen: " + string.Join(" | ", Sitzung.Meldungen));
+			Assert.True(z.Count == 3, "Manteldaten-Zeilen: " + z.Count + "; aktiv: " + app.activeForm + "; Meldungen: " + string.Join(" | ", Sitzung.Meldungen));
 			object[] r = z[0];
 			Assert.Equal(40L, Convert.ToInt64(r[0]));
 			Assert.Equal(40L, Convert.ToInt64(r[1]));
 			long d1 = 4000 - Convert.ToInt64(r[2] is DBNull ? 0 : r[2]);
-			long stueck = Convert.ToInt64(r[3]);
-			Assert.True(stueck >= 1);
-			Assert.Equal((long)((float)d1 * d1 * 3.1416 * 40 / 40000000.0 + 0.5) * stueck, Convert.ToInt64(r[4]));
-			// Verlassen erst nach Hochrechnung: FormMantelBer rechnet die Stichprobe auf 5 Stämme hoch.
+			long stueck = 3 * Convert.ToInt64(r[3]);
+			Assert.Equal((long)((float)d1 * d1 * 3.1416 * 40 / 40000000.0 + 0.5) * Convert.ToInt64(r[3]), Convert.ToInt64(r[4]));
+			// Leaving needs the extrapolation: a total typed below the sample (2 < 3) and confirmed with Enter is
+			// refused, then FormMantelBer extrapolates the sample to 6 stems.
 			mantel.btClose_Click(null, EventArgs.Empty);
 			FormMantelBer ber = app.formMantelBer;
 			Assert.Same(ber, app.activeForm);
-			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(ber, "tbSTUECK_GES"), "5");
-			ber.btEnter_Click(null, EventArgs.Empty);
+			TextBoxDb ges = Hilfe.Feld<TextBoxDb>(ber, "tbSTUECK_GES");
+			Neu(ges, "2");
+			Assert.Contains("Gesamtstück muss mindestens so hoch wie Anzahl der vermessenen Stämme sein!", Sitzung.Meldungen);
+			Assert.Same(ber, app.activeForm);
+			Neu(ges, "6");
 			Assert.Same(app.formSelMantel, app.activeForm);
 			var p = Hilfe.Sql("SELECT STUECK, STUECK_GES, FM FROM Manteldaten WHERE ID_FILE = @p0 AND ID_TYPE = 3", idFile).Single();
-			Assert.Equal(new long[] { stueck, 5, 5 * Convert.ToInt64(r[4]) / stueck }, p.Select(Convert.ToInt64).ToArray());
+			Assert.Equal(new long[] { stueck, 6, 6 * Convert.ToInt64(r[4]) / Convert.ToInt64(r[3]) }, p.Select(Convert.ToInt64).ToArray());
 			app.formSelMantel.btClose_Click(null, EventArgs.Empty);
 			Assert.Same(app.formSelFile, app.activeForm);
 		}
