@@ -211,14 +211,16 @@ namespace Sense
 			t.Bounds = new Rectangle((int)((Left + k.Left) * fx), (int)((Top + Math.Abs(k.Top)) * fy), (int)(k.Width * fx), (int)(k.Height * fy));
 			var bt = t as ButtonKeyb;
 			if (bt != null && bt.Key == k)
-			{
 				bt.Text = (k.Flags & ClassKey.FLAG_ICON) != 0 ? "" : TastenText(k) ?? "";
-				bt.Invalidate();
-			}
 			else if (bt != null && !string.IsNullOrEmpty(k.Text1))
 				bt.Text = TastenText(k);
+			t.Invalidate();
 			t.Visible = k.Top >= 0 && k.Width > 0 && k.Height > 0;
-			if (t.Visible) t.BringToFront();
+			if (!t.Visible) return;
+			t.BringToFront();
+			// The keyboard lies on the form: an input field the form lays over a key stays in front of it.
+			foreach (Control feld in form.Controls)
+				if (feld is TextBox && feld.Visible && feld.Bounds.IntersectsWith(t.Bounds)) feld.BringToFront();
 		}
 
 		/// <summary>Eine Taste ohne eigenes Steuerelement wurde gedrückt.</summary>
@@ -275,6 +277,10 @@ namespace Sense
 			}
 			tb.SetValue(wert);
 			tb.AfterInput();
+			// A value picked for the last field of the page: the form's own keyboard comes back
+			// (FormHoeheBer: the SZE keyboard with its FOM key).
+			var db = form as FormDb;
+			if (db != null && db.ActField == tb && tb.GetAfterInputField() == null && db.Keyboard != null) db.SetKeyboard(db.Keyboard);
 		}
 	}
 }

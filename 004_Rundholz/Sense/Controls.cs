@@ -246,6 +246,8 @@ namespace Sense
 				Font font = Key != null && Key.TextFont != null ? Key.TextFont : Font;
 				TextRenderer.DrawText(g, Text, font, r, fore, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak);
 			}
+			var form = Parent as FormKeyb;
+			if (form != null) form.TasteUebermalen(this, g);
 		}
 	}
 

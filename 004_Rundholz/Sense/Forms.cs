@@ -165,6 +165,17 @@ namespace Sense
 			return bt;
 		}
 
+		/// <summary>
+		/// The keyboard lies on the form, and what a form draws on itself over its keys (Paint,
+		/// FormStklVerteilung: class names and values) shows on them: key t is drawn over with it.
+		/// </summary>
+		internal void TasteUebermalen(Control t, Graphics g)
+		{
+			g.TranslateTransform(-t.Left, -t.Top);
+			OnPaint(new PaintEventArgs(g, t.Bounds));
+			g.ResetTransform();
+		}
+
 		internal Control FindControl(string name)
 		{
 			if (string.IsNullOrEmpty(name)) return null;
@@ -428,6 +439,16 @@ namespace Sense
 
 		#region Seiten und Werte
 
+		/// <summary>
+		/// Shows the page of field tb (before it takes the focus): a field of another page makes its
+		/// page the shown one, except the page 0x8000 of the fields the configuration placed nowhere.
+		/// </summary>
+		internal void SeiteWaehlen(TextBoxDb tb)
+		{
+			if (tb.Page != 0 && tb.Page != 0x8000 && (tb.Page & Page) == 0) Page = tb.Page;
+			ShowPage();
+		}
+
 		/// <summary>Zeigt die Felder (und ihre Beschriftungen), deren Seitenmaske die Seite Page enthält.</summary>
 		public virtual void ShowPage()
 		{
@@ -521,19 +542,29 @@ namespace Sense
 			return null;
 		}
 
+		/// <summary>
+		/// Key bar "down": the next record or page of forms that step through them (FormHolz,
+		/// FormMantel: logs; FormKopf, FormPolter, FormHoeheBer: pages); the base goes to the next field.
+		/// </summary>
 		public virtual void MoveNext()
 		{
-			if (Dataset == null) return;
-			Dataset.MoveNext();
-			Read();
+			base.btDown_Click(this, EventArgs.Empty);
 		}
 
+		/// <summary>Key bar "up": the previous record or page; the base goes to the previous field.</summary>
 		public virtual void MovePrev()
 		{
-			if (Dataset == null) return;
-			Dataset.MovePrev();
-			if (Dataset.Bof) Dataset.MoveFirst();
-			Read();
+			base.btUp_Click(this, EventArgs.Empty);
+		}
+
+		public override void btUp_Click(object sender, EventArgs e)
+		{
+			MovePrev();
+		}
+
+		public override void btDown_Click(object sender, EventArgs e)
+		{
+			MoveNext();
 		}
 
 		/// <summary>Buchstaben-Tastatur für das aktive Feld.</summary>

@@ -160,6 +160,23 @@ namespace Sense
 			return a.Order != b.Order ? a.Order < b.Order : a.TabIndex < b.TabIndex;
 		}
 
+		/// <summary>
+		/// Gives the field the focus, also when it is not shown yet: Windows CE focuses a hidden field,
+		/// and the forms rely on it (they focus a field before its page shows, FormPolter.ShowFocused,
+		/// or let the focused field bring up page and keyboard, FormMantel.InitDialog). Here the form
+		/// first shows the field's page; a field still hidden is entered without the real focus.
+		/// </summary>
+		public new bool Focus()
+		{
+			FormDb f = Formular;
+			if (CanFocus || !Enabled || f == null || !f.Visible) return base.Focus();
+			f.SeiteWaehlen(this);
+			if (CanFocus) return base.Focus();
+			f.ActiveControl = null;
+			f.FeldBetreten(this);
+			return true;
+		}
+
 		protected override void OnEnter(EventArgs e)
 		{
 			base.OnEnter(e);
