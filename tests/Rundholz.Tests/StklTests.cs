@@ -74,11 +74,15 @@ namespace Rundholz.Tests
 				// 1,00 · 4,00 m · 2,00 m = 8,00 m³
 				Assert.Equal(new long[] { 100, 400, 200, 800 }, kopf.Take(4).ToArray());
 				TextBoxDb proz = Hilfe.Feld<TextBoxDb>(stkl, "tbProzent");
+				// The class keys show the names the form draws over its keyboard.
+				Assert.True(MaskenTests.ZeigtSchrift(Hilfe.Feld<ButtonKeyb>(stkl, "btStkl01")), "S1 ohne Beschriftung");
 				foreach (var (taste, wert) in new[] { ("btStkl01", "30"), ("btStkl02", "60") })
 				{
 					Taste(stkl, taste);
 					Hilfe.Eingabe(proz, wert);
 				}
+				// The input box lies in front of the key, not under it.
+				Assert.True(stkl.Controls.GetChildIndex(proz) < stkl.Controls.GetChildIndex(Hilfe.Feld<ButtonKeyb>(stkl, "btStkl02")), "Eingabefeld verdeckt");
 				stkl.btEnter_Click(null, EventArgs.Empty);
 				Assert.Same(stkl, app.activeForm);
 				Assert.Contains(Sitzung.Meldungen, m => m.Contains("90.00"));
