@@ -1,7 +1,7 @@
-// Kleiner funktionierender Ersatz für Resco.Controls.SmartGrid (Resco MobileForms Toolkit, kommerziell,
-// von keinem Paketverzeichnis angeboten). Eigener Code, nur die Mitglieder, die 003, 004 und Sense aufrufen:
-// ein selbst gezeichnetes Gitter mit Spalten, Zeilen, Kopfzeile, benannten Stilen, Auswahl, Bildlauf,
-// Tastennavigation, Kontrollkästchen-Zellen und Bearbeitung mit einem über die Zelle gelegten Steuerelement.
+// Small working stand-in for Resco.Controls.SmartGrid (Resco MobileForms Toolkit, commercial, offered by no
+// package registry). Own code, only the members that 003, 004 and Sense call: a self-drawn grid with columns,
+// rows, header row, named styles, selection, scrolling, key navigation, check box cells and editing with a
+// control laid over the cell.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -10,18 +10,18 @@ using System.Windows.Forms;
 
 namespace Resco.Controls.SmartGrid
 {
-	// Die Dateien schreiben dieselbe Lage unter verschiedenen Namen: Aliase mit gleichem Wert.
+	// The sources name the same position in different ways: aliases with the same value.
 	public enum Alignment { TopLeft = 0, TopCenter = 1, TopRight = 2, MiddleLeft = 3, MiddleCenter = 4, MiddleRight = 5, BottomLeft = 6, BottomCenter = 7, BottomRight = 8,
 		LeftTop = TopLeft, Left = MiddleLeft, Center = MiddleCenter, Right = MiddleRight }
 
 	public enum ImagePosition { TopLeft = 0, TopCenter = 1, TopRight = 2, MiddleLeft = 3, MiddleCenter = 4, MiddleRight = 5, BottomLeft = 6, BottomCenter = 7, BottomRight = 8,
 		Center = MiddleCenter, Right = MiddleRight }
 
-	// Eine Spalte mit CellEditCustomControl wird mit diesem Steuerelement bearbeitet, gleich unter welchem Namen;
-	// eine bearbeitbare Spalte ohne Steuerelement ist eine Kontrollkästchen-Spalte.
+	// A column with a CellEditCustomControl is edited with that control, whatever the name;
+	// an editable column without a control is a check box column.
 	public enum CellEditType { None = 0, TextBox = 1, Combo = 2, CustomControl = 3, Custom = 3, Replace = 3, CheckBox = 4 }
 
-	// Never sperrt die Spalte; alle anderen Namen beginnen die Bearbeitung beim Klick auf die Zelle.
+	// Never locks the column; all other names begin editing when the cell is clicked.
 	public enum EditMode { Never = 0, Auto = 1, ActiveCell = 1, Click = 1, ClickEdit = 1, OneClick = 1, DoubleClick = 1, OnF2 = 1,
 		Explicit = 2, Manual = 2, Custom = 2, BackgroundEdit = 2, ExitOnLeftRightKey = 2 }
 
@@ -55,7 +55,7 @@ namespace Resco.Controls.SmartGrid
 		public bool Cancel { get; set; }
 	}
 
-	/// <summary>Benannter Zellstil; leere Werte werden vom Gitter ergänzt.</summary>
+	/// <summary>Named cell style; the grid fills in values left empty.</summary>
 	public class Style
 	{
 		Alignment? textAlignment;
@@ -68,7 +68,7 @@ namespace Resco.Controls.SmartGrid
 
 		public Style Clone() { return (Style)MemberwiseClone(); }
 
-		// Setzt die gesetzten Werte von s über diesen Stil.
+		// Lays the values set in s over this style.
 		internal void Merge(Style s)
 		{
 			if (s == null) return;
@@ -119,7 +119,7 @@ namespace Resco.Controls.SmartGrid
 		public new void Clear() { grid.CancelEdit(); base.Clear(); grid.Dirty(); }
 	}
 
-	/// <summary>Eine Zeile; die Zellwerte stehen in einer Liste, StringData zeigt sie als Text.</summary>
+	/// <summary>A row; the cell values are kept in a list, StringData shows them as text.</summary>
 	public class Row
 	{
 		internal SmartGrid grid;
@@ -138,7 +138,7 @@ namespace Resco.Controls.SmartGrid
 			set { SetData(index, value); }
 		}
 
-		// Bei einer Zeile aus string[] ist StringData dasselbe Feld, so dass StringData[i] = x die Zelle ändert.
+		// For a row made from a string[], StringData is that same array, so StringData[i] = x changes the cell.
 		public string[] StringData
 		{
 			get
@@ -185,7 +185,7 @@ namespace Resco.Controls.SmartGrid
 		public IEnumerator GetEnumerator() { return list.GetEnumerator(); }
 	}
 
-	/// <summary>Sicht auf eine Zelle (Zeile -1 = Kopfzeile). In CustomizeCell ändern Text und Style nur die Anzeige.</summary>
+	/// <summary>View of a cell (row -1 = header). In CustomizeCell, Text and Style change only the display.</summary>
 	public class Cell
 	{
 		readonly SmartGrid grid;
@@ -235,7 +235,7 @@ namespace Resco.Controls.SmartGrid
 		public Cell this[int row, int column] { get { return new Cell(grid, row, column); } }
 	}
 
-	/// <summary>Senkrechte Bildlaufleiste mit einstellbarer Höhe der Pfeilknöpfe (für Fingerbedienung).</summary>
+	/// <summary>Vertical scroll bar with adjustable arrow button height (for finger use).</summary>
 	public class SmartScrollBar : Control
 	{
 		int value, maximum, largeChange = 1;
@@ -322,7 +322,7 @@ namespace Resco.Controls.SmartGrid
 		protected override void OnMouseUp(MouseEventArgs e) { base.OnMouseUp(e); dragOffset = -1; }
 	}
 
-	/// <summary>Das Gitter: zeichnet Kopf und sichtbare Zeilen, wählt per Maus und Tasten, blättert und bearbeitet.</summary>
+	/// <summary>The grid: draws the header and visible rows, selects by mouse and keys, scrolls and edits.</summary>
 	public class SmartGrid : Control
 	{
 		int activeRow = -1, activeColumn = -1, topRow, xOffset, dragY = -1, dragTop;
@@ -367,7 +367,7 @@ namespace Resco.Controls.SmartGrid
 		public StyleCollection Styles { get; private set; }
 		public SmartScrollBar vScrollBar1 { get; private set; }
 
-		/// <summary>Stil der Kopfzeile (Spalten ohne eigenen HeaderStyle-Namen); HeaderFont ist seine Schrift.</summary>
+		/// <summary>Header row style (for columns without their own HeaderStyle name); HeaderFont is its font.</summary>
 		public Style HeaderStyle { get; set; }
 		public Font HeaderFont { get { return HeaderStyle.Font ?? Font; } set { HeaderStyle.Font = value; Invalidate(); } }
 		public int RowHeight { get { return rowHeight; } set { rowHeight = Math.Max(1, value); Dirty(); } }
@@ -435,7 +435,7 @@ namespace Resco.Controls.SmartGrid
 			}
 		}
 
-		// Höchster erster Zeilenindex, bei dem die letzte Zeile noch ganz sichtbar ist.
+		// Highest top row index at which the last row is still fully visible.
 		int MaxTopRow()
 		{
 			int h = DataArea.Height, r = Rows.Count - 1, sum = 0;
@@ -450,12 +450,12 @@ namespace Resco.Controls.SmartGrid
 			return Math.Max(1, n);
 		}
 
-		/// <summary>Spaltenbreiten (Fill teilt den Rest) und Bildlaufleisten neu berechnen.</summary>
+		/// <summary>Recomputes column widths (Fill shares the rest) and scroll bars.</summary>
 		public void UpdateLayout()
 		{
 			if (Columns == null || vScrollBar1 == null) return;
 			layoutDirty = false;
-			// Bearbeitungs-Steuerelemente sind nur während der Bearbeitung ihrer Zelle sichtbar.
+			// Edit controls are visible only while their cell is being edited.
 			for (int i = 0; i < Columns.Count; i++)
 				if (Columns[i].CellEditCustomControl != null && !(editing && editColumn == i)) Columns[i].CellEditCustomControl.Visible = false;
 			for (int pass = 0; pass < 2; pass++)
@@ -509,7 +509,7 @@ namespace Resco.Controls.SmartGrid
 			Dirty();
 		}
 
-		// Neuberechnung erst beim nächsten Zeichnen oder Zugriff (viele Zeilen werden einzeln angefügt).
+		// Recompute only on the next paint or access (many rows are added one by one).
 		internal void Dirty() { layoutDirty = true; Invalidate(); }
 		void EnsureLayout() { if (layoutDirty) UpdateLayout(); }
 
@@ -536,7 +536,7 @@ namespace Resco.Controls.SmartGrid
 			return new Rectangle(ColumnLeft(c), r < 0 ? 0 : RowTop(r), Columns[c].actualWidth, r < 0 ? HeaderHeight : RowHeightOf(r));
 		}
 
-		// Zelle unter dem Punkt: Zeile -1 = Kopf, -2 = keine.
+		// Cell under the point: row -1 = header, -2 = none.
 		void HitTest(Point p, out int row, out int column)
 		{
 			EnsureLayout();
@@ -556,7 +556,7 @@ namespace Resco.Controls.SmartGrid
 			}
 		}
 
-		/// <summary>Wirksamer Stil einer Zelle: Gitter, Spaltenstil, Wechsel- und Auswahlstil.</summary>
+		/// <summary>Effective style of a cell: grid, column style, alternating and selection style.</summary>
 		internal Style ResolveStyle(int r, int c)
 		{
 			Column col = c >= 0 && c < Columns.Count ? Columns[c] : null;
@@ -694,7 +694,7 @@ namespace Resco.Controls.SmartGrid
 			ActiveRowIndex = row;
 		}
 
-		/// <summary>Bearbeitung der aktiven Zelle beginnen (Spalten mit eigenem Steuerelement).</summary>
+		/// <summary>Begins editing the active cell (columns with their own control).</summary>
 		public void EditSelectedCell()
 		{
 			if (activeRow >= 0 && activeColumn >= 0) BeginEdit(activeRow, activeColumn);
@@ -707,8 +707,8 @@ namespace Resco.Controls.SmartGrid
 			Control ctl = col.CellEditCustomControl;
 			if (ctl == null || col.EditMode == EditMode.Never) return;
 			EnsureVisible(row, column);
-			// Erst nach BeforeCustomEdit gilt die Zelle als in Bearbeitung: EndEdit aus den Änderungsereignissen
-			// des Steuerelements, die das Laden des Werts auslöst, bleibt wirkungslos.
+			// The cell counts as being edited only after BeforeCustomEdit: an EndEdit from the control's change
+			// events, raised while the value is loaded, has no effect.
 			BeforeCustomEdit?.Invoke(this, new CustomEditEventArgs(new Cell(this, row, column), ctl));
 			editing = true;
 			editRow = row;
@@ -721,7 +721,7 @@ namespace Resco.Controls.SmartGrid
 			ctl.Focus();
 		}
 
-		/// <summary>Offene Bearbeitung abschließen: AfterCustomEdit übernimmt den Wert des Steuerelements in die Zelle.</summary>
+		/// <summary>Ends an open edit: AfterCustomEdit takes the control's value into the cell.</summary>
 		public void EndEdit()
 		{
 			if (!editing) return;
@@ -735,7 +735,7 @@ namespace Resco.Controls.SmartGrid
 			Invalidate();
 		}
 
-		// Bearbeitung ohne Übernahme verwerfen (Zeilen oder Spalten werden neu gefüllt).
+		// Drops an edit without taking its value (rows or columns are being refilled).
 		internal void CancelEdit()
 		{
 			if (!editing) return;
@@ -781,11 +781,11 @@ namespace Resco.Controls.SmartGrid
 			if (!editing && row < Rows.Count && column < Columns.Count && Columns[column].CellEditCustomControl != null) BeginEdit(row, column);
 		}
 
-		// Click und DoubleClick nur für Klicks auf eine Zelle (nicht Kopf oder leere Fläche).
+		// Click and DoubleClick only for clicks on a cell (not the header or empty area).
 		protected override void OnClick(EventArgs e) { if (!offCell) base.OnClick(e); }
 		protected override void OnDoubleClick(EventArgs e) { if (!offCell) base.OnDoubleClick(e); }
 
-		// Fingerbedienung: Ziehen über die Zeilen blättert.
+		// Finger use: dragging over the rows scrolls.
 		protected override void OnMouseMove(MouseEventArgs e)
 		{
 			base.OnMouseMove(e);
