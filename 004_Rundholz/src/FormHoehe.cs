@@ -6,12 +6,12 @@ using Sense;
 namespace Rundholz
 {
 	/// <summary>
-	/// Höhenerfassung der Sektionsvermessung (Sektionsdaten ID_TYPE 1, je Sektion eine Höhe).
-	/// SV_zuerst "Kopf" (iSV_zuerst 1): FormHoeheBer legt die Sektionen aus den Polterlängen an,
-	/// hier werden sie der Reihe nach mit Höhen gefüllt. SV_zuerst "Höhen" (iSV_zuerst 2): hier
-	/// werden Sektionslänge und Höhen zuerst erfasst (A vorne, B vorne, auf Wunsch A hinten,
-	/// B hinten), die Längen folgen in FormHoeheBer. btHochrechnung_Click übergibt die mittleren
-	/// Höhen der A- und B-Teile an FormHoeheBer.
+	/// Height entry of the section measurement (Sektionsdaten ID_TYPE 1, one height per section).
+	/// SV_zuerst "Kopf" (iSV_zuerst 1): FormHoeheBer creates the sections from the Polter lengths,
+	/// here they are filled with heights in turn. SV_zuerst "Höhen" (iSV_zuerst 2): here the
+	/// section length and heights are entered first (A front, B front, if wanted A back, B back),
+	/// the lengths follow in FormHoeheBer. btHochrechnung_Click passes the mean heights of the
+	/// A and B parts to FormHoeheBer.
 	/// </summary>
 	public partial class FormHoehe : FormDb
 	{
@@ -24,7 +24,7 @@ namespace Rundholz
 		public long lHoeheBvorne;
 		public long lHoeheBhinten;
 
-		// Polterabmessungen aus FormHoeheBer (nur zur Anzeige)
+		// Polter dimensions from FormHoeheBer (display only)
 		public string strLANG_v, strLANG_h, strLANG_Av, strLANG_Ah, strLANG_A, strLANG_Bv, strLANG_Bh, strLANG_B;
 		public string strSEKT_LANG, strRFakt, strUFakt;
 
@@ -61,7 +61,7 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Sektionen des aktuellen Polters (ohne Polterliste auch nach Los).
+		/// Sections of the current Polter (without a Polter list also by Los).
 		/// </summary>
 		private string Filter(int iType)
 		{
@@ -75,14 +75,14 @@ namespace Rundholz
 		{
 			base.InitDialog();
 
-			// Nach einem Neustart bleibt der gesicherte Änderungsstand erhalten
+			// After a restart the saved changed state is kept
 			if (!m_bRestore) m_bChanged = false;
 			m_bRestore = false;
 
 			SetKeyboard(Globals.theApp.keyboards.keyb_hoehe);
 			lbHeader.Text = Globals.theApp.GetKonfigString("Holzdaten", "Sektionsvermessung") + " (" + Globals.theApp.dsKopfdaten.Load("LISTE").GetNoSpacesValue() + ")";
 
-			// Sektionslänge (Rohwert des Feldes) bei Höhen zuerst aus den gespeicherten Sektionen
+			// With heights first, the section length (raw field value) comes from the stored sections
 			sekt_lang = 0;
 			lbLaengen.Text = HoehenZuerst ? "" : "v " + strLANG_v + "  h " + strLANG_h + "  Av " + strLANG_Av + "  Ah " + strLANG_Ah + "  Bv " + strLANG_Bv + "  Bh " + strLANG_Bh;
 
@@ -98,7 +98,7 @@ namespace Rundholz
 			tbPOLTER.Enabled = false;
 			tbTEIL.Enabled = false;
 			tbSEKTION.Enabled = false;
-			// Sektionslänge nur bei Höhen zuerst und vor der ersten Höhe
+			// Section length only with heights first and before the first height
 			tbSEKT_LANG.Enabled = HoehenZuerst && Dataset.RecordCount == 0;
 			if (tbSEKT_LANG.Enabled && Field("SEKT_LANG").IsEmpty)
 				tbSEKT_LANG.Focus();
@@ -107,8 +107,8 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Sektionen neu lesen, Liste füllen und die Anzahlen (sektionen_v/_h, Höhen der B-Teile)
-		/// bestimmen.
+		/// Reads the sections again, fills the list and sets the counts (sektionen_v/_h, heights
+		/// of the B parts).
 		/// </summary>
 		private void Laden()
 		{
@@ -138,7 +138,7 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Index der ersten Sektion ohne Höhe, -1 wenn alle erfasst sind.
+		/// Index of the first section without a height, -1 if all are entered.
 		/// </summary>
 		private int ErsteOffene()
 		{
@@ -174,11 +174,11 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Neue Sektion im Puffer (wird mit Enter gespeichert).
+		/// New section in the buffer (saved with Enter).
 		/// </summary>
 		private void NeueSektion(string sTeil, long lSektion)
 		{
-			// schon erfasste Sektion nur anzeigen
+			// a section already entered is only shown
 			int i = Suchen(sTeil, lSektion);
 			if (i >= 0)
 			{
@@ -225,7 +225,7 @@ namespace Rundholz
 				tbSEKT_LANG.Focus();
 				return;
 			}
-			// Höhen zuerst: Enter ohne Höhe auf einer neuen Sektion beendet den Teil
+			// Heights first: Enter without a height on a new section ends the part
 			if (HoehenZuerst && bNeu && lHoehe == 0)
 			{
 				NaechsterTeil(sTeil);
@@ -261,7 +261,7 @@ namespace Rundholz
 			}
 			else
 			{
-				// weiter mit der folgenden vorhandenen Sektion, am Ende mit einer neuen
+				// go on with the next existing section, at the end with a new one
 				int i = Suchen(sTeil, lSektion) + 1;
 				if (i > 0 && i < Dataset.RecordCount)
 				{
@@ -276,7 +276,7 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Index der Sektion sTeil/lSektion in der Liste, -1 wenn es sie nicht gibt.
+		/// Index of section sTeil/lSektion in the list, -1 if there is none.
 		/// </summary>
 		private int Suchen(string sTeil, long lSektion)
 		{
@@ -287,7 +287,7 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Höhen zuerst: A vorne → B vorne → (Frage) A hinten → B hinten → Hochrechnung.
+		/// Heights first: A front → B front → (question) A back → B back → extrapolation.
 		/// </summary>
 		private void NaechsterTeil(string sTeil)
 		{
@@ -329,8 +329,8 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Mittlere Höhen der A- und B-Teile in den Polterkopf (ID_TYPE 2) von FormHoeheBer
-		/// übernehmen und dort Volumen, RM und FM neu rechnen lassen.
+		/// Takes the mean heights of the A and B parts into the Polter head (ID_TYPE 2) of
+		/// FormHoeheBer, which recomputes volume, RM and FM.
 		/// </summary>
 		private void Hochrechnung()
 		{
@@ -365,7 +365,7 @@ namespace Rundholz
 			m_bChanged = false;
 			Globals.bSV_Changed = true;
 			Globals.theApp.SwitchToForm("FormHoeheBer");
-			// FormHoeheBer hat den Polterkopf in den Puffer von dsSektionsdaten gelesen
+			// FormHoeheBer has read the Polter head into the buffer of dsSektionsdaten
 			ClassDbDataset ds = Globals.theApp.dsSektionsdaten;
 			if (HoehenZuerst && Globals.theApp.ConvertToInt(ds.Field("SEKT_LANG").lVal) != sekt_lang)
 			{
@@ -379,8 +379,8 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Verlassen: ohne jede Höhe auf Wunsch komplett löschen, mit fehlenden Höhen nicht möglich,
-		/// nach Änderungen erst Hochrechnung.
+		/// Leaving: with no height at all, delete everything if confirmed; not possible with missing
+		/// heights; after changes, extrapolate first.
 		/// </summary>
 		public override void btClose_Click(object sender, EventArgs e)
 		{
@@ -388,7 +388,7 @@ namespace Rundholz
 			int iHoehen = AnzahlHoehen();
 			if (Dataset.RecordCount == 0 && HoehenZuerst)
 			{
-				// nichts gespeichert
+				// nothing saved
 			}
 			else if (iHoehen == 0)
 			{

@@ -8,8 +8,8 @@ namespace Rundholz
     public partial class FormHoeheBer : FormDb
     {
         /// <summary>
-        /// Zeigt nach Calc die Meldung zur Längenprüfung (iCalcType 1..13) und setzt die Seite auf
-        /// das geprüfte Feld. bCalcMessage bleibt gesetzt, damit btEnter nicht speichert.
+        /// After Calc, shows the message of the length check (iCalcType 1..13) and turns to the page
+        /// of the checked field. bCalcMessage stays set, so btEnter does not save.
         /// </summary>
         private void timerCalc_Tick(object sender, EventArgs e)
         {
@@ -45,7 +45,7 @@ namespace Rundholz
             if (iCalcType == 12 || iCalcType == 13) strFeld = "Polterlänge_Ah";
             if (strText != null)
                 Globals.theApp.ShowMessageOk(Globals.theApp.GetKonfigString("Sektionsauswahl", strText));
-            // Bei geänderter Sektionslänge die Summen A/B nachziehen, die Calc übersprungen hat
+            // After a changed section length, update the A/B sums that Calc skipped
             if (iCalcType == 1)
             {
                 Calc("LANG_Bv");
@@ -60,7 +60,7 @@ namespace Rundholz
         }
 
         /// <summary>
-        /// Los-Nummer um eins erhöhen (wie btPolterPlus für den Polter).
+        /// Raises the Los number by one (as btPolterPlus does for the Polter).
         /// </summary>
         private void btLosPlus_Click(object sender, EventArgs e)
         {
@@ -70,7 +70,7 @@ namespace Rundholz
         }
 
         /// <summary>
-        /// Nächste Polternummer; die Koordinaten gehören zum alten Polter und werden gelöscht.
+        /// Next Polter number; the coordinates belong to the old Polter and are cleared.
         /// </summary>
         private void btPolterPlus_Click(object sender, EventArgs e)
         {
@@ -91,9 +91,9 @@ namespace Rundholz
         }
 
         /// <summary>
-        /// Umrechnungsfaktor UFakt aus der Konfiguration: zuerst Holzsorte (Gruppe "Schicht") nach
-        /// HS, sonst Holzart nach HA; jeweils der erste Faktor mit passender Entrindung und AHL.
-        /// Ohne Treffer bleibt UFakt unverändert.
+        /// Conversion factor UFakt from the configuration: first the Holzsorte (group "Schicht") by
+        /// HS, else the Holzart by HA; each time the first factor with matching debarking and AHL.
+        /// Without a match UFakt stays unchanged.
         /// </summary>
         private void FindUmrFaktor()
         {
@@ -126,7 +126,7 @@ namespace Rundholz
         }
 
         /// <summary>
-        /// AHL innerhalb AHLvon..AHLbis (beide inklusive, Trennzeichen entfernt wie beim AHL-Feld).
+        /// AHL within AHLvon..AHLbis (both inclusive, separators removed as in the AHL field).
         /// </summary>
         private bool ImBereich(XmlNode node, long? lAHL)
         {
@@ -136,9 +136,9 @@ namespace Rundholz
         }
 
         /// <summary>
-        /// Reduktionsfaktor RFakt (in Hundertstel): je Holzart aus deren Reduktionsfaktor-Tabelle
-        /// (Holzart/RedFaktTabelle, Daten/Holzdaten/Reduktionsfaktoren/Tabelle) nach AHL, sonst der
-        /// allgemeine Reduktionsfaktor; bei Mischpoltern nach den Holzart-Anteilen gewichtet.
+        /// Reduction factor RFakt (in hundredths): per species from its reduction factor table
+        /// (Holzart/RedFaktTabelle, Daten/Holzdaten/Reduktionsfaktoren/Tabelle) by AHL, else the
+        /// general reduction factor; for mixed Polter weighted by the species shares.
         /// Without a table for any of the species RFakt stays as it is (as UFakt in FindUmrFaktor);
         /// a changed factor is run through Calc("RFakt"), so RM and FM follow it.
         /// </summary>

@@ -1289,19 +1289,19 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Sucht den Umrechnungsfaktor UFakt für Schichtholz: zuerst bei der Holzsorte (Gruppe
-		/// "Schicht") nach HS, sonst bei der Holzart nach HA; Entr leer gilt für jede ENTR, AHL
-		/// von/bis einschließlich. Ohne Treffer bleibt UFakt unverändert (wie FormPolter).
+		/// Finds the conversion factor UFakt for Schichtholz: first in the Holzsorte (group
+		/// "Schicht") by HS, else in the Holzart by HA; an empty Entr matches any ENTR, AHL
+		/// from/to inclusive. Without a match UFakt stays unchanged (as in FormPolter).
 		/// </summary>
 		private void FindUmrFaktor()
 		{
 			XmlNode node_holz = Globals.node_konfig.SelectSingleNode("Daten").SelectSingleNode("Holzdaten");
 			bool faktorgefunden = false;
-			//Holzsortenumrechnungsfaktoren auslesen
+			//read the Holzsorte conversion factors
 			foreach (XmlNode hs in node_holz.SelectSingleNode("Holzsorten").SelectNodes("Holzsorte"))
 				if (hs.SelectSingleNode("Name").InnerText == Field("HS").GetNoSpacesValue() && hs.SelectSingleNode("Gruppe").InnerText.Contains("Schicht"))
 					faktorgefunden |= SetUmrFaktor(hs);
-			//Holzartumrechnungsfaktoren auslesen falls keine passenden Holzsortenfaktoren gefunden wurden
+			//read the Holzart conversion factors if no matching Holzsorte factor was found
 			if (!faktorgefunden && node_holz.SelectSingleNode("Holzarten") != null)
 				foreach (XmlNode ha in node_holz.SelectSingleNode("Holzarten").SelectNodes("Holzart"))
 					if (ha.SelectSingleNode("Name").InnerText == Field("HA").GetNoSpacesValue())
@@ -1309,7 +1309,7 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Übernimmt den ersten passenden Faktor aus UmrFaktoren/UmrFakt des Knotens in tbUFakt.
+		/// Puts the first matching factor from the node's UmrFaktoren/UmrFakt into tbUFakt.
 		/// </summary>
 		private bool SetUmrFaktor(XmlNode node)
 		{

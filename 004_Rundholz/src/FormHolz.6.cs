@@ -712,8 +712,8 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Automatische Datensicherung während der Erfassung (1 = alle 50 Sätze, 2 = vor dem
-		/// Klammerstamm); nur wenn die automatische Datensicherung eingeschaltet ist.
+		/// Automatic backup during entry (1 = every 50 records, 2 = before the Klammerstamm);
+		/// only if automatic backup is switched on.
 		/// </summary>
 		private void AutoBackup(int iArt)
 		{
@@ -731,8 +731,8 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Sichert die Datenbank; da App.Sichern die Verbindung neu aufbaut, werden die Datensätze
-		/// der Maske danach mit ihren Filtern neu geladen und die Satzzeiger wiederhergestellt.
+		/// Backs up the database; since App.Sichern reopens the connection, the form's datasets are
+		/// then reloaded with their filters and their record positions restored.
 		/// </summary>
 		private void DatenSichern(bool bAuto, string strType)
 		{
@@ -762,7 +762,7 @@ namespace Rundholz
 			Dataset.Index = i6;
 		}
 
-		//Signal nach jeder 10-en Holznummer ein- oder ausschalten (wie im Funktionsmenü)
+		//switch the signal after every 10th log number on or off (as in the function menu)
 		private void bt10er_Click(object sender, EventArgs e)
 		{
 			XmlNode node_optionen = Globals.node_konfig.SelectSingleNode("Daten").SelectSingleNode("Holzdaten").SelectSingleNode("Optionen");

@@ -7,12 +7,12 @@ using Sense;
 namespace Rundholz
 {
 	/// <summary>
-	/// Vorbelegung bearbeiten oder neu anlegen (Vorbeldaten). Die Eingabezeilen kommen aus
-	/// Oberflaeche/Vorbelegungen/EingabezeilenR (Rundholz, idType 1) bzw. EingabezeilenS
+	/// Edits or creates a preset (Vorbeldaten). The input lines come from
+	/// Oberflaeche/Vorbelegungen/EingabezeilenR (Rundholz, idType 1) or EingabezeilenS
 	/// (Schichtholz, idType 2), Zeile/{Zeilenhoehe, Feld/{Feldname, Ueberschrift/{Text,
-	/// Breite}, Eingabefeld/Breite}}; nicht angeordnete Felder behalten Page 0x8000 und werden beim
-	/// Anlegen aus der Erfassung (CreateVorbel) nicht übernommen. id_Vorbel -1/-2: neue
-	/// Rundholz-/Schichtholz-Vorbelegung.
+	/// Breite}, Eingabefeld/Breite}}; fields not laid out keep Page 0x8000 and are not taken
+	/// over when a preset is created from the entry (CreateVorbel). id_Vorbel -1/-2: new
+	/// Rundholz/Schichtholz preset.
 	/// </summary>
 	public class FormVorbel : Sense.FormDb
 	{
@@ -51,9 +51,9 @@ namespace Rundholz
 		private Sense.MyLabel lbWaldort;
 		public Sense.TextBoxDb tbWaldort;
 		public int idType = 1;
-		private TextBoxDb tbErstes;	// erstes angeordnetes Feld
+		private TextBoxDb tbErstes;	// first laid-out field
 		/// <summary>
-		/// Erforderliche Designervariable.
+		/// Required designer variable.
 		/// </summary>
 		private System.ComponentModel.IContainer components = null;
 
@@ -81,7 +81,7 @@ namespace Rundholz
 			tbNutz.SetProperties(Dataset.Field("Nutz"), 0x8000, Globals.theApp.keyboards.keyb_vorbelnutz, lbNutz, null, 0);
 			tbBemerk.SetProperties(Dataset.Field("Bemerk"), 0x8000, null, lbBemerk, null, 0);
 			tbPreis.SetProperties(Dataset.Field("Preis"), 0x8000, null, lbPreis, null, 0);
-			// Waldort ist ungebunden: es zeigt den Text des Waldortes WO_ID.
+			// Waldort is unbound: it shows the text of the Waldort WO_ID.
 			tbWaldort.SetProperties(new ClassDbField("Waldort", Sense.ValidationType.Text, 100, 0), 0x8000, null, lbWaldort, null, 0);
 			tbWaldort.ReadOnly = true;
 		}
@@ -111,8 +111,8 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Ordnet die Eingabezeilen der Erfassungsart idType an; alle übrigen Felder bleiben
-		/// unsichtbar (Page 0x8000).
+		/// Lays out the input lines of entry type idType; all other fields stay
+		/// hidden (Page 0x8000).
 		/// </summary>
 		public void Konfig()
 		{
@@ -125,7 +125,7 @@ namespace Rundholz
 			foreach (XmlNode zeile in node.SelectNodes("Zeile"))
 			{
 				int x = 0;
-				// Zeilenhoehe in Promille von iDefaultHeight, ohne Angabe die Feldhöhe der Kopfdaten
+				// Zeilenhoehe in per mille of iDefaultHeight, if not given the field height of the header data
 				int iHoehe = Wert(zeile, "Zeilenhoehe", "") == "" ? Globals.theApp.iKopfFeldHoehe : (int)(Globals.theApp.iDefaultHeight * Globals.theApp.ConvertToDouble(Wert(zeile, "Zeilenhoehe", "")) / 1000.0 * Globals.theApp.fFactorY);
 				foreach (XmlNode feld in zeile.SelectNodes("Feld"))
 				{
@@ -139,7 +139,7 @@ namespace Rundholz
 					// Pruefung fix/frei: the field must not be left empty (Test)
 					tb.FieldTest = Wert(feld, "Eingabefeld/Pruefung", "") == "fix" ? TestFlags.Fix : Wert(feld, "Eingabefeld/Pruefung", "") == "frei" ? TestFlags.Frei : TestFlags.Nein;
 					if (tbErstes == null) tbErstes = tb;
-					// Breiten in Promille von iDefaultWidth (ohne Angabe 150 bzw. 200), dann skaliert
+					// Widths in per mille of iDefaultWidth (150 or 200 if not given), then scaled
 					int w = (int)(Globals.theApp.iDefaultWidth * Globals.theApp.ConvertToDouble(Wert(feld, "Ueberschrift/Breite", "150")) / 1000.0 * Globals.theApp.fFactorX + 0.5);
 					int w2 = (int)(Globals.theApp.iDefaultWidth * Globals.theApp.ConvertToDouble(Wert(feld, "Eingabefeld/Breite", "200")) / 1000.0 * Globals.theApp.fFactorX + 0.5);
 					lb.Text = Globals.theApp.GetKonfigString(null, Wert(feld, "Ueberschrift/Text", lb.Text));
@@ -180,7 +180,7 @@ namespace Rundholz
 		public override void InitDialog()
 		{
 			base.InitDialog();
-			// Rückkehr aus der Waldortwahl: -1 keine Wahl, 0 kein Waldort, sonst der gewählte.
+			// Back from the Waldort choice: -1 no choice, 0 no Waldort, else the chosen one.
 			if (Globals.theApp.oldForm == Globals.theApp.formSelWaldort || Globals.theApp.oldForm == Globals.theApp.formWaldort)
 			{
 				if (Globals.theApp.id_Waldort >= 0)
@@ -223,7 +223,7 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Zeigt den Waldort WO_ID als Text (WOString) an.
+		/// Shows the Waldort WO_ID as text (WOString).
 		/// </summary>
 		private void SetWaldort()
 		{
@@ -244,14 +244,14 @@ namespace Rundholz
 		public override void Calc(string lastfield)
 		{
 			base.Calc(lastfield);
-			// Jede Änderung macht aus DU_STAT 1 oder 3 den Stand 2 (geändert).
+			// Any change turns DU_STAT 1 or 3 into 2 (changed).
 			if (lastfield != null && (Globals.theApp.ConvertToInt(Field("DU_STAT").lVal) == 1 || Globals.theApp.ConvertToInt(Field("DU_STAT").lVal) == 3))
 				Field("DU_STAT").lVal = 2;
 		}
 
 		/// <summary>
-		/// Enter im Waldortfeld öffnet die Waldortwahl, sonst wird gespeichert und zur
-		/// Vorbelegungs-Übersicht zurückgekehrt.
+		/// Enter in the Waldort field opens the Waldort choice; otherwise saves and goes back
+		/// to the preset overview.
 		/// </summary>
 		public override void btEnter_Click(object sender, EventArgs e)
 		{
@@ -279,7 +279,7 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Verwendete Ressourcen bereinigen.
+		/// Clean up any resources being used.
 		/// </summary>
 		protected override void Dispose(bool disposing)
 		{
@@ -295,8 +295,8 @@ namespace Rundholz
 
 		#region Vom Windows Form-Designer generierter Code
 		/// <summary>
-		/// Erforderliche Methode für die Designerunterstützung.
-		/// Der Inhalt der Methode darf nicht mit dem Code-Editor geändert werden.
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
 		/// </summary>
 		private void InitializeComponent()
 		{
