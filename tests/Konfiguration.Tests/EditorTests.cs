@@ -17,16 +17,16 @@ using Xunit;
 namespace Konfiguration.Tests
 {
     /// <summary>
-    /// Je Editor-Familie: Editor auf einer Kopie der mitgelieferten Konfiguration öffnen, einen
-    /// Eintrag ändern, speichern und aus der Datei zurücklesen.
+    /// Per editor family: open the editor on a copy of the shipped configuration, change an
+    /// entry, save it and read it back from the file.
     /// </summary>
     public class EditorTests
     {
         private readonly List<string> meldungen = new List<string>();
         private DialogResult antwort = DialogResult.No;
 
-        // Ablauf auf eigenem STA-Thread mit Kopie der mitgelieferten ini/XML; Meldungsfenster
-        // (Mono: MessageBoxForm) werden gemerkt und mit "antwort" geschlossen.
+        // Runs on its own STA thread with a copy of the shipped ini/XML; message boxes
+        // (Mono: MessageBoxForm) are recorded and closed with "antwort".
         private void Ui(Action ablauf)
         {
             Exception fehler = null;
@@ -101,7 +101,7 @@ namespace Konfiguration.Tests
                 Assert.Equal("Zweite.xml", Path.GetFileName(Globals.konfigoberflaeche));
                 Assert.True(Program.mainform.Visible);
                 Program.mainform.Dispose();
-                // beim nächsten Start ist die gewählte Datei vorgewählt
+                // on the next start the chosen file is preselected
                 Program.Init(Globals.programpath);
                 grid = new KonfigAuswahl().grid;
                 Assert.Equal("Zweite.xml", grid.Rows[grid.ActiveRowIndex][0]);
