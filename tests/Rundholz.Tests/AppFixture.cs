@@ -8,9 +8,9 @@ using Xunit.Sdk;
 namespace Rundholz.Tests
 {
 	/// <summary>
-	/// Ein Programmstart für alle Tests: die Testausgabe (Programm mit den mitgelieferten
-	/// Einstellungen) wird in einen Temp-Ordner kopiert und dort in einer eigenen AppDomain
-	/// gestartet, so dass ini, Datenbank und Sicherungen nur dort entstehen.
+	/// One program start for all tests: the test output (program with the shipped settings)
+	/// is copied into a temp folder and started there in its own AppDomain, so that ini,
+	/// database and backups are created only there.
 	/// </summary>
 	public class AppFixture : IDisposable
 	{
@@ -24,10 +24,10 @@ namespace Rundholz.Tests
 		{
 		}
 
-		/// <summary>Start in einem eigenen Ordner; mitIni = false startet ohne die ini (Fehlerfall).</summary>
+		/// <summary>Start in its own folder; mitIni = false starts without the ini (error case).</summary>
 		internal AppFixture(bool mitIni)
 		{
-			// Programmordner eine Ebene tiefer, damit die ini-Suche in ".." nur diesen Ordner trifft.
+			// Program folder one level down, so the ini search in ".." finds only this folder.
 			Ordner = Path.Combine(Path.GetTempPath(), "RundholzTest" + Guid.NewGuid().ToString("N"));
 			string programm = Path.Combine(Ordner, "Programm");
 			Kopieren(AppDomain.CurrentDomain.BaseDirectory, programm);
@@ -37,7 +37,7 @@ namespace Rundholz.Tests
 			StartFehler = sitzung.Starten();
 		}
 
-		/// <summary>Führt die statische Methode methode von typ im laufenden Programm aus.</summary>
+		/// <summary>Runs the static method methode of typ in the running program.</summary>
 		public void Lauf(Type typ, string methode)
 		{
 			if (StartFehler != null) throw new XunitException(StartFehler);

@@ -17,14 +17,14 @@ namespace Rundholz.Tests
 			this.fx = fx;
 		}
 
-		/// <summary>Ausdruck-Drucker "RTF-Datei": Vorschau/Ausdruck → Ausdruckmenü mit Aufnahmeliste schreibt &lt;Liste&gt;.rtf in den Ausdruck-Ordner.</summary>
+		/// <summary>Setting Ausdruck-Drucker "RTF-Datei": Vorschau/Ausdruck → print menu with Aufnahmeliste writes &lt;Liste&gt;.rtf into the print folder.</summary>
 		[Fact]
 		public void AufnahmelisteAlsRtf()
 		{
 			fx.Lauf(typeof(AusdruckTests), nameof(RtfAblauf));
 		}
 
-		/// <summary>Ausdruck-Drucker "PDF-Datei": dieselbe Liste als &lt;Liste&gt;.pdf (PrintCE-Ersatz).</summary>
+		/// <summary>Setting Ausdruck-Drucker "PDF-Datei": the same list as &lt;Liste&gt;.pdf (PrintCE stand-in).</summary>
 		[Fact]
 		public void AufnahmelisteAlsPdf()
 		{
@@ -54,9 +54,9 @@ namespace Rundholz.Tests
 		}
 
 		/// <summary>
-		/// Neue Liste mit zwei Stämmen (FormHolz), dann Listenauswahl → Vorschau/Ausdruck → Filter (Enter)
-		/// → Vorschau → Ausdruck → Ausdruckmenü (Aufnahmeliste an) → Drucken. Gibt die Datei im
-		/// Ausdruck-Ordner und die Rundholz-Summe in FM, wie der Ausdruck sie schreibt, zurück.
+		/// New list with two logs (FormHolz), then list selection → Vorschau/Ausdruck → Filter (Enter)
+		/// → Vorschau → Ausdruck → print menu (Aufnahmeliste on) → Drucken. Returns the file in the
+		/// print folder and the Rundholz total in FM as the printout writes it.
 		/// </summary>
 		private static string Drucken(string liste, string drucker, string endung, out string summe)
 		{

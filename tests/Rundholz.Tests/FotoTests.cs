@@ -22,8 +22,8 @@ namespace Rundholz.Tests
 		}
 
 		/// <summary>
-		/// Polter-Über → FormPolter (Kamerasymbol) → FormFoto: die Ersatzkamera zeigt das Bild aus MRNG_KAMERA_BILD, Enter
-		/// speichert es als &lt;LISTE&gt;#…#&lt;UUID&gt;#&lt;Zeit&gt;.jpg in der Auflösung, die das Programm wählt; Löschen entfernt es.
+		/// Polter-Über → FormPolter (camera icon) → FormFoto: the stand-in camera shows the image from MRNG_KAMERA_BILD, Enter
+		/// saves it as &lt;LISTE&gt;#…#&lt;UUID&gt;#&lt;Zeit&gt;.jpg in the resolution the program chooses; delete removes it.
 		/// </summary>
 		[Fact]
 		public void FotoWirdUnterPolterGespeichert()
@@ -32,9 +32,9 @@ namespace Rundholz.Tests
 		}
 
 		/// <summary>
-		/// SZE-Über → FormSelStammzahl "Neu" → FormHoeheBer (FOM) → FormFom: Foto über "Öffnen"/Kamera, drei Kreise und der
-		/// Maßstab von Hand; "Zählen" speichert SZE_DATA/&lt;UUID&gt;.xml, Calc("HA") zeigt Stückzahl und FM in FormHoeheBer,
-		/// und beim nächsten Öffnen stehen die Kreise wieder auf dem Foto.
+		/// SZE-Über → FormSelStammzahl "Neu" → FormHoeheBer (FOM) → FormFom: photo through "Öffnen"/camera, three circles and the
+		/// scale set by hand; "Zählen" saves SZE_DATA/&lt;UUID&gt;.xml, Calc("HA") shows piece count and FM in FormHoeheBer,
+		/// and on the next opening the circles are on the photo again.
 		/// </summary>
 		[Fact]
 		public void StammzahlAusFotoMarken()
@@ -42,7 +42,7 @@ namespace Rundholz.Tests
 			fx.Lauf(typeof(FotoTests), nameof(StammzahlAblauf));
 		}
 
-		/// <summary>Kamerabild (Stämme als Kreise auf Holzgrund) im Programmordner; MRNG_KAMERA_BILD gilt für den ganzen Prozess.</summary>
+		/// <summary>Camera image (logs as circles on a wood background) in the program folder; MRNG_KAMERA_BILD holds for the whole process.</summary>
 		private static void Kamerabild()
 		{
 			string datei = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "kamera.png");
@@ -77,7 +77,7 @@ namespace Rundholz.Tests
 			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(app.formPolter, "tbPOLTER"), "7");
 			Hilfe.Klick(app.formPolter, "btFOTO_Click");
 			Assert.Same(app.formFoto, app.activeForm);
-			// Noch kein Foto: die Kamera startet nach 200 ms, Enter nimmt auf.
+			// No photo yet: the camera starts after 200 ms, Enter takes the picture.
 			Sitzung.Warten(600);
 			app.formFoto.btEnter_Click(null, EventArgs.Empty);
 			string[] fotos = Fotos("8401");
@@ -87,7 +87,7 @@ namespace Rundholz.Tests
 			Sitzung.Antwort = t => DialogResult.Yes;
 			Hilfe.Klick(app.formFoto, "btDel_Click");
 			Assert.Empty(Fotos("8401"));
-			// Ohne Fotos wieder Kameramodus; Schließen führt zurück zum Polter.
+			// Without photos back to camera mode; closing returns to the Polter.
 			Sitzung.Warten(600);
 			app.formFoto.btClose_Click(null, EventArgs.Empty);
 			Assert.Same(app.formPolter, app.activeForm);
@@ -108,7 +108,7 @@ namespace Rundholz.Tests
 				Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(ber, feld), wert);
 			ZurFom(ber);
 			FormFom fom = app.formFom;
-			// "Öffnen" → "Kamera": FormFoto nimmt ein Foto auf, Schließen führt zurück und FormFom lädt es.
+			// "Öffnen" → "Kamera": FormFoto takes a photo, closing returns and FormFom loads it.
 			Sitzung.Antwort = t => t.Contains("Galerie") ? DialogResult.No : (DialogResult?)null;
 			Hilfe.Klick(fom, "BtImport_Click");
 			Assert.Same(app.formFoto, app.activeForm);
@@ -119,7 +119,7 @@ namespace Rundholz.Tests
 			var photos = Hilfe.Feld<System.Collections.Generic.List<sz.PhotoClipperCanvasView>>(fom, "photos");
 			Assert.Single(photos);
 			Sitzung.Warten(300);
-			// Die Ersatz-Erkennung findet keinen Stamm; die Stämme werden von Hand gesetzt, dazu 1 m = 500 Punkte.
+			// The stand-in detection finds no log; the logs are set by hand, with 1 m = 500 points.
 			sz.PhotoClipperCanvasView p = photos[0];
 			var kreise = new[] { (150f, 150f, 40f), (330f, 160f, 45f), (240f, 330f, 42f) };
 			foreach (var (x, y, r) in kreise) p.logMarks.Circles.Add(new sz.SKCircle { center = new SKPoint(x, y), radius = r });
@@ -134,14 +134,14 @@ namespace Rundholz.Tests
 			Assert.Equal("3", Hilfe.Feld<TextBoxDb>(ber, "tbSTUECK").Text.Trim());
 			Assert.Equal((long)(summe * 100), ber.Field("FM").lVal);
 			Assert.True(File.Exists(Path.Combine(Globals.fotopath, "SZE_DATA", app.dsPolterdaten.Field("UUID").GetNoSpacesValue() + ".xml")));
-			// Wieder öffnen: die gespeicherten Kreise stehen auf dem Foto.
+			// Open again: the saved circles are on the photo.
 			ZurFom(ber);
 			photos = Hilfe.Feld<System.Collections.Generic.List<sz.PhotoClipperCanvasView>>(fom, "photos");
 			Assert.Equal(kreise.Select(k => (k.Item1, k.Item2, k.Item3)), photos[0].logMarks.Circles.Select(c => (c.center.X, c.center.Y, c.radius)));
 			Assert.Equal(500.0, photos[0].MeterInPx, 3);
 		}
 
-		/// <summary>Weiter wie hinter der Freigabe von btFOM_Click: Enter mit der FOM-Taste speichert und öffnet FormFom.</summary>
+		/// <summary>Goes on as past btFOM_Click's licence check: Enter with the FOM key saves and opens FormFom.</summary>
 		private static void ZurFom(FormHoeheBer ber)
 		{
 			App app = Globals.theApp;

@@ -16,8 +16,8 @@ namespace Rundholz.Tests
 		}
 
 		/// <summary>
-		/// Rundholz: in FormHolz einen Stamm (FI, L, B, 4,0 m, 40 cm) eingeben, Enter speichert ihn in
-		/// Holzdaten mit dem Volumen der Walzenformel des Programms (d² · π/4 · L, d ohne Rindenabzug).
+		/// Rundholz: enter a log (FI, L, B, 4,0 m, 40 cm) in FormHolz; Enter saves it in Holzdaten
+		/// with the volume of the program's cylinder formula (d² · π/4 · L, d without bark deduction).
 		/// </summary>
 		[Fact]
 		public void StammWirdMitVolumenGespeichert()
@@ -32,7 +32,7 @@ namespace Rundholz.Tests
 			app.formSelFile.btHolzdaten_Click(null, EventArgs.Empty);
 			FormHolz holz = app.formHolz;
 			Assert.Same(holz, app.activeForm);
-			// Nach einer Sekunde fragt die Maske (timer2) nach einem neuen Polter, wenn schon Stämme da sind.
+			// After one second the mask (timer2) asks for a new Polter if there are logs already.
 			Sitzung.Warten(1200);
 			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(holz, "tbHA"), "FI");
 			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(holz, "tbHS"), "L");

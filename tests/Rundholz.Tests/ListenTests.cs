@@ -15,7 +15,7 @@ namespace Rundholz.Tests
 			this.fx = fx;
 		}
 
-		/// <summary>Liste-Neu → FormKopf (Nummer, Revier) → Enter speichert die Liste, FormSelFile zeigt sie im Raster.</summary>
+		/// <summary>Liste-Neu → FormKopf (Nummer, Revier) → Enter saves the list, FormSelFile shows it in the grid.</summary>
 		[Fact]
 		public void NeueListeErscheintInListenauswahl()
 		{

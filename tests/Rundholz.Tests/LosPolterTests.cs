@@ -15,14 +15,14 @@ namespace Rundholz.Tests
 			this.fx = fx;
 		}
 
-		/// <summary>Los-Über → FormSelLos "Neu" → FormKopf im Los-Modus: das Los wird in Losdaten gespeichert und in FormSelLos gezeigt.</summary>
+		/// <summary>Los-Über → FormSelLos "Neu" → FormKopf in Los mode: the Los is saved in Losdaten and shown in FormSelLos.</summary>
 		[Fact]
 		public void NeuesLosErscheintInLosUebersicht()
 		{
 			fx.Lauf(typeof(LosPolterTests), nameof(LosAblauf));
 		}
 
-		/// <summary>Polter-Über → FormSelPolter "Neu" → FormPolter: der Polter wird in Polterdaten gespeichert und in FormSelPolter gezeigt.</summary>
+		/// <summary>Polter-Über → FormSelPolter "Neu" → FormPolter: the Polter is saved in Polterdaten and shown in FormSelPolter.</summary>
 		[Fact]
 		public void NeuerPolterErscheintInPolterUebersicht()
 		{

@@ -16,9 +16,9 @@ namespace Rundholz.Tests
 		}
 
 		/// <summary>
-		/// Mantelvermessung: Mantel-Über → FormSelMantel "Neu" → FormMantel, drei Stämme (FI, 4,0 m, 40 cm):
-		/// Enter speichert sie in Manteldaten (ID_TYPE 1) mit dem Walzenvolumen der Formel des Programms;
-		/// FormMantelBer weist ein getipptes Gesamtstück unter der Stichprobe ab.
+		/// Mantle measurement: Mantel-Über → FormSelMantel "Neu" → FormMantel, three logs (FI, 4,0 m, 40 cm):
+		/// Enter saves them in Manteldaten (ID_TYPE 1) with the cylinder volume of the program's formula;
+		/// FormMantelBer refuses a typed total count below the sample.
 		/// </summary>
 		[Fact]
 		public void MantelStammWirdMitVolumenGespeichert()
@@ -27,9 +27,9 @@ namespace Rundholz.Tests
 		}
 
 		/// <summary>
-		/// Sektionsvermessung: Sektions-Über → FormSelHoehe "Neu" → FormHoeheBer (SV-Hochrechnung): aus Tiefe,
-		/// Polterlänge und Höhen rechnet das Programm VOL, RM = VOL·RFakt und FM = RM·UFakt; Enter speichert den
-		/// Polter (Sektionsdaten ID_TYPE 2) und öffnet danach die Höheneingabe FormHoehe.
+		/// Section measurement: Sektions-Über → FormSelHoehe "Neu" → FormHoeheBer (SV-Hochrechnung): from depth,
+		/// Polter length and heights the program computes VOL, RM = VOL·RFakt and FM = RM·UFakt; Enter saves the
+		/// Polter (Sektionsdaten ID_TYPE 2) and then opens the height entry FormHoehe.
 		/// </summary>
 		[Fact]
 		public void SektionsvermessungRechnetUndSpeichert()
@@ -60,7 +60,7 @@ namespace Rundholz.Tests
 			Assert.Equal((long)((double)r[7] * r[8] / 100 + 0.5), r[9]);
 			Assert.Equal((long)((double)r[9] * r[10] / 100 + 0.5), r[11]);
 			Assert.True(r[11] > 0);
-			// Die Höheneingabe ohne Höhen verlassen: das Programm fragt und löscht die Vermessung.
+			// Leave the height entry without heights: the program asks and deletes the measurement.
 			Hilfe.Klick(app.formHoehe, "btClose_Click");
 			Assert.Same(app.formSelHoehe, app.activeForm);
 			Hilfe.Klick(app.formSelHoehe, "btClose_Click");
@@ -81,7 +81,7 @@ namespace Rundholz.Tests
 			long idFile = Hilfe.NeueListe("8005");
 			app.formSelFile.btMantel_Click(null, EventArgs.Empty);
 			Assert.Same(app.formSelMantel, app.activeForm);
-			// "Polterangaben sofort bearbeiten?" – Nein: die Polterdaten bleiben für später.
+			// "Polterangaben sofort bearbeiten?" – No: the Polter data are left for later.
 			Sitzung.Antwort = t => t.Contains("Polterangaben") ? System.Windows.Forms.DialogResult.No : (System.Windows.Forms.DialogResult?)null;
 			app.formSelMantel.btNeu_Click(null, EventArgs.Empty);
 			FormMantel mantel = app.formMantel;

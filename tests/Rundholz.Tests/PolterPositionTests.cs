@@ -17,8 +17,8 @@ namespace Rundholz.Tests
 		}
 
 		/// <summary>
-		/// Polter-Über → Neu: Position 50.1234 N / 8.5678 E (unter 10° Länge) getippt, Enter speichert den Polter
-		/// mit ihr (die Dezimalgrad-Prüfung "dd.dddddd" lässt 08.567800 durch).
+		/// Polter-Über → Neu: position 50.1234 N / 8.5678 E (below 10° longitude) typed, Enter saves the Polter
+		/// with it (the decimal degree check "dd.dddddd" lets 08.567800 pass).
 		/// </summary>
 		[Fact]
 		public void PolterUnterZehnGradLaengeWirdGespeichert()

@@ -18,8 +18,8 @@ namespace Rundholz.Tests
 		}
 
 		/// <summary>
-		/// Sektionsvermessung: der Reduktionsfaktor 0,80 wird vor der AHL getippt; er bleibt, und RM = VOL·RFakt,
-		/// FM = RM·UFakt werden mit ihm gespeichert.
+		/// Section measurement: the reduction factor 0,80 is typed before the AHL; it stays, and RM = VOL·RFakt,
+		/// FM = RM·UFakt are saved with it.
 		/// </summary>
 		[Fact]
 		public void GetippterReduktionsfaktorBleibt()

@@ -17,9 +17,9 @@ namespace Rundholz.Tests
 		}
 
 		/// <summary>
-		/// Rundholz: Stämme von 14, 30 und 42 cm nacheinander getippt und mit Enter gespeichert; jeder bekommt das
-		/// Walzenvolumen π/4·d²·L mit dem Rindenabzug seines eigenen Durchmessers (mitgelieferte Rindentabelle:
-		/// 0-20 cm 1 cm, darüber keiner).
+		/// Rundholz: logs of 14, 30 and 42 cm typed one after another and saved with Enter; each gets the
+		/// cylinder volume π/4·d²·L with the bark deduction of its own diameter (shipped bark table:
+		/// 0-20 cm 1 cm, none above).
 		/// </summary>
 		[Fact]
 		public void VolumenMitRindenabzugDesEigenenDurchmessers()

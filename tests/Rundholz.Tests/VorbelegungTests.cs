@@ -14,7 +14,7 @@ namespace Rundholz.Tests
 			this.fx = fx;
 		}
 
-		/// <summary>Vorbeleg-Über → Neu: Enter mit leerer Holzart (Pruefung "frei") meldet "Eingabe fehlt!" und speichert nichts.</summary>
+		/// <summary>Vorbeleg-Über → Neu: Enter with an empty Holzart (Pruefung "frei") reports "Eingabe fehlt!" and saves nothing.</summary>
 		[Fact]
 		public void LeeresPflichtfeldWirdAbgelehnt()
 		{

@@ -16,7 +16,7 @@ namespace Rundholz.Tests
 			this.fx = fx;
 		}
 
-		/// <summary>WO-Übersicht im Querformat: Liste über die Bildschirmbreite, ihre Tasten darunter auf dem Bildschirm.</summary>
+		/// <summary>WO-Übersicht in landscape: the list spans the screen width, its keys lie below it on the screen.</summary>
 		[Fact]
 		public void ListeUndTastenAufDemBildschirm()
 		{
