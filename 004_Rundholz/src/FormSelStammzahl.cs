@@ -341,11 +341,9 @@ namespace Rundholz
             // this line before the Reset calls would count against a different set of piles.
             Globals.theApp.lPolter = Globals.theApp.m_lNextPol();
 
-            // iSV_zuerst decides which entry form opens first for a new recording.
-            if (Globals.theApp.iSV_zuerst == 1)
-                Globals.theApp.SwitchToForm("FormHoeheBer");
-            else
-                Globals.theApp.SwitchToForm("FormHoehe");
+            // A stem count has no heights: it always starts in FormHoeheBer, which takes the
+            // stem-count mode from being opened from here (with SV_zuerst "Höhen" too).
+            Globals.theApp.SwitchToForm("FormHoeheBer");
         }
 
         private void btAnfang_Click(object sender, EventArgs e)

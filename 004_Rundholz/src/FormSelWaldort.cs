@@ -61,9 +61,9 @@ namespace Rundholz
 			btAnsicht.ImageBackground = Globals.theApp.GetButtonBackground("Übersicht");
 			btWoWaehlen.ImageBackground = Globals.theApp.GetButtonBackground("Kamera");
 			btKeinWo.ImageBackground = Globals.theApp.GetButtonBackground("Löschen");
-			// Fixed layout per orientation. The X position and width of the configured buttons are
-			// replaced later by KonfigTabs.
-			if (theApp.orientation == Sense.ClassAppBase.Orientation.Portrait)
+			// Fixed layout per orientation (the first block is the 1024x768 landscape layout). The X
+			// position and width of the configured buttons are replaced later by KonfigTabs.
+			if (theApp.orientation == Sense.ClassAppBase.Orientation.Landscape)
 			{
 				lbListe.Bounds = new Rectangle(0, 35, 1024, 0 + 25);
 				gridFiles.Bounds = new Rectangle(10, 70, 1004, 360 - Globals.iFixHeight);
