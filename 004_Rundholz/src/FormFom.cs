@@ -1176,7 +1176,14 @@ namespace Rundholz
                         }));
                     }
                 }
-                else Globals.theApp.formFom.Invoke(new System.Action(() => InitDialog()));
+                else Globals.theApp.formFom.Invoke(new System.Action(() =>
+                {
+                    InitDialog();
+                    // The reload takes the marks from SZE_DATA and so drops the marking mode of a
+                    // photo where nothing was found; every photo stays in marking mode after the
+                    // detection, so its logs can be marked by hand.
+                    foreach (sz.PhotoClipperCanvasView p in photos) p.CanMarkLogs = true;
+                }));
             };
         }
 

@@ -101,6 +101,12 @@ namespace Rundholz
         {
             base.InitDialog();
 
+            // A stem count (FormHoeheBer with SEKTION 1) sets iSV_zuerst to 1; the section
+            // measurement follows the option SV_zuerst again.
+            if (Globals.node_konfig.SelectSingleNode("Daten").SelectSingleNode("Holzdaten").SelectSingleNode("Optionen").SelectSingleNode("SV_zuerst") != null)
+                if (Globals.node_konfig.SelectSingleNode("Daten").SelectSingleNode("Holzdaten").SelectSingleNode("Optionen").SelectSingleNode("SV_zuerst").InnerText == "Höhen")
+                    Globals.theApp.iSV_zuerst = 2;
+
             SetKeyboard(Globals.theApp.keyboards.keyb_empty_auswahl);
 
             btHolzdaten.Text = Globals.theApp.formSelFile.btHolzdaten.Text;
