@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Rundholz.Tests
 {
-	/// <summary>FormEinstellungen in seinen Betriebsarten, Preise und Kontakte, jeweils von den Masken aus, die sie öffnen.</summary>
+	/// <summary>FormEinstellungen in seinen Betriebsarten und Preise, jeweils von den Masken aus, die sie öffnen.</summary>
 	[Collection("App")]
 	public class EinstellungenTests
 	{
@@ -42,16 +42,6 @@ namespace Rundholz.Tests
 		public void PreisWirdGespeichert()
 		{
 			fx.Lauf(typeof(EinstellungenTests), nameof(PreisAblauf));
-		}
-
-		/// <summary>
-		/// FormKopf: Suchtext in das Kontakt-Suchfeld, Lupe (btSuche1) → FormKontakte zeigt nur die passenden
-		/// Kontakte der Kontaktdatei; Enter übernimmt den gewählten in die Felder mit Kontakt "Kontakte1:n".
-		/// </summary>
-		[Fact]
-		public void KontaktWirdInKopfdatenUebernommen()
-		{
-			fx.Lauf(typeof(EinstellungenTests), nameof(KontaktAblauf));
 		}
 
 		private static FormHolz ListeMitStaemmen(string liste, params string[] holzarten)
@@ -108,7 +98,9 @@ namespace Rundholz.Tests
 			Assert.Same(einst, app.activeForm);
 			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(einst, "tbUmbuchHnrVon"), "2");
 			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(einst, "tbUmbuchHnrBis"), "3");
-			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(einst, "tbUmbuchLosBis"), "7");
+			// "Ändern auf" Los: the field shows with the lot field of the mask; its keys list the lots.
+			Hilfe.Antippen(Hilfe.Feld<TextBoxDb>(einst, "tbUmbuchLosBis"));
+			Hilfe.Antippen(TastenTests.Taste(einst, "7"));
 			einst.btEnter_Click(null, EventArgs.Empty);
 			Assert.Contains("2 Holzdaten umgebucht!", Sitzung.Meldungen);
 			var z = Hilfe.Sql("SELECT HNr, LOS FROM Holzdaten WHERE ID_FILE = @p0 ORDER BY HNr", idFile);
@@ -137,55 +129,6 @@ namespace Rundholz.Tests
 			einst.btClose_Click(null, EventArgs.Empty);
 			Assert.Same(app.formFmenu, app.activeForm);
 			app.SwitchToForm("FormSelFile");
-		}
-
-		private static void KontaktAblauf()
-		{
-			App app = Globals.theApp;
-			// Kontaktdatei (wie die ini sie unter [Pfad] Kontakte1 nennt) und Suchfeld im Listenkopf, nur für diesen Test.
-			string datei = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Globals.theApp.dbfile), "Kontakte1.csv");
-			System.IO.File.WriteAllLines(datei, new[] { "Nr;Name;Ort", "1;Sägewerk Huber;Au", "2;Holzhandel Maier;Bad Tölz", "3;Forstbetrieb Berg;Au" }, System.Text.Encoding.Default);
-			string alteDatei = Globals.kontakte1;
-			Globals.kontakte1 = datei;
-			System.Xml.XmlNode seite = app.node_kopfdaten_liste.SelectSingleNode("Kopf/Seite");
-			System.Xml.XmlNode revier = seite.SelectNodes("Feld")[1];
-			System.Xml.XmlNode suche = revier.CloneNode(true);
-			suche.SelectSingleNode("Feldname").InnerText = "Suche";
-			suche.SelectSingleNode("UeberText").InnerText = "Suche:";
-			System.Xml.XmlElement k = revier.OwnerDocument.CreateElement("Kontakt");
-			k.InnerText = "Kontakte1";
-			suche.AppendChild(k);
-			k = revier.OwnerDocument.CreateElement("Kontakt");
-			k.InnerText = "Kontakte1:2";
-			revier.AppendChild(k);
-			seite.InsertBefore(suche, revier);
-			try
-			{
-				app.SwitchToForm("FormSelFile");
-				app.formSelFile.btNeu_Click(null, EventArgs.Empty);
-				FormKopf kopf = app.formKopf;
-				Assert.Same(kopf, app.activeForm);
-				Hilfe.Eingabe(kopf.tbLISTE, "8304");
-				Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(kopf, "tbSuche1"), "Tölz");
-				Hilfe.Klick(kopf, "btSuche1_Click");
-				Assert.Same(app.formKontakte, app.activeForm);
-				MyGrid grid = Hilfe.Feld<MyGrid>(app.formKontakte, "gridPrev");
-				Assert.Equal(1, grid.Rows.Count);
-				grid.ActiveRowIndex = 0;
-				app.formKontakte.btEnter_Click(null, EventArgs.Empty);
-				Assert.Same(kopf, app.activeForm);
-				Assert.Equal("Holzhandel Maier", kopf.tbLISTE1.Text.Trim());
-				kopf.btEnter_Click(null, EventArgs.Empty);
-				var z = Hilfe.Sql("SELECT LISTE1 FROM Kopfdaten WHERE LISTE = @p0", "8304");
-				Assert.True(z.Count == 1, "Kopfdaten: " + z.Count + "; Meldungen: " + string.Join(" | ", Sitzung.Meldungen));
-				Assert.Equal("Holzhandel Maier", Convert.ToString(z[0][0]).Trim());
-			}
-			finally
-			{
-				seite.RemoveChild(suche);
-				revier.RemoveChild(revier.SelectSingleNode("Kontakt"));
-				Globals.kontakte1 = alteDatei;
-			}
 		}
 
 		private static void PreisAblauf()

@@ -144,8 +144,7 @@ namespace Rundholz.Tests
 			App app = Globals.theApp;
 			app.formSelFile.btNeu_Click(null, EventArgs.Empty);
 			Assert.Same(app.formKopf, app.activeForm);
-			Hilfe.Eingabe(app.formKopf.tbLISTE, "8101");
-			app.formKopf.btEnter_Click(null, EventArgs.Empty);
+			Hilfe.TippenEnter(app.formKopf.tbLISTE, "8101");
 			Assert.Same(app.formKopf, app.activeForm);
 			Assert.True(Sitzung.Meldungen.Count > 0, "keine Meldung" + Meldungen());
 			Assert.Empty(Hilfe.Sql("SELECT identity_id FROM Kopfdaten WHERE LISTE = '8101'"));

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using System.Xml;
 using Sense;
 using Xunit;
 
@@ -132,17 +131,6 @@ namespace Rundholz.Tests
 			Assert.True(Warten(() => app.bGpsDetected), "kein GPS gefunden");
 			Assert.False(app.bGpsPortNotSet);
 
-			// Polter-Maske mit den Feldern GPS-Breite und GPS-Länge am Seitenende (wie in der Konfiguration eingestellt).
-			XmlNode seite = app.node_kopfdaten_polter.SelectSingleNode("Seite");
-			foreach (string name in new[] { "GPS-Breite", "GPS-Länge" })
-			{
-				XmlNode feld = seite.SelectSingleNode("Feld[Feldname='POLTER']").CloneNode(true);
-				feld.SelectSingleNode("Feldname").InnerText = name;
-				feld.SelectSingleNode("Pruefung").InnerText = "frei";
-				feld.SelectSingleNode("Stellen").InnerText = "";
-				((XmlElement)seite.AppendChild(feld)).SetAttribute("GpsTest", "1");
-			}
-
 			Hilfe.NeueListe("G" + polter);
 			MyGrid grid = Hilfe.Feld<MyGrid>(app.formSelFile, "gridFiles");
 			for (int i = 0; i < grid.Rows.Count; i++)
@@ -165,8 +153,6 @@ namespace Rundholz.Tests
 			App app = Globals.theApp;
 			if (app.formGps != null) Hilfe.Klick(app.formGps, "btNo_Click");
 			Sitzung.Warten(500);
-			foreach (XmlNode feld in app.node_kopfdaten_polter.SelectNodes("Seite/Feld[@GpsTest]"))
-				feld.ParentNode.RemoveChild(feld);
 			app.SwitchToForm("FormFmenu");
 			Sitzung.Antwort = t => t.Contains("GPS-Empfang") ? DialogResult.Cancel : (DialogResult?)null;
 			Hilfe.Klick(app.formFmenu, "btGPS_Click");

@@ -26,9 +26,10 @@ namespace Rundholz.Tests
 		}
 
 		/// <summary>
-		/// Sektionsvermessung: Sektions-Über → FormSelHoehe "Neu" → FormHoeheBer (SV-Hochrechnung): aus Tiefe,
+		/// Sektionsvermessung, SV_zuerst "Höhen": Sektions-Über → FormSelHoehe "Neu" → FormHoehe (Sektionslänge, Höhen
+		/// A und B vorne) → FormHoeheBer (SV-Hochrechnung), dessen Maske mit ihren Tasten gefüllt wird: aus Tiefe,
 		/// Polterlänge und Höhen rechnet das Programm VOL, RM = VOL·RFakt und FM = RM·UFakt; Enter speichert den
-		/// Polter (Sektionsdaten ID_TYPE 2) und öffnet danach die Höheneingabe FormHoehe.
+		/// Polter (Sektionsdaten ID_TYPE 2) und führt zurück zur Sektionsauswahl.
 		/// </summary>
 		[Fact]
 		public void SektionsvermessungRechnetUndSpeichert()
@@ -42,15 +43,29 @@ namespace Rundholz.Tests
 			long idFile = Hilfe.NeueListe("8006");
 			app.formSelFile.btHoehen_Click(null, EventArgs.Empty);
 			Assert.Same(app.formSelHoehe, app.activeForm);
-			Sitzung.Antwort = t => t.Contains("Polterangaben") ? System.Windows.Forms.DialogResult.No : (System.Windows.Forms.DialogResult?)null;
+			Sitzung.Antwort = t => t.Contains("Polterangaben") ? System.Windows.Forms.DialogResult.No
+				: t.Contains("hinten") ? System.Windows.Forms.DialogResult.Yes : (System.Windows.Forms.DialogResult?)null;
 			app.formSelHoehe.btNeu_Click(null, EventArgs.Empty);
+			FormHoehe hoehe = app.formHoehe;
+			Assert.Same(hoehe, app.activeForm);
+			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(hoehe, "tbSEKT_LANG"), "4,0");
+			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(hoehe, "tbHOEHE"), "2,00");
+			hoehe.btEnter_Click(null, EventArgs.Empty);
+			hoehe.btEnter_Click(null, EventArgs.Empty);
+			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(hoehe, "tbHOEHE"), "1,50");
+			hoehe.btEnter_Click(null, EventArgs.Empty);
 			FormHoeheBer ber = app.formHoeheBer;
-			Assert.Same(ber, app.activeForm);
-			foreach (var (feld, wert) in new[] { ("tbHA", "FI"), ("tbHS", "IS"), ("tbLANG_v", "12,0"), ("tbAHL", "1,00"), ("tbHOHE_A", "2,0"),
-				("tbHOHE_B", "1,5"), ("tbRFakt", "0,80"), ("tbUFakt", "0,70") })
-				Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(ber, feld), wert);
-			ber.btEnter_Click(null, EventArgs.Empty);
-			Assert.True(Sitzung.WartenBis(() => app.activeForm == app.formHoehe, 5000), "aktiv: " + app.activeForm + "; Meldungen: " + string.Join(" | ", Sitzung.Meldungen));
+			Assert.True(app.activeForm == ber, "aktiv: " + app.activeForm + "; Meldungen: " + string.Join(" | ", Sitzung.Meldungen));
+			Hilfe.Antippen(Hilfe.Feld<TextBoxDb>(ber, "tbHA"));
+			Hilfe.Antippen(TastenTests.Taste(ber, "FI"));
+			Hilfe.Antippen(Hilfe.Feld<TextBoxDb>(ber, "tbHS"));
+			Hilfe.Antippen(TastenTests.Taste(ber, "IS"));
+			TastenTests.MitTasten(ber, Hilfe.Feld<TextBoxDb>(ber, "tbLANG_v"), "12.0");
+			TastenTests.MitTasten(ber, Hilfe.Feld<TextBoxDb>(ber, "tbAHL"), "1.00");
+			// Leaving the field hands the typed value over (typed text and Enter at once: issue 17).
+			Hilfe.Antippen(Hilfe.Feld<TextBoxDb>(ber, "tbRFakt"));
+			Hilfe.Antippen(TastenTests.Leiste(ber, "btEnter"));
+			Assert.True(Sitzung.WartenBis(() => app.activeForm == app.formSelHoehe, 5000), "aktiv: " + app.activeForm + "; Meldungen: " + string.Join(" | ", Sitzung.Meldungen));
 			long[] r = Hilfe.Sql("SELECT AHL, LANG_A, HOHE_A, LANG_B, HOHE_B, VOL_A, VOL_B, VOL, RFakt, RM, UFakt, FM FROM Sektionsdaten WHERE ID_FILE = @p0 AND ID_TYPE = 2", idFile)
 				.Single().Select(o => o is DBNull ? 0 : Convert.ToInt64(o)).ToArray();
 			Assert.Equal((long)((double)r[0] * r[1] * r[2] / 10000 + 0.5), r[5]);
@@ -58,10 +73,8 @@ namespace Rundholz.Tests
 			Assert.Equal(r[5] + r[6], r[7]);
 			Assert.Equal((long)((double)r[7] * r[8] / 100 + 0.5), r[9]);
 			Assert.Equal((long)((double)r[9] * r[10] / 100 + 0.5), r[11]);
+			Assert.Equal(new long[] { 100, 1200, 200, 150 }, new[] { r[0], r[1] + r[3], r[2], r[4] });
 			Assert.True(r[11] > 0);
-			// Die Höheneingabe ohne Höhen verlassen: das Programm fragt und löscht die Vermessung.
-			Hilfe.Klick(app.formHoehe, "btClose_Click");
-			Assert.Same(app.formSelHoehe, app.activeForm);
 			Hilfe.Klick(app.formSelHoehe, "btClose_Click");
 			Assert.Same(app.formSelFile, app.activeForm);
 		}

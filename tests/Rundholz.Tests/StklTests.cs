@@ -17,8 +17,8 @@ namespace Rundholz.Tests
 		}
 
 		/// <summary>
-		/// Sektionsvermessung "Höhen zuerst" mit Stärkeklassenverteilung (Optionen SV_zuerst "Höhen", SV_Stkl 1,
-		/// Holzsorte IS mit StklVert "Ja"): Höhen in FormHoehe, Längen in FormHoeheBer, danach Prozente je
+		/// Sektionsvermessung "Höhen zuerst" mit Stärkeklassenverteilung (mitgeliefert SV_zuerst "Höhen", Holzsorte IS
+		/// mit StklVert "Ja"; Funktionen → Stkl-Verteilung: Ein): Höhen in FormHoehe, Längen in FormHoeheBer, danach Prozente je
 		/// Stärkeklasse in FormStklVerteilung. 90 % werden abgewiesen, 100 % gespeichert (RM/FM anteilig);
 		/// FormSelHoehe listet die Vermessung danach.
 		/// </summary>
@@ -41,13 +41,10 @@ namespace Rundholz.Tests
 		private static void StklAblauf()
 		{
 			App app = Globals.theApp;
-			int iIS = Array.FindIndex(Globals.tcHS, h => h != null && h.Trim() == "IS");
-			string alt = Globals.tcHS_StklVert[iIS];
 			try
 			{
-				app.iSV_zuerst = 2;
-				app.iSV_stkl = 1;
-				Globals.tcHS_StklVert[iIS] = "Ja";
+				// Shipped: SV_zuerst "Höhen", IS with StklVert "Ja"; the distribution is switched on in the functions menu.
+				StklSchalter(DialogResult.Yes);
 				long idFile = Hilfe.NeueListe("8201");
 				app.formSelFile.btHoehen_Click(null, EventArgs.Empty);
 				Sitzung.Antwort = t => t.Contains("Polterangaben") || t.Contains("Stärkeklassenverteilung") ? DialogResult.No
@@ -101,10 +98,19 @@ namespace Rundholz.Tests
 			}
 			finally
 			{
-				app.iSV_zuerst = 1;
-				app.iSV_stkl = 0;
-				Globals.tcHS_StklVert[iIS] = alt;
+				StklSchalter(DialogResult.No);
 			}
+		}
+
+		/// <summary>Functions menu, key "Stkl-Verteilung": Yes switches it on, No off.</summary>
+		private static void StklSchalter(DialogResult antwort)
+		{
+			App app = Globals.theApp;
+			app.SwitchToForm("FormFmenu");
+			Sitzung.Antwort = t => t.Contains("Stkl-Verteilung") ? antwort : (DialogResult?)null;
+			Hilfe.Klick(app.formFmenu, "btStklVerteilung_Click");
+			Assert.Equal(antwort == DialogResult.Yes ? 1 : 0, app.iSV_stkl);
+			app.SwitchToForm("FormSelFile");
 		}
 
 		/// <summary>Druck auf die Stärkeklassen-Taste name (der Handler liest die Klasse aus dem Tastennamen).</summary>
