@@ -187,7 +187,9 @@ namespace Sense
 		{
 			get
 			{
-				if (IsNumeric) return l == null ? (object)DBNull.Value : l.Value;
+				// A numeric 0 is stored as empty (NULL), as the program's queries expect ("Preis is null",
+				// "SEKTION IS NULL"); only fields with flag 4 (DU_STAT, Schaetz, ...) keep 0 as a value.
+				if (IsNumeric) return l == null || l == 0 && (Flags & 4) == 0 ? (object)DBNull.Value : l.Value;
 				return s == null ? (object)DBNull.Value : s;
 			}
 			set
