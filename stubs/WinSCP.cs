@@ -1,7 +1,8 @@
 // Replaces the WinSCP .NET assembly (which drives winscp.exe, Windows only) for the transfers of
 // FormSelFile: a working replacement that hands FTP and FTPS on to FluentFTP and SFTP on to SSH.NET.
-// As with WinSCP, Open fails with an exception, while PutFiles/GetFiles record a failed transfer in
-// the returned result (Check() throws it); a failed download leaves no local file behind.
+// Open, PutFiles and GetFiles fail with a SessionRemoteException, as FormSelFile expects (a missing
+// remote file or a refused upload is reported only through that exception); a failed download
+// leaves no local file behind.
 // SFTP needs SshHostKeyFingerprint (as WinSCP does); ScanFingerprint reads it from the server.
 // SessionLogPath is kept but no session log is written.
 using System;
@@ -145,7 +146,7 @@ namespace WinSCP
 			}
 			catch (Exception ex)
 			{
-				result.Failures.Add(new SessionRemoteException(ex.Message, ex));
+				throw new SessionRemoteException(ex.Message, ex);
 			}
 			return result;
 		}
@@ -174,7 +175,7 @@ namespace WinSCP
 			catch (Exception ex)
 			{
 				if (!vorher && File.Exists(localPath)) File.Delete(localPath);
-				result.Failures.Add(new SessionRemoteException(ex.Message, ex));
+				throw new SessionRemoteException(ex.Message, ex);
 			}
 			return result;
 		}
