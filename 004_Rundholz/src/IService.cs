@@ -221,33 +221,52 @@ public partial class ServiceClient : System.ServiceModel.ClientBase<IService>
     {
     }
 
+    /// <summary>
+    /// Runs a call without the caller's synchronization context: under Mono the HTTP stack resumes
+    /// some of its steps on that context, so a call made on the UI thread (whose context the waiting
+    /// call blocks) hung until its timeout now and then.
+    /// </summary>
+    private static string OhneUiKontext(System.Func<string> aufruf)
+    {
+        System.Threading.SynchronizationContext kontext = System.Threading.SynchronizationContext.Current;
+        System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+        try
+        {
+            return aufruf();
+        }
+        finally
+        {
+            System.Threading.SynchronizationContext.SetSynchronizationContext(kontext);
+        }
+    }
+
     public string getMRNGConfig(string userName, string password)
     {
-        return Channel.getMRNGConfig(userName, password);
+        return OhneUiKontext(() => Channel.getMRNGConfig(userName, password));
     }
 
     public string getMRNGVorbelegung(string userName, string password)
     {
-        return Channel.getMRNGVorbelegung(userName, password);
+        return OhneUiKontext(() => Channel.getMRNGVorbelegung(userName, password));
     }
 
     public string postMRNGHab(string userName, string password, string dataXml)
     {
-        return Channel.postMRNGHab(userName, password, dataXml);
+        return OhneUiKontext(() => Channel.postMRNGHab(userName, password, dataXml));
     }
 
     public string postMRNGPolterPicture(string userName, string password, string dataXml)
     {
-        return Channel.postMRNGPolterPicture(userName, password, dataXml);
+        return OhneUiKontext(() => Channel.postMRNGPolterPicture(userName, password, dataXml));
     }
 
     public string getMRNGHab(string userName, string password, string dataXml)
     {
-        return Channel.getMRNGHab(userName, password, dataXml);
+        return OhneUiKontext(() => Channel.getMRNGHab(userName, password, dataXml));
     }
 
     public string getMRNGHabDel(string userName, string password, string dataXml)
     {
-        return Channel.getMRNGHabDel(userName, password, dataXml);
+        return OhneUiKontext(() => Channel.getMRNGHabDel(userName, password, dataXml));
     }
 }
