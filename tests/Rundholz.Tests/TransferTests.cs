@@ -7,6 +7,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using System.Windows.Forms;
 using System.Xml;
 using Mono.Data.Sqlite;
 using Sense;
@@ -26,10 +27,10 @@ namespace Rundholz.Tests
 		}
 
 		/// <summary>
-		/// DÜ-Senden schreibt die markierte Liste als XML in beide Export-Ordner, das Polterfoto in den
-		/// Foto-Export und setzt DU_STAT/DU_MARK/DU_ANZAHL; DÜ-Empfangen liest die Datei aus dem
-		/// Import-Ordner mit denselben Zeilen wieder ein und löscht sie; ein zweiter Import derselben
-		/// Liste wird abgelehnt und lässt die Datei liegen.
+		/// "Listen senden" schreibt die markierte Liste als XML in beide Export-Ordner, das Polterfoto in
+		/// den Foto-Export und setzt DU_STAT/DU_MARK/DU_ANZAHL; nach "Löschen" liest "Listen empfangen"
+		/// die Datei aus dem Import-Ordner mit denselben Zeilen wieder ein (auch die Stämme, mit und ohne
+		/// Waldort) und löscht sie; ein zweiter Import derselben Liste wird abgelehnt und lässt die Datei liegen.
 		/// </summary>
 		[Fact]
 		public void SendenUndEmpfangenUeberOrdner()
@@ -38,8 +39,8 @@ namespace Rundholz.Tests
 		}
 
 		/// <summary>
-		/// Mit [FTP] lädt DÜ-Senden Liste und Polterfoto auf einen FTP-Server auf 127.0.0.1, und
-		/// Kontakte-Empfangen holt die Kontaktdatei von dort.
+		/// Mit [FTP] lädt "Listen senden" Liste und Polterfoto auf einen FTP-Server auf 127.0.0.1, und
+		/// "Kontakte empfangen" holt die Kontaktdatei von dort.
 		/// </summary>
 		[Fact]
 		public void SendenUeberFtp()
@@ -48,9 +49,19 @@ namespace Rundholz.Tests
 		}
 
 		/// <summary>
-		/// DÜ-Senden mit [Netlogistik] schickt die Liste (postMRNGHab) und das Polterfoto
-		/// (postMRNGPolterPicture) an den Ersatz-Webdienst auf 127.0.0.1; nach dem Löschen auf dem
-		/// Gerät holt Empfangen (getMRNGHab) sie mit denselben Zeilen zurück.
+		/// FTP-Fehler: "Konfiguration empfangen" von einem Server ohne Konfiguration meldet das, und ein
+		/// vom Server abgelehnter Upload (Zielordner fehlt) gilt nicht als gesendet.
+		/// </summary>
+		[Fact]
+		public void FtpFehlerWerdenGemeldet()
+		{
+			fx.Lauf(typeof(TransferTests), nameof(FtpFehlerAblauf));
+		}
+
+		/// <summary>
+		/// "Listen senden" mit [Netlogistik] schickt die Liste (postMRNGHab) und das Polterfoto
+		/// (postMRNGPolterPicture) an den Ersatz-Webdienst, gestartet wie im README; nach dem Löschen auf
+		/// dem Gerät holt "Listen empfangen" (getMRNGHab) sie mit denselben Zeilen zurück.
 		/// </summary>
 		[Fact]
 		public void SendenUndEmpfangenUeberWebdienst()
@@ -72,13 +83,15 @@ namespace Rundholz.Tests
 			try
 			{
 				long id = ListeMitPolter("5001", out string foto);
-				List<string> kopf = Zeilen("Kopfdaten", "LISTE", "5001"), polter = Zeilen("Polterdaten", "ID_FILE", id);
+				Staemme(id, "5001");
+				List<string> kopf = Zeilen("Kopfdaten", "LISTE", "5001"), polter = Zeilen("Polterdaten", "ID_FILE", id), holz = Zeilen("Holzdaten", "ID_FILE", id);
 
-				app.formSelFile.btSenden_Click(null, EventArgs.Empty);
+				Listentaste("Übertragung", "Listen senden");
 
 				string datei = Directory.GetFiles(export, "5001_*.xml").Single();
 				Assert.Equal("5001", Xml(datei).SelectSingleNode("Liste/Kopfdaten/LISTE").InnerText);
 				Assert.Equal(1, Xml(datei).SelectNodes("Liste/Polterdaten/Polter").Count);
+				Assert.Equal(2, Xml(datei).SelectNodes("Liste/Holzdaten/Holz").Count);
 				Assert.True(File.Exists(Path.Combine(Globals.exportpath2, Path.GetFileName(datei))));
 				Assert.True(File.Exists(Path.Combine(fotoExport, foto)));
 				Assert.Empty(Directory.GetFiles(Globals.temppath, "5001_*.xml"));
@@ -86,21 +99,21 @@ namespace Rundholz.Tests
 				Assert.Equal(new object[] { 1L, "", 1L }, stat.Select(v => v is DBNull ? "" : v));
 				Assert.Equal(1L, Hilfe.Sql("SELECT DU_STAT FROM Polterdaten WHERE ID_FILE = @p0", id).Single()[0]);
 
-				// Liste entfernen und aus dem Import-Ordner wieder einlesen.
-				app.dsKopfdaten.Reset("identity_id = " + id);
-				app.id_File = id;
-				app.formSelFile.DeleteFileData();
-				app.dsKopfdaten.Reset();
+				// Liste löschen und aus dem Import-Ordner wieder einlesen.
+				Loeschen("5001");
 				File.Copy(datei, Path.Combine(import, Path.GetFileName(datei)));
-				Hilfe.Klick(app.formSelFile, "btEmpfangen_Click");
+				Listentaste("Übertragung", "Listen empfangen");
 				Assert.Empty(Directory.GetFiles(import));
 				long neu = Convert.ToInt64(Hilfe.Sql("SELECT identity_id FROM Kopfdaten WHERE LISTE = @p0", "5001").Single()[0]);
 				Assert.Equal(kopf, Zeilen("Kopfdaten", "LISTE", "5001"));
 				Assert.Equal(polter, Zeilen("Polterdaten", "ID_FILE", neu));
+				Assert.Equal(holz, Zeilen("Holzdaten", "ID_FILE", neu));
+				// Der Stamm mit Waldort zeigt auf den eingelesenen Waldort der Liste, der andere auf keinen.
+				Assert.Equal(new object[] { "Abt. 12", DBNull.Value }, Hilfe.Sql("SELECT w.WO_NAME FROM Holzdaten h LEFT JOIN Waldortdaten w ON w.identity_id = h.WO_ID AND w.ID_FILE = h.ID_FILE WHERE h.ID_FILE = @p0 ORDER BY h.HNr", neu).Select(z => z[0]));
 
 				// Zweiter Import derselben Liste: abgelehnt, Datei bleibt, keine weitere Liste.
 				File.Copy(datei, Path.Combine(import, Path.GetFileName(datei)));
-				Hilfe.Klick(app.formSelFile, "btEmpfangen_Click");
+				Listentaste("Übertragung", "Listen empfangen");
 				Assert.Contains(Sitzung.Meldungen, m => m.Contains("'5001' existiert bereits"));
 				Assert.Single(Directory.GetFiles(import));
 				Assert.Single(Hilfe.Sql("SELECT identity_id FROM Kopfdaten WHERE LISTE = @p0", "5001"));
@@ -117,6 +130,56 @@ namespace Rundholz.Tests
 		}
 
 		private static void FtpAblauf()
+		{
+			MitFtp((basis, wurzel) =>
+			{
+				long id = ListeMitPolter("5002", out string foto);
+				Listentaste("Übertragung", "Listen senden");
+
+				string datei = Directory.GetFiles(Path.Combine(wurzel, "Listen"), "5002_*.xml").SingleOrDefault();
+				Assert.True(datei != null, "keine Liste auf dem FTP-Server; Meldungen: " + string.Join(" | ", Sitzung.Meldungen));
+				Assert.Equal("5002", Xml(datei).SelectSingleNode("Liste/Kopfdaten/LISTE").InnerText);
+				Assert.True(File.Exists(Path.Combine(wurzel, foto)));
+				Assert.Contains(Sitzung.Meldungen, m => m.Contains("FTP-Upload erfolgreich"));
+				Assert.Equal(1L, Hilfe.Sql("SELECT DU_STAT FROM Kopfdaten WHERE identity_id = @p0", id).Single()[0]);
+
+				File.WriteAllText(Path.Combine(wurzel, "Kontakte1.txt"), "Förster Huber;0171 555");
+				Globals.pfadKontakteDir = null;
+				Globals.ftpKontakteDir = "";
+				Globals.kontakte1 = Path.Combine(basis, "Kontakte1.txt");
+				Globals.kontakte2 = Globals.kontakte3 = Globals.kontakte4 = Globals.kontakte5 = null;
+				Listentaste("Übertragung", "Kontakte empfangen");
+				Assert.Equal("Förster Huber;0171 555", File.ReadAllText(Globals.kontakte1));
+			});
+		}
+
+		private static void FtpFehlerAblauf()
+		{
+			MitFtp((basis, wurzel) =>
+			{
+				Globals.pfadKonfigDir = null;
+				Globals.ftpKonfigDir = "";
+				Listentaste("Übertragung", "Konfiguration empfangen");
+				Assert.Contains("Keine Konfiguration am FTP-Server gefunden!", Sitzung.Meldungen);
+
+				// Der Server lehnt das Speichern in einem Ordner ab, den es nicht gibt.
+				long id = ListeMitPolter("5004", out string foto);
+				Globals.ftpFilesDir = "Fehlt";
+				Sitzung.Meldungen.Clear();
+				Listentaste("Übertragung", "Listen senden");
+				Assert.DoesNotContain(Sitzung.Meldungen, m => m.Contains("erfolgreich"));
+				Assert.NotEmpty(Sitzung.Meldungen);
+				Assert.Equal(0L, Hilfe.Sql("SELECT DU_STAT FROM Kopfdaten WHERE identity_id = @p0", id).Single()[0]);
+				Assert.Empty(Directory.GetFiles(wurzel, "5004_*.xml", SearchOption.AllDirectories));
+				Loeschen("5004");
+			});
+		}
+
+		/// <summary>
+		/// Starts an FTP server (python3-pyftpdlib) on 127.0.0.1 with a folder "Listen", points the
+		/// program's [FTP] settings at it, runs ablauf(basis, server root) and restores the settings.
+		/// </summary>
+		private static void MitFtp(Action<string, string> ablauf)
 		{
 			string basis = Path.Combine(Path.GetTempPath(), "RundholzFtp" + Guid.NewGuid().ToString("N"));
 			string wurzel = Path.Combine(basis, "Server");
@@ -137,7 +200,7 @@ namespace Rundholz.Tests
 			server.Start();
 			server.BeginErrorReadLine();
 			server.BeginOutputReadLine();
-			object[] alt = { Globals.bFtpDue, Globals.ftpServer, Globals.ftpPort, Globals.strFtpProtokoll, Globals.ftpUsername, Globals.ftpPassword, Globals.ftpFilesDir, Globals.ftpFotoDir, Globals.ftpPrintDir, Globals.exportpath, Globals.pfadKontakteDir, Globals.ftpKontakteDir, Globals.kontakte1, Globals.kontakte2, Globals.kontakte3, Globals.kontakte4, Globals.kontakte5 };
+			object[] alt = { Globals.bFtpDue, Globals.ftpServer, Globals.ftpPort, Globals.strFtpProtokoll, Globals.ftpUsername, Globals.ftpPassword, Globals.ftpFilesDir, Globals.ftpFotoDir, Globals.ftpPrintDir, Globals.exportpath, Globals.pfadKontakteDir, Globals.ftpKontakteDir, Globals.kontakte1, Globals.kontakte2, Globals.kontakte3, Globals.kontakte4, Globals.kontakte5, Globals.pfadKonfigDir, Globals.ftpKonfigDir };
 			try
 			{
 				WartenAufPort(server, port, log);
@@ -151,24 +214,7 @@ namespace Rundholz.Tests
 				Globals.ftpFotoDir = "";
 				Globals.ftpPrintDir = null;
 				Globals.exportpath = Path.Combine(basis, "Export");
-
-				long id = ListeMitPolter("5002", out string foto);
-				Globals.theApp.formSelFile.btSenden_Click(null, EventArgs.Empty);
-
-				string datei = Directory.GetFiles(Path.Combine(wurzel, "Listen"), "5002_*.xml").SingleOrDefault();
-				Assert.True(datei != null, "keine Liste auf dem FTP-Server; Meldungen: " + string.Join(" | ", Sitzung.Meldungen) + "\n" + log);
-				Assert.Equal("5002", Xml(datei).SelectSingleNode("Liste/Kopfdaten/LISTE").InnerText);
-				Assert.True(File.Exists(Path.Combine(wurzel, foto)));
-				Assert.Contains(Sitzung.Meldungen, m => m.Contains("FTP-Upload erfolgreich"));
-				Assert.Equal(1L, Hilfe.Sql("SELECT DU_STAT FROM Kopfdaten WHERE identity_id = @p0", id).Single()[0]);
-
-				File.WriteAllText(Path.Combine(wurzel, "Kontakte1.txt"), "Förster Huber;0171 555");
-				Globals.pfadKontakteDir = null;
-				Globals.ftpKontakteDir = "";
-				Globals.kontakte1 = Path.Combine(basis, "Kontakte1.txt");
-				Globals.kontakte2 = Globals.kontakte3 = Globals.kontakte4 = Globals.kontakte5 = null;
-				Globals.theApp.formSelFile.btKontakte_Click(null, EventArgs.Empty);
-				Assert.Equal("Förster Huber;0171 555", File.ReadAllText(Globals.kontakte1));
+				ablauf(basis, wurzel);
 			}
 			finally
 			{
@@ -189,6 +235,8 @@ namespace Rundholz.Tests
 				Globals.kontakte3 = (string)alt[14];
 				Globals.kontakte4 = (string)alt[15];
 				Globals.kontakte5 = (string)alt[16];
+				Globals.pfadKonfigDir = (string)alt[17];
+				Globals.ftpKonfigDir = (string)alt[18];
 				if (!server.HasExited) server.Kill();
 				server.WaitForExit(5000);
 				Directory.Delete(basis, true);
@@ -201,51 +249,126 @@ namespace Rundholz.Tests
 			string basis = Path.Combine(Path.GetTempPath(), "RundholzWeb" + Guid.NewGuid().ToString("N"));
 			object[] alt = { Globals.bNetlogistikDue, Globals.netlogistikServer, Globals.netlogistikUsername, Globals.netlogistikPassword };
 			string foto = "";
-			using (var server = new Netlogistik.NetlogistikServer(basis, "due", "geheim"))
+			// Started as the README starts it: mono NetlogistikServer.exe [folder [user password [port]]].
+			int port = FreierPort();
+			var log = new StringBuilder();
+			var server = new Process
 			{
-				server.Start();
-				try
+				StartInfo = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "NetlogistikServer.exe") + "\" \"" + basis + "\" due geheim " + port)
 				{
-					Globals.bNetlogistikDue = true;
-					Globals.netlogistikServer = server.Adresse;
-					Globals.netlogistikUsername = "due";
-					Globals.netlogistikPassword = "geheim";
-					long id = ListeMitPolter("5003", out foto);
-					List<string> kopf = Zeilen("Kopfdaten", "LISTE", "5003"), polter = Zeilen("Polterdaten", "ID_FILE", id);
-					string uuid = foto.Split('#')[2];
-
-					Assert.True(app.formSelFile.Due(false, false, true), string.Join(" | ", Sitzung.Meldungen));
-					Assert.Single(Directory.GetFiles(Path.Combine(basis, "Listen")));
-					Assert.Equal(1L, Hilfe.Sql("SELECT DU_STAT FROM Kopfdaten WHERE identity_id = @p0", id).Single()[0]);
-					// Das Upload-Dokument des Fotos entsteht im Hintergrund (CreateBilderTask).
-					string auftrag = Path.Combine(Globals.fotopath, foto + ".xml");
-					for (DateTime ende = DateTime.Now.AddSeconds(10); !File.Exists(Path.Combine(Globals.fotopath, foto + ".due")) && DateTime.Now < ende; ) Thread.Sleep(50);
-					Assert.True(File.Exists(auftrag));
-					FormSelFile.PostBilderTask();
-					Assert.True(File.Exists(Path.Combine(basis, "Fotos", uuid, foto)));
-					Assert.False(File.Exists(auftrag));
-
-					app.dsKopfdaten.Reset("identity_id = " + id);
-					app.id_File = id;
-					app.formSelFile.DeleteFileData();
-					Assert.True(app.formSelFile.Empfangen(true), string.Join(" | ", Sitzung.Meldungen));
-					long neu = Convert.ToInt64(Hilfe.Sql("SELECT identity_id FROM Kopfdaten WHERE LISTE = @p0", "5003").Single()[0]);
-					Assert.Equal(kopf, Zeilen("Kopfdaten", "LISTE", "5003"));
-					Assert.Equal(polter, Zeilen("Polterdaten", "ID_FILE", neu));
+					UseShellExecute = false,
+					RedirectStandardError = true,
+					RedirectStandardOutput = true
 				}
-				finally
-				{
-					Globals.bNetlogistikDue = (bool)alt[0];
-					Globals.netlogistikServer = (string)alt[1];
-					Globals.netlogistikUsername = (string)alt[2];
-					Globals.netlogistikPassword = (string)alt[3];
-					// Ein liegengebliebener Foto-Auftrag würde beim nächsten DÜ-Senden ohne Webdienst hochgeladen.
-					File.Delete(Path.Combine(Globals.fotopath, foto + ".xml"));
-					Directory.Delete(basis, true);
-				}
+			};
+			server.ErrorDataReceived += (s, e) => { lock (log) log.AppendLine(e.Data); };
+			server.OutputDataReceived += (s, e) => { lock (log) log.AppendLine(e.Data); };
+			server.Start();
+			server.BeginErrorReadLine();
+			server.BeginOutputReadLine();
+			try
+			{
+				WartenAufPort(server, port, log);
+				Globals.bNetlogistikDue = true;
+				Globals.netlogistikServer = "http://127.0.0.1:" + port + "/Service.svc";
+				Globals.netlogistikUsername = "due";
+				Globals.netlogistikPassword = "geheim";
+				long id = ListeMitPolter("5003", out foto);
+				List<string> kopf = Zeilen("Kopfdaten", "LISTE", "5003"), polter = Zeilen("Polterdaten", "ID_FILE", id);
+				string uuid = foto.Split('#')[2];
+
+				Listentaste("Übertragung", "Listen senden");
+				Assert.Contains("Netlogistik-Upload erfolgreich abgeschlossen!", Sitzung.Meldungen);
+				Assert.Single(Directory.GetFiles(Path.Combine(basis, "Listen")));
+				Assert.Equal(1L, Hilfe.Sql("SELECT DU_STAT FROM Kopfdaten WHERE identity_id = @p0", id).Single()[0]);
+				// Das Upload-Dokument des Fotos entsteht im Hintergrund (CreateBilderTask) und geht mit
+				// PostBilderTask hinaus; der Thread des Sendens kann ihm zuvorkommen.
+				string auftrag = Path.Combine(Globals.fotopath, foto + ".xml");
+				for (DateTime ende = DateTime.Now.AddSeconds(10); !File.Exists(Path.Combine(Globals.fotopath, foto + ".due")) && DateTime.Now < ende; ) Thread.Sleep(50);
+				FormSelFile.PostBilderTask();
+				Assert.True(File.Exists(Path.Combine(basis, "Fotos", uuid, foto)));
+				Assert.False(File.Exists(auftrag));
+
+				Loeschen("5003");
+				Listentaste("Übertragung", "Listen empfangen");
+				Assert.Contains("Import abgeschlossen!", Sitzung.Meldungen);
+				long neu = Convert.ToInt64(Hilfe.Sql("SELECT identity_id FROM Kopfdaten WHERE LISTE = @p0", "5003").Single()[0]);
+				Assert.Equal(kopf, Zeilen("Kopfdaten", "LISTE", "5003"));
+				Assert.Equal(polter, Zeilen("Polterdaten", "ID_FILE", neu));
+			}
+			finally
+			{
+				Globals.bNetlogistikDue = (bool)alt[0];
+				Globals.netlogistikServer = (string)alt[1];
+				Globals.netlogistikUsername = (string)alt[2];
+				Globals.netlogistikPassword = (string)alt[3];
+				// Ein liegengebliebener Foto-Auftrag würde beim nächsten DÜ-Senden ohne Webdienst hochgeladen.
+				File.Delete(Path.Combine(Globals.fotopath, foto + ".xml"));
+				if (!server.HasExited) server.Kill();
+				server.WaitForExit(5000);
+				if (Directory.Exists(basis)) Directory.Delete(basis, true);
 			}
 		}
 
+		/// <summary>Taps the tab tab of the list screen, then its key labelled taste, as the user does.</summary>
+		internal static void Listentaste(string tab, string taste)
+		{
+			FormSelFile f = Globals.theApp.formSelFile;
+			Assert.Same(f, Globals.theApp.activeForm);
+			Hilfe.Antippen(f.Controls.OfType<MyButton>().Single(b => b.Visible && b.Name.StartsWith("btTab") && b.Text == tab));
+			Hilfe.Antippen(f.Controls.OfType<MyButton>().Single(b => b.Visible && !b.Name.StartsWith("btTab") && b.Text.Replace("\r\n", " ").Trim() == taste));
+		}
+
+		/// <summary>Selects list liste on the list screen and deletes it with the "Löschen" key (confirmed with OK).</summary>
+		private static void Loeschen(string liste)
+		{
+			MyGrid grid = Hilfe.Feld<MyGrid>(Globals.theApp.formSelFile, "gridFiles");
+			grid.ActiveRowIndex = Enumerable.Range(0, grid.Rows.Count).Single(i => grid.Rows[i].StringData.Contains(liste));
+			Sitzung.Antwort = t => t.Contains("wirklich gelöscht") ? DialogResult.Yes : (DialogResult?)null;
+			Listentaste("Liste", "Löschen");
+			Sitzung.Antwort = null;
+			Assert.Empty(Hilfe.Sql("SELECT identity_id FROM Kopfdaten WHERE LISTE = @p0", liste));
+		}
+
+		/// <summary>
+		/// Two logs of list id entered on the Rundholz screen ("Erfassung", "Rundholz"); the first is
+		/// then put in the list's forest location "Abt. 12" (the shipped screen has no key for that).
+		/// </summary>
+		private static void Staemme(long id, string liste)
+		{
+			App app = Globals.theApp;
+			MyGrid grid = Hilfe.Feld<MyGrid>(app.formSelFile, "gridFiles");
+			grid.ActiveRowIndex = Enumerable.Range(0, grid.Rows.Count).Single(i => grid.Rows[i].StringData.Contains(liste));
+			Listentaste("Erfassung", "Rundholz");
+			FormHolz holz = app.formHolz;
+			Assert.Same(holz, app.activeForm);
+			Sitzung.Warten(1200);
+			foreach (string dm in new[] { "30", "40" })
+			{
+				foreach (var (feld, wert) in new[] { ("tbHA", "FI"), ("tbHS", "L"), ("tbGKL", "B"), ("tbLANG", "4,0"), ("tbDM", dm) })
+					Hilfe.Tippen(Hilfe.Feld<TextBoxDb>(holz, feld), wert);
+				// The typed diameter is taken when its field is left, before Enter saves the log.
+				Hilfe.Tippen(Hilfe.Feld<TextBoxDb>(holz, "tbHA"), "");
+				Hilfe.Taste(Hilfe.Feld<TextBoxDb>(holz, "tbHA"), Keys.Enter);
+			}
+			holz.btClose_Click(null, EventArgs.Empty);
+			Assert.Equal(2, Hilfe.Sql("SELECT identity_id FROM Holzdaten WHERE ID_FILE = @p0", id).Count);
+
+			ClassDbDataset wo = app.dsWaldortdaten;
+			wo.Reset("ID_FILE = " + id);
+			wo.MoveNext();
+			wo.ClearFields();
+			wo.Field("ID_FILE").lVal = id;
+			wo.Field("WO_NAME").strVal = "Abt. 12";
+			wo.Field("DU_STAT").lVal = 0;
+			wo.SaveDs();
+			ClassDbDataset ds = app.dsHolzdaten;
+			ds.Reset("ID_FILE = " + id + " AND HNr = 1");
+			ds.Read();
+			ds.Field("WO_ID").lVal = wo.Identity;
+			ds.SaveDs();
+			app.SwitchToForm("FormSelFile");
+		}
 		/// <summary>Neue Liste mit einem Polter und dessen Foto, zur DÜ markiert ("A" = alle Daten).</summary>
 		private static long ListeMitPolter(string liste, out string foto)
 		{
@@ -277,9 +400,11 @@ namespace Rundholz.Tests
 
 		/// <summary>
 		/// Die Zeilen einer Tabelle als Text, ohne identity_id und ID_FILE (beim Import neu vergeben)
-		/// und ohne die Gerätefelder, die der Export weglässt (App.RemoveXmlTags).
+		/// und ohne die Gerätefelder, die der Export weglässt (App.RemoveXmlTags); WO_ID (neu vergebener
+		/// Waldort) prüft der Ordner-Test eigens. Werte ohne Leerzeichen am Rand: ein Feld aus
+		/// Leerzeichen liest der Import als leer.
 		/// </summary>
-		private static readonly string[] Ohne = { "identity_id", "ID_FILE", "DU_MARK", "HNRSET", "HNR_LAST", "HNR_ON", "AUTO_VB" };
+		private static readonly string[] Ohne = { "identity_id", "ID_FILE", "WO_ID", "DU_MARK", "HNRSET", "HNR_LAST", "HNR_ON", "AUTO_VB", "ABZUG_CM", "ABZUG_PER", "ABZUG_TYPE", "HS_HAUPT", "Schaetz" };
 
 		private static List<string> Zeilen(string tabelle, string spalte, object wert)
 		{
@@ -294,7 +419,7 @@ namespace Rundholz.Tests
 					using (SqliteDataReader r = cmd.ExecuteReader())
 						while (r.Read())
 							zeilen.Add(string.Join(";", Enumerable.Range(0, r.FieldCount).Where(i => !Ohne.Contains(r.GetName(i)))
-								.Select(i => r.GetName(i) + "=" + Convert.ToString(r.GetValue(i), System.Globalization.CultureInfo.InvariantCulture))));
+								.Select(i => r.GetName(i) + "=" + Convert.ToString(r.GetValue(i), System.Globalization.CultureInfo.InvariantCulture).Trim())));
 				}
 			}
 			return zeilen;
