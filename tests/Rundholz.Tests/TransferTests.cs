@@ -85,6 +85,9 @@ namespace Rundholz.Tests
 				long id = ListeMitPolter("5001", out string foto);
 				Staemme(id, "5001");
 				List<string> kopf = Zeilen("Kopfdaten", "LISTE", "5001"), polter = Zeilen("Polterdaten", "ID_FILE", id), holz = Zeilen("Holzdaten", "ID_FILE", id);
+				// A second list whose log has no forest location (so the file has no Waldortdaten).
+				long id2 = ListeMitStamm("5005");
+				List<string> holz2 = Zeilen("Holzdaten", "ID_FILE", id2);
 
 				Listentaste("Übertragung", "Listen senden");
 
@@ -92,6 +95,8 @@ namespace Rundholz.Tests
 				Assert.Equal("5001", Xml(datei).SelectSingleNode("Liste/Kopfdaten/LISTE").InnerText);
 				Assert.Equal(1, Xml(datei).SelectNodes("Liste/Polterdaten/Polter").Count);
 				Assert.Equal(2, Xml(datei).SelectNodes("Liste/Holzdaten/Holz").Count);
+				string datei2 = Directory.GetFiles(export, "5005_*.xml").Single();
+				Assert.Null(Xml(datei2).SelectSingleNode("Liste/Waldortdaten"));
 				Assert.True(File.Exists(Path.Combine(Globals.exportpath2, Path.GetFileName(datei))));
 				Assert.True(File.Exists(Path.Combine(fotoExport, foto)));
 				Assert.Empty(Directory.GetFiles(Globals.temppath, "5001_*.xml"));
@@ -99,17 +104,20 @@ namespace Rundholz.Tests
 				Assert.Equal(new object[] { 1L, "", 1L }, stat.Select(v => v is DBNull ? "" : v));
 				Assert.Equal(1L, Hilfe.Sql("SELECT DU_STAT FROM Polterdaten WHERE ID_FILE = @p0", id).Single()[0]);
 
-				// Liste löschen und aus dem Import-Ordner wieder einlesen.
+				// Listen löschen und aus dem Import-Ordner wieder einlesen.
 				Loeschen("5001");
+				Loeschen("5005");
 				File.Copy(datei, Path.Combine(import, Path.GetFileName(datei)));
+				File.Copy(datei2, Path.Combine(import, Path.GetFileName(datei2)));
 				Listentaste("Übertragung", "Listen empfangen");
 				Assert.Empty(Directory.GetFiles(import));
+				Assert.Equal(holz2, Zeilen("Holzdaten", "ID_FILE", Hilfe.Sql("SELECT identity_id FROM Kopfdaten WHERE LISTE = @p0", "5005").Single()[0]));
 				long neu = Convert.ToInt64(Hilfe.Sql("SELECT identity_id FROM Kopfdaten WHERE LISTE = @p0", "5001").Single()[0]);
 				Assert.Equal(kopf, Zeilen("Kopfdaten", "LISTE", "5001"));
 				Assert.Equal(polter, Zeilen("Polterdaten", "ID_FILE", neu));
 				Assert.Equal(holz, Zeilen("Holzdaten", "ID_FILE", neu));
 				// Der Stamm mit Waldort zeigt auf den eingelesenen Waldort der Liste, der andere auf keinen.
-				Assert.Equal(new object[] { "Abt. 12", DBNull.Value }, Hilfe.Sql("SELECT w.WO_NAME FROM Holzdaten h LEFT JOIN Waldortdaten w ON w.identity_id = h.WO_ID AND w.ID_FILE = h.ID_FILE WHERE h.ID_FILE = @p0 ORDER BY h.HNr", neu).Select(z => z[0]));
+				Assert.Equal(new[] { "Abt. 12;0", ";1" }, Hilfe.Sql("SELECT w.WO_NAME, h.WO_ID IS NULL FROM Holzdaten h LEFT JOIN Waldortdaten w ON w.identity_id = h.WO_ID AND w.ID_FILE = h.ID_FILE WHERE h.ID_FILE = @p0 ORDER BY h.HNr", neu).Select(z => z[0] + ";" + z[1]));
 
 				// Zweiter Import derselben Liste: abgelehnt, Datei bleibt, keine weitere Liste.
 				File.Copy(datei, Path.Combine(import, Path.GetFileName(datei)));
@@ -319,15 +327,51 @@ namespace Rundholz.Tests
 			Hilfe.Antippen(f.Controls.OfType<MyButton>().Single(b => b.Visible && !b.Name.StartsWith("btTab") && b.Text.Replace("\r\n", " ").Trim() == taste));
 		}
 
-		/// <summary>Selects list liste on the list screen and deletes it with the "Löschen" key (confirmed with OK).</summary>
-		private static void Loeschen(string liste)
+		/// <summary>Selects list liste in the list screen's grid.</summary>
+		internal static void Auswaehlen(string liste)
 		{
 			MyGrid grid = Hilfe.Feld<MyGrid>(Globals.theApp.formSelFile, "gridFiles");
 			grid.ActiveRowIndex = Enumerable.Range(0, grid.Rows.Count).Single(i => grid.Rows[i].StringData.Contains(liste));
+		}
+
+		/// <summary>Selects list liste on the list screen and deletes it with the "Löschen" key (confirmed with OK).</summary>
+		private static void Loeschen(string liste)
+		{
+			Auswaehlen(liste);
 			Sitzung.Antwort = t => t.Contains("wirklich gelöscht") ? DialogResult.Yes : (DialogResult?)null;
 			Listentaste("Liste", "Löschen");
 			Sitzung.Antwort = null;
 			Assert.Empty(Hilfe.Sql("SELECT identity_id FROM Kopfdaten WHERE LISTE = @p0", liste));
+		}
+
+		/// <summary>Types a log FI, L, B, 4,0 m, diameter dm into the Rundholz screen and saves it with Enter.</summary>
+		internal static void Stamm(FormHolz holz, string dm)
+		{
+			foreach (var (feld, wert) in new[] { ("tbHA", "FI"), ("tbHS", "L"), ("tbGKL", "B"), ("tbLANG", "4,0"), ("tbDM", dm) })
+				Hilfe.Tippen(Hilfe.Feld<TextBoxDb>(holz, feld), wert);
+			// The typed diameter is taken when its field is left (for the log number field, which the
+			// next log is not typed into), before Enter saves the log.
+			Hilfe.Tippen(Hilfe.Feld<TextBoxDb>(holz, "tbHNr"), "");
+			Hilfe.Taste(Hilfe.Feld<TextBoxDb>(holz, "tbHNr"), Keys.Enter);
+		}
+
+		/// <summary>New list with one log typed on the Rundholz screen, marked on the list screen for sending all data.</summary>
+		private static long ListeMitStamm(string liste)
+		{
+			App app = Globals.theApp;
+			long id = Hilfe.NeueListe(liste);
+			Auswaehlen(liste);
+			Listentaste("Erfassung", "Rundholz");
+			Assert.Same(app.formHolz, app.activeForm);
+			Sitzung.Warten(1200);
+			Stamm(app.formHolz, "25");
+			app.formHolz.btClose_Click(null, EventArgs.Empty);
+			Auswaehlen(liste);
+			Sitzung.Antwort = t => t.Contains("Art der DÜ") ? DialogResult.Yes : (DialogResult?)null;
+			Listentaste("Liste", "DÜ markieren");
+			Sitzung.Antwort = null;
+			Assert.Equal("A", Hilfe.Sql("SELECT DU_MARK FROM Kopfdaten WHERE identity_id = @p0", id).Single()[0]);
+			return id;
 		}
 
 		/// <summary>
@@ -337,20 +381,12 @@ namespace Rundholz.Tests
 		private static void Staemme(long id, string liste)
 		{
 			App app = Globals.theApp;
-			MyGrid grid = Hilfe.Feld<MyGrid>(app.formSelFile, "gridFiles");
-			grid.ActiveRowIndex = Enumerable.Range(0, grid.Rows.Count).Single(i => grid.Rows[i].StringData.Contains(liste));
+			Auswaehlen(liste);
 			Listentaste("Erfassung", "Rundholz");
 			FormHolz holz = app.formHolz;
 			Assert.Same(holz, app.activeForm);
 			Sitzung.Warten(1200);
-			foreach (string dm in new[] { "30", "40" })
-			{
-				foreach (var (feld, wert) in new[] { ("tbHA", "FI"), ("tbHS", "L"), ("tbGKL", "B"), ("tbLANG", "4,0"), ("tbDM", dm) })
-					Hilfe.Tippen(Hilfe.Feld<TextBoxDb>(holz, feld), wert);
-				// The typed diameter is taken when its field is left, before Enter saves the log.
-				Hilfe.Tippen(Hilfe.Feld<TextBoxDb>(holz, "tbHA"), "");
-				Hilfe.Taste(Hilfe.Feld<TextBoxDb>(holz, "tbHA"), Keys.Enter);
-			}
+			foreach (string dm in new[] { "30", "40" }) Stamm(holz, dm);
 			holz.btClose_Click(null, EventArgs.Empty);
 			Assert.Equal(2, Hilfe.Sql("SELECT identity_id FROM Holzdaten WHERE ID_FILE = @p0", id).Count);
 
