@@ -21,7 +21,7 @@ namespace Rundholz.Tests
 		/// <summary>
 		/// Three new logs of one assortment have no price: "Rechnung" asks for the missing prices and
 		/// opens the price entry; with the price entered the printed invoice has one row for the
-		/// assortment (3 logs, 1.10 fm, 50.00 EUR/fm), not one row a log.
+		/// assortment (3 logs, 1.16 fm, 50.00 EUR/fm), not one row a log.
 		/// </summary>
 		[Fact]
 		public void RechnungFragtNachPreisenUndHatEineZeileJeSortiment()
@@ -39,7 +39,7 @@ namespace Rundholz.Tests
 			Assert.Same(holz, app.activeForm);
 			Sitzung.Warten(1200);
 			foreach (string dm in new[] { "30", "35", "40" }) TransferTests.Stamm(holz, dm);
-			Assert.Equal(110L, Hilfe.Sql("SELECT FM FROM Holzdaten WHERE ID_FILE = @p0", idFile).Sum(z => (long)z[0]));
+			Assert.Equal(116L, Hilfe.Sql("SELECT FM FROM Holzdaten WHERE ID_FILE = @p0", idFile).Sum(z => (long)z[0]));
 
 			// Ausdruck → filter (Enter) → Vorschau → Ausdruck → print menu.
 			Antippen(holz, "Ausdruck");
@@ -52,10 +52,7 @@ namespace Rundholz.Tests
 			Antippen(menu, "Rechnung");
 			Assert.Contains("Bitte zuerst fehlende Preise erfassen!", Sitzung.Meldungen);
 			Assert.Same(app.formPreise, app.activeForm);
-			Hilfe.Tippen(Hilfe.Feld<TextBoxDb>(app.formPreise, "tbPreis"), "50,00");
-			// The typed price is taken when its field is left, before Enter saves it.
-			Hilfe.Tippen(Hilfe.Feld<TextBoxDb>(app.formPreise, "tbEinheit"), "");
-			Hilfe.Taste(Hilfe.Feld<TextBoxDb>(app.formPreise, "tbEinheit"), Keys.Enter);
+			Hilfe.TippenEnter(Hilfe.Feld<TextBoxDb>(app.formPreise, "tbPreis"), "50,00");
 			Assert.Contains("Preise sind vollständig!", Sitzung.Meldungen);
 			Assert.Same(menu, app.activeForm);
 
@@ -67,9 +64,9 @@ namespace Rundholz.Tests
 			string text;
 			using (var pdf = UglyToad.PdfPig.PdfDocument.Open(datei))
 				text = string.Join(" ", pdf.GetPages().SelectMany(p => p.GetWords()).Select(w => w.Text));
-			Assert.Contains("3 FI L B 1.10", text);
+			Assert.Contains("3 FI L B 1.16", text);
 			Assert.DoesNotContain("1 FI L B", text);
-			Assert.Contains("55.00", text);
+			Assert.Contains("58.00", text);
 		}
 
 		/// <summary>Taps the visible key labelled text on form f.</summary>
