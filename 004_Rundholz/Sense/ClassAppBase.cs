@@ -8,15 +8,15 @@ using System.Windows.Forms;
 namespace Sense
 {
 	/// <summary>
-	/// Basis des Anwendungsobjekts: Bildschirm-Skalierung, Farben und Schriften der Oberfläche,
-	/// Meldungsfenster, Formularwechsel, Datei-Hilfen und tolerante Zahlenumwandlung.
-	/// Rundholz.App leitet über ClassDbAppBase davon ab.
+	/// Base of the application object: screen scaling, colours and fonts of the user interface,
+	/// message boxes, form switching, file helpers and lenient number conversion.
+	/// Rundholz.App derives from it through ClassDbAppBase.
 	/// </summary>
 	public class ClassAppBase
 	{
 		/// <summary>
-		/// Bildschirm-Ausrichtung. Die Dateien schreiben denselben Wert verschieden, daher
-		/// trägt jeder Wert alle Schreibweisen.
+		/// Screen orientation. The files spell the same value in different ways, so each value
+		/// carries all spellings.
 		/// </summary>
 		public enum Orientation
 		{
@@ -34,7 +34,7 @@ namespace Sense
 		public bool Sounds = true;
 		public string start_logo, start_back;
 
-		// Bildschirm und Skalierung
+		// Screen and scaling
 		public int iWidth = 600, iHeight = 1024;
 		public float iDefaultWidth = 600, iDefaultHeight = 1024;
 		public float fFactorX = 1, fFactorY = 1, fFactorFont = 1;
@@ -43,7 +43,7 @@ namespace Sense
 		public Orientation orientation = Orientation.Portrait;
 		public bool bFullScreen;
 
-		// Farben und Schriften, je Stil-Nummer ein Eintrag
+		// Colours and fonts, one entry per style number
 		public string FontGeneral = "Tahoma", FontFixed = "Lucida Console";
 		public Color BackColorForm = Color.White, BackColorPanel = Color.Black, BackColorKey = Color.FromArgb(0x29, 0x31, 0x33), BackColorTab = Color.Gray;
 		public float[] FontSizeButton = Fill(8, 12f), FontSizeLabel = Fill(8, 12f), FontSizeTextBox = Fill(8, 14f);
@@ -59,14 +59,14 @@ namespace Sense
 		public Color BackColorListViewHeader = Color.Black, ForeColorListViewHeader = Color.White, ForeColorListViewItem = Color.Black,
 			BackColorListViewItem = Color.White, BackColorFocusedListViewItem = Color.DarkGreen, ForeColorFocusedListViewItem = Color.White;
 
-		// Formularwechsel
+		// Form switching
 		public FormBase oldForm;
 		public FormKeyb activeForm;
 
-		/// <summary>Testtage; -1 = Vollversion. Bleibt 0, bis die Lizenzprüfung ihn setzt.</summary>
+		/// <summary>Trial days; -1 = full version. Stays 0 until the licence check sets it.</summary>
 		public long lDaysLeft;
 
-		/// <summary>Das Anwendungsobjekt, für Steuerelemente, die ohne es erzeugt werden (Designer).</summary>
+		/// <summary>The application object, for controls that are created without it (designer).</summary>
 		internal static ClassAppBase Aktuell;
 
 		public ClassAppBase()
@@ -84,9 +84,8 @@ namespace Sense
 		#region Start und Ende
 
 		/// <summary>
-		/// Grundeinstellung der Anwendung: Ausrichtung und Maßstab aus der Bildschirmgröße
-		/// (iWidth/iHeight gegen die Entwurfsgröße iDefaultWidth/iDefaultHeight), dann das
-		/// Layout (Farben/Schriften) setzen.
+		/// Sets up the application: orientation and scale from the screen size (iWidth/iHeight
+		/// against the design size iDefaultWidth/iDefaultHeight), then the layout (colours/fonts).
 		/// </summary>
 		public virtual bool InitApp()
 		{
@@ -97,27 +96,27 @@ namespace Sense
 			return true;
 		}
 
-		/// <summary>Layout einstellen; App liest hier Farben und Schriften aus der Konfiguration.</summary>
+		/// <summary>Sets the layout; App reads colours and fonts from the configuration here.</summary>
 		protected virtual void SetLayout()
 		{
 		}
 
-		/// <summary>Programm beenden: Formulare schließen und die Nachrichtenschleife verlassen.</summary>
+		/// <summary>Ends the program: closes the forms and leaves the message loop.</summary>
 		public virtual void ExitApp()
 		{
 			activeForm = null;
 			Application.Exit();
 		}
 
-		/// <summary>Wird gerufen, wenn ein Formular über das Fenster geschlossen wird.</summary>
+		/// <summary>Called when a form is closed through its window.</summary>
 		public virtual void CloseButtonPressed(bool userclosing)
 		{
 		}
 
 		/// <summary>
-		/// Wechselt zum Formular form: das aktive wird zum alten und versteckt, das neue gezeigt
-		/// und initialisiert (InitDialog läuft auf dem sichtbaren Formular, damit es den Fokus
-		/// setzen kann). null beendet das Programm.
+		/// Switches to the form form: the active one becomes the old one and is hidden, the new one
+		/// is shown and initialised (InitDialog runs on the visible form so that it can set the
+		/// focus). null ends the program.
 		/// </summary>
 		public virtual void SwitchToForm(FormBase form)
 		{
@@ -130,7 +129,7 @@ namespace Sense
 			}
 			if (old != form) oldForm = old;
 			activeForm = form as FormKeyb;
-			// Jeder Bildschirm füllt die eingestellte Größe (der Designer setzt seine Entwurfsgröße).
+			// Every screen fills the configured size (the designer sets its design size).
 			if (bFullScreen) form.WindowState = FormWindowState.Maximized;
 			else
 			{
@@ -148,15 +147,15 @@ namespace Sense
 
 		#region Texte, Farben, Schriften
 
-		/// <summary>Text aus der Konfiguration; die Basis kennt keine Übersetzung und gibt den Vorgabetext zurück.</summary>
+		/// <summary>Text from the configuration; the base has no translations and returns the default text.</summary>
 		public virtual string GetKonfigString(string section, string text)
 		{
 			return text;
 		}
 
 		/// <summary>
-		/// Farbe aus einem Konfigurations-Text: Farbname ("Black", "LightOrange"), "#rrggbb",
-		/// "#aarrggbb" oder "r,g,b". Leer oder unbekannt gibt Color.Empty.
+		/// Colour from a configuration text: colour name ("Black", "LightOrange"), "#rrggbb",
+		/// "#aarrggbb" or "r,g,b". Empty or unknown text gives Color.Empty.
 		/// </summary>
 		public static Color GetColor(string s)
 		{
@@ -193,14 +192,14 @@ namespace Sense
 			return fs;
 		}
 
-		/// <summary>Schriftgröße auf den Bildschirm umgerechnet.</summary>
+		/// <summary>Font size scaled to the screen.</summary>
 		public float GetFontSize(float f)
 		{
 			float size = f * fFactorFont;
 			return size > 1 ? size : 1;
 		}
 
-		/// <summary>Stelle des Textes s in der Liste a (Leerzeichen am Rand zählen nicht), sonst -1.</summary>
+		/// <summary>Index of the text s in the list a (leading and trailing spaces do not count), else -1.</summary>
 		public int TextOffset(string[] a, string s)
 		{
 			if (a == null || s == null) return -1;
@@ -214,7 +213,7 @@ namespace Sense
 
 		#region Zahlen
 
-		/// <summary>Wandelt Text, Zahl oder null in double; Ungültiges gibt 0. Dezimalpunkt oder -komma.</summary>
+		/// <summary>Converts text, a number or null to double; invalid input gives 0. Decimal point or comma.</summary>
 		public double ConvertToDouble(object o)
 		{
 			if (o == null || o is DBNull) return 0;
@@ -268,7 +267,7 @@ namespace Sense
 			return ShowMessageYesNo(text, GetKonfigString("Allgemein", "JA"), GetKonfigString("Allgemein", "NEIN"));
 		}
 
-		/// <summary>Frage mit zwei Tasten, Vorgabe "Ja".</summary>
+		/// <summary>Question with two buttons, default "Ja".</summary>
 		public DialogResult ShowMessageYesNo(string text, string yes, string no)
 		{
 			return FormMessage.Zeigen(this, text, apptext, new[] { yes, no }, new[] { DialogResult.Yes, DialogResult.No }, 1);
@@ -279,7 +278,7 @@ namespace Sense
 			return ShowMessageYesNo1(text, GetKonfigString("Allgemein", "JA"), GetKonfigString("Allgemein", "NEIN"));
 		}
 
-		/// <summary>Frage mit zwei Tasten, Vorgabe "Nein".</summary>
+		/// <summary>Question with two buttons, default "Nein".</summary>
 		public DialogResult ShowMessageYesNo1(string text, string yes, string no)
 		{
 			return FormMessage.Zeigen(this, text, apptext, new[] { yes, no }, new[] { DialogResult.Yes, DialogResult.No }, 2);
@@ -290,19 +289,19 @@ namespace Sense
 			return ShowMessageYesNo2(text, GetKonfigString("Allgemein", "OK"), GetKonfigString("Allgemein", "Abbruch"));
 		}
 
-		/// <summary>Frage mit zwei Tasten ohne Vorgabe.</summary>
+		/// <summary>Question with two buttons and no default.</summary>
 		public DialogResult ShowMessageYesNo2(string text, string yes, string no)
 		{
 			return FormMessage.Zeigen(this, text, apptext, new[] { yes, no }, new[] { DialogResult.Yes, DialogResult.No }, 0);
 		}
 
-		/// <summary>Drei Tasten: Yes, No, Cancel; aktiv = Vorgabetaste (1..3, 0 = keine).</summary>
+		/// <summary>Three buttons: Yes, No, Cancel; aktiv = default button (1..3, 0 = none).</summary>
 		public DialogResult ShowMessage3Buttons(string text, string b1, string b2, string b3, int aktiv)
 		{
 			return FormMessage.Zeigen(this, text, apptext, new[] { b1, b2, b3 }, new[] { DialogResult.Yes, DialogResult.No, DialogResult.Cancel }, aktiv);
 		}
 
-		/// <summary>Vier Tasten: Yes, No, Ignore, Cancel; aktiv = Vorgabetaste (1..4, 0 = keine).</summary>
+		/// <summary>Four buttons: Yes, No, Ignore, Cancel; aktiv = default button (1..4, 0 = none).</summary>
 		public DialogResult ShowMessage4Buttons(string text, string b1, string b2, string b3, string b4, int aktiv)
 		{
 			return FormMessage.Zeigen(this, text, apptext, new[] { b1, b2, b3, b4 }, new[] { DialogResult.Yes, DialogResult.No, DialogResult.Ignore, DialogResult.Cancel }, aktiv);
@@ -318,7 +317,7 @@ namespace Sense
 			ShowWaitCursor(on, null);
 		}
 
-		/// <summary>Sanduhr ein/aus; ein Text erscheint dabei in der Kopfzeile des aktiven Formulars.</summary>
+		/// <summary>Wait cursor on/off; a text is shown in the header of the active form meanwhile.</summary>
 		public void ShowWaitCursor(bool on, string text)
 		{
 			Application.UseWaitCursor = on;
@@ -344,13 +343,13 @@ namespace Sense
 			Play(System.Media.SystemSounds.Asterisk);
 		}
 
-		/// <summary>Tastenklick, nur wenn Töne eingeschaltet sind.</summary>
+		/// <summary>Key click, only when sounds are on.</summary>
 		public void PlayKeyboard()
 		{
 			if (Sounds) Play(System.Media.SystemSounds.Beep);
 		}
 
-		/// <summary>Systemton; ohne Windows-Tonausgabe (Linux/Mono) bleibt es still.</summary>
+		/// <summary>System sound; silent without Windows sound output (Linux/Mono).</summary>
 		private static void Play(System.Media.SystemSound sound)
 		{
 			if (Environment.OSVersion.Platform != PlatformID.Win32NT) return;
@@ -367,18 +366,18 @@ namespace Sense
 			FileCopy(src, dst, false);
 		}
 
-		/// <summary>Kopiert eine Datei; der Zielordner wird angelegt.</summary>
+		/// <summary>Copies a file; the target folder is created.</summary>
 		public static void FileCopy(string src, string dst, bool overwrite)
 		{
 			string dir = Path.GetDirectoryName(Path.GetFullPath(dst));
 			if (!Directory.Exists(dir)) Directory.CreateDirectory(dir);
-			// wie unter Windows: eine Datei auf sich selbst zu kopieren ist ein Fehler (Mono leert sie sonst)
+			// as on Windows, copying a file onto itself is an error (Mono would empty it otherwise)
 			if (string.Equals(Path.GetFullPath(src), Path.GetFullPath(dst), StringComparison.OrdinalIgnoreCase))
 				throw new IOException("Quelle und Ziel sind dieselbe Datei: " + dst);
 			File.Copy(src, dst, overwrite);
 		}
 
-		/// <summary>Verschiebt eine Datei; ein vorhandenes Ziel wird ersetzt.</summary>
+		/// <summary>Moves a file; an existing target is replaced.</summary>
 		public static void FileMove(string src, string dst)
 		{
 			string dir = Path.GetDirectoryName(Path.GetFullPath(dst));
@@ -388,8 +387,8 @@ namespace Sense
 		}
 
 		/// <summary>
-		/// Programmversion "Vpppp.dddd": Stellen 0-4 = Registry-Unterschlüssel der Version,
-		/// Stellen 6-9 = Datenbank-Layout (zuletzt 0035, siehe App.CheckDb).
+		/// Program version "Vpppp.dddd": characters 0-4 = registry subkey of the version,
+		/// characters 6-9 = database layout (last 0035, see App.CheckDb).
 		/// </summary>
 		public static string GetSwVersion()
 		{

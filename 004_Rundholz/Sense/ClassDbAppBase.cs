@@ -11,24 +11,24 @@ using Mono.Data.Sqlite;
 namespace Sense
 {
 	/// <summary>
-	/// Anwendungsbasis mit Datenbank (SQLite-Datei dbfile + ".sdf") und Lizenzwerten.
+	/// Application base with the database (SQLite file dbfile + ".sdf") and licence values.
 	/// Stand-in: the licence keys (region Lizenz) match no key; see the note there.
 	/// </summary>
 	public class ClassDbAppBase : ClassAppBase
 	{
-		/// <summary>Pfad der Datenbank ohne Endung.</summary>
+		/// <summary>Path of the database without extension.</summary>
 		public string dbfile;
 		public string strDbAuswahl, strDbAuswahlIni, strKonfigAuswahl, strKonfigAuswahlIni, strTpkAuswahl, strTpkAuswahlIni;
 		public string strGisExe, strGisParameter, konvertierung, inidatei_orig, ftpPasswordInHash;
 
-		/// <summary>Hardware-Kennung des Geräts (wird als LIC2 gespeichert).</summary>
+		/// <summary>Hardware id of the device (stored as LIC2).</summary>
 		public static string SerialNumber = GetSerialNumber();
-		/// <summary>Seriennummer des Geräts vom Hersteller; null, wenn das Gerät keine meldet.</summary>
+		/// <summary>The device maker's serial number; null when the device reports none.</summary>
 		public static string MySerialNumber;
 
 		#region Start
 
-		/// <summary>Layout setzen und die Datenbank öffnen; eine fehlende Datei wird angelegt.</summary>
+		/// <summary>Sets the layout and opens the database; a missing file is created.</summary>
 		public override bool InitApp()
 		{
 			if (!base.InitApp()) return false;
@@ -76,11 +76,10 @@ namespace Sense
 		#region SQL
 
 		/// <summary>
-		/// Führt eine Anweisung aus; false bei Fehler. Anweisungen in der Form von SQL Server
-		/// Compact werden hier für SQLite umgesetzt: sp_rename benennt die Tabelle um,
-		/// SET IDENTITY_INSERT entfällt (SQLite nimmt eigene Schlüsselwerte an), ALTER COLUMN
-		/// identity_id IDENTITY (n, 1) setzt den Zähler, andere ALTER COLUMN (Typänderung)
-		/// entfallen, da SQLite Spaltentypen nicht erzwingt.
+		/// Runs a statement; false on error. Statements in SQL Server Compact form are translated
+		/// for SQLite here: sp_rename renames the table, SET IDENTITY_INSERT is skipped (SQLite
+		/// accepts given key values), ALTER COLUMN identity_id IDENTITY (n, 1) sets the counter,
+		/// other ALTER COLUMN (type changes) are skipped, as SQLite does not enforce column types.
 		/// </summary>
 		public bool ExecuteSqlCommand(string sql)
 		{
@@ -116,7 +115,7 @@ namespace Sense
 			return true;
 		}
 
-		/// <summary>Fügt der Tabelle eine Spalte des angegebenen SQL-Typs hinzu.</summary>
+		/// <summary>Adds a column of the given SQL type to the table.</summary>
 		public void AddColumn(string table, string column, string sqlType)
 		{
 			ExecuteSqlCommand("ALTER TABLE " + GlobalsDb.Name(table) + " ADD COLUMN " + GlobalsDb.Name(column) + " " + sqlType);
@@ -127,8 +126,8 @@ namespace Sense
 		#region Lizenz
 
 		/// <summary>
-		/// Hardware-Kennung: aus Rechnername und Maschinen-Kennung des Systems gebildet, in der
-		/// Form einer GUID (36 Zeichen).
+		/// Hardware id: made from the computer name and the system's machine id, in the form of a
+		/// GUID (36 characters).
 		/// </summary>
 		public static string GetSerialNumber()
 		{
@@ -155,25 +154,25 @@ namespace Sense
 		// one run the keys stay the same (CheckLicense, registry copy, deactivation marker).
 		private static readonly string Zufall = Guid.NewGuid().ToString("N");
 
-		/// <summary>Schlüssel der Vollversion für AppName und SerialNumber.</summary>
+		/// <summary>Full version key for AppName and SerialNumber.</summary>
 		public static string GetLicenseKey()
 		{
 			return Schluessel("K", AppName, SerialNumber);
 		}
 
-		/// <summary>Abgeleiteter Schlüssel für einen Zusatz (z.B. "0" = Deaktivierung).</summary>
+		/// <summary>Key derived for a suffix (e.g. "0" = deactivation).</summary>
 		public static string GetLicenseKey(string zusatz)
 		{
 			return Schluessel("K" + zusatz, AppName, SerialNumber);
 		}
 
-		/// <summary>Schlüssel über die Geräte-Seriennummer; nur sinnvoll, wenn MySerialNumber gesetzt ist.</summary>
+		/// <summary>Key from the device serial number; only of use when MySerialNumber is set.</summary>
 		public static string GetLicenseKeyAlgiz()
 		{
 			return Schluessel("A", AppName, MySerialNumber);
 		}
 
-		/// <summary>Vier Gruppen zu vier Zeichen (19 Zeichen, Feldlänge LIC3), in Großbuchstaben.</summary>
+		/// <summary>Four groups of four upper-case characters (19 characters, field length of LIC3).</summary>
 		private static string Schluessel(string art, string name, string nummer)
 		{
 			const string zeichen = "ABCDEFGHJKLMNPQRSTUVWXYZ23456789";
@@ -192,7 +191,7 @@ namespace Sense
 		#endregion
 	}
 
-	/// <summary>Hinweisfenster mit einer OK-Taste, auch vor dem Laden der Konfiguration nutzbar.</summary>
+	/// <summary>Notice box with an OK button, usable before the configuration is loaded.</summary>
 	public static class MessageBoxAttention
 	{
 		public static void Show(string text, string caption)
@@ -201,7 +200,7 @@ namespace Sense
 		}
 	}
 
-	/// <summary>Frage mit den Tasten OK und Abbruch, auch vor dem Laden der Konfiguration nutzbar.</summary>
+	/// <summary>Question with the buttons OK and Abbruch, usable before the configuration is loaded.</summary>
 	public static class MessageBoxQuestion
 	{
 		public static DialogResult Show(string text, string caption)
@@ -211,8 +210,8 @@ namespace Sense
 	}
 
 	/// <summary>
-	/// Meldungsfenster für den Touch-Bildschirm: Text und bis zu vier große Tasten, jede mit
-	/// ihrem DialogResult.
+	/// Message box for the touch screen: text and up to four large buttons, each with its
+	/// DialogResult.
 	/// </summary>
 	internal class FormMessage : Form
 	{

@@ -7,39 +7,39 @@ using Mono.Data.Sqlite;
 namespace Sense
 {
 	/// <summary>
-	/// Prüfart eines Feldes. Die Dateien schreiben denselben Wert verschieden (Knoten "Pruefung":
-	/// nein / fix / frei / einmal bzw. Frage), daher trägt jeder Wert alle Schreibweisen.
+	/// Check type of a field. The files spell the same value in different ways (node "Pruefung":
+	/// nein / fix / frei / einmal or Frage), so each value carries all spellings.
 	/// </summary>
 	public enum TestFlags
 	{
-		// keine Prüfung ("nein")
+		// no check ("nein")
 		None = 0, FlagNone = 0, TEST_OFF = 0, NoCheck = 0, Nein = 0, NoTest = 0,
-		// Wert muss aus der Liste/Tabelle stammen ("fix")
+		// the value must come from the list/table ("fix")
 		Referenz = 1, ON_FIX = 1, MustFill = 1, Fix = 1, FixCtrlName = 1, Table = 1, Must = 1, muss_aus_tabelle = 1, ONLY_LISTS = 1, Auswahl = 1, ON = 1,
-		// Wert frei, aber Pflicht ("frei")
+		// any value, but required ("frei")
 		Naechstes = 2, ON_FREE = 2, MayFill = 2, Frei = 2, Free = 2, Required = 2, Must_not_Empty = 2, muss_nicht_leer = 2, NOT_EMPTY = 2, Plausi = 2, NCAL = 2,
-		// fehlender Wert wird einmal nachgefragt ("einmal", "Frage")
+		// a missing value is asked for once ("einmal", "Frage")
 		Einmalig = 3, ONCE = 3, Ask = 3, Warning = 3, Should = 3, soll_nicht_leer = 3, SET = 3, StartEventTest = 3,
-		// Stellenzahl prüfen ("Stellen")
+		// checks the number of digits ("Stellen")
 		Stellen = 4, Length = 4
 	}
 
 	/// <summary>
-	/// Datentyp bzw. Eingabeprüfung eines Feldes; mehrere Schreibweisen je Wert.
+	/// Data type or input check of a field; several spellings per value.
 	/// </summary>
 	public enum ValidationType
 	{
 		None = 0, NoValidation = 0,
 		INTEGER = 1, VALIDATION_TYPE_INTEGER = 1, Integer = 1, TypeInt = 1, Number = 1, Numeric = 1, mNumerisch = 1, LONG = 1,
 		STRING = 2, VALIDATION_TYPE_STRING = 2, Text = 2, Arbitrary = 2, mAlle = 2,
-		// Zahlen mit Nachkommastellen stehen als ganze Zahl mal 10^After in einem INTEGER-Feld;
-		// ConvertXmlFields (Export) und FormMantel erkennen diese Felder als Double.
+		// Numbers with decimals are stored as an integer times 10^After in an INTEGER field;
+		// ConvertXmlFields (export) and FormMantel recognise these fields as Double.
 		Double = 1, vDOUBLE = 1
 	}
 
 	/// <summary>
-	/// Gemeinsame Daten der Datenschicht: der Zwischenspeicher aller Tabellen und die
-	/// SQLite-Verbindung (die Datei behält den Namen, den das Programm ihr gibt).
+	/// Shared data of the data layer: the cache of all tables and the SQLite connection
+	/// (the file keeps the name the program gives it).
 	/// </summary>
 	public static class GlobalsDb
 	{
@@ -63,9 +63,9 @@ namespace Sense
 	}
 
 	/// <summary>
-	/// Ein Feld (Spalte) eines Datensatzes: Name, Typ, Stellen vor und nach dem Komma, und der
-	/// Wert im Bearbeitungspuffer. Zahlen mit Nachkommastellen werden als ganze Zahl mal
-	/// 10^After gehalten (RiAb 12,50 = 1250).
+	/// A field (column) of a record: name, type, digits before and after the decimal point, and
+	/// the value in the edit buffer. Numbers with decimals are held as an integer times
+	/// 10^After (RiAb 12,50 = 1250).
 	/// </summary>
 	public class ClassDbField
 	{
@@ -74,7 +74,7 @@ namespace Sense
 		public int Before, After, Length, Flags;
 		public uint Page;
 		public long? lValOld;
-		/// <summary>Zahlwert setzen (wie lVal, ohne leeren Wert).</summary>
+		/// <summary>Numeric value like lVal, but never empty.</summary>
 		public long lValEx
 		{
 			get { return lVal ?? 0; }
@@ -106,7 +106,7 @@ namespace Sense
 			get { return Type == ValidationType.INTEGER || Type == ValidationType.Double; }
 		}
 
-		/// <summary>Zahlwert (bei Nachkommastellen skaliert); null = leer.</summary>
+		/// <summary>Numeric value (scaled if it has decimals); null = empty.</summary>
 		public long? lVal
 		{
 			get
@@ -124,7 +124,7 @@ namespace Sense
 			}
 		}
 
-		/// <summary>Textwert; bei Zahlfeldern der Text der Zahl mit Komma-Stellen.</summary>
+		/// <summary>Text value; for numeric fields the number as text with its decimals.</summary>
 		public string strVal
 		{
 			get { return IsNumeric ? (l == null ? null : GetNoSpacesValue()) : s; }
@@ -142,7 +142,7 @@ namespace Sense
 		}
 
 		/// <summary>
-		/// Wert auf Feldlänge: Zahlen rechtsbündig mit After Nachkommastellen, Texte links mit Leerzeichen aufgefüllt.
+		/// Value padded to the field length: numbers right-aligned with After decimals, texts left-aligned and padded with spaces.
 		/// Flag 2 (coordinate fields, e.g. decimal degrees "dd.dddddd") fills numbers with leading zeros.
 		/// </summary>
 		public string GetFormatedValue()
@@ -156,7 +156,7 @@ namespace Sense
 			return GetFormatedValue().Trim();
 		}
 
-		/// <summary>Wie GetNoSpacesValue, aber mit dem Dezimalzeichen der Landeseinstellung.</summary>
+		/// <summary>Like GetNoSpacesValue, but with the decimal separator of the current culture.</summary>
 		public string GetNoSpacesValueCulture()
 		{
 			if (IsNumeric && l != null) return FormatNumber(l.Value, CultureInfo.CurrentCulture);
@@ -175,7 +175,7 @@ namespace Sense
 			return d.ToString("F" + After, ci);
 		}
 
-		/// <summary>Liest einen Zahltext (Punkt oder Komma) als skalierte ganze Zahl; leer oder ungültig gibt null.</summary>
+		/// <summary>Reads a number text (point or comma) as a scaled integer; empty or invalid text gives null.</summary>
 		internal static long? ParseNumber(string text, int after)
 		{
 			if (text == null) return null;
@@ -221,10 +221,10 @@ namespace Sense
 	}
 
 	/// <summary>
-	/// Datensatz über eine Tabelle: die Zeilen liegen in GlobalsDb.mydataset.Tables[TableName],
-	/// ein Zeiger (Index) läuft darüber. Field(name) ist der Bearbeitungspuffer, Load(name) der
-	/// Wert der aktuellen Zeile. SaveDs schreibt den Puffer: am Ende (Eof) oder nach InsertDs als
-	/// neue Zeile, sonst in die aktuelle Zeile. Jede Tabelle hat die Schlüsselspalte identity_id.
+	/// Record set over a table: the rows are in GlobalsDb.mydataset.Tables[TableName] and a
+	/// pointer (Index) runs over them. Field(name) is the edit buffer, Load(name) the value in
+	/// the current row. SaveDs writes the buffer as a new row at the end (Eof) or after InsertDs,
+	/// otherwise into the current row. Every table has the key column identity_id.
 	/// </summary>
 	public class ClassDbDataset : MyDbDataset
 	{
@@ -275,7 +275,7 @@ namespace Sense
 			get { DataTable t = Tabelle; return t != null && pos >= 0 && pos < t.Rows.Count ? t.Rows[pos] : null; }
 		}
 
-		/// <summary>identity_id der aktuellen Zeile; null am Ende oder ohne Zeile.</summary>
+		/// <summary>identity_id of the current row; null at the end or when there is no row.</summary>
 		public override long? Identity
 		{
 			get
@@ -290,7 +290,7 @@ namespace Sense
 
 		#region Felder
 
-		/// <summary>Bearbeitungspuffer des Feldes name.</summary>
+		/// <summary>Edit buffer of the field name.</summary>
 		public ClassDbField Field(string name)
 		{
 			foreach (ClassDbField f in Fields)
@@ -304,7 +304,7 @@ namespace Sense
 			return z;
 		}
 
-		/// <summary>Wert der Spalte name in der aktuellen Zeile, wie gelesen.</summary>
+		/// <summary>Value of the column name in the current row, as read.</summary>
 		public ClassDbField Load(string name)
 		{
 			ClassDbField f = Field(name).Kopie();
@@ -320,7 +320,7 @@ namespace Sense
 			return t != null && t.Columns.Contains(name) ? ValidationType.INTEGER : ValidationType.STRING;
 		}
 
-		/// <summary>Aktuelle Zeile in den Puffer lesen; am Ende wird der Puffer geleert.</summary>
+		/// <summary>Reads the current row into the buffer; at the end the buffer is cleared.</summary>
 		public void Read()
 		{
 			DataRow r = Zeile;
@@ -331,7 +331,7 @@ namespace Sense
 				f.DbValue = r.Table.Columns.Contains(f.Name) ? r[f.Name] : null;
 		}
 
-		/// <summary>Puffer leeren (neuer Datensatz).</summary>
+		/// <summary>Clears the buffer for a new record.</summary>
 		public void ClearFields()
 		{
 			foreach (ClassDbField f in Fields) f.DbValue = null;
@@ -348,8 +348,8 @@ namespace Sense
 		}
 
 		/// <summary>
-		/// Liest die Tabelle (mit der SQL-Bedingung filter) neu in den Zwischenspeicher und stellt
-		/// den Zeiger auf die erste Zeile. Fehlt die Tabelle, wird sie aus Fields angelegt.
+		/// Reloads the table (with the SQL condition filter) into the cache and sets the pointer
+		/// to the first row. A missing table is created from Fields.
 		/// </summary>
 		public void Reset(string filter)
 		{
@@ -371,8 +371,8 @@ namespace Sense
 		}
 
 		/// <summary>
-		/// Führt eine SQL-Anweisung aus. Eine Abfrage ersetzt den Zwischenspeicher dieses
-		/// Datensatzes durch ihr Ergebnis (Zeiger auf der ersten Zeile).
+		/// Runs an SQL statement. A query replaces this record set's cache with its result
+		/// (pointer on the first row).
 		/// </summary>
 		public void ExecSql(string sql)
 		{
@@ -397,7 +397,7 @@ namespace Sense
 			}
 		}
 
-		/// <summary>Liest das Ergebnis von sql in eine neue DataTable TableName; sql null gibt eine leere Tabelle.</summary>
+		/// <summary>Reads the result of sql into a new DataTable TableName; sql null gives an empty table.</summary>
 		private void Laden(string sql)
 		{
 			var t = new DataTable(TableName);
@@ -439,7 +439,7 @@ namespace Sense
 			GlobalsDb.mydataset.Tables.Add(t);
 		}
 
-		/// <summary>Datentyp der Spalte: aus Fields, sonst aus den gelesenen Werten (ganzzahlig, Kommazahl oder Text).</summary>
+		/// <summary>Data type of the column: from Fields, else from the values read (integer, decimal or text).</summary>
 		private Type SpaltenDatentyp(string name, List<object[]> zeilen, int i)
 		{
 			if (name == IdSpalte) return typeof(long);
@@ -486,13 +486,13 @@ namespace Sense
 
 		#region Schreiben
 
-		/// <summary>Die nächste Speicherung legt eine neue Zeile an der aktuellen Stelle an (Puffer bleibt).</summary>
+		/// <summary>The next save inserts a new row at the current position (the buffer stays).</summary>
 		public void InsertDs()
 		{
 			bInsert = true;
 		}
 
-		/// <summary>Puffer speichern: neue Zeile am Ende oder nach InsertDs, sonst die aktuelle Zeile ändern.</summary>
+		/// <summary>Saves the buffer: a new row at the end or after InsertDs, otherwise into the current row.</summary>
 		public void SaveDs()
 		{
 			DataRow r = InZeile();
@@ -501,14 +501,14 @@ namespace Sense
 			offen.Remove(r);
 		}
 
-		/// <summary>Puffer nur in den Zwischenspeicher schreiben; Update() schreibt gesammelt in die Datenbank.</summary>
+		/// <summary>Writes the buffer to the cache only; Update() writes the collected rows to the database.</summary>
 		public void SaveDsNoUpdate()
 		{
 			DataRow r = InZeile();
 			if (r != null && !offen.Contains(r)) offen.Add(r);
 		}
 
-		/// <summary>Alle mit SaveDsNoUpdate gesammelten Zeilen in die Datenbank schreiben.</summary>
+		/// <summary>Writes all rows collected by SaveDsNoUpdate to the database.</summary>
 		public void Update()
 		{
 			if (offen.Count == 0 || GlobalsDb.connection == null) return;
@@ -521,7 +521,7 @@ namespace Sense
 			offen.Clear();
 		}
 
-		/// <summary>Überträgt den Puffer in die DataTable-Zeile (neu oder aktuell) und gibt sie zurück.</summary>
+		/// <summary>Copies the buffer into the DataTable row (new or current) and returns it.</summary>
 		private DataRow InZeile()
 		{
 			if (Tabelle == null) Reset("1 = 0");
@@ -541,7 +541,7 @@ namespace Sense
 			return r;
 		}
 
-		/// <summary>Schreibt eine Zeile in die Tabelle: UPDATE über identity_id, ohne Schlüssel INSERT.</summary>
+		/// <summary>Writes a row to the table: UPDATE by identity_id, or INSERT when it has no key yet.</summary>
 		private void Schreiben(DataRow r)
 		{
 			var namen = new List<string>();
@@ -578,7 +578,7 @@ namespace Sense
 			}
 		}
 
-		/// <summary>Löscht die aktuelle Zeile; der Zeiger steht danach auf der folgenden.</summary>
+		/// <summary>Deletes the current row; the pointer then stands on the next one.</summary>
 		public void DeleteDs()
 		{
 			DataRow r = Zeile;
@@ -602,7 +602,7 @@ namespace Sense
 				return Convert.ToInt64(cmd.ExecuteScalar()) > 0;
 		}
 
-		/// <summary>Legt die Tabelle aus Fields an, mit fortlaufendem Schlüssel identity_id.</summary>
+		/// <summary>Creates the table from Fields, with the autoincrement key identity_id.</summary>
 		private void CreateTable()
 		{
 			var spalten = new List<string> { IdSpalte + " INTEGER PRIMARY KEY AUTOINCREMENT" };
@@ -611,7 +611,7 @@ namespace Sense
 				cmd.ExecuteNonQuery();
 		}
 
-		/// <summary>Löscht die Tabelle; das nächste Reset legt sie im aktuellen Aufbau neu an.</summary>
+		/// <summary>Drops the table; the next Reset creates it again with the current fields.</summary>
 		public void DeleteTable()
 		{
 			try
@@ -629,7 +629,7 @@ namespace Sense
 			pos = 0;
 		}
 
-		/// <summary>Löscht die Zeilen der Tabelle, die die SQL-Bedingung filter trifft (leer = alle).</summary>
+		/// <summary>Deletes the table rows that match the SQL condition filter (empty = all).</summary>
 		public void ClearTable(string filter)
 		{
 			if (!TableExists()) return;
@@ -639,8 +639,8 @@ namespace Sense
 		}
 
 		/// <summary>
-		/// Löst den Datensatz von der Verbindung (vor CloseConnection): noch gesammelte
-		/// Änderungen werden geschrieben. Zwischenspeicher und Zeiger bleiben gültig.
+		/// Detaches the record set from the connection (before CloseConnection): changes still
+		/// collected are written. Cache and pointer stay valid.
 		/// </summary>
 		public void Release()
 		{
@@ -648,8 +648,8 @@ namespace Sense
 		}
 
 		/// <summary>
-		/// Schreibt die Zeilen des Zwischenspeichers als XML so, wie Due/ExportTable sie lesen:
-		/// Wurzel "Dataset", darin je Zeile ein Element mit dem Tabellennamen (leere Felder fehlen).
+		/// Writes the cached rows as XML the way Due/ExportTable read them: root "Dataset", inside
+		/// it one element per row named after the table (empty fields are left out).
 		/// </summary>
 		public void WriteXml(string file)
 		{
@@ -663,7 +663,7 @@ namespace Sense
 		#endregion
 	}
 
-	/// <summary>Älterer Name eines Datensatzes: Basis von ClassDbDataset mit dem Zeiger zum Durchlaufen.</summary>
+	/// <summary>Older name of a record set: base of ClassDbDataset with the pointer to run through it.</summary>
 	public abstract class MyDbDataset
 	{
 		public abstract void MoveFirst();

@@ -6,16 +6,16 @@ using System.Windows.Forms;
 namespace Sense
 {
 	/// <summary>
-	/// Eine Taste der Bildschirmtastatur. Lage relativ zur Tastatur (negatives Top = Taste
-	/// versteckt). Text1 ist die Beschriftung (Text2 die mit Umschalt), Control der Name des
-	/// Steuerelements bzw. Befehls, den die Taste auslöst, Jump das Eingabefeld, in das sie
-	/// springt, Index die Stelle in der Werteliste der Tastatur (-1 = keine).
+	/// A key of the on-screen keyboard. Its position is relative to the keyboard (negative Top =
+	/// key hidden). Text1 is the caption (Text2 the one with shift), Control the name of the
+	/// control or command the key triggers, Jump the input field it jumps to, Index the position
+	/// in the keyboard's value list (-1 = none).
 	/// </summary>
 	public class ClassKey : ICloneable
 	{
-		/// <summary>Flag: Taste zeigt nur ihr Bild.</summary>
+		/// <summary>Flag: the key shows only its image.</summary>
 		public const int FLAG_ICON = 0x2000;
-		/// <summary>Flag: Umschalt-Taste.</summary>
+		/// <summary>Flag: shift key.</summary>
 		public const int FLAG_SHIFT = 0x4000;
 
 		public int Left, Top, Width, Height;
@@ -81,10 +81,10 @@ namespace Sense
 	}
 
 	/// <summary>
-	/// Bildschirmtastatur: ein Rechteck auf dem Formular mit Tasten. Eine Tastatur mit Werteliste
-	/// zeigt auf ihren Werte-Tasten (Index > -1) seitenweise text_array und schreibt beim Drücken
-	/// den zugehörigen Wert (value_text_array bzw. value_long_array) in das Feld EditBox.
-	/// Die Folgetastatur (next) wird zusammen mit ihr gezeigt.
+	/// On-screen keyboard: a rectangle with keys on the form. A keyboard with a value list shows
+	/// text_array page by page on its value keys (Index > -1) and, when one is pressed, writes the
+	/// matching value (value_text_array or value_long_array) into the field EditBox.
+	/// The following keyboard (next) is shown together with it.
 	/// </summary>
 	public class ClassKeyboard
 	{
@@ -94,7 +94,7 @@ namespace Sense
 		public long[] value_long_array;
 		public string EditBox;
 		public int page_length, tot_pages, act_page = 1;
-		/// <summary>IndexText der zuletzt gedrückten Taste (-1 = keine).</summary>
+		/// <summary>IndexText of the key pressed last (-1 = none).</summary>
 		public int IndexText = -1;
 		public ClassKeyboard Next;
 		public bool bShift;
@@ -121,7 +121,7 @@ namespace Sense
 			tot_pages = totPages;
 		}
 
-		/// <summary>Text einer Werte-Taste auf der aktuellen Seite.</summary>
+		/// <summary>Text of a value key on the current page.</summary>
 		private string WerteText(ClassKey k)
 		{
 			if (k.Index < 0 || text_array == null) return k.Text1;
@@ -129,7 +129,7 @@ namespace Sense
 			return i < text_array.Length ? text_array[i] : "";
 		}
 
-		/// <summary>Anzeige-Text einer Taste (mit Umschalt Text2).</summary>
+		/// <summary>Shown text of a key (Text2 with shift).</summary>
 		internal string TastenText(ClassKey k)
 		{
 			if (k.Index > -1) return WerteText(k);
@@ -137,11 +137,11 @@ namespace Sense
 			return k.Text1;
 		}
 
-		/// <summary>Zeigt die Tastatur (und ihre Folgetastaturen) auf dem Formular.</summary>
+		/// <summary>Shows the keyboard (and the keyboards following it) on the form.</summary>
 		internal void Show(FormKeyb form, List<ClassKeyboard> gezeigt)
 		{
 			if (gezeigt.Contains(this)) return;
-			// Die erste Tastatur blendet die Tasten des Formulars aus; sichtbar ist nur, was eine gezeigte Taste platziert.
+			// The first keyboard hides the form's keys; only what a shown key places stays visible.
 			if (gezeigt.Count == 0) FormTastenAusblenden(form);
 			gezeigt.Add(this);
 			for (int i = 0; i < keys.Length; i++) Refresh(i, form);
@@ -158,7 +158,7 @@ namespace Sense
 			}
 		}
 
-		/// <summary>Blendet die Tasten dieser Tastatur auf dem Formular aus.</summary>
+		/// <summary>Hides this keyboard's keys on the form.</summary>
 		internal void Hide(FormKeyb form)
 		{
 			Control[] c;
@@ -167,7 +167,7 @@ namespace Sense
 				if (t != null) t.Visible = false;
 		}
 
-		/// <summary>Setzt nur die Texte der Werte-Tasten neu (nach geändertem text_array bzw. act_page).</summary>
+		/// <summary>Resets only the texts of the value keys (after text_array or act_page changed).</summary>
 		internal void TexteAuffrischen(FormKeyb form)
 		{
 			Control[] c;
@@ -180,7 +180,7 @@ namespace Sense
 			}
 		}
 
-		/// <summary>Zeichnet die Taste i auf dem Formular neu (Lage, Text, sichtbar).</summary>
+		/// <summary>Redraws the key i on the form (position, text, visibility).</summary>
 		public void Refresh(int i, FormKeyb form)
 		{
 			if (form == null || i < 0 || i >= keys.Length || keys[i] == null) return;
@@ -195,7 +195,7 @@ namespace Sense
 			var eigene = c[i] as ButtonKeyb;
 			if (eigene != null && eigene.Key == null && eigene.Name != k.Control)
 			{
-				// Die Taste nennt inzwischen ein anderes Steuerelement.
+				// The key now names another control.
 				eigene.Visible = false;
 				c[i] = null;
 			}
@@ -203,7 +203,7 @@ namespace Sense
 			Control t = c[i];
 			if (!form.IsKeyboardShown(this))
 			{
-				// Eine Taste des Formulars kann die gezeigte Tastatur platzieren: sie bleibt, wie sie ist.
+				// The shown keyboard may place a key of the form: such a key stays as it is.
 				if (!(t is ButtonKeyb) || ((ButtonKeyb)t).Key != null) t.Visible = false;
 				return;
 			}
@@ -223,7 +223,7 @@ namespace Sense
 				if (feld is TextBox && feld.Visible && feld.Bounds.IntersectsWith(t.Bounds)) feld.BringToFront();
 		}
 
-		/// <summary>Eine Taste ohne eigenes Steuerelement wurde gedrückt.</summary>
+		/// <summary>A key without its own control was pressed.</summary>
 		internal void KeyPressed(FormKeyb form, ClassKey k)
 		{
 			if (app != null) app.PlayKeyboard();
@@ -258,7 +258,7 @@ namespace Sense
 			if (!string.IsNullOrEmpty(k.Jump)) form.FocusControl(k.Jump);
 		}
 
-		/// <summary>Schreibt den Wert einer Werte-Taste in das Feld EditBox (sonst das aktive Feld).</summary>
+		/// <summary>Writes the value of a value key into the field EditBox (else into the active field).</summary>
 		private void WertEintragen(FormKeyb form, ClassKey k)
 		{
 			int i = (Math.Max(act_page, 1) - 1) * page_length + k.Index;

@@ -10,8 +10,8 @@ namespace Sense
 {
 	#region Stile
 
-	// Die Designer schreiben dieselbe Stil-Nummer unter verschiedenen Namen; jeder Wert ist die
-	// Stelle in den Farb- und Schrift-Tabellen von ClassAppBase (FontSizeButton[i] usw.).
+	// The designers write the same style number under different names; each value is the index
+	// into the colour and font tables of ClassAppBase (FontSizeButton[i] etc.).
 	public enum BtnStyle { Ok = 0, Up = 1, Label = 1, Menu = 2, Tab = 3 }
 	public enum MyButtonStyle { Style1 = 1, Style2 = 2, Vista = 0 }
 	public enum ButtonKeybStyle { Style1 = 1 }
@@ -19,8 +19,8 @@ namespace Sense
 	public enum Style { Normal = 0, Small = 1, ButtonGreen = 2 }
 
 	/// <summary>
-	/// Wert der Eigenschaft Style: eine Stil-Nummer, die als Zahl oder unter einem der
-	/// Aufzählungsnamen der Dateien zugewiesen wird.
+	/// Value of the Style property: a style number, assigned as a number or under one of the
+	/// enum names the files use.
 	/// </summary>
 	public struct StyleValue
 	{
@@ -45,7 +45,7 @@ namespace Sense
 		public static implicit operator StyleValue(ButtonStyle s) { return new StyleValue((int)s); }
 		public static implicit operator StyleValue(OutlookControlStyle s) { return new StyleValue((int)s); }
 
-		/// <summary>Stelle in einer Tabelle der Länge n (außerhalb: 0).</summary>
+		/// <summary>Index into a table of length n (0 when out of range).</summary>
 		internal int Index(int n)
 		{
 			return Wert >= 0 && Wert < n ? Wert : 0;
@@ -54,7 +54,7 @@ namespace Sense
 
 	#endregion
 
-	/// <summary>Knopf im Stil der Anwendung; Active zeigt den gewählten Zustand (z.B. Kartenreiter).</summary>
+	/// <summary>Button in the application's style; Active shows the selected state (e.g. tabs).</summary>
 	public class MyButton : ImageButton, ISupportInitialize
 	{
 		private bool active = true;
@@ -71,7 +71,7 @@ namespace Sense
 			set { active = value; Invalidate(); }
 		}
 
-		/// <summary>Stil-Nummer: setzt Schrift und Farben aus den Tabellen der Anwendung.</summary>
+		/// <summary>Style number: sets font and colours from the application's tables.</summary>
 		public StyleValue Style
 		{
 			get { return style; }
@@ -88,7 +88,7 @@ namespace Sense
 			}
 		}
 
-		// Designer: Eigenschaften werden zwischen BeginInit und EndInit gesetzt; danach neu zeichnen.
+		// Designer: properties are set between BeginInit and EndInit; redraw afterwards.
 		public void BeginInit() { }
 		public void EndInit() { Invalidate(); }
 
@@ -101,7 +101,7 @@ namespace Sense
 		}
 	}
 
-	/// <summary>Beschriftung im Stil der Anwendung.</summary>
+	/// <summary>Label in the application's style.</summary>
 	public class MyLabel : ImageButton, ISupportInitialize
 	{
 		public enum Styles { Normal = 0, Bold = 1 }
@@ -128,7 +128,7 @@ namespace Sense
 
 		private bool disabledGesetzt;
 
-		/// <summary>Textfarbe im gesperrten Zustand; ohne eigene Angabe die normale Textfarbe (gesperrte Beschriftungen bleiben lesbar).</summary>
+		/// <summary>Text colour when disabled; unless set, the normal text colour (disabled labels stay readable).</summary>
 		public new Color DisabledForeColor
 		{
 			get { return base.DisabledForeColor; }
@@ -144,7 +144,7 @@ namespace Sense
 		public void BeginInit() { }
 		public void EndInit() { Invalidate(); }
 
-		/// <summary>Stil-Nummer: 0 Kopfzeile, 1 Beschriftung, 2 hell auf dunkel.</summary>
+		/// <summary>Style number: 0 header, 1 label, 2 light on dark.</summary>
 		public StyleValue Style
 		{
 			get { return style; }
@@ -162,8 +162,8 @@ namespace Sense
 	}
 
 	/// <summary>
-	/// Taste der Bildschirmtastatur. Nimmt keinen Fokus, damit das Eingabefeld ihn behält.
-	/// Eine vom Formular angelegte Taste (Key gesetzt) zeichnet sich aus den Werten der ClassKey.
+	/// Key of the on-screen keyboard. It takes no focus, so that the input field keeps it.
+	/// A key created by the form (Key set) draws itself from the values of its ClassKey.
 	/// </summary>
 	public class ButtonKeyb : Control, ISupportInitialize
 	{
@@ -251,7 +251,7 @@ namespace Sense
 		}
 	}
 
-	/// <summary>Eingabefeld mit Stil und einer Textfarbe für den gesperrten Zustand.</summary>
+	/// <summary>Input field with a style and a text colour for the disabled state.</summary>
 	public class TextBoxMasked : TouchTextBox
 	{
 		public enum TypeStyle { Numeric = 0 }
@@ -259,7 +259,7 @@ namespace Sense
 		private StyleValue style;
 		private Color disabledForeColor = Color.Empty;
 
-		/// <summary>Stil-Nummer: Schrift und Farben aus den Textfeld-Tabellen der Anwendung.</summary>
+		/// <summary>Style number: font and colours from the application's text box tables.</summary>
 		public StyleValue Style
 		{
 			get { return style; }
@@ -281,18 +281,18 @@ namespace Sense
 			set { disabledForeColor = value; }
 		}
 
-		/// <summary>Schreibt einen Wert als Text; TextBoxDb schreibt ihn auch ins Feld.</summary>
+		/// <summary>Writes a value as text; TextBoxDb also writes it to the field.</summary>
 		public virtual void SetValue(object o)
 		{
 			Text = o == null ? "" : Convert.ToString(o, System.Globalization.CultureInfo.InvariantCulture);
 		}
 	}
 
-	/// <summary>Gitter mit den vorbereiteten Stilen der Anwendung (Kopf, Summen, Auswahl).</summary>
+	/// <summary>Grid with the application's prepared styles (header, totals, selection).</summary>
 	public class MyGrid : Resco.Controls.SmartGrid.SmartGrid
 	{
 		public Resco.Controls.SmartGrid.Style SummeStyle, SummeStyle1, SummeStyle2, SummeStyle3, SummeStyle4, LosblattStyle, RedStyle, SelektionStyle;
-		/// <summary>true, solange ein Doppelklick verarbeitet wird.</summary>
+		/// <summary>true while a double click is being handled.</summary>
 		public bool bDblClick;
 
 		public MyGrid()
