@@ -8,8 +8,8 @@ namespace Rundholz
 	public partial class FormAusdrMenu : FormKeyb
 	{
 		/// <summary>
-		/// Drucken: erzeugt das Dokument mit den gewählten Abschnitten. Hilf 1 (Mehrfachauswahl
-		/// der Listenauswahl): jede markierte Liste wird mit ihren Summen einzeln ausgegeben.
+		/// Print: makes the document with the chosen sections. Hilf 1 (multiple choice in the list
+		/// choice): each marked list is printed on its own with its totals.
 		/// </summary>
 		private void btAusdruck_Click(object sender, EventArgs e)
 		{
@@ -31,7 +31,7 @@ namespace Rundholz
 					Globals.theApp.dsKopfdaten.Read();
 					Globals.theApp.id_File = Globals.theApp.dsKopfdaten.Identity;
 					Globals.theApp.dsLosdaten.Reset("ID_FILE = " + Globals.theApp.id_File);
-					// Summen und Filter der Liste wie in der Vorschau (alle Lose)
+					// totals and filter of the list as in the preview (all Lose)
 					Globals.theApp.formEvalDisp.lLos = 0;
 					Globals.theApp.formEvalDisp.NewInit();
 					Ausdruck();
@@ -46,12 +46,12 @@ namespace Rundholz
 		}
 
 		/// <summary>
-		/// Kopfzeile (iTyp 0) bzw. Fußzeile (iTyp 1) einer Druckseite (PrintCE/PDF), gesteuert von
-		/// Ausdruck/Kopfzeile {Typ ("keine" = ohne), Ausrichtung (links/mittig/rechts), Text,
-		/// Hoehe (pt)}. Die Kopfzeile beginnt ab der zweiten Seite eine neue Seite und setzt y auf
-		/// den Anfang des Seiteninhalts; die Fußzeile trägt die Seitenzahl.
-		/// Im RTF-Dokument werden Kopf- und Fußzeile einmal angelegt und wiederholen sich auf jeder
-		/// Seite; die Seitenzahl ist dort ein Feld.
+		/// Header (iTyp 0) or footer (iTyp 1) of a printed page (PrintCE/PDF), controlled by
+		/// Ausdruck/Kopfzeile {Typ ("keine" = none), Ausrichtung (links/mittig/rechts), Text,
+		/// Hoehe (pt)}. From the second page on, the header starts a new page and sets y to the
+		/// start of the page content; the footer carries the page number.
+		/// In the RTF document header and footer are made once and repeat on every page; the page
+		/// number is a field there.
 		/// </summary>
 		private void HeaderFooter(int iTyp)
 		{
@@ -99,7 +99,7 @@ namespace Rundholz
 					if (strAusrichtung == "mittig") print1.DrawAlignedText(strText, print1.PageWidth / 2, 0, TextHorAlign.hCenter, TextVertAlign.vTop);
 					else if (strAusrichtung == "rechts") print1.DrawAlignedText(strText, print1.PageWidth, 0, TextHorAlign.hRight, TextVertAlign.vTop);
 					else print1.DrawAlignedText(strText, 0, 0, TextHorAlign.hLeft, TextVertAlign.vTop);
-					// Datum auf der freien Seite
+					// the date on the side the text leaves free
 					if (strAusrichtung != "rechts") print1.DrawAlignedText(DateTime.Now.ToString("dd.MM.yyyy"), print1.PageWidth, 0, TextHorAlign.hRight, TextVertAlign.vTop);
 					else print1.DrawAlignedText(DateTime.Now.ToString("dd.MM.yyyy"), 0, 0, TextHorAlign.hLeft, TextVertAlign.vTop);
 					y = node_ausdruck_kopfzeile_hoehe != null && Globals.theApp.ConvertToDouble(node_ausdruck_kopfzeile_hoehe.InnerText) > 0 ? Globals.theApp.ConvertToDouble(node_ausdruck_kopfzeile_hoehe.InnerText) : 2 * dZeile;

@@ -442,8 +442,8 @@ namespace Rundholz {
 		private void btSuche5_Click(object sender, System.EventArgs e) { SucheKontakte(tbSuche5, "Kontakte5", Globals.kontakte5); }
 
 		/// <summary>
-		/// Kontaktsuche wie btSuche1_Click für die Kontaktgruppe strGruppe ("Kontakte2"…"Kontakte5")
-		/// mit ihrem Suchfeld und ihrer Kontaktdatei.
+		/// Contact search like btSuche1_Click for the contact group strGruppe ("Kontakte2"…"Kontakte5")
+		/// with its search field and its contact file.
 		/// </summary>
 		private void SucheKontakte(TextBoxDb tbSuche, string strGruppe, string strDatei) {
 			if (Globals.theApp.formKontakte == null) Globals.theApp.formKontakte = new FormKontakte(Globals.theApp, 0);
@@ -459,7 +459,7 @@ namespace Rundholz {
 			foreach (XmlNode seite in node_kopfdaten_header.SelectNodes("Kopf")[Globals.theApp.id_Kopf - 1].SelectNodes("Seite"))
 				foreach (XmlNode feld in seite.SelectNodes("Feld")) {
 					XmlNode kontakt = feld.SelectSingleNode("Kontakt");
-					// Feld Kontakt = "KontakteN:Spalte", Spalte 1-basiert
+					// field Kontakt = "KontakteN:column", the column 1-based
 					if (feld.SelectSingleNode("Feldname").InnerText != "Suche" && kontakt != null && kontakt.InnerText != "" && kontakt.InnerText.Substring(0, 9) == strGruppe) {
 						int iIndex = Globals.theApp.ConvertToInt(kontakt.InnerText.Substring(10, kontakt.InnerText.Length - 10));
 						Globals.theApp.formKontakte.strLabels[iIndex - 1] = feld.SelectSingleNode("UeberText").InnerText;
@@ -476,11 +476,11 @@ namespace Rundholz {
 		}
 
 		/// <summary>
-		/// Lupe im Auswahlfeld: schaltet den Suchmodus ein. Der dann eingegebene Text filtert die
-		/// Auswahlliste (Enter, btEnter_Click); ESC bricht die Suche ab (btClose_Click).
+		/// Magnifier in the choice field: turns on search mode. The text typed then filters the
+		/// choice list (Enter, btEnter_Click); ESC cancels the search (btClose_Click).
 		/// </summary>
 		private void btSucheAuswahl_Click(object sender, System.EventArgs e) {
-			// Erst den Fokus setzen: FieldEntered zeigt die Lupe wieder und stellt die Auswahltastatur ein.
+			// Set the focus first: FieldEntered shows the magnifier again and sets the choice keyboard.
 			presetField.Focus();
 			bSucheMode = true;
 			btSucheAuswahl.Visible = false;
@@ -491,9 +491,9 @@ namespace Rundholz {
 		}
 
 		/// <summary>
-		/// Bearbeitungsarten (Seiten "Hilf" von FormEinstellungen), bei denen die Polterauswahl aus
-		/// Mantel- und Polterdaten gebildet wird: 3 aus der Mantelerfassung, 14 aus der
-		/// Mantel-Übersicht; die übrigen Mantelarten haben in dieser Fassung keine eigene Seite.
+		/// Edit modes (FormEinstellungen "Hilf" pages) in which the Polter choice is built from
+		/// Mantel and Polter data: 3 from Mantel entry, 14 from the Mantel overview; the other
+		/// Mantel modes have no page of their own in this version.
 		/// </summary>
 		public enum enumEdit {
 			MANTEL = 3,

@@ -6,15 +6,15 @@ using Sense;
 namespace Rundholz
 {
     /// <summary>
-    /// Tasten- und Timer-Ereignisse der Mantelvermessung, die in FormMantel.8.cs verdrahtet sind
-    /// (nach den gleichnamigen Ereignissen von FormHolz und FormHoeheBer).
+    /// Key and timer events of the Mantel measurement that FormMantel.8.cs wires up
+    /// (after the events of the same name in FormHolz and FormHoeheBer).
     /// </summary>
     public partial class FormMantel : FormDb
     {
         #region Vorbelegungen
         /// <summary>
-        /// Füllt den Vorbelegungspuffer (ID_TYPE 1) aus der aktuellen Eingabe; nur Felder, die die
-        /// Vorbelegungsmaske anzeigt und die nicht leer bzw. 0 sind.
+        /// Fills the preset buffer (ID_TYPE 1) from the current entry; only fields that the preset
+        /// mask shows and that are not empty or 0.
         /// </summary>
         private void CreateVorbel()
         {
@@ -37,7 +37,7 @@ namespace Rundholz
                 if (!Field("Kal").IsEmpty) Globals.theApp.dsVorbeldaten.Field("Kal").strVal = Field("Kal").strVal;
             if (Globals.theApp.formVorbel.tbNutz.Page != 32768u)
                 if (!Field("Nutz").IsEmpty) Globals.theApp.dsVorbeldaten.Field("Nutz").strVal = Field("Nutz").strVal;
-            // Stkl von/bis aus der einen Stärkeklasse, so deckt die Vorbelegung genau diese ab
+            // Stkl from/to both from the one diameter class, so the preset covers just that class
             if (Globals.theApp.formVorbel.tbSTKL_VON.Page != 32768u)
                 if (!Field("STKL").IsEmpty) Globals.theApp.dsVorbeldaten.Field("STKL_VON").strVal = Field("STKL").strVal;
             if (Globals.theApp.formVorbel.tbSTKL_BIS.Page != 32768u)
@@ -54,7 +54,7 @@ namespace Rundholz
         }
 
         /// <summary>
-        /// Legt aus der aktuellen Eingabe eine weitere Vorbelegung an (kein Modell).
+        /// Adds another preset from the current entry (not a model).
         /// </summary>
         private void btKopieren_Click(object sender, EventArgs e)
         {
@@ -79,7 +79,7 @@ namespace Rundholz
             Globals.theApp.dsKopfdaten.Field("AUTO_VB").lVal = (r == DialogResult.Yes) ? 1 : 0;
             Globals.theApp.dsKopfdaten.Field("GEAENDERT_AM").strVal = DateTime.UtcNow.ToString("yyyyMMdd_HHmmss");
             Globals.theApp.dsKopfdaten.SaveDs();
-            // Konfiguration nur schreiben, wenn sich Auto-VB geändert hat
+            // write the configuration only when Auto-VB changed
             XmlNode node_auto = Globals.node_konfig.SelectSingleNode("Daten").SelectSingleNode("Holzdaten").SelectSingleNode("Optionen").SelectSingleNode("Auto-VB");
             string s = node_auto.InnerText;
             node_auto.InnerText = Globals.theApp.dsKopfdaten.Load("AUTO_VB").lVal == 1 ? "1" : "0";
@@ -108,7 +108,7 @@ namespace Rundholz
         }
 
         /// <summary>
-        /// Setzt die aktuelle Eingabe als einziges Modell (alle anderen verlieren MODELL).
+        /// Makes the current entry the only model (all others lose MODELL).
         /// </summary>
         private void btModell_Click(object sender, EventArgs e)
         {
@@ -144,7 +144,7 @@ namespace Rundholz
         }
 
         /// <summary>
-        /// Nimmt nur die Modell-Kennung weg, die Vorbelegungen bleiben.
+        /// Removes only the model mark; the presets stay.
         /// </summary>
         private void btModellDel_Click(object sender, EventArgs e)
         {
@@ -167,8 +167,8 @@ namespace Rundholz
 
         #region Wechsel zu anderen Masken
         /// <summary>
-        /// Gemeinsame Sperre: bei Suche oder Aufruf aus der Übersicht (Hilf 2) nur Warnton,
-        /// sonst muss die Mantelvermessung verlassen werden dürfen.
+        /// Shared lock: while searching or when called from the overview (Hilf 2) only a warning
+        /// tone, otherwise the Mantel measurement must be allowed to exit.
         /// </summary>
         private bool KannWechseln()
         {
@@ -221,7 +221,7 @@ namespace Rundholz
         }
 
         /// <summary>
-        /// Polterübersicht, gefiltert auf das aktuelle Los.
+        /// Polter overview, filtered to the current Los.
         /// </summary>
         private void btPolterUeber_Click(object sender, EventArgs e)
         {
@@ -231,7 +231,7 @@ namespace Rundholz
         }
 
         /// <summary>
-        /// Übersicht über die Stämme: Filtermaske (Hilf 20), danach FormUebersicht mit Hilf 3.
+        /// Overview of the logs: filter mask (Hilf 20), then FormUebersicht with Hilf 3.
         /// </summary>
         public void btUebersicht_Click(object sender, EventArgs e)
         {
@@ -245,8 +245,8 @@ namespace Rundholz
         }
 
         /// <summary>
-        /// Umbuchen gibt es nur für Rund- und Schichtholz (die Taste bleibt in der
-        /// Mantelvermessung leer), hier daher nur Warnton.
+        /// Rebooking exists only for Rundholz and Schichtholz (the key stays empty in the
+        /// Mantel measurement), so here only a warning tone.
         /// </summary>
         public void btUmbuchung_Click(object sender, EventArgs e)
         {
@@ -266,7 +266,7 @@ namespace Rundholz
         }
 
         /// <summary>
-        /// Einmalig: kehrt nach der GPS-Eingabe zum vorherigen Feld zurück.
+        /// Fires once: goes back to the previous field after the GPS entry.
         /// </summary>
         private void timerGps_Tick(object sender, EventArgs e)
         {
@@ -277,7 +277,7 @@ namespace Rundholz
 
         #region Suche, Favoriten, Datensicherung
         /// <summary>
-        /// Suchmodus: Eingabefelder leeren, Enter filtert dann (FormMantel.6.cs btEnter_Click).
+        /// Search mode: clears the input fields; Enter then filters (FormMantel.6.cs btEnter_Click).
         /// </summary>
         private void btSuchen_Click(object sender, EventArgs e)
         {
@@ -303,7 +303,7 @@ namespace Rundholz
         }
 
         /// <summary>
-        /// Favoriten bearbeiten: erste Taste wählt die zu ändernde Taste, zweite den neuen Wert
+        /// Edit favourites: the first key picks the key to change, the second the new value
         /// (FormMantel.3.cs Calc).
         /// </summary>
         private void btFavoriten_Click(object sender, EventArgs e)
@@ -335,7 +335,7 @@ namespace Rundholz
         }
 
         /// <summary>
-        /// Entfernt den Favoriten-Knoten (Mantel_HA/_HS/_Gkl) nach Rückfrage.
+        /// Removes the favourites node (Mantel_HA/_HS/_Gkl) after asking.
         /// </summary>
         private bool FavoritenLoeschen(bool bFragen, params string[] strKnoten)
         {
@@ -362,7 +362,7 @@ namespace Rundholz
         private void btFavGklDel_Click(object sender, EventArgs e) { FavoritenLoeschen(true, "Mantel_Gkl"); }
 
         /// <summary>
-        /// Rücktaste/Entf im Favoritenfeld setzt nach Rückfrage alle drei Favoritengruppen zurück.
+        /// Backspace/Delete in the favourites field resets all three favourite groups after asking.
         /// </summary>
         private void tbFav_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
@@ -376,7 +376,7 @@ namespace Rundholz
                 Globals.theApp.GetKonfigString("Allgemein", "OK"),
                 Globals.theApp.GetKonfigString("Allgemein", "Abbruch")) == DialogResult.Yes)
             {
-                // Positionen merken, das Sichern lädt die Tabellen neu
+                // keep the positions, as the backup reloads the tables
                 int i = Globals.theApp.dsKopfdaten.Index;
                 int i1 = Globals.theApp.dsPolterdaten.Index;
                 int i2 = Globals.theApp.dsLosdaten.Index;
@@ -407,7 +407,7 @@ namespace Rundholz
         #endregion
 
         /// <summary>
-        /// Los-Nummer um eins erhöhen (wie btPolterPlus für den Polter).
+        /// Raises the Los number by one (like btPolterPlus for the Polter).
         /// </summary>
         private void btLosPlus_Click(object sender, EventArgs e)
         {
