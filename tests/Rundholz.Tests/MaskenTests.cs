@@ -49,7 +49,7 @@ namespace Rundholz.Tests
 		private static void BlaetternAblauf()
 		{
 			App app = Globals.theApp;
-			Hilfe.NeueListe("8801");
+			Hilfe.NeueListe("8901");
 			Antippen(app.formSelFile, "Erfassung");
 			Antippen(app.formSelFile, "Rundholz");
 			FormHolz holz = app.formHolz;
@@ -79,7 +79,7 @@ namespace Rundholz.Tests
 		private static void PolterAblauf()
 		{
 			App app = Globals.theApp;
-			long idFile = Hilfe.NeueListe("8802");
+			long idFile = Hilfe.NeueListe("8902");
 			Antippen(app.formSelFile, "Erfassung");
 			Antippen(app.formSelFile, "Polter");
 			Antippen(app.formSelPolter, "Neu");
@@ -99,7 +99,7 @@ namespace Rundholz.Tests
 		private static void MantelAblauf()
 		{
 			App app = Globals.theApp;
-			Hilfe.NeueListe("8803");
+			Hilfe.NeueListe("8903");
 			Antippen(app.formSelFile, "Erfassung");
 			Antippen(app.formSelFile, "Rundholz");
 			Sitzung.Warten(1200);
@@ -120,7 +120,7 @@ namespace Rundholz.Tests
 		private static void FomAblauf()
 		{
 			App app = Globals.theApp;
-			Hilfe.NeueListe("8804");
+			Hilfe.NeueListe("8904");
 			// The list screen of the shipped settings has no "SZE-Über" key (yet).
 			app.formSelFile.btStammzahl_Click(null, EventArgs.Empty);
 			Assert.Same(app.formSelStammzahl, app.activeForm);
