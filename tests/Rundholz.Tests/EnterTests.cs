@@ -114,21 +114,23 @@ namespace Rundholz.Tests
 			App app = Globals.theApp;
 			long idFile = Hilfe.NeueListe("8703");
 			app.formSelFile.btHoehen_Click(null, EventArgs.Empty);
-			Sitzung.Antwort = t => t.Contains("Polterangaben") ? System.Windows.Forms.DialogResult.No : (System.Windows.Forms.DialogResult?)null;
+			Sitzung.Antwort = t => t.Contains("Polterangaben") ? System.Windows.Forms.DialogResult.No
+				: t.Contains("hinten") ? System.Windows.Forms.DialogResult.Yes : (System.Windows.Forms.DialogResult?)null;
 			app.formSelHoehe.btNeu_Click(null, EventArgs.Empty);
-			FormHoeheBer ber = app.formHoeheBer;
-			Assert.Same(ber, app.activeForm);
-			foreach (var (feld, wert) in new[] { ("tbHA", "FI"), ("tbHS", "IS"), ("tbLANG_v", "4,0"), ("tbAHL", "1,00") })
-				Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(ber, feld), wert);
-			ber.btEnter_Click(null, EventArgs.Empty);
-			Assert.True(Sitzung.WartenBis(() => app.activeForm == app.formHoehe, 5000), "aktiv: " + app.activeForm + "; Meldungen: " + string.Join(" | ", Sitzung.Meldungen));
+			// Shipped SV_zuerst "Höhen": section length, two heights of A front, Enter alone ends A, one height of B front.
 			FormHoehe hoehe = app.formHoehe;
+			Assert.Same(hoehe, app.activeForm);
 			TextBoxDb tb = Hilfe.Feld<TextBoxDb>(hoehe, "tbHOEHE");
-			for (int i = 0; i < 10 && app.activeForm == hoehe; i++) Hilfe.TippenEnter(tb, "1,8");
-			var z = Hilfe.Sql("SELECT HOEHE FROM Sektionsdaten WHERE ID_FILE = @p0 AND ID_TYPE = 1", idFile);
-			Assert.True(z.Count > 0 && z.All(r => Convert.ToInt64(r[0]) == 180), "Höhen: " + string.Join(",", z.Select(r => r[0])) + "; Meldungen: " + string.Join(" | ", Sitzung.Meldungen));
-			Assert.Contains("Höhenerfassung ist vollständig, Hochrechnung wird nun durchgeführt!", Sitzung.Meldungen);
-			Assert.Same(ber, app.activeForm);
+			Hilfe.TippenEnter(Hilfe.Feld<TextBoxDb>(hoehe, "tbSEKT_LANG"), "4,0");
+			Hilfe.TippenEnter(tb, "1,8");
+			Hilfe.TippenEnter(tb, "1,8");
+			Hilfe.Taste(tb, System.Windows.Forms.Keys.Enter);
+			Hilfe.TippenEnter(tb, "1,8");
+			var z = Hilfe.Sql("SELECT HOEHE, SEKT_LANG FROM Sektionsdaten WHERE ID_FILE = @p0 AND ID_TYPE = 1", idFile);
+			Assert.True(z.Count == 3 && z.All(r => Convert.ToInt64(r[0]) == 180), "Höhen: " + string.Join(",", z.Select(r => r[0])) + "; Meldungen: " + string.Join(" | ", Sitzung.Meldungen));
+			Assert.Equal(40L, Convert.ToInt64(z[0][1]));
+			// After B front the extrapolation opens FormHoeheBer.
+			Assert.Same(app.formHoeheBer, app.activeForm);
 		}
 	}
 }
