@@ -156,10 +156,7 @@ namespace Rundholz.Tests
 			Assert.Same(kopf, app.activeForm);
 			Hilfe.Tippen(kopf.tbLISTE, "8802");
 			Hilfe.Tippen(kopf.tbLISTE1, "Nord");
-			// Leaving a field hands its text over (typed text and Enter at once: issue 17), so the search field is tapped after typing.
-			TextBoxDb suche = Hilfe.Feld<TextBoxDb>(kopf, "tbSuche1");
-			Hilfe.Tippen(suche, "Berg");
-			Hilfe.Antippen(kopf.tbLISTE1);
+			Hilfe.Tippen(Hilfe.Feld<TextBoxDb>(kopf, "tbSuche1"), "Berg");
 			Hilfe.Antippen(Hilfe.Feld<MyButton>(kopf, "btSuche1"));
 			Assert.True(app.activeForm == app.formKontakte, "keine Kontaktauswahl" + Meldungen());
 			MyGrid grid = Hilfe.Feld<MyGrid>(app.formKontakte, "gridPrev");
