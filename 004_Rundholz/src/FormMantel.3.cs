@@ -474,6 +474,9 @@ namespace Rundholz
 						{
 							tbRiAb.SetValue(0);
 							tbRiAbzoKomma.SetValue(this.Field("RiAb").lVal / 100);
+							// A diameter no table row matches keeps no deduction of an earlier diameter.
+							this.Field("ABZUG_CM").lVal = 0;
+							this.Field("ABZUG_PER").lVal = 0;
 							if(Globals.node_konfig.SelectSingleNode("Daten").SelectSingleNode("Holzdaten").SelectSingleNode("Rindentabellen").SelectNodes("Tabelle") != null)
 							{
 								// Tabnum is 1-based into the configured Rindentabellen.
