@@ -16,9 +16,9 @@ namespace Rundholz.Tests
 		}
 
 		/// <summary>
-		/// Mantle measurement: Mantel-Über → FormSelMantel "Neu" → FormMantel, three logs (FI, 4,0 m, 40 cm):
-		/// Enter saves them in Manteldaten (ID_TYPE 1) with the cylinder volume of the program's formula;
-		/// FormMantelBer refuses a typed total count below the sample.
+		/// Mantle measurement: Mantel-Über → FormSelMantel "Neu" → FormMantel, three logs (FI, 4,0 m, 30 cm) typed,
+		/// each confirmed with Enter in DM: saved in Manteldaten (ID_TYPE 1) with the cylinder volume less the bark
+		/// deduction of their own diameter; FormMantelBer refuses a typed total count below the sample.
 		/// </summary>
 		[Fact]
 		public void MantelStammWirdMitVolumenGespeichert()
@@ -99,24 +99,19 @@ namespace Rundholz.Tests
 			app.formSelMantel.btNeu_Click(null, EventArgs.Empty);
 			FormMantel mantel = app.formMantel;
 			Assert.Same(mantel, app.activeForm);
-			// Three equal stems; the shipped configuration does not show the mask's stem fields, so they are not typed yet.
+			// Three equal stems typed into the shipped mantle mask; DM is confirmed with Enter at once.
 			for (int i = 0; i < 3; i++)
 			{
-				Hilfe.Eingabe(mantel.tbHA, "FI");
-				Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(mantel, "tbHS"), "L");
-				Hilfe.Eingabe(mantel.tbGKL, "B");
-				Hilfe.Eingabe(mantel.tbLANG, "4,0");
-				Hilfe.Eingabe(mantel.tbDM, "40");
-				mantel.btEnter_Click(null, EventArgs.Empty);
+				Hilfe.Tippen(mantel.tbHA, "FI");
+				Hilfe.Tippen(Hilfe.Feld<TextBoxDb>(mantel, "tbHS"), "L");
+				Hilfe.Tippen(mantel.tbGKL, "B");
+				Hilfe.Tippen(mantel.tbLANG, "4,0");
+				Hilfe.TippenEnter(mantel.tbDM, "30");
 			}
 			var z = Hilfe.Sql("SELECT LANG, DM, ABZUG_CM, STUECK, FM FROM Manteldaten WHERE ID_FILE = @p0 AND ID_TYPE = 1", idFile);
 			Assert.True(z.Count == 3, "Manteldaten-Zeilen: " + z.Count + "; aktiv: " + app.activeForm + "; Meldungen: " + string.Join(" | ", Sitzung.Meldungen));
-			object[] r = z[0];
-			Assert.Equal(40L, Convert.ToInt64(r[0]));
-			Assert.Equal(40L, Convert.ToInt64(r[1]));
-			long d1 = 4000 - Convert.ToInt64(r[2] is DBNull ? 0 : r[2]);
-			long stueck = 3 * Convert.ToInt64(r[3]);
-			Assert.Equal((long)((float)d1 * d1 * 3.1416 * 40 / 40000000.0 + 0.5) * Convert.ToInt64(r[3]), Convert.ToInt64(r[4]));
+			// 30 cm lies above the bark table's rows (0-20 cm): no deduction, FM = π/4·0,30²·4,0 = 0,28.
+			Assert.Equal("40 30 0 1 28", string.Join(" ", z[0].Select(o => o is DBNull ? 0 : Convert.ToInt64(o))));
 			// Leaving needs the extrapolation: a total typed below the sample (2 < 3) and confirmed with Enter is
 			// refused, then FormMantelBer extrapolates the sample to 6 stems.
 			mantel.btClose_Click(null, EventArgs.Empty);
@@ -129,7 +124,7 @@ namespace Rundholz.Tests
 			Neu(ges, "6");
 			Assert.Same(app.formSelMantel, app.activeForm);
 			var p = Hilfe.Sql("SELECT STUECK, STUECK_GES, FM FROM Manteldaten WHERE ID_FILE = @p0 AND ID_TYPE = 3", idFile).Single();
-			Assert.Equal(new long[] { stueck, 6, 6 * Convert.ToInt64(r[4]) / Convert.ToInt64(r[3]) }, p.Select(Convert.ToInt64).ToArray());
+			Assert.Equal(new long[] { 3, 6, 6 * 28 }, p.Select(Convert.ToInt64).ToArray());
 			app.formSelMantel.btClose_Click(null, EventArgs.Empty);
 			Assert.Same(app.formSelFile, app.activeForm);
 		}

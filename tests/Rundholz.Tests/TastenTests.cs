@@ -228,8 +228,7 @@ namespace Rundholz.Tests
 			Hilfe.Antippen(neu);
 			Assert.Same(app.formWaldort, app.activeForm);
 			TextBoxDb wo1 = Hilfe.Feld<TextBoxDb>(app.formWaldort, "tbWO1");
-			// Typed text followed at once by Enter is lost (issue 17) and the page has no other field to tap: confirmed input.
-			Hilfe.Eingabe(wo1, "12a");
+			Hilfe.Tippen(wo1, "12a");
 			Hilfe.Antippen(Leiste(app.formWaldort, "btEnter"));
 			Assert.True(app.activeForm == app.formSelWaldort, "Waldort nicht gespeichert" + Meldungen());
 			Assert.Equal("12a", Convert.ToString(Hilfe.Sql("SELECT WO1 FROM Waldortdaten WHERE ID_FILE = @p0", idFile).Single()[0]).Trim());
