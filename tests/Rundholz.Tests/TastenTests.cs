@@ -296,7 +296,6 @@ namespace Rundholz.Tests
 			Hilfe.Antippen(Taste(app.formHolz, "Mantel neu"));
 			FormMantel mantel = app.formMantel;
 			Assert.Same(mantel, app.activeForm);
-			mantel.ShowPage();	// fields hidden on the first open (issue 18)
 			foreach (var (feld, wert) in new[] { (mantel.tbHA, "FI"), (Hilfe.Feld<TextBoxDb>(mantel, "tbHS"), "L"), (mantel.tbGKL, "B") })
 			{
 				Hilfe.Antippen(feld);
@@ -304,7 +303,6 @@ namespace Rundholz.Tests
 			}
 			MitTasten(mantel, mantel.tbLANG, "4.0");
 			MitTasten(mantel, mantel.tbDM, "40");
-			Hilfe.Antippen(mantel.tbHA);	// leaving DM hands it over (typed text and Enter at once: issue 17)
 			Sitzung.Antwort = t => t.Contains("Polterangaben") ? DialogResult.No : (DialogResult?)null;
 			Hilfe.Antippen(Leiste(mantel, "btEnter"));
 			var z = Hilfe.Sql("SELECT HA, LANG, DM, FM FROM Manteldaten WHERE ID_FILE = @p0 AND ID_TYPE = 1", idFile);
