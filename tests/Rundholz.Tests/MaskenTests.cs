@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Rundholz.Tests
 {
-	/// <summary>Entry masks: page, keyboard and fixed key bar on opening, stepping with the key bar, the FOM key.</summary>
+	/// <summary>Entry masks: page, keyboard and fixed key bar on opening, stepping with the key bar.</summary>
 	[Collection("App")]
 	public class MaskenTests
 	{
@@ -37,13 +37,6 @@ namespace Rundholz.Tests
 		public void MantelmaskeZeigtFelder()
 		{
 			fx.Lauf(typeof(MaskenTests), nameof(MantelAblauf));
-		}
-
-		/// <summary>Stem count (SZE): after the species is picked the mask shows its keyboard with the FOM key, which leads to photo counting.</summary>
-		[Fact]
-		public void StammzahlerfassungFomTaste()
-		{
-			fx.Lauf(typeof(MaskenTests), nameof(FomAblauf));
 		}
 
 		private static void BlaetternAblauf()
@@ -110,31 +103,12 @@ namespace Rundholz.Tests
 			Antippen(app.formSelMantel, "Neu");
 			FormMantel mantel = app.formMantel;
 			Assert.Same(mantel, app.activeForm);
-			// The shipped mantle mask has the field Polter on its first layer.
-			Assert.True(Hilfe.Feld<TextBoxDb>(mantel, "tbPOLTER").Visible, "Polterfeld nicht gezeigt");
+			// The shipped mantle mask: Polter, species, sort, grade, length, diameter and volume.
+			foreach (string feld in new[] { "tbPOLTER", "tbHA", "tbHS", "tbGKL", "tbLANG", "tbDM", "tbFM" })
+				Assert.True(Hilfe.Feld<TextBoxDb>(mantel, feld).Visible, feld + " nicht gezeigt");
 			Assert.True(Leistentaste(mantel, "btClose").Visible, "ESC fehlt");
 			Hilfe.Antippen(Leistentaste(mantel, "btClose"));
 			if (app.activeForm == app.formMantelBer) app.formMantelBer.btClose_Click(null, EventArgs.Empty);
-		}
-
-		private static void FomAblauf()
-		{
-			App app = Globals.theApp;
-			Hilfe.NeueListe("8904");
-			// The list screen of the shipped settings has no "SZE-Über" key (yet).
-			app.formSelFile.btStammzahl_Click(null, EventArgs.Empty);
-			Assert.Same(app.formSelStammzahl, app.activeForm);
-			Sitzung.Antwort = t => t.Contains("Polterangaben") || t.Contains("Demo-Zeitraum abgelaufen") ? DialogResult.No : (DialogResult?)null;
-			Antippen(app.formSelStammzahl, "Neu");
-			FormHoeheBer ber = app.formHoeheBer;
-			Assert.Same(ber, app.activeForm);
-			Antippen(ber, "FI");
-			Assert.Equal("FI", Hilfe.Feld<TextBoxDb>(ber, "tbHA").Text.Trim());
-			Antippen(ber, "FOM");
-			// The key runs the stem count's licence (trial) check, then FormFom.
-			Assert.True(Sitzung.WartenBis(() => app.activeForm == app.formFom || Sitzung.Meldungen.Any(m => m.StartsWith("SZE: ")), 5000),
-				"aktiv: " + app.activeForm + "; Meldungen: " + string.Join(" | ", Sitzung.Meldungen));
-			if (app.activeForm == app.formFom) app.formFom.btClose_Click(null, EventArgs.Empty);
 		}
 
 		/// <summary>The visible keys and buttons of the form.</summary>

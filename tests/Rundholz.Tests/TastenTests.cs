@@ -74,7 +74,7 @@ namespace Rundholz.Tests
 		}
 
 		/// <summary>
-		/// Counting logs by hand (README): Ausdruck tab → Stammzahl → Neu → FormFom, a photo from the camera; "Zählen" finds no
+		/// Counting logs by hand (README): Ausdruck tab → Stammzahl → Neu → keys FI and FOM → FormFom, a photo from the camera; "Zählen" finds no
 		/// log (detection stand-in) and, with the ini's Volumenberechnung-Modus, keeps the photo open; a tap on it marks a log,
 		/// "Zählen" again takes the count over.
 		/// </summary>
@@ -333,9 +333,10 @@ namespace Rundholz.Tests
 			Hilfe.Antippen(Hilfe.Feld<MyButton>(app.formSelStammzahl, "btNeu"));
 			FormHoeheBer ber = app.formHoeheBer;
 			Assert.Same(ber, app.activeForm);
-			// The SZE keyboard with its FOM key comes with issue 18: the species is entered and Enter is pressed as the FOM key does.
-			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(ber, "tbHA"), "FI");
-			ber.btEnter_Click(Hilfe.Feld<object>(ber, "btFOM"), EventArgs.Empty);
+			// The SZE keyboard: the species key, then the FOM key (past the trial notice) opens photo counting.
+			Hilfe.Antippen(Taste(ber, "FI"));
+			Assert.Equal("FI", Hilfe.Feld<TextBoxDb>(ber, "tbHA").Text.Trim());
+			Hilfe.Antippen(Taste(ber, "FOM"));
 			FormFom fom = app.formFom;
 			Assert.True(Sitzung.WartenBis(() => app.activeForm == fom, 5000), "FormFom nicht offen" + Meldungen());
 			Hilfe.Antippen(Hilfe.Feld<MyButton>(fom, "btImport"));
