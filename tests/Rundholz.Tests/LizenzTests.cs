@@ -48,15 +48,11 @@ namespace Rundholz.Tests
 			FormEinstellungen einst = app.formEinstellungen;
 			Assert.Same(einst, app.activeForm);
 			TextBoxDb tb = Hilfe.Feld<TextBoxDb>(einst, "tbPRODUCTKEY");
-			TextBoxDb hw = Hilfe.Feld<TextBoxDb>(einst, "tbHardware");
 			string lic3 = app.ReadKonfig("LIC3");
 			foreach (string key in new[] { AlterSchluessel("CALRIRO.Rundholz", hardware), "ABCD-EFGH-JKLM-NPQR", "473831" })
 			{
 				Sitzung.Meldungen.Clear();
-				// Enter straight after typing does not take the value yet: leave the field (tap the
-				// Hardware-ID) before the keyboard's Enter key.
 				Hilfe.Tippen(tb, key);
-				Hilfe.Antippen(hw);
 				Hilfe.Antippen(Taste(einst, "btEnter"));
 				Assert.True(Sitzung.Meldungen.Contains("Lizenz ungültig!"), key + ": " + string.Join(" | ", Sitzung.Meldungen));
 				Assert.Equal(lic3, app.ReadKonfig("LIC3"));

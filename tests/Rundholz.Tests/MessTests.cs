@@ -63,8 +63,6 @@ namespace Rundholz.Tests
 			Hilfe.Antippen(TastenTests.Taste(ber, "IS"));
 			TastenTests.MitTasten(ber, Hilfe.Feld<TextBoxDb>(ber, "tbLANG_v"), "12.0");
 			TastenTests.MitTasten(ber, Hilfe.Feld<TextBoxDb>(ber, "tbAHL"), "1.00");
-			// Leaving the field hands the typed value over (typed text and Enter at once: issue 17).
-			Hilfe.Antippen(Hilfe.Feld<TextBoxDb>(ber, "tbRFakt"));
 			Hilfe.Antippen(TastenTests.Leiste(ber, "btEnter"));
 			Assert.True(Sitzung.WartenBis(() => app.activeForm == app.formSelHoehe, 5000), "aktiv: " + app.activeForm + "; Meldungen: " + string.Join(" | ", Sitzung.Meldungen));
 			long[] r = Hilfe.Sql("SELECT AHL, LANG_A, HOHE_A, LANG_B, HOHE_B, VOL_A, VOL_B, VOL, RFakt, RM, UFakt, FM FROM Sektionsdaten WHERE ID_FILE = @p0 AND ID_TYPE = 2", idFile)
