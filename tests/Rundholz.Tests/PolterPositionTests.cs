@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Xml;
 using Sense;
 using Xunit;
 
@@ -29,37 +28,21 @@ namespace Rundholz.Tests
 		private static void Ablauf()
 		{
 			App app = Globals.theApp;
-			// The shipped pile page has no GPS fields: GPS-Breite and GPS-Länge are placed on it as in Konfiguration.
-			XmlNode seite = app.node_kopfdaten_polter.SelectSingleNode("Seite");
-			var neu = new[] { "GPS-Breite", "GPS-Länge" }.Select(name =>
-			{
-				XmlNode feld = seite.SelectSingleNode("Feld[Feldname='POLTER']").CloneNode(true);
-				feld.SelectSingleNode("Feldname").InnerText = feld.SelectSingleNode("UeberText").InnerText = name;
-				feld.SelectSingleNode("Pruefung").InnerText = "frei";
-				feld.SelectSingleNode("Stellen").InnerText = "";
-				return seite.AppendChild(feld);
-			}).ToList();
-			try
-			{
-				long idFile = Hilfe.NeueListe("8724");
-				app.formSelFile.btPolter_Click(null, EventArgs.Empty);
-				app.formSelPolter.btNeu_Click(null, EventArgs.Empty);
-				FormPolter polter = app.formPolter;
-				Assert.Same(polter, app.activeForm);
-				Hilfe.Tippen(Hilfe.Feld<TextBoxDb>(polter, "tbPOLTER"), "21");
-				Hilfe.Tippen(polter.tbLATITUDE, "50 07 24.24");
-				Hilfe.TippenEnter(polter.tbLONGITUDE, "08 34 04.08");
-				var z = Hilfe.Sql("SELECT POLTER, LATITUDE, LONGITUDE FROM Polterdaten WHERE ID_FILE = @p0", idFile);
-				Assert.True(z.Count == 1, "Polterdaten-Zeilen: " + z.Count + "; Meldungen: " + string.Join(" | ", Sitzung.Meldungen));
-				Assert.Equal(new[] { "21", "50 07 24.24", "08 34 04.08" }, z[0].Select(o => Convert.ToString(o).Trim()).ToArray());
-				Assert.Same(app.formSelPolter, app.activeForm);
-				app.formSelPolter.btClose_Click(null, EventArgs.Empty);
-				Assert.Same(app.formSelFile, app.activeForm);
-			}
-			finally
-			{
-				foreach (XmlNode feld in neu) seite.RemoveChild(feld);
-			}
+			long idFile = Hilfe.NeueListe("8724");
+			app.formSelFile.btPolter_Click(null, EventArgs.Empty);
+			app.formSelPolter.btNeu_Click(null, EventArgs.Empty);
+			FormPolter polter = app.formPolter;
+			Assert.Same(polter, app.activeForm);
+			// The shipped pile page has the fields GPS-Breite and GPS-Länge.
+			Hilfe.Tippen(Hilfe.Feld<TextBoxDb>(polter, "tbPOLTER"), "21");
+			Hilfe.Tippen(polter.tbLATITUDE, "50 07 24.24");
+			Hilfe.TippenEnter(polter.tbLONGITUDE, "08 34 04.08");
+			var z = Hilfe.Sql("SELECT POLTER, LATITUDE, LONGITUDE FROM Polterdaten WHERE ID_FILE = @p0", idFile);
+			Assert.True(z.Count == 1, "Polterdaten-Zeilen: " + z.Count + "; Meldungen: " + string.Join(" | ", Sitzung.Meldungen));
+			Assert.Equal(new[] { "21", "50 07 24.24", "08 34 04.08" }, z[0].Select(o => Convert.ToString(o).Trim()).ToArray());
+			Assert.Same(app.formSelPolter, app.activeForm);
+			app.formSelPolter.btClose_Click(null, EventArgs.Empty);
+			Assert.Same(app.formSelFile, app.activeForm);
 		}
 	}
 }
