@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Windows.Forms;
 using Sense;
 using Xunit;
 
@@ -42,12 +41,7 @@ namespace Rundholz.Tests
 				Hilfe.Tippen(Hilfe.Feld<TextBoxDb>(holz, "tbHS"), "L");
 				Hilfe.Tippen(Hilfe.Feld<TextBoxDb>(holz, "tbGKL"), "B");
 				Hilfe.Tippen(Hilfe.Feld<TextBoxDb>(holz, "tbLANG"), (lang / 10.0).ToString("0.0"));
-				// The shown 0 is deleted first: that key down also ends the key-press suppression the last
-				// Enter left in this box (Hilfe.Tippen posts the characters only).
-				TextBoxDb tbDM = Hilfe.Feld<TextBoxDb>(holz, "tbDM");
-				Hilfe.Tippen(tbDM, "");
-				Hilfe.Taste(tbDM, Keys.Delete);
-				Hilfe.TippenEnter(tbDM, dm.ToString());
+				Hilfe.TippenEnter(Hilfe.Feld<TextBoxDb>(holz, "tbDM"), dm.ToString());
 			}
 			var z = Hilfe.Sql("SELECT LANG, DM, ABZUG_CM, FM FROM Holzdaten WHERE ID_FILE = @p0 ORDER BY identity_id", idFile);
 			Assert.True(z.Count == 3, "Holzdaten-Zeilen: " + z.Count + "; Meldungen: " + string.Join(" | ", Sitzung.Meldungen));
