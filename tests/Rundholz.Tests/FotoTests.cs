@@ -98,13 +98,17 @@ namespace Rundholz.Tests
 			App app = Globals.theApp;
 			Kamerabild();
 			long idFile = Hilfe.NeueListe("8402");
-			app.formSelFile.btStammzahl_Click(null, EventArgs.Empty);
+			// List screen, tab "Ausdruck", key "Stammzahl erfassung" (SZE-Über), then "Neu" and the species key.
+			Hilfe.Antippen(Hilfe.Feld<MyButton>(app.formSelFile, "btTab3"));
+			Hilfe.Antippen(Hilfe.Feld<MyButton>(app.formSelFile, "btStammzahl"));
 			Assert.Same(app.formSelStammzahl, app.activeForm);
 			Sitzung.Antwort = t => t.Contains("Polterangaben") ? DialogResult.No : (DialogResult?)null;
-			app.formSelStammzahl.btNeu_Click(null, EventArgs.Empty);
+			Hilfe.Antippen(Hilfe.Feld<MyButton>(app.formSelStammzahl, "btNeu"));
 			FormHoeheBer ber = app.formHoeheBer;
 			Assert.Same(ber, app.activeForm);
-			foreach (var (feld, wert) in new[] { ("tbHA", "FI"), ("tbHS", "IS"), ("tbAHL", "0,80"), ("tbUFakt", "0,70") })
+			Hilfe.Antippen(TastenTests.Taste(ber, "FI"));
+			// The shipped SZE mask shows no sort, AHL or conversion factor field (the volume needs the AHL): set directly.
+			foreach (var (feld, wert) in new[] { ("tbHS", "IS"), ("tbAHL", "0,80"), ("tbUFakt", "0,70") })
 				Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(ber, feld), wert);
 			ZurFom(ber);
 			FormFom fom = app.formFom;
@@ -141,12 +145,11 @@ namespace Rundholz.Tests
 			Assert.Equal(500.0, photos[0].MeterInPx, 3);
 		}
 
-		/// <summary>Goes on as past btFOM_Click's licence check: Enter with the FOM key saves and opens FormFom.</summary>
+		/// <summary>Taps the FOM key of the SZE screen: past the trial notice it saves and opens FormFom.</summary>
 		private static void ZurFom(FormHoeheBer ber)
 		{
 			App app = Globals.theApp;
-			object btFOM = Hilfe.Feld<object>(ber, "btFOM");
-			ber.btEnter_Click(btFOM, EventArgs.Empty);
+			Hilfe.Antippen(TastenTests.Taste(ber, "FOM"));
 			Assert.True(Sitzung.WartenBis(() => app.activeForm == app.formFom, 5000), "aktiv: " + app.activeForm + "; Meldungen: " + string.Join(" | ", Sitzung.Meldungen));
 		}
 	}
