@@ -280,7 +280,7 @@ namespace Sense
 			// A value picked for the last field of the page: the form's own keyboard comes back
 			// (FormHoeheBer: the SZE keyboard with its FOM key).
 			var db = form as FormDb;
-			if (db != null && db.ActField == tb && tb.GetAfterInputField() == null && db.Keyboard != null) db.SetKeyboard(db.Keyboard);
+			if (db != null && db.ActField == tb && tb.GetAfterInputField() == tb && db.Keyboard != null) db.SetKeyboard(db.Keyboard);
 		}
 	}
 }

@@ -27,7 +27,7 @@ namespace Sense
 		/// <summary>false: ein Leerzeichen am Anfang wird nicht angenommen.</summary>
 		public bool FirstSpaceEnabled = true;
 		public FormDb ParentDialog;
-		/// <summary>Reihenfolge der Eingabe innerhalb der Seite.</summary>
+		/// <summary>Number given by SetProperties; orders fields of equal TabIndex (see Vor).</summary>
 		public int Order;
 
 		private bool geaendert;
@@ -147,7 +147,7 @@ namespace Sense
 			if (next != null && next != this) next.Focus();
 		}
 
-		/// <summary>Folgefeld: AfterInputField, sonst das nächste sichtbare Feld der Seite in Eingabe-Reihenfolge.</summary>
+		/// <summary>Folgefeld: AfterInputField, sonst das nächste sichtbare Feld der Seite in Tab-Reihenfolge (das letzte: es selbst).</summary>
 		public TextBoxDb GetAfterInputField()
 		{
 			if (AfterInputField != null) return AfterInputField;
@@ -159,12 +159,18 @@ namespace Sense
 				if (tb == this || !tb.Visible || !tb.Enabled || tb.ReadOnly || (Page != 0 && (tb.Page & Page) == 0)) continue;
 				if (Vor(this, tb) && (best == null || Vor(tb, best))) best = tb;
 			}
-			return best;
+			// The last field follows itself: the forms' GPS code tests for that and uses the result unchecked.
+			return best ?? this;
 		}
 
+		/// <summary>
+		/// The forms set TabIndex in the configured order of their fields (FormKopf.Konfig, FormHolz, FormMantel,
+		/// FormHoeheBer, FormEinstellungen's filter rows); the number from SetProperties, shared by many fields
+		/// (FormKopf gives 6 to every LISTEn), only breaks ties.
+		/// </summary>
 		private static bool Vor(TextBoxDb a, TextBoxDb b)
 		{
-			return a.Order != b.Order ? a.Order < b.Order : a.TabIndex < b.TabIndex;
+			return a.TabIndex != b.TabIndex ? a.TabIndex < b.TabIndex : a.Order < b.Order;
 		}
 
 		/// <summary>
