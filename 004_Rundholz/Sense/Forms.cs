@@ -292,13 +292,25 @@ namespace Sense
 
 		/// <summary>
 		/// Enter (Taste, Tastenleiste): das aktive Feld übergibt zuerst seinen getippten Text, denn die
-		/// Handler lesen nach Focus() die Felder (Focus() nimmt dem Feld hier den Fokus nicht).
+		/// Handler lesen die Felder; its Calc runs where the handler takes the focus (Focus() below).
 		/// </summary>
 		internal void EnterGedrueckt(object sender, EventArgs e)
 		{
 			var tb = ActiveTextBox() as TextBoxDb;
-			if (tb != null) tb.Abschliessen();
+			if (tb != null) tb.TextUebergeben();
 			btEnter_Click(sender, e);
+		}
+
+		/// <summary>
+		/// The form takes the focus: on the device the active field loses it and finishes its input (text and
+		/// Calc), which the forms' handlers rely on when they call Focus() before reading the fields; a focused
+		/// child keeps the focus under WinForms, so the field is finished here.
+		/// </summary>
+		public new bool Focus()
+		{
+			var tb = ActiveTextBox() as TextBoxDb;
+			if (tb != null) tb.Abschliessen();
+			return base.Focus();
 		}
 
 		/// <summary>Löscht die Auswahl bzw. das Zeichen vor der Schreibmarke.</summary>

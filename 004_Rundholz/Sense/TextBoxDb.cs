@@ -31,6 +31,8 @@ namespace Sense
 		public int Order;
 
 		private bool geaendert;
+		/// <summary>Text handed over by Enter whose Calc is still due (when the field is left or the form takes the focus).</summary>
+		private bool calcOffen;
 
 		public TextBoxDb()
 		{
@@ -200,14 +202,25 @@ namespace Sense
 
 		/// <summary>
 		/// Übernimmt den getippten Text ins Feld und lässt das Formular mit ihm rechnen, wie beim Verlassen
-		/// des Feldes; Enter ruft es vor dem Handler des Formulars, der danach die Felder liest.
+		/// des Feldes (also when the form takes the focus, FormKeyb.Focus).
 		/// </summary>
 		internal void Abschliessen()
 		{
-			bool neu = geaendert && DbField != null;
+			bool neu = (geaendert || calcOffen) && DbField != null;
+			calcOffen = false;
 			Uebernehmen();
 			FormDb f = Formular;
 			if (neu && f != null && CanAfterInput) f.Calc(DbField.Name);
+		}
+
+		/// <summary>
+		/// Enter: the typed text goes into the field before the form's handler reads it; its Calc follows where
+		/// the handler takes the focus from the field (Focus(), as FormStklVerteilung decides by the keyboard shown).
+		/// </summary>
+		internal void TextUebergeben()
+		{
+			calcOffen |= geaendert && DbField != null;
+			Uebernehmen();
 		}
 
 		protected override void OnLeave(EventArgs e)

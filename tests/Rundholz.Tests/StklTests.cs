@@ -76,19 +76,21 @@ namespace Rundholz.Tests
 				foreach (var (taste, wert) in new[] { ("btStkl01", "30"), ("btStkl02", "60") })
 				{
 					Taste(stkl, taste);
-					Hilfe.Eingabe(proz, wert);
+					Hilfe.TippenEnter(proz, wert);
 				}
+				// Enter after a class's percentage only ends that entry; the total is checked by "Hochrechnung".
+				Assert.DoesNotContain(Sitzung.Meldungen, m => m.Contains("Summe"));
 				// The input box lies in front of the key, not under it.
 				Assert.True(stkl.Controls.GetChildIndex(proz) < stkl.Controls.GetChildIndex(Hilfe.Feld<ButtonKeyb>(stkl, "btStkl02")), "Eingabefeld verdeckt");
-				stkl.btEnter_Click(null, EventArgs.Empty);
+				Hilfe.Antippen(TastenTests.Taste(stkl, "Hochrechnung"));
 				Assert.Same(stkl, app.activeForm);
 				Assert.Contains(Sitzung.Meldungen, m => m.Contains("90.00"));
 				Assert.Empty(Hilfe.Sql("SELECT * FROM Sektionsdaten WHERE ID_FILE = @p0 AND ID_TYPE = 3", idFile));
 				// Klasse 1 nur antippen (ohne Eingabe) behält ihre 30 %
 				Taste(stkl, "btStkl01");
 				Taste(stkl, "btStkl02");
-				Hilfe.Eingabe(proz, "70");
-				stkl.btEnter_Click(null, EventArgs.Empty);
+				Hilfe.TippenEnter(proz, "70");
+				Hilfe.Antippen(TastenTests.Taste(stkl, "Hochrechnung"));
 				Assert.Same(app.formSelHoehe, app.activeForm);
 				var z = Hilfe.Sql("SELECT STKL, PROZENT, RM, FM FROM Sektionsdaten WHERE ID_FILE = @p0 AND ID_TYPE = 3 ORDER BY STKL", idFile);
 				Assert.Equal(new[] { "S1", "S2" }, z.Select(r => ((string)r[0]).Trim()).ToArray());
@@ -117,11 +119,10 @@ namespace Rundholz.Tests
 			app.SwitchToForm("FormSelFile");
 		}
 
-		/// <summary>Druck auf die Stärkeklassen-Taste name (der Handler liest die Klasse aus dem Tastennamen).</summary>
+		/// <summary>Taps the strength-class key name.</summary>
 		private static void Taste(FormStklVerteilung stkl, string name)
 		{
-			typeof(FormStklVerteilung).GetMethod("btStkl_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-				.Invoke(stkl, new object[] { Hilfe.Feld<ButtonKeyb>(stkl, name), EventArgs.Empty });
+			Hilfe.Antippen(Hilfe.Feld<ButtonKeyb>(stkl, name));
 		}
 
 		private static void MantelAuswahlAblauf()
