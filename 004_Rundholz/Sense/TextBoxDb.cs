@@ -114,7 +114,7 @@ namespace Sense
 		{
 			if (DbField == null) return;
 			Text = DbField.GetNoSpacesValue();
-			geaendert = false;
+			geaendert = calcOffen = false;
 		}
 
 		/// <summary>Schreibt den eingegebenen Text ins Feld, wenn er geändert wurde.</summary>
@@ -140,6 +140,7 @@ namespace Sense
 		public void AfterInput()
 		{
 			geaendert = geaendert || DbField != null && Text != DbField.GetNoSpacesValue();
+			calcOffen = false;
 			Uebernehmen();
 			FormDb f = Formular;
 			if (f == null || !CanAfterInput) return;
