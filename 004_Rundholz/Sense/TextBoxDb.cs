@@ -27,10 +27,12 @@ namespace Sense
 		/// <summary>false: ein Leerzeichen am Anfang wird nicht angenommen.</summary>
 		public bool FirstSpaceEnabled = true;
 		public FormDb ParentDialog;
-		/// <summary>Reihenfolge der Eingabe innerhalb der Seite.</summary>
+		/// <summary>Number given by SetProperties; orders fields of equal TabIndex (see Vor).</summary>
 		public int Order;
 
 		private bool geaendert;
+		/// <summary>Text handed over by Enter whose Calc is still due (when the field is left or the form takes the focus).</summary>
+		private bool calcOffen;
 
 		public TextBoxDb()
 		{
@@ -112,7 +114,7 @@ namespace Sense
 		{
 			if (DbField == null) return;
 			Text = DbField.GetNoSpacesValue();
-			geaendert = false;
+			geaendert = calcOffen = false;
 		}
 
 		/// <summary>Schreibt den eingegebenen Text ins Feld, wenn er geändert wurde.</summary>
@@ -138,6 +140,7 @@ namespace Sense
 		public void AfterInput()
 		{
 			geaendert = geaendert || DbField != null && Text != DbField.GetNoSpacesValue();
+			calcOffen = false;
 			Uebernehmen();
 			FormDb f = Formular;
 			if (f == null || !CanAfterInput) return;
@@ -147,7 +150,7 @@ namespace Sense
 			if (next != null && next != this) next.Focus();
 		}
 
-		/// <summary>Folgefeld: AfterInputField, sonst das nächste sichtbare Feld der Seite in Eingabe-Reihenfolge.</summary>
+		/// <summary>Folgefeld: AfterInputField, sonst das nächste sichtbare Feld der Seite in Tab-Reihenfolge (das letzte: es selbst).</summary>
 		public TextBoxDb GetAfterInputField()
 		{
 			if (AfterInputField != null) return AfterInputField;
@@ -159,12 +162,18 @@ namespace Sense
 				if (tb == this || !tb.Visible || !tb.Enabled || tb.ReadOnly || (Page != 0 && (tb.Page & Page) == 0)) continue;
 				if (Vor(this, tb) && (best == null || Vor(tb, best))) best = tb;
 			}
-			return best;
+			// The last field follows itself: the forms' GPS code tests for that and uses the result unchecked.
+			return best ?? this;
 		}
 
+		/// <summary>
+		/// The forms set TabIndex in the configured order of their fields (FormKopf.Konfig, FormHolz, FormMantel,
+		/// FormHoeheBer, FormEinstellungen's filter rows); the number from SetProperties, shared by many fields
+		/// (FormKopf gives 6 to every LISTEn), only breaks ties.
+		/// </summary>
 		private static bool Vor(TextBoxDb a, TextBoxDb b)
 		{
-			return a.Order != b.Order ? a.Order < b.Order : a.TabIndex < b.TabIndex;
+			return a.TabIndex != b.TabIndex ? a.TabIndex < b.TabIndex : a.Order < b.Order;
 		}
 
 		/// <summary>
@@ -194,14 +203,25 @@ namespace Sense
 
 		/// <summary>
 		/// Übernimmt den getippten Text ins Feld und lässt das Formular mit ihm rechnen, wie beim Verlassen
-		/// des Feldes; Enter ruft es vor dem Handler des Formulars, der danach die Felder liest.
+		/// des Feldes (also when the form takes the focus, FormKeyb.Focus).
 		/// </summary>
 		internal void Abschliessen()
 		{
-			bool neu = geaendert && DbField != null;
+			bool neu = (geaendert || calcOffen) && DbField != null;
+			calcOffen = false;
 			Uebernehmen();
 			FormDb f = Formular;
 			if (neu && f != null && CanAfterInput) f.Calc(DbField.Name);
+		}
+
+		/// <summary>
+		/// Enter: the typed text goes into the field before the form's handler reads it; its Calc follows where
+		/// the handler takes the focus from the field (Focus(), as FormStklVerteilung decides by the keyboard shown).
+		/// </summary>
+		internal void TextUebergeben()
+		{
+			calcOffen |= geaendert && DbField != null;
+			Uebernehmen();
 		}
 
 		protected override void OnLeave(EventArgs e)

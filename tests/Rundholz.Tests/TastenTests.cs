@@ -74,7 +74,7 @@ namespace Rundholz.Tests
 		}
 
 		/// <summary>
-		/// Counting logs by hand (README): Ausdruck tab → Stammzahl → Neu → FormFom, a photo from the camera; "Zählen" finds no
+		/// Counting logs by hand (README): Ausdruck tab → Stammzahl → Neu → keys FI and FOM → FormFom, a photo from the camera; "Zählen" finds no
 		/// log (detection stand-in) and, with the ini's Volumenberechnung-Modus, keeps the photo open; a tap on it marks a log,
 		/// "Zählen" again takes the count over.
 		/// </summary>
@@ -156,10 +156,7 @@ namespace Rundholz.Tests
 			Assert.Same(kopf, app.activeForm);
 			Hilfe.Tippen(kopf.tbLISTE, "8802");
 			Hilfe.Tippen(kopf.tbLISTE1, "Nord");
-			// Leaving a field hands its text over (typed text and Enter at once: issue 17), so the search field is tapped after typing.
-			TextBoxDb suche = Hilfe.Feld<TextBoxDb>(kopf, "tbSuche1");
-			Hilfe.Tippen(suche, "Berg");
-			Hilfe.Antippen(kopf.tbLISTE1);
+			Hilfe.Tippen(Hilfe.Feld<TextBoxDb>(kopf, "tbSuche1"), "Berg");
 			Hilfe.Antippen(Hilfe.Feld<MyButton>(kopf, "btSuche1"));
 			Assert.True(app.activeForm == app.formKontakte, "keine Kontaktauswahl" + Meldungen());
 			MyGrid grid = Hilfe.Feld<MyGrid>(app.formKontakte, "gridPrev");
@@ -231,8 +228,7 @@ namespace Rundholz.Tests
 			Hilfe.Antippen(neu);
 			Assert.Same(app.formWaldort, app.activeForm);
 			TextBoxDb wo1 = Hilfe.Feld<TextBoxDb>(app.formWaldort, "tbWO1");
-			// Typed text followed at once by Enter is lost (issue 17) and the page has no other field to tap: confirmed input.
-			Hilfe.Eingabe(wo1, "12a");
+			Hilfe.Tippen(wo1, "12a");
 			Hilfe.Antippen(Leiste(app.formWaldort, "btEnter"));
 			Assert.True(app.activeForm == app.formSelWaldort, "Waldort nicht gespeichert" + Meldungen());
 			Assert.Equal("12a", Convert.ToString(Hilfe.Sql("SELECT WO1 FROM Waldortdaten WHERE ID_FILE = @p0", idFile).Single()[0]).Trim());
@@ -300,7 +296,6 @@ namespace Rundholz.Tests
 			Hilfe.Antippen(Taste(app.formHolz, "Mantel neu"));
 			FormMantel mantel = app.formMantel;
 			Assert.Same(mantel, app.activeForm);
-			mantel.ShowPage();	// fields hidden on the first open (issue 18)
 			foreach (var (feld, wert) in new[] { (mantel.tbHA, "FI"), (Hilfe.Feld<TextBoxDb>(mantel, "tbHS"), "L"), (mantel.tbGKL, "B") })
 			{
 				Hilfe.Antippen(feld);
@@ -308,7 +303,6 @@ namespace Rundholz.Tests
 			}
 			MitTasten(mantel, mantel.tbLANG, "4.0");
 			MitTasten(mantel, mantel.tbDM, "40");
-			Hilfe.Antippen(mantel.tbHA);	// leaving DM hands it over (typed text and Enter at once: issue 17)
 			Sitzung.Antwort = t => t.Contains("Polterangaben") ? DialogResult.No : (DialogResult?)null;
 			Hilfe.Antippen(Leiste(mantel, "btEnter"));
 			var z = Hilfe.Sql("SELECT HA, LANG, DM, FM FROM Manteldaten WHERE ID_FILE = @p0 AND ID_TYPE = 1", idFile);
@@ -339,9 +333,10 @@ namespace Rundholz.Tests
 			Hilfe.Antippen(Hilfe.Feld<MyButton>(app.formSelStammzahl, "btNeu"));
 			FormHoeheBer ber = app.formHoeheBer;
 			Assert.Same(ber, app.activeForm);
-			// The SZE keyboard with its FOM key comes with issue 18: the species is entered and Enter is pressed as the FOM key does.
-			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(ber, "tbHA"), "FI");
-			ber.btEnter_Click(Hilfe.Feld<object>(ber, "btFOM"), EventArgs.Empty);
+			// The SZE keyboard: the species key, then the FOM key (past the trial notice) opens photo counting.
+			Hilfe.Antippen(Taste(ber, "FI"));
+			Assert.Equal("FI", Hilfe.Feld<TextBoxDb>(ber, "tbHA").Text.Trim());
+			Hilfe.Antippen(Taste(ber, "FOM"));
 			FormFom fom = app.formFom;
 			Assert.True(Sitzung.WartenBis(() => app.activeForm == fom, 5000), "FormFom nicht offen" + Meldungen());
 			Hilfe.Antippen(Hilfe.Feld<MyButton>(fom, "btImport"));
