@@ -7,19 +7,19 @@ using Resco.Controls.OutlookControls;
 
 namespace Sense
 {
-	/// <summary>Basis aller Bildschirme der Anwendung.</summary>
+	/// <summary>Base of all the application's screens.</summary>
 	public class FormBase : Form
 	{
-		/// <summary>Aufrufart: der Aufrufer teilt dem Formular mit, wozu es geöffnet wird.</summary>
+		/// <summary>Call mode: the caller tells the form what it is opened for.</summary>
 		public int Hilf;
-		/// <summary>Das Anwendungsobjekt (Sense liegt in derselben Assembly wie Rundholz.App).</summary>
+		/// <summary>The application object (Sense lies in the same assembly as Rundholz.App).</summary>
 		public Rundholz.App theApp;
 	}
 
 	/// <summary>
-	/// Bildschirm mit Kopfzeile (Symbol, Titel, Schließen-Taste) und Bildschirmtastatur.
-	/// Die Tasten der Tastatur schreiben in das aktive Eingabefeld oder lösen den Befehl
-	/// (Steuerelement bzw. Methode "Name_Click") aus, den die Taste nennt.
+	/// Screen with a header (icon, title, close button) and an on-screen keyboard. The keys
+	/// type into the active input field or run the command the key names (a control or the
+	/// method "Name_Click").
 	/// </summary>
 	public class FormKeyb : FormBase
 	{
@@ -73,7 +73,7 @@ namespace Sense
 			ResumeLayout(false);
 		}
 
-		/// <summary>Schließen-Taste der Kopfzeile zeigen.</summary>
+		/// <summary>Shows the header's close button.</summary>
 		public bool ShowCloseButton
 		{
 			get { return btClose.Visible; }
@@ -84,13 +84,13 @@ namespace Sense
 			}
 		}
 
-		/// <summary>Wird beim Öffnen des Formulars gerufen.</summary>
+		/// <summary>Called when the form is opened.</summary>
 		public virtual void InitDialog()
 		{
 			bUeberschreiben = false;
 		}
 
-		/// <summary>Rückmeldung eines modalen Dialogs (z.B. GPS: 0/1/2).</summary>
+		/// <summary>Answer of a modal dialog (e.g. GPS: 0/1/2).</summary>
 		public virtual void ModalAction(int type)
 		{
 		}
@@ -100,16 +100,16 @@ namespace Sense
 			base.OnFormClosing(e);
 			if (e.CloseReason == CloseReason.UserClosing && ClassAppBase.Aktuell != null)
 			{
-				// Fensterkreuz: die Anwendung merkt sich den Bildschirm und endet.
+				// Window's close box: the application remembers the screen and ends.
 				e.Cancel = true;
 				ClassAppBase.Aktuell.CloseButtonPressed(true);
 				ClassAppBase.Aktuell.ExitApp();
 			}
 		}
 
-		#region Tastatur
+		#region Keyboard
 
-		/// <summary>Zeigt die Bildschirmtastatur k samt Folgetastaturen; die bisherige verschwindet.</summary>
+		/// <summary>Shows the on-screen keyboard k with its follow-on keyboards; the previous one goes.</summary>
 		public void SetKeyboard(ClassKeyboard k)
 		{
 			if (k != null && gezeigt.Count > 0 && gezeigt[0] == k)
@@ -133,7 +133,7 @@ namespace Sense
 			return gezeigt.Contains(k);
 		}
 
-		/// <summary>Neu zeichnen; die Werte-Tasten der gezeigten Tastatur übernehmen dabei geänderte Auswahltexte (text_array).</summary>
+		/// <summary>Redraws; the value keys of the shown keyboard take over changed choice texts (text_array).</summary>
 		public new void Invalidate()
 		{
 			base.Invalidate();
@@ -147,8 +147,8 @@ namespace Sense
 		}
 
 		/// <summary>
-		/// Steuerelement einer Taste: eine Taste des Formulars gleichen Namens (ButtonKeyb),
-		/// sonst eine neue Taste, die ihre Eingabe an die Tastatur meldet.
+		/// Control of a key: the form's key of the same name (ButtonKeyb), else a new key
+		/// that reports its input to the keyboard.
 		/// </summary>
 		internal Control TasteAnlegen(ClassKeyboard kb, ClassKey key)
 		{
@@ -183,7 +183,7 @@ namespace Sense
 			return c.Length > 0 ? c[0] : null;
 		}
 
-		/// <summary>Das Eingabefeld, in das die Tastatur schreibt.</summary>
+		/// <summary>The input field the keyboard types into.</summary>
 		internal virtual TextBox ActiveTextBox()
 		{
 			Control c = ActiveControl;
@@ -191,7 +191,7 @@ namespace Sense
 			return c as TextBox;
 		}
 
-		/// <summary>Fügt Text an der Schreibmarke des aktiven Feldes ein (im Überschreibmodus ersetzt er).</summary>
+		/// <summary>Inserts text at the active field's cursor (in overwrite mode it replaces).</summary>
 		internal void TypeText(string text)
 		{
 			TextBox tb = ActiveTextBox();
@@ -216,9 +216,9 @@ namespace Sense
 		}
 
 		/// <summary>
-		/// Führt den Befehl einer Taste aus: ein Eingabefeld dieses Namens bekommt den
-		/// Tastentext, ein anderes Steuerelement wird geklickt, sonst eine eingebaute Funktion
-		/// oder die Methode name + "_Click" des Formulars. false, wenn nichts passt.
+		/// Runs a key's command: an input field of this name gets the key's text, another
+		/// control is clicked, else a built-in function or the form's method name + "_Click"
+		/// runs. false if nothing fits.
 		/// </summary>
 		internal bool Befehl(string name, string text)
 		{
@@ -263,7 +263,7 @@ namespace Sense
 
 		#endregion
 
-		/// <summary>Ladezustand des Akkus in Prozent (ohne Akku 100).</summary>
+		/// <summary>Battery charge in percent (100 without a battery).</summary>
 		public int GetBatteryPercent()
 		{
 			try
@@ -277,9 +277,9 @@ namespace Sense
 			return 100;
 		}
 
-		#region Tasten-Befehle
+		#region Key commands
 
-		/// <summary>Schließen: zurück zum vorigen Formular.</summary>
+		/// <summary>Close: back to the previous form.</summary>
 		public virtual void btClose_Click(object sender, EventArgs e)
 		{
 			if (ClassAppBase.Aktuell != null && ClassAppBase.Aktuell.oldForm != null && ClassAppBase.Aktuell.oldForm != this)
@@ -291,8 +291,8 @@ namespace Sense
 		}
 
 		/// <summary>
-		/// Enter (Taste, Tastenleiste): das aktive Feld übergibt zuerst seinen getippten Text, denn die
-		/// Handler lesen die Felder; its Calc runs where the handler takes the focus (Focus() below).
+		/// Enter (key, key bar): the active field first hands over its typed text, as the handlers
+		/// read the fields; its Calc runs where the handler takes the focus (Focus() below).
 		/// </summary>
 		internal void EnterGedrueckt(object sender, EventArgs e)
 		{
@@ -313,7 +313,7 @@ namespace Sense
 			return base.Focus();
 		}
 
-		/// <summary>Löscht die Auswahl bzw. das Zeichen vor der Schreibmarke.</summary>
+		/// <summary>Deletes the selection or else the character before the cursor.</summary>
 		protected virtual void btDel_Click(object sender, EventArgs e)
 		{
 			TextBox tb = ActiveTextBox();
@@ -353,24 +353,24 @@ namespace Sense
 	}
 
 	/// <summary>
-	/// Erfassungs-Bildschirm: Eingabefelder (TextBoxDb) an die Felder eines Datensatzes
-	/// gebunden, seitenweise gezeigt (Page als Bitmaske), mit Prüfung vor dem Speichern.
+	/// Input screen: input fields (TextBoxDb) bound to the fields of a record, shown page
+	/// by page (Page as a bit mask), checked before saving.
 	/// </summary>
 	public class FormDb : FormKeyb
 	{
 		public ClassDbDataset Dataset;
 		public TextBoxDb CentralField, ActField, LastFocused;
-		/// <summary>Tastatur des Formulars (für Felder ohne eigene) und die gerade gezeigte.</summary>
+		/// <summary>The form's keyboard (for fields without their own) and the one now shown.</summary>
 		public ClassKeyboard Keyboard, ActKeyboard;
-		/// <summary>Gezeigte Seite (Bit der Seite; TextBoxDb.Page enthält die Seiten des Feldes).</summary>
+		/// <summary>Shown page (the page's bit; TextBoxDb.Page holds the field's pages).</summary>
 		public uint Page = 1;
 		public bool bChanged, AutoNextPlane = true, SetNextEmptyField;
-		/// <summary>Uhr in der Kopfzeile: 2 = Datum, 1 = Zeit, 3 = beides.</summary>
+		/// <summary>Clock in the header: 2 = date, 1 = time, 3 = both.</summary>
 		public int iDateTimeVisible = 3;
 		public Label lbDateTime;
 		public ProgressBar progressBar1;
 		public MyButton btMin;
-		/// <summary>Grundlage von lbDateTime.Left und progressBar1.Left.</summary>
+		/// <summary>Base of lbDateTime.Left and progressBar1.Left.</summary>
 		public int iLeft1, iLeft2;
 
 		private readonly Timer timerUhr = new Timer { Interval = 1000 };
@@ -399,7 +399,7 @@ namespace Sense
 			KopfAktualisieren();
 		}
 
-		/// <summary>Uhrzeit/Datum und Akkustand der Kopfzeile.</summary>
+		/// <summary>Time/date and battery level in the header.</summary>
 		private void KopfAktualisieren()
 		{
 			DateTime jetzt = DateTime.Now;
@@ -416,7 +416,7 @@ namespace Sense
 			base.Dispose(disposing);
 		}
 
-		/// <summary>Bearbeitungspuffer des Feldes name im Datensatz des Formulars.</summary>
+		/// <summary>Edit buffer of field name in the form's record.</summary>
 		public ClassDbField Field(string name)
 		{
 			return Dataset.Field(name);
@@ -432,7 +432,7 @@ namespace Sense
 			return base.ActiveTextBox() ?? (ActField != null && ActField.Visible ? ActField : null);
 		}
 
-		/// <summary>Alle Eingabefelder des Formulars, auch in Unter-Containern.</summary>
+		/// <summary>All input fields of the form, also in nested containers.</summary>
 		internal List<TextBoxDb> Felder()
 		{
 			var l = new List<TextBoxDb>();
@@ -449,18 +449,18 @@ namespace Sense
 			}
 		}
 
-		/// <summary>Ein Eingabefeld hat den Fokus bekommen.</summary>
+		/// <summary>An input field got the focus.</summary>
 		internal void FeldBetreten(TextBoxDb tb)
 		{
 			ActField = tb;
 			LastFocused = tb;
-			// Ein Feld ohne eigene Tastatur nutzt die Tastatur des Formulars.
+			// A field without a keyboard of its own uses the form's.
 			ClassKeyboard k = tb.Keyboard ?? Keyboard;
 			if (k != null) ShowPageEx(k);
 			FieldEntered(tb.DbField != null ? tb.DbField.Name : tb.Name);
 		}
 
-		#region Seiten und Werte
+		#region Pages and values
 
 		/// <summary>
 		/// Shows the page of field tb (before it takes the focus): a field of another page makes its
@@ -472,7 +472,7 @@ namespace Sense
 			ShowPage();
 		}
 
-		/// <summary>Zeigt die Felder (und ihre Beschriftungen), deren Seitenmaske die Seite Page enthält.</summary>
+		/// <summary>Shows the fields (and their labels) whose page mask holds the page Page.</summary>
 		public virtual void ShowPage()
 		{
 			foreach (TextBoxDb tb in Felder())
@@ -484,34 +484,34 @@ namespace Sense
 			}
 		}
 
-		/// <summary>Zeigt die Tastatur des betretenen Feldes (Formulare ergänzen hier Tastentexte zum Feld).</summary>
+		/// <summary>Shows the entered field's keyboard (forms add the field's key texts here).</summary>
 		public virtual void ShowPageEx(ClassKeyboard keyb)
 		{
 			SetKeyboard(keyb);
 		}
 
-		/// <summary>Aktuellen Datensatz in den Puffer lesen und die Felder füllen.</summary>
+		/// <summary>Reads the current record into the buffer and fills the fields.</summary>
 		public virtual void Read()
 		{
 			if (Dataset != null) Dataset.Read();
 			FillEdit();
 		}
 
-		/// <summary>Zeigt die Werte der gebundenen Felder in den Eingabefeldern.</summary>
+		/// <summary>Shows the bound fields' values in the input fields.</summary>
 		public void FillEdit()
 		{
 			foreach (TextBoxDb tb in Felder()) tb.Anzeigen();
 			bChanged = false;
 		}
 
-		/// <summary>Puffer leeren (neuer Datensatz) und die Felder leeren.</summary>
+		/// <summary>Clears the buffer (new record) and the fields.</summary>
 		public void ClearFields()
 		{
 			if (Dataset != null) Dataset.ClearFields();
 			FillEdit();
 		}
 
-		/// <summary>Prüft (Test) und speichert den Datensatz; false mit Fokus auf dem fehlerhaften Feld.</summary>
+		/// <summary>Checks (Test) and saves the record; false with the focus on the faulty field.</summary>
 		public bool SaveDs()
 		{
 			foreach (TextBoxDb tb in Felder()) tb.Uebernehmen();
@@ -526,14 +526,14 @@ namespace Sense
 			return true;
 		}
 
-		/// <summary>Fügt ein im Code erzeugtes Steuerelement dem Formular hinzu.</summary>
+		/// <summary>Adds a control made in code to the form.</summary>
 		public void AddView(Control c)
 		{
 			if (!Controls.Contains(c)) Controls.Add(c);
 			if (c is TextBoxDb && ((TextBoxDb)c).ParentDialog == null) ((TextBoxDb)c).ParentDialog = this;
 		}
 
-		/// <summary>Passt Lage und Schrift eines Steuerelements an die Bildschirmgröße an.</summary>
+		/// <summary>Fits a control's place and font to the screen size.</summary>
 		public void ResizeControl(Control c)
 		{
 			ClassAppBase app = ClassAppBase.Aktuell;
@@ -544,21 +544,21 @@ namespace Sense
 
 		#endregion
 
-		#region Einhängepunkte
+		#region Hooks
 
-		/// <summary>Nach der Eingabe in das Feld lastfield (Feldname): abhängige Werte rechnen.</summary>
+		/// <summary>After input in the field lastfield (field name): computes dependent values.</summary>
 		public virtual void Calc(string lastfield)
 		{
 		}
 
-		/// <summary>Das Feld lastfield (Feldname) wurde betreten.</summary>
+		/// <summary>The field lastfield (field name) was entered.</summary>
 		public virtual void FieldEntered(string lastfield)
 		{
 		}
 
 		/// <summary>
-		/// Plausibilitätsprüfung vor dem Speichern; gibt das fehlerhafte Feld zurück (null = in
-		/// Ordnung). Die Prüfregeln (FieldTest) kennt nur das Formular, die Basis lässt alles zu.
+		/// Plausibility check before saving; returns the faulty field (null = all right). Only the
+		/// form knows the check rules (FieldTest); the base lets everything pass.
 		/// </summary>
 		protected virtual TextBoxDb Test()
 		{
@@ -590,13 +590,14 @@ namespace Sense
 			MoveNext();
 		}
 
-		/// <summary>Buchstaben-Tastatur für das aktive Feld.</summary>
+		/// <summary>Letter keyboard for the active field.</summary>
 		public virtual void SetAlphaKeyboard()
 		{
 			if (Keyboard != null) SetKeyboard(Keyboard);
 		}
 
-		/// <summary>Enter: Eingabe im aktiven Feld abschließen und zum nächsten Feld.</summary>
+		/// <summary>Enter: finishes the input in the active field and goes to the next field.</summary>
+
 		public override void btEnter_Click(object sender, EventArgs e)
 		{
 			TextBoxDb tb = ActiveTextBox() as TextBoxDb ?? ActField;

@@ -7,10 +7,9 @@ using System.Windows.Forms;
 namespace Sense
 {
 	/// <summary>
-	/// Eingabefeld, an ein Feld (ClassDbField) gebunden: zeigt dessen Wert, schreibt die Eingabe
-	/// zurück, gehört zu Seiten (Page als Bitmaske), hat seine Tastatur, Beschriftung und ein
-	/// Folgefeld. Nach der Eingabe (AfterInput) rechnet das Formular (Calc) und der Fokus geht
-	/// zum nächsten Feld.
+	/// Input field bound to a field (ClassDbField): shows its value, writes the input back,
+	/// belongs to pages (Page as a bit mask), has its keyboard, label and next field. After
+	/// the input (AfterInput) the form computes (Calc) and the focus goes to the next field.
 	/// </summary>
 	public class TextBoxDb : TextBoxMasked
 	{
@@ -24,7 +23,7 @@ namespace Sense
 		public TestFlags FieldTest;
 		public ValidationType ValidateFor;
 		public bool CanAfterInput = true;
-		/// <summary>false: ein Leerzeichen am Anfang wird nicht angenommen.</summary>
+		/// <summary>false: a leading space is not taken.</summary>
 		public bool FirstSpaceEnabled = true;
 		public FormDb ParentDialog;
 		/// <summary>Number given by SetProperties; orders fields of equal TabIndex (see Vor).</summary>
@@ -45,7 +44,7 @@ namespace Sense
 			ParentDialog = parent;
 		}
 
-		/// <summary>Das gebundene Feld; die Eingabe ist so lang wie das zuletzt gebundene Feld.</summary>
+		/// <summary>The bound field; the input is as long as the field bound last.</summary>
 		public ClassDbField DbField
 		{
 			get { return dbField; }
@@ -56,7 +55,7 @@ namespace Sense
 			}
 		}
 
-		/// <summary>Das gebundene Feld.</summary>
+		/// <summary>The bound field.</summary>
 		public ClassDbField LinkedField
 		{
 			get { return DbField; }
@@ -78,7 +77,7 @@ namespace Sense
 			SetProperties(field, page, keyboard, label, next, 0);
 		}
 
-		/// <summary>Bindet das Feld: Datenfeld, Seitenmaske, Tastatur, Beschriftung, Folgefeld und Eingabe-Reihenfolge.</summary>
+		/// <summary>Binds the field: data field, page mask, keyboard, label, next field and input order.</summary>
 		public void SetProperties(ClassDbField field, long page, ClassKeyboard keyboard, MyLabel label, TextBoxDb next, int order)
 		{
 			DbField = field;
@@ -91,8 +90,8 @@ namespace Sense
 		}
 
 		/// <summary>
-		/// Schreibt einen Wert in Feld und Anzeige. Ganze Zahlen gehen unverändert in lVal
-		/// (bei Nachkommastellen also schon skaliert), Kommazahlen und Texte werden gelesen.
+		/// Writes a value to the field and the display. Integers go into lVal unchanged (so with
+		/// decimal places already scaled); decimal numbers and texts are parsed.
 		/// </summary>
 		public override void SetValue(object o)
 		{
@@ -109,7 +108,7 @@ namespace Sense
 			Anzeigen();
 		}
 
-		/// <summary>Zeigt den Wert des Feldes.</summary>
+		/// <summary>Shows the field's value.</summary>
 		internal void Anzeigen()
 		{
 			if (DbField == null) return;
@@ -117,7 +116,7 @@ namespace Sense
 			geaendert = calcOffen = false;
 		}
 
-		/// <summary>Schreibt den eingegebenen Text ins Feld, wenn er geändert wurde.</summary>
+		/// <summary>Writes the typed text to the field if it was changed.</summary>
 		internal void Uebernehmen()
 		{
 			if (!geaendert || DbField == null) return;
@@ -128,7 +127,7 @@ namespace Sense
 			if (f != null) f.bChanged = true;
 		}
 
-		/// <summary>Die Tastatur hat in das Feld geschrieben; bei AutoNext geht es am Feldende weiter.</summary>
+		/// <summary>The keyboard typed into the field; with AutoNext a full field goes on to the next.</summary>
 		internal void Getippt()
 		{
 			geaendert = true;
@@ -136,7 +135,7 @@ namespace Sense
 				AfterInput();
 		}
 
-		/// <summary>Eingabe abschließen: Wert übernehmen, Formular rechnen lassen, zum Folgefeld.</summary>
+		/// <summary>Finishes the input: takes the value, lets the form compute, goes to the next field.</summary>
 		public void AfterInput()
 		{
 			geaendert = geaendert || DbField != null && Text != DbField.GetNoSpacesValue();
@@ -150,7 +149,7 @@ namespace Sense
 			if (next != null && next != this) next.Focus();
 		}
 
-		/// <summary>Folgefeld: AfterInputField, sonst das nächste sichtbare Feld der Seite in Tab-Reihenfolge (das letzte: es selbst).</summary>
+		/// <summary>Next field: AfterInputField, else the next visible field of the page in tab order (the last one: itself).</summary>
 		public TextBoxDb GetAfterInputField()
 		{
 			if (AfterInputField != null) return AfterInputField;
@@ -202,8 +201,8 @@ namespace Sense
 		}
 
 		/// <summary>
-		/// Übernimmt den getippten Text ins Feld und lässt das Formular mit ihm rechnen, wie beim Verlassen
-		/// des Feldes (also when the form takes the focus, FormKeyb.Focus).
+		/// Takes the typed text into the field and lets the form compute with it, as when the field is
+		/// left (also when the form takes the focus, FormKeyb.Focus).
 		/// </summary>
 		internal void Abschliessen()
 		{
@@ -261,7 +260,8 @@ namespace Sense
 		}
 	}
 
-	/// <summary>Eingabefeld für die Kluppe (Messgerät): deren Messwert geht auch in das Längenfeld KluppeField.</summary>
+	/// <summary>Input field for the caliper (Kluppe): its reading also goes into the length field KluppeField.</summary>
+
 	public class TextBoxFi : TextBoxDb
 	{
 		public bool KluppeAktiv;
