@@ -81,7 +81,7 @@ namespace Sense
 			return a;
 		}
 
-		#region Start und Ende
+		#region Start and end
 
 		/// <summary>
 		/// Sets up the application: orientation and scale from the screen size (iWidth/iHeight
@@ -145,7 +145,7 @@ namespace Sense
 
 		#endregion
 
-		#region Texte, Farben, Schriften
+		#region Texts, colours, fonts
 
 		/// <summary>Text from the configuration; the base has no translations and returns the default text.</summary>
 		public virtual string GetKonfigString(string section, string text)
@@ -211,7 +211,7 @@ namespace Sense
 
 		#endregion
 
-		#region Zahlen
+		#region Numbers
 
 		/// <summary>Converts text, a number or null to double; invalid input gives 0. Decimal point or comma.</summary>
 		public double ConvertToDouble(object o)
@@ -250,7 +250,7 @@ namespace Sense
 
 		#endregion
 
-		#region Meldungen
+		#region Messages
 
 		public void ShowMessageOk(string text)
 		{
@@ -331,7 +331,7 @@ namespace Sense
 
 		#endregion
 
-		#region Töne
+		#region Sounds
 
 		public void PlayHard()
 		{
@@ -359,7 +359,7 @@ namespace Sense
 
 		#endregion
 
-		#region Dateien und Version
+		#region Files and version
 
 		public static void FileCopy(string src, string dst)
 		{

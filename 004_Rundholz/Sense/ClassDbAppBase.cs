@@ -12,7 +12,7 @@ namespace Sense
 {
 	/// <summary>
 	/// Application base with the database (SQLite file dbfile + ".sdf") and licence values.
-	/// Stand-in: the licence keys (region Lizenz) match no key; see the note there.
+	/// Stand-in: the licence keys (region Licence) match no key; see the note there.
 	/// </summary>
 	public class ClassDbAppBase : ClassAppBase
 	{
@@ -123,7 +123,7 @@ namespace Sense
 
 		#endregion
 
-		#region Lizenz
+		#region Licence
 
 		/// <summary>
 		/// Hardware id: made from the computer name and the system's machine id, in the form of a

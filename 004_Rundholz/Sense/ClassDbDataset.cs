@@ -242,7 +242,7 @@ namespace Sense
 			get { return TableName != null && GlobalsDb.mydataset.Tables.Contains(TableName) ? GlobalsDb.mydataset.Tables[TableName] : null; }
 		}
 
-		#region Zeiger
+		#region Record pointer
 
 		public int RecordCount
 		{
@@ -288,7 +288,7 @@ namespace Sense
 
 		#endregion
 
-		#region Felder
+		#region Fields
 
 		/// <summary>Edit buffer of the field name.</summary>
 		public ClassDbField Field(string name)
@@ -340,7 +340,7 @@ namespace Sense
 
 		#endregion
 
-		#region Lesen
+		#region Reading
 
 		public void Reset()
 		{
@@ -484,7 +484,7 @@ namespace Sense
 
 		#endregion
 
-		#region Schreiben
+		#region Writing
 
 		/// <summary>The next save inserts a new row at the current position (the buffer stays).</summary>
 		public void InsertDs()
@@ -593,7 +593,7 @@ namespace Sense
 
 		#endregion
 
-		#region Tabelle
+		#region Table
 
 		public bool TableExists()
 		{

@@ -8,7 +8,7 @@ using Resco.Controls.OutlookControls;
 
 namespace Sense
 {
-	#region Stile
+	#region Styles
 
 	// The designers write the same style number under different names; each value is the index
 	// into the colour and font tables of ClassAppBase (FontSizeButton[i] etc.).

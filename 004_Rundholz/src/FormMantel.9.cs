@@ -11,7 +11,7 @@ namespace Rundholz
     /// </summary>
     public partial class FormMantel : FormDb
     {
-        #region Vorbelegungen
+        #region Presets
         /// <summary>
         /// Fills the preset buffer (ID_TYPE 1) from the current entry; only fields that the preset
         /// mask shows and that are not empty or 0.
@@ -165,7 +165,7 @@ namespace Rundholz
         }
         #endregion
 
-        #region Wechsel zu anderen Masken
+        #region Switching to other screens
         /// <summary>
         /// Shared lock: while searching or when called from the overview (Hilf 2) only a warning
         /// tone, otherwise the Mantel measurement must be allowed to exit.
@@ -275,7 +275,7 @@ namespace Rundholz
         }
         #endregion
 
-        #region Suche, Favoriten, Datensicherung
+        #region Search, favourites, backup
         /// <summary>
         /// Search mode: clears the input fields; Enter then filters (FormMantel.6.cs btEnter_Click).
         /// </summary>
