@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Rundholz.Tests
 {
-	/// <summary>FormEinstellungen in seinen Betriebsarten und Preise, jeweils von den Masken aus, die sie öffnen.</summary>
+	/// <summary>FormEinstellungen in its modes, and prices, each from the masks that open them.</summary>
 	[Collection("App")]
 	public class EinstellungenTests
 	{
@@ -16,28 +16,28 @@ namespace Rundholz.Tests
 			this.fx = fx;
 		}
 
-		/// <summary>FormHolz "Übersicht" → Filter (Hilf 19) HA = KI: FormUebersicht listet nur den Kiefer-Stamm.</summary>
+		/// <summary>FormHolz "Übersicht" → filter (Hilf 19) HA = KI: FormUebersicht lists only the pine log.</summary>
 		[Fact]
 		public void UebersichtsFilterBegrenztListe()
 		{
 			fx.Lauf(typeof(EinstellungenTests), nameof(FilterAblauf));
 		}
 
-		/// <summary>FormHolz "Umbuchung" (Hilf 4): HNr 2 bis 3 auf Los 7 ändern bucht genau diese Stämme um.</summary>
+		/// <summary>FormHolz "Umbuchung" (Hilf 4): changing HNr 2 to 3 to Los 7 moves exactly these logs.</summary>
 		[Fact]
 		public void UmbuchungVerschiebtStaemme()
 		{
 			fx.Lauf(typeof(EinstellungenTests), nameof(UmbuchungAblauf));
 		}
 
-		/// <summary>Funktionsmenü "Aktivieren" (Hilf 5): ein falscher Schlüssel wird mit "Lizenz ungültig!" abgewiesen, LIC3 bleibt.</summary>
+		/// <summary>Functions menu "Aktivieren" (Hilf 5): a wrong key is refused with "Lizenz ungültig!", LIC3 stays.</summary>
 		[Fact]
 		public void FalscheLizenzWirdAbgewiesen()
 		{
 			fx.Lauf(typeof(EinstellungenTests), nameof(LizenzAblauf));
 		}
 
-		/// <summary>Vorschau → Preiseingabe (FormPreise): der eingegebene Preis steht in Preisdaten der Liste.</summary>
+		/// <summary>Vorschau → Preiseingabe (FormPreise): the typed price is in the list's Preisdaten.</summary>
 		[Fact]
 		public void PreisWirdGespeichert()
 		{
@@ -77,7 +77,8 @@ namespace Rundholz.Tests
 			Assert.Same(app.formUebersicht, app.activeForm);
 			MyGrid grid = Hilfe.Feld<MyGrid>(app.formUebersicht, "myGrid1");
 			Assert.True(grid.Rows.Count == 1, "Zeilen: " + grid.Rows.Count + "; Meldungen: " + string.Join(" | ", Sitzung.Meldungen));
-			// Die Zeile zeigt die Felder der Eingabezeilen (hier die HNr) des gefilterten Stamms.
+			// The row shows the input rows' fields (here the HNr) of the filtered log.
+
 			long id = Hilfe.Feld<System.Collections.Generic.List<long>>(app.formUebersicht, "identities")[0];
 			Assert.Equal("KI", Convert.ToString(Hilfe.Sql("SELECT HA FROM Holzdaten WHERE identity_id = @p0", id)[0][0]).Trim());
 			app.formUebersicht.btClose_Click(null, EventArgs.Empty);

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Rundholz.Tests
 {
-	/// <summary>Erfassungsabläufe aus FormSelFile und FormHolz: Summen, Pflichtfelder, Löschen, Auswahlen, Übersicht.</summary>
+	/// <summary>Input runs from FormSelFile and FormHolz: totals, required fields, deleting, choices, overview.</summary>
 	[Collection("App")]
 	public class ErfassungTests
 	{
@@ -18,70 +18,70 @@ namespace Rundholz.Tests
 			this.fx = fx;
 		}
 
-		/// <summary>Liste mit zwei Stämmen: Holzdaten hat beide Zeilen, Liste-Summe (FormEvalDisp) zeigt ihre Festmeter und Stückzahl.</summary>
+		/// <summary>List with two logs: Holzdaten has both rows, the list total (FormEvalDisp) shows their solid cubic metres and count.</summary>
 		[Fact]
 		public void ZweiStaemmeGebenListensumme()
 		{
 			fx.Lauf(typeof(ErfassungTests), nameof(SummeAblauf));
 		}
 
-		/// <summary>FormKopf: das Pflichtfeld Revier (Pruefung "frei") leer gelassen, Enter speichert nicht.</summary>
+		/// <summary>FormKopf: with the required field Revier (check "frei") left empty, Enter does not save.</summary>
 		[Fact]
 		public void LeeresPflichtfeldWirdAbgelehnt()
 		{
 			fx.Lauf(typeof(ErfassungTests), nameof(PflichtfeldAblauf));
 		}
 
-		/// <summary>Liste-Löschen: vorher eine Sicherung "_Auto_Liste", dann sind Kopf- und Holzdaten der Liste fort.</summary>
+		/// <summary>Deleting a list: first a backup "_Auto_Liste", then the list's header and log data are gone.</summary>
 		[Fact]
 		public void ListeLoeschenMitSicherung()
 		{
 			fx.Lauf(typeof(ErfassungTests), nameof(LoeschenAblauf));
 		}
 
-		/// <summary>FormHolz: Stamm löschen, Wechsel Rundholz/Schichtholz, Schalter 10er-Signal und Auto-Vorbelegung.</summary>
+		/// <summary>FormHolz: deleting a log, switching Rundholz/Schichtholz, the 10er-Signal switch and the automatic preset.</summary>
 		[Fact]
 		public void HolzLoeschenWechselUndSchalter()
 		{
 			fx.Lauf(typeof(ErfassungTests), nameof(HolzTastenAblauf));
 		}
 
-		/// <summary>NF-Übersicht → Neu → FormNf, Vorbeleg-Über → Neu → FormVorbel, WO-Übersicht → Neu → FormWaldort: gespeichert und gezeigt.</summary>
+		/// <summary>NF-Übersicht → Neu → FormNf, Vorbeleg-Über → Neu → FormVorbel, WO-Übersicht → Neu → FormWaldort: saved and shown.</summary>
 		[Fact]
 		public void AuswahlEditorenSpeichern()
 		{
 			fx.Lauf(typeof(ErfassungTests), nameof(EditorenAblauf));
 		}
 
-		/// <summary>FormHolz Übersicht → Filter (FormEinstellungen 19) → FormUebersicht zeigt die Stämme der Liste.</summary>
+		/// <summary>FormHolz Übersicht → filter (FormEinstellungen 19) → FormUebersicht shows the list's logs.</summary>
 		[Fact]
 		public void UebersichtZeigtStaemme()
 		{
 			fx.Lauf(typeof(ErfassungTests), nameof(UebersichtAblauf));
 		}
 
-		/// <summary>FormHolz: Suchen findet den Stamm mit dem eingegebenen Durchmesser; Klammerstamm speichert Kopf- und Folgestück.</summary>
+		/// <summary>FormHolz: Suchen finds the log with the typed diameter; Klammerstamm saves the head piece and the following piece.</summary>
 		[Fact]
 		public void SuchenUndKlammerstamm()
 		{
 			fx.Lauf(typeof(ErfassungTests), nameof(SuchenKlammerAblauf));
 		}
 
-		/// <summary>Schichtholz: FI/IS mit 10 rm, der Umrechnungsfaktor kommt aus der Holzsorte, FM = RM × UFakt.</summary>
+		/// <summary>Schichtholz: FI/IS with 10 rm, the conversion factor comes from the wood assortment, FM = RM × UFakt.</summary>
 		[Fact]
 		public void SchichtholzMitUmrechnungsfaktor()
 		{
 			fx.Lauf(typeof(ErfassungTests), nameof(SchichtholzAblauf));
 		}
 
-		/// <summary>DÜ-Markieren setzt DU_MARK "A" (alle); Liste-Modell legt die Modell-Liste mit dem Kopf der markierten Liste an.</summary>
+		/// <summary>DÜ-Markieren sets DU_MARK "A" (all); Liste-Modell makes the model list with the marked list's header.</summary>
 		[Fact]
 		public void DueMarkierenUndListeModell()
 		{
 			fx.Lauf(typeof(ErfassungTests), nameof(MarkModellAblauf));
 		}
 
-		/// <summary>FormHolz: neues Los und neuer Polter beim Speichern (Rückfrage "Nein"), Polter +1/−1, Favoriten zurücksetzen und wieder öffnen.</summary>
+		/// <summary>FormHolz: new Los and new Polter on saving (question answered "Nein"), Polter +1/−1, resetting favourites and opening them again.</summary>
 		[Fact]
 		public void LosPolterNeuUndFavoriten()
 		{
@@ -119,7 +119,7 @@ namespace Rundholz.Tests
 			long idFile;
 			FormHolz holz = HolzOeffnen("8100", out idFile);
 			Stamm(holz, "4,0", "40");
-			// Zweiter Stamm: der Durchmesser wird getippt und gleich mit Enter gespeichert (ohne Feldabschluss).
+			// Second log: the diameter is typed and saved with Enter at once (without leaving the field).
 			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(holz, "tbLANG"), "5,0");
 			TextBoxDb dm = Hilfe.Feld<TextBoxDb>(holz, "tbDM");
 			dm.Focus();
@@ -185,19 +185,19 @@ namespace Rundholz.Tests
 			Stamm(holz, "4,0", "40");
 			Stamm(holz, "3,0", "25");
 			Assert.Equal(2, Hilfe.Sql("SELECT FM FROM Holzdaten WHERE ID_FILE = @p0", idFile).Count);
-			// Löschen betrifft den angezeigten Stamm: zurück auf den letzten, dann löschen.
+			// Löschen deletes the log shown: back to the last one, then delete.
 			holz.MovePrev();
 			Sitzung.Antwort = t => DialogResult.Yes;
 			Hilfe.Klick(holz, "btLoeschen_Click");
 			Assert.True(Hilfe.Sql("SELECT FM FROM Holzdaten WHERE ID_FILE = @p0", idFile).Count == 1, "nicht gelöscht" + Meldungen());
 
-			// Wechsel zu Schichtholz und zurück.
+			// Switch to Schichtholz and back.
 			Hilfe.Klick(holz, "btSchichtholz_Click");
 			Assert.Equal(2, holz.idType);
 			Hilfe.Klick(holz, "btRundholz_Click");
 			Assert.Equal(1, holz.idType);
 
-			// 10er-Signal: "Ein" schaltet es ein, "Aus" wieder aus.
+			// 10er-Signal: "Ein" switches it on, "Aus" off again.
 			Sitzung.Antwort = t => DialogResult.Yes;
 			Hilfe.Klick(holz, "bt10er_Click");
 			Assert.Equal(1, app.i10er);
@@ -205,7 +205,7 @@ namespace Rundholz.Tests
 			Hilfe.Klick(holz, "bt10er_Click");
 			Assert.Equal(0, app.i10er);
 
-			// Auto-Vorbelegung: Kopfdaten AUTO_VB wechselt.
+			// Automatic preset: Kopfdaten AUTO_VB toggles.
 			long vorher = Convert.ToInt64(Hilfe.Sql("SELECT IFNULL(AUTO_VB, 0) FROM Kopfdaten WHERE identity_id = @p0", idFile)[0][0]);
 			Hilfe.Klick(holz, "btAutoEinAus_Click");
 			Assert.Equal(1 - vorher, Convert.ToInt64(Hilfe.Sql("SELECT AUTO_VB FROM Kopfdaten WHERE identity_id = @p0", idFile)[0][0]));
@@ -230,13 +230,13 @@ namespace Rundholz.Tests
 			Assert.Equal(5L, Convert.ToInt64(Hilfe.Sql("SELECT LOS FROM Losdaten WHERE ID_FILE = @p0", idFile).Single()[0]));
 			Assert.Equal(3L, Convert.ToInt64(Hilfe.Sql("SELECT POLTER FROM Polterdaten WHERE ID_FILE = @p0", idFile).Single()[0]));
 
-			// P+1 gibt den nächsten freien Polter nach dem zuletzt angelegten, P-1 zählt zurück.
+			// P+1 gives the next free Polter after the last one made, P-1 counts back.
 			Hilfe.Klick(holz, "btPolterPlus_Click");
 			Assert.Equal(4L, holz.Field("POLTER").lVal);
 			Hilfe.Klick(holz, "btPolterMinus_Click");
 			Assert.Equal(3L, holz.Field("POLTER").lVal);
 
-			// Favoriten der Holzarten zurücksetzen: die Tastatur wird aus den Holzarten der Konfiguration neu gefüllt.
+			// Resetting the tree species favourites: the keyboard is filled anew from the configuration's species.
 			Hilfe.Klick(holz, "btFavoriten_Click");
 			Sitzung.Antwort = t => DialogResult.Yes;
 			Hilfe.Klick(holz, "btFavHaDel_Click");
@@ -269,7 +269,7 @@ namespace Rundholz.Tests
 			holz.btClose_Click(null, EventArgs.Empty);
 			Assert.Same(app.formSelFile, app.activeForm);
 
-			// Klammerstamm: Kopfstück mit der Taste statt Enter, dann das Folgestück.
+			// Klammerstamm: the head piece with the key instead of Enter, then the following piece.
 			holz = HolzOeffnen("8107", out idFile);
 			Sitzung.Antwort = null;
 			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(holz, "tbHA"), "FI");
@@ -312,7 +312,7 @@ namespace Rundholz.Tests
 			Assert.Equal(70L, ufakt);
 			Assert.Equal(2L, Convert.ToInt64(z[0][3]));
 			Assert.Equal((long)((float)rm * ufakt / 100.0f + 0.5), Convert.ToInt64(z[0][2]));
-			// Schichtholz liegt im Polter: der neue Polter wird danach in FormPolter erfasst.
+			// Schichtholz lies in a Polter: the new Polter is then entered in FormPolter.
 			Assert.True(Sitzung.WartenBis(() => app.activeForm == app.formPolter, 5000), "kein FormPolter" + Meldungen());
 			app.formPolter.btEnter_Click(null, EventArgs.Empty);
 			Assert.Same(holz, app.activeForm);
@@ -328,12 +328,12 @@ namespace Rundholz.Tests
 			FormHolz holz = HolzOeffnen("8109", out idFile);
 			Stamm(holz, "4,0", "40");
 			holz.btClose_Click(null, EventArgs.Empty);
-			// Frage nach der Art der DÜ: "Alle".
+			// Asked for the kind of transfer: "Alle".
 			Sitzung.Antwort = t => DialogResult.Yes;
 			Hilfe.Klick(app.formSelFile, "btDueMark_Click");
 			Assert.Equal("A", Convert.ToString(Hilfe.Sql("SELECT DU_MARK FROM Kopfdaten WHERE identity_id = @p0", idFile).Single()[0]).Trim());
 
-			// Modell mit den Angaben der markierten Liste vorbelegen.
+			// Preset the model with the marked list's data.
 			string modell = app.GetKonfigString("Listenauswahl", "MODELL");
 			Hilfe.Klick(app.formSelFile, "btModell_Click");
 			var z = Hilfe.Sql("SELECT identity_id, LISTE1, DU_MARK FROM Kopfdaten WHERE LISTE = @p0", modell);
@@ -341,7 +341,7 @@ namespace Rundholz.Tests
 			Assert.Equal("Revier 8109", Convert.ToString(z[0][1]));
 			Assert.Equal("", Convert.ToString(z[0][2]).Trim());
 
-			// Die Modell-Liste wieder löschen, damit neue Listen nicht nach ihr fragen.
+			// Delete the model list again, so that new lists do not ask about it.
 			app.SwitchToForm("FormSelFile");
 			MyGrid grid = Hilfe.Feld<MyGrid>(app.formSelFile, "gridFiles");
 			grid.ActiveRowIndex = Enumerable.Range(0, grid.Rows.Count).Single(i => grid.Rows[i].StringData.Contains(modell));
@@ -404,7 +404,8 @@ namespace Rundholz.Tests
 			Assert.True(app.activeForm == app.formUebersicht, "keine Übersicht" + Meldungen());
 			MyGrid grid = Hilfe.Feld<MyGrid>(app.formUebersicht, "myGrid1");
 			Assert.Equal(2, grid.Rows.Count);
-			// ESC führt zurück zum Filter, ein zweites ESC zur Holzerfassung.
+			// ESC goes back to the filter, a second ESC to the log input.
+
 			app.formUebersicht.btClose_Click(null, EventArgs.Empty);
 			Assert.Same(app.formEinstellungen, app.activeForm);
 			app.formEinstellungen.btClose_Click(null, EventArgs.Empty);

@@ -10,9 +10,9 @@ using Xunit;
 namespace Rundholz.Tests
 {
 	/// <summary>
-	/// GPS über den NMEA-Weg des Programms (ini GPS=COM): ein Pseudo-Terminal, in das ein Python-Schreiber
-	/// NMEA-Sätze schreibt, ist der Empfänger (MRNG_GPS_PORT). Die GPS-Maske wird wie aus dem Polter-Feld
-	/// LATITUDE geöffnet, aber ohne modale Schleife gezeigt (die Sitzung schließt unbekannte modale Fenster).
+	/// GPS over the program's NMEA path (ini GPS=COM): a pseudo terminal that a Python writer writes NMEA
+	/// sentences into is the receiver (MRNG_GPS_PORT). The GPS mask is opened as from the Polter field
+	/// LATITUDE, but shown without a modal loop (the session closes unknown modal windows).
 	/// </summary>
 	[Collection("App")]
 	public class GpsTests
@@ -32,14 +32,14 @@ namespace Rundholz.Tests
 			this.fx = fx;
 		}
 
-		/// <summary>Position vom NMEA-GPS in der GPS-Maske mit OK übernehmen: sie steht in LATITUDE/LONGITUDE des Polters.</summary>
+		/// <summary>Position from the NMEA GPS taken with OK in the GPS mask: it is in the Polter's LATITUDE/LONGITUDE.</summary>
 		[Fact]
 		public void NmeaPositionKommtInDenPolter()
 		{
 			fx.Lauf(typeof(GpsTests), nameof(PositionAblauf));
 		}
 
-		/// <summary>Sätze ohne Fix: die Maske wartet, "Eingabe" lässt die Koordinaten des Polters unverändert.</summary>
+		/// <summary>Sentences without a fix: the mask waits, "Eingabe" leaves the Polter's coordinates unchanged.</summary>
 		[Fact]
 		public void OhneFixBleibtDasFeldUnveraendert()
 		{
@@ -52,7 +52,7 @@ namespace Rundholz.Tests
 			FormGps gps = GpsMaske("4712", Gga, Rmc, Gsv1, Gsv2, Gsa);
 			try
 			{
-				// Satelliten im Fix oder mit Signal/Rauschen ab 20 (GSV/GSA): 04, 05, 09, 12, 24, 29.
+				// Satellites in the fix or with a signal/noise of 20 or more (GSV/GSA): 04, 05, 09, 12, 24, 29.
 				Label text = Hilfe.Feld<Label>(gps, "lbText");
 				Assert.True(Warten(() => text.Text.Contains(app.GetKonfigString("Allgemein", "Satelliten:") + " 6")), text.Text);
 				Assert.Contains("48 07 02.28", text.Text);
@@ -93,15 +93,15 @@ namespace Rundholz.Tests
 		private static string saetzeDatei;
 
 		/// <summary>
-		/// GPS auf "Bedarf" am Pty mit den Sätzen saetze, neuer Polter polter in einer neuen Liste und
-		/// die GPS-Maske, wie FormPolter.FieldEntered sie für das Feld LATITUDE öffnet.
+		/// GPS on "Bedarf" at the pty with the sentences saetze, a new Polter polter in a new list, and
+		/// the GPS mask as FormPolter.FieldEntered opens it for the field LATITUDE.
 		/// </summary>
 		private static FormGps GpsMaske(string polter, params string[] saetze)
 		{
 			App app = Globals.theApp;
 			if (schreiber == null)
 			{
-				// Der Schreiber liest die Sätze bei jedem Durchgang aus der Datei; bei neuem Inhalt leert er den Eingangspuffer.
+				// The writer reads the sentences from the file on each pass; on new content it flushes the input buffer.
 				saetzeDatei = Path.Combine(Path.GetTempPath(), "nmea" + Guid.NewGuid().ToString("N") + ".txt");
 				File.WriteAllText(saetzeDatei, "");
 				string skript = "import os,pty,tty,time,sys,termios\n" +
@@ -122,7 +122,7 @@ namespace Rundholz.Tests
 			File.WriteAllText(saetzeDatei, string.Join("\r\n", saetze) + "\r\n");
 			Sitzung.Warten(1000);
 
-			// ini GPS=COM, dann im Einstellungsmenü "GPS-Empfang ... bei 'Bedarf'" wählen: startet die Gerätesuche.
+			// ini GPS=COM, then "GPS-Empfang ... bei 'Bedarf'" chosen in the settings menu: starts the device search.
 			Globals.bLocationSensor = false;
 			app.SwitchToForm("FormFmenu");
 			Sitzung.Antwort = t => t.Contains("GPS-Empfang") ? DialogResult.No : (DialogResult?)null;
@@ -147,7 +147,7 @@ namespace Rundholz.Tests
 			return app.formGps;
 		}
 
-		/// <summary>GPS wieder "Aus" und Ortungsdienst wie in der mitgelieferten ini, für die übrigen Tests.</summary>
+		/// <summary>GPS back to "Aus" and the location service as in the shipped ini, for the other tests.</summary>
 		private static void GpsAus()
 		{
 			App app = Globals.theApp;
@@ -158,7 +158,8 @@ namespace Rundholz.Tests
 			Hilfe.Klick(app.formFmenu, "btGPS_Click");
 			Globals.bLocationSensor = true;
 			app.SwitchToForm("FormSelFile");
-			// Den gemerkten Pty nicht im Gerätespeicher (Mono-Registry) lassen.
+			// Do not leave the remembered pty in the device store (Mono registry).
+
 			TorveLin.IO.Devices.ResetDevices();
 		}
 

@@ -8,22 +8,22 @@ using System.Windows.Forms;
 namespace Rundholz.Tests
 {
 	/// <summary>
-	/// Läuft in der eigenen AppDomain des Tests (Programmordner = Temp-Kopie der Ausgabe): startet
-	/// das Programm über Program.Main auf einem STA-Thread mit seiner Nachrichtenschleife, führt
-	/// Testschritte auf diesem Thread aus und beantwortet Meldungs- und Auswahlfenster.
+	/// Runs in the test's own AppDomain (program folder = temp copy of the output): starts the
+	/// program through Program.Main on an STA thread with its message loop, runs test steps on
+	/// that thread and answers message and choice windows.
 	/// </summary>
 	public class Sitzung : MarshalByRefObject
 	{
-		/// <summary>Gezeigte Meldungen (Text des Fensters), in der Reihenfolge ihres Erscheinens.</summary>
+		/// <summary>Messages shown (the window's text), in the order they appeared.</summary>
 		public static readonly List<string> Meldungen = new List<string>();
 
-		/// <summary>Antwort eines Schritts auf eine Meldung (Text → Ergebnis); null = Vorgabetaste.</summary>
+		/// <summary>A step's answer to a message (text → result); null = the default button.</summary>
 		public static Func<string, DialogResult?> Antwort;
 
-		/// <summary>Bedienung eines anderen modalen Fensters durch einen Schritt (true = bedient); sonst Abbruch.</summary>
+		/// <summary>A step's handling of another modal window (true = handled); else it is cancelled.</summary>
 		public static Func<Form, bool> Fenster;
 
-		/// <summary>Die Meldungen des Programmstarts und das Formular, das er zuletzt zeigt.</summary>
+		/// <summary>The messages of the program's start and the form it shows last.</summary>
 		public static string[] StartMeldungen;
 		public static string StartFormular;
 
@@ -38,7 +38,7 @@ namespace Rundholz.Tests
 			return null;
 		}
 
-		/// <summary>Startet das Programm und wartet, bis es FormSelFile zeigt und dessen Starttimer gelaufen ist.</summary>
+		/// <summary>Starts the program and waits until it shows FormSelFile and that form's start timer has run.</summary>
 		public string Starten()
 		{
 			ui = new Thread(() =>
@@ -50,7 +50,7 @@ namespace Rundholz.Tests
 					var timer = new System.Windows.Forms.Timer { Interval = 100 };
 					timer.Tick += (s, e) => Beantworten();
 					timer.Start();
-					// Hinweise der Testversion beantwortet der Benutzer mit "Fortsetzen" bzw. "Abbruch".
+					// The user answers the trial version's notices with "Fortsetzen" or "Abbruch".
 					Antwort = t => t.Contains("Demo") ? DialogResult.No : (DialogResult?)null;
 					bereit.Set();
 					Program.Main(new string[0]);
@@ -79,7 +79,7 @@ namespace Rundholz.Tests
 						App app = Globals.theApp;
 						if (app == null || app.activeForm == null || app.formSelFile == null || app.formSelFile.timer1.Enabled || app.lDaysLeft == 0) return false;
 						if (Application.OpenForms.Cast<Form>().Any(f => f.Visible && f.Modal)) return false;
-						// Abgelaufene Testversion, "Abbruch": FormMain; der Benutzer wählt dort "Listen-Auswahl".
+						// Expired trial version, "Abbruch": FormMain; there the user chooses "Listen-Auswahl".
 						if (app.activeForm == app.formMain) Hilfe.Klick(app.formMain, "btAuswahl_Click");
 						return app.activeForm == app.formSelFile;
 					}));
@@ -104,8 +104,8 @@ namespace Rundholz.Tests
 		}
 
 		/// <summary>
-		/// Führt die statische Methode methode der Klasse typ auf dem Programm-Thread aus. Gibt null
-		/// zurück oder den Fehler als Text (Ausnahmen gehen nicht sicher über die Domänengrenze).
+		/// Runs the static method methode of class typ on the program's thread. Returns null or the
+		/// error as text (exceptions do not cross the domain boundary safely).
 		/// </summary>
 		public string Lauf(string typ, string methode)
 		{
@@ -131,7 +131,7 @@ namespace Rundholz.Tests
 				}
 				Antwort = null;
 			}));
-			// Ein hängender Schritt (z.B. ein nicht beantwortetes Fenster) wird gemeldet statt zu warten.
+			// A hanging step (e.g. a window nobody answered) is reported instead of waited for.
 			if (!lauf.AsyncWaitHandle.WaitOne(120000))
 				return "Schritt nach 120 s nicht fertig; Meldungen: " + string.Join(" | ", Meldungen);
 			return fehler;
@@ -155,7 +155,7 @@ namespace Rundholz.Tests
 			ui.Join(20000);
 		}
 
-		/// <summary>Lässt die Nachrichtenschleife ms Millisekunden laufen (Timer des Programms ticken).</summary>
+		/// <summary>Lets the message loop run for ms milliseconds (the program's timers tick).</summary>
 		public static void Warten(int ms)
 		{
 			DateTime ende = DateTime.Now.AddMilliseconds(ms);
@@ -166,7 +166,7 @@ namespace Rundholz.Tests
 			}
 		}
 
-		/// <summary>Lässt die Nachrichtenschleife laufen, bis bedingung gilt (höchstens ms Millisekunden).</summary>
+		/// <summary>Lets the message loop run until bedingung holds (at most ms milliseconds).</summary>
 		public static bool WartenBis(Func<bool> bedingung, int ms)
 		{
 			DateTime ende = DateTime.Now.AddMilliseconds(ms);
@@ -179,7 +179,7 @@ namespace Rundholz.Tests
 			return true;
 		}
 
-		/// <summary>Schließt offene Meldungen und die Auswahl der Konfiguration so, wie ein Benutzer sie bestätigt.</summary>
+		/// <summary>Closes open messages and the configuration choice as a user confirms them.</summary>
 		private static void Beantworten()
 		{
 			foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
@@ -201,7 +201,8 @@ namespace Rundholz.Tests
 				}
 				else if (f is FormDbAuswahl)
 				{
-					// Vorgewählt ist die Datei, die die ini nennt.
+					// The file the ini names is preselected.
+
 					Meldungen.Add(f.Text);
 					f.GetType().GetMethod("btYes_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null, EventArgs.Empty });
 				}

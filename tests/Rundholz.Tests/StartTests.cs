@@ -18,7 +18,7 @@ namespace Rundholz.Tests
 			this.fx = fx;
 		}
 
-		/// <summary>Start auf den mitgelieferten Einstellungen: neue SQLite-Datenbank im Layout von CheckDb, erstes Formular FormSelFile.</summary>
+		/// <summary>Start on the shipped settings: a new SQLite database in the layout of CheckDb, first form FormSelFile.</summary>
 		[Fact]
 		public void StartErreichtListenauswahl()
 		{
@@ -26,7 +26,7 @@ namespace Rundholz.Tests
 			fx.Lauf(typeof(StartTests), nameof(StartAblauf));
 		}
 
-		/// <summary>Ohne ini endet der Start mit der Meldung "Die INI-Datei fehlt!" und legt keine Datenbank an.</summary>
+		/// <summary>Without an ini the start ends with the message "Die INI-Datei fehlt!" and makes no database.</summary>
 		[Fact]
 		public void OhneIniStopptDerStartMitMeldung()
 		{
@@ -39,8 +39,8 @@ namespace Rundholz.Tests
 		}
 
 		/// <summary>
-		/// Funktionen → "Daten sichern" (App.Sichern), Liste in der Listen-Auswahl löschen, Funktionen →
-		/// "Daten wiederherstellen" (FormRestore, die manuelle Sicherung): die Liste ist wieder da.
+		/// Funktionen → "Daten sichern" (App.Sichern), delete a list in the Listen-Auswahl, Funktionen →
+		/// "Daten wiederherstellen" (FormRestore, the manual backup): the list is back.
 		/// </summary>
 		[Fact]
 		public void DatensicherungStelltListeWiederHer()
@@ -49,8 +49,8 @@ namespace Rundholz.Tests
 		}
 
 		/// <summary>
-		/// Funktionen: Sounds, 10-er Signal und Kubatur in Listen-Auswahl schreiben ihren Wert in die XML-Datei
-		/// (die mitgelieferte Konfiguration zeigt nur "Töne"; die beiden anderen Tasten über ihre Handler).
+		/// Funktionen: Sounds, 10-er Signal and Kubatur in Listen-Auswahl write their value to the XML file
+		/// (the shipped configuration shows only "Töne"; the other two keys through their handlers).
 		/// </summary>
 		[Fact]
 		public void FunktionsSchalterSpeichernXml()
@@ -68,7 +68,7 @@ namespace Rundholz.Tests
 			Hilfe.Klick(app.formFmenu, "btBackup_Click");
 			Assert.Contains(Sitzung.Meldungen, m => m.Contains("Datensicherung ist abgeschlossen"));
 
-			// Liste in der Listen-Auswahl anwählen und löschen
+			// Select the list in the Listen-Auswahl and delete it
 			app.formFmenu.btClose_Click(null, EventArgs.Empty);
 			Hilfe.Klick(app.formMain, "btAuswahl_Click");
 			MyGrid grid = Hilfe.Feld<MyGrid>(app.formSelFile, "gridFiles");
@@ -76,7 +76,7 @@ namespace Rundholz.Tests
 			Hilfe.Klick(app.formSelFile, "btLoeschen_Click");
 			Assert.Empty(Hilfe.Sql("SELECT * FROM Kopfdaten WHERE LISTE = '8501'"));
 
-			// Wiederherstellen: in FormRestore die manuelle Sicherung wählen und bestätigen
+			// Restore: choose the manual backup in FormRestore and confirm
 			Funktionen();
 			string gewaehlt = null;
 			Sitzung.Fenster = f =>
@@ -105,7 +105,7 @@ namespace Rundholz.Tests
 			App app = Globals.theApp;
 			Funktionen();
 			Assert.True(Hilfe.Feld<MyButton>(app.formFmenu, "btPiepser").Visible);
-			// Umschalten und wieder zurück: beide Werte stehen danach in der Datei
+			// Switch and back again: both values are in the file afterwards
 			foreach (bool zurueck in new[] { false, true })
 			{
 				Schalter("btPiepser_Click", "Daten/Einstellungen/Sounds", zurueck ? "Ein" : "Aus");
@@ -119,7 +119,7 @@ namespace Rundholz.Tests
 			Hilfe.Klick(app.formMain, "btAuswahl_Click");
 		}
 
-		/// <summary>Taste drücken, in der Frage "Ein"/"JA" bzw. "Aus"/"NEIN" wählen; die gespeicherte Datei enthält wert.</summary>
+		/// <summary>Presses the key and chooses "Ein"/"JA" or "Aus"/"NEIN" in the question; the saved file holds wert.</summary>
 		private static void Schalter(string taste, string pfad, string wert)
 		{
 			Sitzung.Antwort = t => wert == "Aus" || wert == "0" || wert == "Nein" ? DialogResult.No : DialogResult.Yes;
@@ -129,7 +129,7 @@ namespace Rundholz.Tests
 			Assert.Equal(wert, doc.DocumentElement.SelectSingleNode(pfad).InnerText);
 		}
 
-		/// <summary>Listen-Auswahl schließen → Hauptmenü → Funktionen.</summary>
+		/// <summary>Closes the Listen-Auswahl → main menu → Funktionen.</summary>
 		private static void Funktionen()
 		{
 			App app = Globals.theApp;
@@ -146,7 +146,8 @@ namespace Rundholz.Tests
 			Assert.True(File.Exists(app.dbfile + ".sdf"));
 			Assert.StartsWith(Path.GetDirectoryName(typeof(App).Assembly.Location), app.dbfile);
 			Assert.Equal(Sense.ClassAppBase.GetSwVersion().Substring(6, 4), app.ReadKonfig("VERSION").Substring(6, 4));
-			// Neue Datenbank gemeldet, Testversion geprüft (Hinweis mit "Fortsetzen" beantwortet).
+			// New database reported, trial version checked (notice answered with "Fortsetzen").
+
 			Assert.Contains(Sitzung.StartMeldungen, m => m.StartsWith("Keine Datenbank gefunden"));
 			Assert.Contains(Sitzung.StartMeldungen, m => m.Contains("Demo"));
 		}

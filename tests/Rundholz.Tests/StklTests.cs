@@ -17,10 +17,10 @@ namespace Rundholz.Tests
 		}
 
 		/// <summary>
-		/// Sektionsvermessung "Höhen zuerst" mit Stärkeklassenverteilung (mitgeliefert SV_zuerst "Höhen", Holzsorte IS
-		/// mit StklVert "Ja"; Funktionen → Stkl-Verteilung: Ein): Höhen in FormHoehe, Längen in FormHoeheBer, danach Prozente je
-		/// Stärkeklasse in FormStklVerteilung. 90 % werden abgewiesen, 100 % gespeichert (RM/FM anteilig);
-		/// FormSelHoehe listet die Vermessung danach.
+		/// Section measurement "Höhen zuerst" with the strength-class distribution (shipped: SV_zuerst "Höhen", wood
+		/// assortment IS with StklVert "Ja"; Funktionen → Stkl-Verteilung: Ein): heights in FormHoehe, lengths in FormHoeheBer,
+		/// then percentages per strength class in FormStklVerteilung. 90 % are refused, 100 % saved (RM/FM in proportion);
+		/// FormSelHoehe then lists the measurement.
 		/// </summary>
 		[Fact]
 		public void StklVerteilungNurMitHundertProzent()
@@ -29,8 +29,8 @@ namespace Rundholz.Tests
 		}
 
 		/// <summary>
-		/// Mantelauswahl: Neu legt eine Vermessung an, Öffnen zeigt sie in FormMantel (auch nach einem Neustart
-		/// über RestoreDialog), Löschen entfernt sie.
+		/// Mantel choice: Neu makes a measurement, Öffnen shows it in FormMantel (also after a restart through
+		/// RestoreDialog), Löschen removes it.
 		/// </summary>
 		[Fact]
 		public void MantelAuswahlOeffnenNeustartLoeschen()
@@ -52,7 +52,7 @@ namespace Rundholz.Tests
 				app.formSelHoehe.btNeu_Click(null, EventArgs.Empty);
 				FormHoehe hoehe = app.formHoehe;
 				Assert.Same(hoehe, app.activeForm);
-				// A vorne: Sektionslänge 4,0 m, eine Sektion 2,00 m hoch; B vorne 1,50 m, dann Hochrechnung
+				// A in front: section length 4,0 m, one section 2,00 m high; B in front 1,50 m, then Hochrechnung
 				Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(hoehe, "tbSEKT_LANG"), "4,0");
 				Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(hoehe, "tbHOEHE"), "2,00");
 				hoehe.btEnter_Click(null, EventArgs.Empty);
@@ -86,7 +86,7 @@ namespace Rundholz.Tests
 				Assert.Same(stkl, app.activeForm);
 				Assert.Contains(Sitzung.Meldungen, m => m.Contains("90.00"));
 				Assert.Empty(Hilfe.Sql("SELECT * FROM Sektionsdaten WHERE ID_FILE = @p0 AND ID_TYPE = 3", idFile));
-				// Klasse 1 nur antippen (ohne Eingabe) behält ihre 30 %
+				// Class 1 only tapped (no input) keeps its 30 %
 				Taste(stkl, "btStkl01");
 				Taste(stkl, "btStkl02");
 				Hilfe.TippenEnter(proz, "70");
@@ -97,7 +97,7 @@ namespace Rundholz.Tests
 				Assert.Equal(new long[] { 3000, 7000 }, z.Select(r => Convert.ToInt64(r[1])).ToArray());
 				Assert.Equal(new[] { Math.Round(kopf[4] * 0.3), Math.Round(kopf[4] * 0.7) }, z.Select(r => Convert.ToDouble(r[2])).ToArray());
 				Assert.Equal(new[] { Math.Round(kopf[5] * 0.3), Math.Round(kopf[5] * 0.7) }, z.Select(r => Convert.ToDouble(r[3])).ToArray());
-				// Die Vermessung steht in der Liste der Sektionsvermessungen
+				// The measurement is in the list of section measurements
 				Assert.Equal(1, Hilfe.Feld<MyGrid>(app.formSelHoehe, "gridFiles").Rows.Count);
 				Hilfe.Klick(app.formSelHoehe, "btClose_Click");
 				Assert.Same(app.formSelFile, app.activeForm);
@@ -143,14 +143,14 @@ namespace Rundholz.Tests
 			Assert.Same(app.formSelMantel, app.activeForm);
 			MyGrid grid = Hilfe.Feld<MyGrid>(app.formSelMantel, "gridFiles");
 			Assert.Equal(1, grid.Rows.Count);
-			// Öffnen: FormMantel zeigt den gespeicherten Stamm des Polters
+			// Öffnen: FormMantel shows the Polter's saved log
 			app.lPolter = -1;
 			grid.ActiveRowIndex = 0;
 			app.formSelMantel.btEnter_Click(null, EventArgs.Empty);
 			Assert.Same(mantel, app.activeForm);
 			Assert.Equal(polter, (long)app.lPolter);
-			// Neustart: beim Beenden merkt sich das Programm FormMantel und den Polter, beim Start öffnet
-			// RestoreDialog beides wieder.
+			// Restart: on exit the program remembers FormMantel and the Polter; on start RestoreDialog
+			// opens both again.
 			var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
 			app.CloseButtonPressed(false);
 			typeof(App).GetField("bClosing", flags).SetValue(app, false);
@@ -165,7 +165,8 @@ namespace Rundholz.Tests
 			mantel.btClose_Click(null, EventArgs.Empty);
 			if (app.activeForm == app.formMantelBer) app.formMantelBer.btEnter_Click(null, EventArgs.Empty);
 			Assert.Same(app.formSelMantel, app.activeForm);
-			// Löschen nach Rückfrage: alle Zeilen des Polters sind weg, die Liste ist leer
+			// Löschen after the question: all the Polter's rows are gone, the list is empty
+
 			Sitzung.Antwort = t => t.Contains("löschen") ? DialogResult.Yes : (DialogResult?)null;
 			grid.ActiveRowIndex = 0;
 			Hilfe.Klick(app.formSelMantel, "btLoeschen_Click");

@@ -15,7 +15,7 @@ using Xunit;
 
 namespace Rundholz.Tests
 {
-	/// <summary>DÜ-Senden / DÜ-Empfangen (FormSelFile) über Ordner, FTP und den Netlogistik-Webdienst.</summary>
+	/// <summary>Data transfer out and in (DÜ, FormSelFile) by folder, FTP and the Netlogistik web service.</summary>
 	[Collection("App")]
 	public class TransferTests
 	{
@@ -27,10 +27,10 @@ namespace Rundholz.Tests
 		}
 
 		/// <summary>
-		/// "Listen senden" schreibt die markierte Liste als XML in beide Export-Ordner, das Polterfoto in
-		/// den Foto-Export und setzt DU_STAT/DU_MARK/DU_ANZAHL; nach "Löschen" liest "Listen empfangen"
-		/// die Datei aus dem Import-Ordner mit denselben Zeilen wieder ein (auch die Stämme, mit und ohne
-		/// Waldort) und löscht sie; ein zweiter Import derselben Liste wird abgelehnt und lässt die Datei liegen.
+		/// "Listen senden" writes the marked list as XML into both export folders and the Polter photo into
+		/// the photo export, and sets DU_STAT/DU_MARK/DU_ANZAHL; after "Löschen", "Listen empfangen" reads
+		/// the file back from the import folder with the same rows (the logs too, with and without a
+		/// Waldort) and deletes it; a second import of the same list is refused and leaves the file there.
 		/// </summary>
 		[Fact]
 		public void SendenUndEmpfangenUeberOrdner()
@@ -39,8 +39,8 @@ namespace Rundholz.Tests
 		}
 
 		/// <summary>
-		/// Mit [FTP] lädt "Listen senden" Liste und Polterfoto auf einen FTP-Server auf 127.0.0.1, und
-		/// "Kontakte empfangen" holt die Kontaktdatei von dort.
+		/// With [FTP], "Listen senden" uploads the list and the Polter photo to an FTP server on 127.0.0.1,
+		/// and "Kontakte empfangen" fetches the contacts file from there.
 		/// </summary>
 		[Fact]
 		public void SendenUeberFtp()
@@ -49,8 +49,8 @@ namespace Rundholz.Tests
 		}
 
 		/// <summary>
-		/// FTP-Fehler: "Konfiguration empfangen" von einem Server ohne Konfiguration meldet das, und ein
-		/// vom Server abgelehnter Upload (Zielordner fehlt) gilt nicht als gesendet.
+		/// FTP errors: "Konfiguration empfangen" from a server without a configuration says so, and an
+		/// upload the server refuses (target folder missing) does not count as sent.
 		/// </summary>
 		[Fact]
 		public void FtpFehlerWerdenGemeldet()
@@ -59,9 +59,9 @@ namespace Rundholz.Tests
 		}
 
 		/// <summary>
-		/// "Listen senden" mit [Netlogistik] schickt die Liste (postMRNGHab) und das Polterfoto
-		/// (postMRNGPolterPicture) an den Ersatz-Webdienst, gestartet wie im README; nach dem Löschen auf
-		/// dem Gerät holt "Listen empfangen" (getMRNGHab) sie mit denselben Zeilen zurück.
+		/// "Listen senden" with [Netlogistik] sends the list (postMRNGHab) and the Polter photo
+		/// (postMRNGPolterPicture) to the stand-in web service, started as in the README; after it is
+		/// deleted on the device, "Listen empfangen" (getMRNGHab) brings it back with the same rows.
 		/// </summary>
 		[Fact]
 		public void SendenUndEmpfangenUeberWebdienst()
@@ -104,7 +104,7 @@ namespace Rundholz.Tests
 				Assert.Equal(new object[] { 1L, "", 1L }, stat.Select(v => v is DBNull ? "" : v));
 				Assert.Equal(1L, Hilfe.Sql("SELECT DU_STAT FROM Polterdaten WHERE ID_FILE = @p0", id).Single()[0]);
 
-				// Listen löschen und aus dem Import-Ordner wieder einlesen.
+				// Delete the lists and read them back from the import folder.
 				Loeschen("5001");
 				Loeschen("5005");
 				File.Copy(datei, Path.Combine(import, Path.GetFileName(datei)));
@@ -116,10 +116,10 @@ namespace Rundholz.Tests
 				Assert.Equal(kopf, Zeilen("Kopfdaten", "LISTE", "5001"));
 				Assert.Equal(polter, Zeilen("Polterdaten", "ID_FILE", neu));
 				Assert.Equal(holz, Zeilen("Holzdaten", "ID_FILE", neu));
-				// Der Stamm mit Waldort zeigt auf den eingelesenen Waldort der Liste, der andere auf keinen.
+				// The log with a Waldort points to the list's imported Waldort, the other to none.
 				Assert.Equal(new[] { "Abt. 12;0", ";1" }, Hilfe.Sql("SELECT w.WO_NAME, h.WO_ID IS NULL FROM Holzdaten h LEFT JOIN Waldortdaten w ON w.identity_id = h.WO_ID AND w.ID_FILE = h.ID_FILE WHERE h.ID_FILE = @p0 ORDER BY h.HNr", neu).Select(z => z[0] + ";" + z[1]));
 
-				// Zweiter Import derselben Liste: abgelehnt, Datei bleibt, keine weitere Liste.
+				// Second import of the same list: refused, the file stays, no further list.
 				File.Copy(datei, Path.Combine(import, Path.GetFileName(datei)));
 				Listentaste("Übertragung", "Listen empfangen");
 				Assert.Contains(Sitzung.Meldungen, m => m.Contains("'5001' existiert bereits"));
@@ -170,7 +170,7 @@ namespace Rundholz.Tests
 				Listentaste("Übertragung", "Konfiguration empfangen");
 				Assert.Contains("Keine Konfiguration am FTP-Server gefunden!", Sitzung.Meldungen);
 
-				// Der Server lehnt das Speichern in einem Ordner ab, den es nicht gibt.
+				// The server refuses to store into a folder that does not exist.
 				long id = ListeMitPolter("5004", out string foto);
 				Globals.ftpFilesDir = "Fehlt";
 				Sitzung.Meldungen.Clear();
@@ -289,8 +289,8 @@ namespace Rundholz.Tests
 				Assert.Contains("Netlogistik-Upload erfolgreich abgeschlossen!", Sitzung.Meldungen);
 				Assert.Single(Directory.GetFiles(Path.Combine(basis, "Listen")));
 				Assert.Equal(1L, Hilfe.Sql("SELECT DU_STAT FROM Kopfdaten WHERE identity_id = @p0", id).Single()[0]);
-				// Das Upload-Dokument des Fotos entsteht im Hintergrund (CreateBilderTask) und geht mit
-				// PostBilderTask hinaus; der Thread des Sendens kann ihm zuvorkommen.
+				// The photo's upload document is made in the background (CreateBilderTask) and goes out
+				// with PostBilderTask; the sending thread can get there first.
 				string auftrag = Path.Combine(Globals.fotopath, foto + ".xml");
 				for (DateTime ende = DateTime.Now.AddSeconds(10); !File.Exists(Path.Combine(Globals.fotopath, foto + ".due")) && DateTime.Now < ende; ) Thread.Sleep(50);
 				FormSelFile.PostBilderTask();
@@ -310,7 +310,7 @@ namespace Rundholz.Tests
 				Globals.netlogistikServer = (string)alt[1];
 				Globals.netlogistikUsername = (string)alt[2];
 				Globals.netlogistikPassword = (string)alt[3];
-				// Ein liegengebliebener Foto-Auftrag würde beim nächsten DÜ-Senden ohne Webdienst hochgeladen.
+				// A photo job left behind would be uploaded at the next transfer without the web service.
 				File.Delete(Path.Combine(Globals.fotopath, foto + ".xml"));
 				if (!server.HasExited) server.Kill();
 				server.WaitForExit(5000);
@@ -405,7 +405,7 @@ namespace Rundholz.Tests
 			ds.SaveDs();
 			app.SwitchToForm("FormSelFile");
 		}
-		/// <summary>Neue Liste mit einem Polter und dessen Foto, zur DÜ markiert ("A" = alle Daten).</summary>
+		/// <summary>New list with a Polter and its photo, marked for transfer ("A" = all data).</summary>
 		private static long ListeMitPolter(string liste, out string foto)
 		{
 			App app = Globals.theApp;
@@ -435,10 +435,10 @@ namespace Rundholz.Tests
 		}
 
 		/// <summary>
-		/// Die Zeilen einer Tabelle als Text, ohne identity_id und ID_FILE (beim Import neu vergeben)
-		/// und ohne die Gerätefelder, die der Export weglässt (App.RemoveXmlTags); WO_ID (neu vergebener
-		/// Waldort) prüft der Ordner-Test eigens. Werte ohne Leerzeichen am Rand: ein Feld aus
-		/// Leerzeichen liest der Import als leer.
+		/// The rows of a table as text, without identity_id and ID_FILE (given anew on import) and
+		/// without the device fields the export leaves out (App.RemoveXmlTags); the folder test checks
+		/// WO_ID (a newly given Waldort) itself. Values are trimmed: the import reads a field of spaces
+		/// as empty.
 		/// </summary>
 		private static readonly string[] Ohne = { "identity_id", "ID_FILE", "WO_ID", "DU_MARK", "HNRSET", "HNR_LAST", "HNR_ON", "AUTO_VB", "ABZUG_CM", "ABZUG_PER", "ABZUG_TYPE", "HS_HAUPT", "Schaetz" };
 
@@ -477,7 +477,8 @@ namespace Rundholz.Tests
 			return port;
 		}
 
-		/// <summary>Wartet höchstens 15 s, bis der Server auf dem Port annimmt.</summary>
+		/// <summary>Waits at most 15 s until the server accepts on the port.</summary>
+
 		private static void WartenAufPort(Process server, int port, StringBuilder log)
 		{
 			DateTime ende = DateTime.Now.AddSeconds(15);
