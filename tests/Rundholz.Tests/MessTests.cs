@@ -41,22 +41,8 @@ namespace Rundholz.Tests
 		private static void SektionAblauf()
 		{
 			App app = Globals.theApp;
-			long idFile = Hilfe.NeueListe("8006");
-			app.formSelFile.btHoehen_Click(null, EventArgs.Empty);
-			Assert.Same(app.formSelHoehe, app.activeForm);
-			Sitzung.Antwort = t => t.Contains("Polterangaben") ? System.Windows.Forms.DialogResult.No
-				: t.Contains("hinten") ? System.Windows.Forms.DialogResult.Yes : (System.Windows.Forms.DialogResult?)null;
-			app.formSelHoehe.btNeu_Click(null, EventArgs.Empty);
-			FormHoehe hoehe = app.formHoehe;
-			Assert.Same(hoehe, app.activeForm);
-			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(hoehe, "tbSEKT_LANG"), "4,0");
-			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(hoehe, "tbHOEHE"), "2,00");
-			hoehe.btEnter_Click(null, EventArgs.Empty);
-			hoehe.btEnter_Click(null, EventArgs.Empty);
-			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(hoehe, "tbHOEHE"), "1,50");
-			hoehe.btEnter_Click(null, EventArgs.Empty);
+			long idFile = Hilfe.HoehenBisHochrechnung("8006");
 			FormHoeheBer ber = app.formHoeheBer;
-			Assert.True(app.activeForm == ber, "aktiv: " + app.activeForm + "; Meldungen: " + string.Join(" | ", Sitzung.Meldungen));
 			Hilfe.Antippen(Hilfe.Feld<TextBoxDb>(ber, "tbHA"));
 			Hilfe.Antippen(TastenTests.Taste(ber, "FI"));
 			Hilfe.Antippen(Hilfe.Feld<TextBoxDb>(ber, "tbHS"));

@@ -29,21 +29,8 @@ namespace Rundholz.Tests
 		private static void Ablauf()
 		{
 			App app = Globals.theApp;
-			long idFile = Hilfe.NeueListe("8721");
-			app.formSelFile.btHoehen_Click(null, EventArgs.Empty);
-			Assert.Same(app.formSelHoehe, app.activeForm);
-			Sitzung.Antwort = t => t.Contains("Polterangaben") ? DialogResult.No : t.Contains("hinten") ? DialogResult.Yes : (DialogResult?)null;
-			app.formSelHoehe.btNeu_Click(null, EventArgs.Empty);
-			// Shipped SV_zuerst "Höhen": section length and the front heights A and B first, then the extrapolation.
-			FormHoehe hoehe = app.formHoehe;
-			Assert.Same(hoehe, app.activeForm);
-			TextBoxDb tbHOEHE = Hilfe.Feld<TextBoxDb>(hoehe, "tbHOEHE");
-			Hilfe.TippenEnter(Hilfe.Feld<TextBoxDb>(hoehe, "tbSEKT_LANG"), "4,0");
-			Hilfe.TippenEnter(tbHOEHE, "2,00");
-			Hilfe.Taste(tbHOEHE, Keys.Enter);
-			Hilfe.TippenEnter(tbHOEHE, "1,50");
+			long idFile = Hilfe.HoehenBisHochrechnung("8721");
 			FormHoeheBer ber = app.formHoeheBer;
-			Assert.True(app.activeForm == ber, "aktiv: " + app.activeForm + "; Meldungen: " + string.Join(" | ", Sitzung.Meldungen));
 			// The reduction factor is typed before the AHL, which is confirmed with Enter.
 			foreach (var (feld, wert) in new[] { ("tbHA", "FI"), ("tbHS", "IS"), ("tbLANG_v", "12,0"), ("tbRFakt", "0,80"), ("tbUFakt", "0,70") })
 				Hilfe.Tippen(Hilfe.Feld<TextBoxDb>(ber, feld), wert);

@@ -45,22 +45,10 @@ namespace Rundholz.Tests
 			{
 				// Shipped: SV_zuerst "Höhen", IS with StklVert "Ja"; the distribution is switched on in the functions menu.
 				StklSchalter(DialogResult.Yes);
-				long idFile = Hilfe.NeueListe("8201");
-				app.formSelFile.btHoehen_Click(null, EventArgs.Empty);
+				long idFile = Hilfe.HoehenBisHochrechnung("8201");
 				Sitzung.Antwort = t => t.Contains("Polterangaben") || t.Contains("Stärkeklassenverteilung") ? DialogResult.No
 					: t.Contains("hinten") ? DialogResult.Yes : (DialogResult?)null;
-				app.formSelHoehe.btNeu_Click(null, EventArgs.Empty);
-				FormHoehe hoehe = app.formHoehe;
-				Assert.Same(hoehe, app.activeForm);
-				// A in front: section length 4,0 m, one section 2,00 m high; B in front 1,50 m, then Hochrechnung
-				Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(hoehe, "tbSEKT_LANG"), "4,0");
-				Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(hoehe, "tbHOEHE"), "2,00");
-				hoehe.btEnter_Click(null, EventArgs.Empty);
-				hoehe.btEnter_Click(null, EventArgs.Empty);
-				Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(hoehe, "tbHOEHE"), "1,50");
-				hoehe.btEnter_Click(null, EventArgs.Empty);
 				FormHoeheBer ber = app.formHoeheBer;
-				Assert.True(app.activeForm == ber, "aktiv: " + app.activeForm + "; Meldungen: " + string.Join(" | ", Sitzung.Meldungen));
 				foreach (var (feld, wert) in new[] { ("tbHA", "FI"), ("tbHS", "IS"), ("tbLANG_v", "6,00"), ("tbAHL", "1,00"), ("tbRFakt", "0,80"), ("tbUFakt", "0,70") })
 					Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(ber, feld), wert);
 				ber.btEnter_Click(null, EventArgs.Empty);
