@@ -1084,7 +1084,9 @@ namespace Rundholz
                         {
                             theApp.CloseConnection();
                             File.Delete(theApp.dbfile + dbext);
-                            FileCopy(konvert_db, theApp.dbfile + dbext);
+                            // The backup mover started by Sichern may have moved the copy to the backup folder.
+                            thread.Join();
+                            FileCopy(File.Exists(konvert_db) ? konvert_db : Path.Combine(backuppath, Path.GetFileName(konvert_db)), theApp.dbfile + dbext);
                             theApp.OpenConnection();
                             theApp.dsEinstellungen.Reset();
                             MessageBox.Show(theApp.GetKonfigString("Allgemein",

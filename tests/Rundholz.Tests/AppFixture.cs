@@ -24,14 +24,15 @@ namespace Rundholz.Tests
 		{
 		}
 
-		/// <summary>Start in its own folder; mitIni = false starts without the ini (error case).</summary>
-		internal AppFixture(bool mitIni)
+		/// <summary>Start in its own folder; mitIni = false starts without the ini (error case); vorbereiten changes the program folder before the start.</summary>
+		internal AppFixture(bool mitIni, Action<string> vorbereiten = null)
 		{
 			// Program folder one level down, so the ini search in ".." finds only this folder.
 			Ordner = Path.Combine(Path.GetTempPath(), "RundholzTest" + Guid.NewGuid().ToString("N"));
 			string programm = Path.Combine(Ordner, "Programm");
 			Kopieren(AppDomain.CurrentDomain.BaseDirectory, programm);
 			if (!mitIni) File.Delete(Path.Combine(programm, "CALRIRO.Rundholz.ini"));
+			vorbereiten?.Invoke(programm);
 			domain = AppDomain.CreateDomain("Rundholz", null, new AppDomainSetup { ApplicationBase = programm, ShadowCopyFiles = "false" });
 			sitzung = (Sitzung)domain.CreateInstanceAndUnwrap(typeof(Sitzung).Assembly.FullName, typeof(Sitzung).FullName);
 			StartFehler = sitzung.Starten();

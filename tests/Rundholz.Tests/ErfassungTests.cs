@@ -88,7 +88,7 @@ namespace Rundholz.Tests
 			fx.Lauf(typeof(ErfassungTests), nameof(LosPolterFavAblauf));
 		}
 
-		private static FormHolz HolzOeffnen(string liste, out long idFile)
+		internal static FormHolz HolzOeffnen(string liste, out long idFile)
 		{
 			App app = Globals.theApp;
 			idFile = Hilfe.NeueListe(liste);
@@ -98,7 +98,7 @@ namespace Rundholz.Tests
 			return app.formHolz;
 		}
 
-		private static void Stamm(FormHolz holz, string lang, string dm)
+		internal static void Stamm(FormHolz holz, string lang, string dm)
 		{
 			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(holz, "tbHA"), "FI");
 			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(holz, "tbHS"), "L");

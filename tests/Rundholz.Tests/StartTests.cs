@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using System.Xml;
 using Sense;
@@ -56,6 +57,55 @@ namespace Rundholz.Tests
 		public void FunktionsSchalterSpeichernXml()
 		{
 			fx.Lauf(typeof(StartTests), nameof(SchalterAblauf));
+		}
+
+		/// <summary>
+		/// [Allgemein] Daten-Konvertierung: a list with two logs, then a start with a good UPDATE and a malformed line →
+		/// the data come back from the backup copy (moved meanwhile to the backup folder), the file is gone; a clean file converts.
+		/// </summary>
+		[Fact]
+		public void KonvertierungBeimStart()
+		{
+			fx.Lauf(typeof(StartTests), nameof(ListeMitZweiStaemmen));
+			foreach (var (zeilen, pruefen) in new[] { ("UPDATE Holzdaten SET DM = 99\r\nUPDATE Holzdaten SET\r\n", nameof(KonvertierungZurueck)), ("UPDATE Holzdaten SET DM = 99\r\n", nameof(KonvertierungFertig)) })
+				using (var neu = new AppFixture(true, p =>
+				{
+					File.Copy(Path.Combine(fx.Ordner, "Programm", "Rundholz.sdf"), Path.Combine(p, "Rundholz.sdf"));
+					File.WriteAllText(Path.Combine(p, "Konvert.sql"), zeilen);
+					string ini = Path.Combine(p, "CALRIRO.Rundholz.ini");
+					File.WriteAllText(ini, File.ReadAllText(ini).Replace("[Allgemein]", "[Allgemein]\r\nDaten-Konvertierung=" + Path.Combine(p, "Konvert.sql")), Encoding.UTF8);
+				}))
+					neu.Lauf(typeof(StartTests), pruefen);
+		}
+
+		private static void ListeMitZweiStaemmen()
+		{
+			FormHolz holz = ErfassungTests.HolzOeffnen("8502", out _);
+			ErfassungTests.Stamm(holz, "4,0", "40");
+			ErfassungTests.Stamm(holz, "4,0", "30");
+			holz.btClose_Click(null, EventArgs.Empty);
+			Assert.Equal(new long[] { 40, 30 }, Durchmesser());
+		}
+
+		private static void KonvertierungZurueck()
+		{
+			Assert.Contains("Fehler bei Datenbank-Konvertierung, ursprüngliche Daten wurden wiederhergestellt!", Sitzung.StartMeldungen);
+			Assert.Equal(new long[] { 40, 30 }, Durchmesser());
+			Assert.False(File.Exists(Path.Combine(Globals.programpath, "Konvert.sql")));
+		}
+
+		private static void KonvertierungFertig()
+		{
+			Assert.Contains("Datenbank erfolgreich konvertiert.", Sitzung.StartMeldungen);
+			Assert.Equal(new long[] { 99, 99 }, Durchmesser());
+			Assert.False(File.Exists(Path.Combine(Globals.programpath, "Konvert.sql")));
+		}
+
+		/// <summary>Diameters of the logs of list 8502, in the order entered.</summary>
+		private static long[] Durchmesser()
+		{
+			return Hilfe.Sql("SELECT h.DM FROM Holzdaten h JOIN Kopfdaten k ON h.ID_FILE = k.identity_id WHERE k.LISTE = '8502' ORDER BY h.HNr")
+				.Select(z => Convert.ToInt64(z[0])).ToArray();
 		}
 
 		private static void SicherungAblauf()
