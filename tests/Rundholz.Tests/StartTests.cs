@@ -66,16 +66,20 @@ namespace Rundholz.Tests
 		[Fact]
 		public void KonvertierungBeimStart()
 		{
-			fx.Lauf(typeof(StartTests), nameof(ListeMitZweiStaemmen));
-			foreach (var (zeilen, pruefen) in new[] { ("UPDATE Holzdaten SET DM = 99\r\nUPDATE Holzdaten SET\r\n", nameof(KonvertierungZurueck)), ("UPDATE Holzdaten SET DM = 99\r\n", nameof(KonvertierungFertig)) })
-				using (var neu = new AppFixture(true, p =>
-				{
-					File.Copy(Path.Combine(fx.Ordner, "Programm", "Rundholz.sdf"), Path.Combine(p, "Rundholz.sdf"));
-					File.WriteAllText(Path.Combine(p, "Konvert.sql"), zeilen);
-					string ini = Path.Combine(p, "CALRIRO.Rundholz.ini");
-					File.WriteAllText(ini, File.ReadAllText(ini).Replace("[Allgemein]", "[Allgemein]\r\nDaten-Konvertierung=" + Path.Combine(p, "Konvert.sql")), Encoding.UTF8);
-				}))
-					neu.Lauf(typeof(StartTests), pruefen);
+			// The list is made in a program of its own, so that no other test's open screen is restored at the next start.
+			using (var erst = new AppFixture())
+			{
+				erst.Lauf(typeof(StartTests), nameof(ListeMitZweiStaemmen));
+				foreach (var (zeilen, pruefen) in new[] { ("UPDATE Holzdaten SET DM = 99\r\nUPDATE Holzdaten SET\r\n", nameof(KonvertierungZurueck)), ("UPDATE Holzdaten SET DM = 99\r\n", nameof(KonvertierungFertig)) })
+					using (var neu = new AppFixture(true, p =>
+					{
+						File.Copy(Path.Combine(erst.Ordner, "Programm", "Rundholz.sdf"), Path.Combine(p, "Rundholz.sdf"));
+						File.WriteAllText(Path.Combine(p, "Konvert.sql"), zeilen);
+						string ini = Path.Combine(p, "CALRIRO.Rundholz.ini");
+						File.WriteAllText(ini, File.ReadAllText(ini).Replace("[Allgemein]", "[Allgemein]\r\nDaten-Konvertierung=" + Path.Combine(p, "Konvert.sql")), Encoding.UTF8);
+					}))
+						neu.Lauf(typeof(StartTests), pruefen);
+			}
 		}
 
 		private static void ListeMitZweiStaemmen()
