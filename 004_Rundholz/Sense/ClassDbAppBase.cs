@@ -270,7 +270,10 @@ namespace Sense
 			{
 				if (f.AcceptButton == null) f.ActiveControl = null;
 				else f.ActiveControl = (Control)f.AcceptButton;
+				// The field that had the focus gets it again: Mono hands it to no control when the box closes.
+				Control feld = app != null && app.activeForm != null && app.activeForm.ContainsFocus ? app.activeForm.ActiveControl : null;
 				DialogResult r = f.ShowDialog();
+				if (feld != null && feld.CanFocus && !feld.ContainsFocus) feld.Focus();
 				Application.UseWaitCursor = warte;
 				return r == DialogResult.None ? ergebnisse[ergebnisse.Length - 1] : r;
 			}
