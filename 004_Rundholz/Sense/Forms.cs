@@ -292,11 +292,18 @@ namespace Sense
 
 		/// <summary>
 		/// Enter (key, key bar): the active field first hands over its typed text, as the handlers
-		/// read the fields; its Calc runs where the handler takes the focus (Focus() below).
+		/// read the fields; its Calc runs where the handler takes the focus (Focus() below). A caliper
+		/// reading is read first (its field's Calc); the form's Enter follows where it allows it (bCanPressEnter).
 		/// </summary>
 		internal void EnterGedrueckt(object sender, EventArgs e)
 		{
 			var tb = ActiveTextBox() as TextBoxDb;
+			var fi = tb as TextBoxFi;
+			if (fi != null && fi.KluppeAktiv && fi.KluppeField != null && fi.KluppeField.Enabled)
+			{
+				fi.KluppeField.AfterInput();
+				if (!fi.KluppeField.bCanPressEnter) return;
+			}
 			if (tb != null) tb.TextUebergeben();
 			btEnter_Click(sender, e);
 		}

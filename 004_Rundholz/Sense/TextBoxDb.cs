@@ -260,12 +260,28 @@ namespace Sense
 		}
 	}
 
-	/// <summary>Input field for the caliper (Kluppe): its reading also goes into the length field KluppeField.</summary>
+	/// <summary>
+	/// Input field for the caliper (Kluppe), which types its reading like a keyboard: with KluppeAktiv what is typed
+	/// goes into the caliper field KluppeField, whose Enter lets the form read it (FormKeyb.EnterGedrueckt).
+	/// </summary>
 
 	public class TextBoxFi : TextBoxDb
 	{
 		public bool KluppeAktiv;
 		public TextBoxDb KluppeField;
+
+		protected override void OnKeyPress(KeyPressEventArgs e)
+		{
+			if (KluppeAktiv && KluppeField != null && !char.IsControl(e.KeyChar))
+			{
+				// The form's Calc disables the caliper field after each reading: a new reading starts empty.
+				if (!KluppeField.Enabled) KluppeField.Text = "";
+				KluppeField.Enabled = true;
+				KluppeField.CurrentText = KluppeField.Text + e.KeyChar;
+				e.Handled = true;
+			}
+			base.OnKeyPress(e);
+		}
 
 		public void SetProperties(ClassDbField field, long page, ClassKeyboard keyboard, MyLabel label, TextBoxDb next, TextBoxDb kluppeField, int order)
 		{

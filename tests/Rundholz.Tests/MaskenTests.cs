@@ -39,6 +39,17 @@ namespace Rundholz.Tests
 			fx.Lauf(typeof(MaskenTests), nameof(MantelAblauf));
 		}
 
+		/// <summary>
+		/// Caliper (Kluppe) in the Rundholz and the mantle mask: HS picked, key "Kluppe" → OK; each reading the caliper
+		/// types with Enter fills HA, GKL, length and DM and saves the log, one with an HA code above the list saves
+		/// nothing; "Kluppe" again switches it off and typing goes to DM.
+		/// </summary>
+		[Fact]
+		public void KluppeSpeichertStaemme()
+		{
+			fx.Lauf(typeof(MaskenTests), nameof(KluppeAblauf));
+		}
+
 		private static void BlaetternAblauf()
 		{
 			App app = Globals.theApp;
@@ -109,6 +120,50 @@ namespace Rundholz.Tests
 			Assert.True(Leistentaste(mantel, "btClose").Visible, "ESC fehlt");
 			Hilfe.Antippen(Leistentaste(mantel, "btClose"));
 			if (app.activeForm == app.formMantelBer) app.formMantelBer.btClose_Click(null, EventArgs.Empty);
+		}
+
+		private static void KluppeAblauf()
+		{
+			App app = Globals.theApp;
+			long idFile = Hilfe.NeueListe("8904");
+			Antippen(app.formSelFile, "Erfassung");
+			Antippen(app.formSelFile, "Rundholz");
+			Sitzung.Warten(1200);
+			Kluppe(app.formHolz, "1;2;4.0;30", "9;2;4.0;30", "SELECT HA, GKL, LANG, DM, FM FROM Holzdaten WHERE ID_FILE = @p0", idFile);
+			Antippen(app.formHolz, "Etc");
+			Antippen(app.formHolz, "Mantel neu");
+			Assert.Same(app.formMantel, app.activeForm);
+			Sitzung.Antwort = t => t.Contains("Polterangaben") ? DialogResult.No : (DialogResult?)null;
+			// The mantle mask reads the caliper's short form: H and Q blocks with the key's number, length, diameter.
+			Kluppe(app.formMantel, "H 1 Q 2 04.030", "H 9 Q 2 04.030", "SELECT HA, GKL, LANG, DM, FM FROM Manteldaten WHERE ID_FILE = @p0 AND ID_TYPE = 1", idFile);
+		}
+
+		/// <summary>Caliper in mask f: two readings save two logs, a reading with a wrong HA code none; switched off, DM takes the typing.</summary>
+		private static void Kluppe(FormDb f, string messung, string falsch, string sql, long idFile)
+		{
+			TextBoxDb dm = Hilfe.Feld<TextBoxDb>(f, "tbDM");
+			Sitzung.Meldungen.Clear();
+			Hilfe.Antippen(Hilfe.Feld<TextBoxDb>(f, "tbHS"));
+			Antippen(f, "L");
+			// DM brings back the mask's keyboard with the key "Kluppe".
+			Hilfe.Antippen(dm);
+			Antippen(f, "Kluppe");
+			Assert.Contains("Kluppen-Modus aktiviert!", Sitzung.Meldungen);
+			// The caliper types into the field that has the focus.
+			Assert.True(dm.Focused, "DM ohne Fokus");
+			Hilfe.TippenEnter(dm, messung);
+			Hilfe.TippenEnter(dm, messung);
+			var z = Hilfe.Sql(sql, idFile);
+			Assert.True(z.Count == 2, "Stämme: " + z.Count + "; Meldungen: " + string.Join(" | ", Sitzung.Meldungen));
+			// FI and C are the shipped first species and second class; FM = π/4·0,30²·4,0 = 0,28.
+			foreach (object[] r in z) Assert.Equal("FI C 40 30 28", string.Join(" ", r.Select(o => Convert.ToString(o).Trim())));
+			Hilfe.TippenEnter(dm, falsch);
+			Assert.Contains("Übertragene 'HA' unzulässig!", Sitzung.Meldungen);
+			Assert.Equal(2, Hilfe.Sql(sql, idFile).Count);
+			Antippen(f, "Kluppe");
+			Assert.Contains("Kluppen-Modus ausgeschaltet!", Sitzung.Meldungen);
+			Hilfe.Tippen(dm, "35");
+			Assert.Equal("35", dm.Text.Trim());
 		}
 
 		/// <summary>The visible keys and buttons of the form.</summary>
