@@ -136,9 +136,10 @@ namespace Sense
 			}
 		}
 
+		/// <summary>Empty as stored: a numeric 0 counts as empty (it is saved as NULL, see DbValue) unless flag 4 keeps it.</summary>
 		public bool IsEmpty
 		{
-			get { return IsNumeric ? l == null : string.IsNullOrEmpty(s) || s.Trim().Length == 0; }
+			get { return IsNumeric ? l == null || l == 0 && (Flags & 4) == 0 : string.IsNullOrEmpty(s) || s.Trim().Length == 0; }
 		}
 
 		/// <summary>
@@ -192,7 +193,7 @@ namespace Sense
 			{
 				// A numeric 0 is stored as empty (NULL), as the program's queries expect ("Preis is null",
 				// "SEKTION IS NULL"); only fields with flag 4 (DU_STAT, Schaetz, ...) keep 0 as a value.
-				if (IsNumeric) return l == null || l == 0 && (Flags & 4) == 0 ? (object)DBNull.Value : l.Value;
+				if (IsNumeric) return IsEmpty ? (object)DBNull.Value : l.Value;
 				return s == null ? (object)DBNull.Value : s;
 			}
 			set

@@ -118,7 +118,7 @@ namespace Rundholz.Tests
 		}
 
 		/// <summary>Taps the visible key or button with this caption.</summary>
-		private static void Antippen(Control form, string text)
+		internal static void Antippen(Control form, string text)
 		{
 			Control t = Tasten(form).FirstOrDefault(k => k.Text.Trim() == text);
 			Assert.True(t != null, "keine Taste \"" + text + "\" auf " + form.GetType().Name);
