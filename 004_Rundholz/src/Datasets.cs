@@ -305,7 +305,7 @@ namespace Rundholz
         private ClassDbField[] polterdaten_fields =
                                     {
                                        new ClassDbField("ID_FILE", ValidationType.INTEGER, 8, 0, 0),
-                                       new ClassDbField("LOS", ValidationType.INTEGER, 7, 0, 0),
+                                       new ClassDbField("LOS", ValidationType.INTEGER, 7, 0, 4),
                                        new ClassDbField("POLTER", ValidationType.INTEGER, 7, 0, 0),
                                        new ClassDbField("DATUM", ValidationType.STRING, 10, 0),
                                        new ClassDbField("GRUPPE", ValidationType.STRING, 10, 0),

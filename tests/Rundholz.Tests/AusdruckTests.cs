@@ -31,6 +31,72 @@ namespace Rundholz.Tests
 			fx.Lauf(typeof(AusdruckTests), nameof(PdfAblauf));
 		}
 
+		/// <summary>
+		/// Mantle mask: two stems typed, the key "Ausdruck" opens the criteria page, whose "Polter von" offers the
+		/// list's pile; Enter → Vorschau → Ausdruck → Aufnahmeliste → Drucken writes the mantle stems into &lt;Liste&gt;.pdf.
+		/// </summary>
+		[Fact]
+		public void MantelAusdruckUeberAusdruckTaste()
+		{
+			fx.Lauf(typeof(AusdruckTests), nameof(MantelAblauf));
+		}
+
+		private static void MantelAblauf()
+		{
+			App app = Globals.theApp;
+			long idFile = Hilfe.NeueListe("2702");
+			TransferTests.Auswaehlen("2702");
+			TransferTests.Listentaste("Erfassung", "Rundholz");
+			Sitzung.Warten(1200);
+			MaskenTests.Antippen(app.formHolz, "Etc");
+			MaskenTests.Antippen(app.formHolz, "Mantel");
+			Sitzung.Antwort = t => t.Contains("Polterangaben") ? System.Windows.Forms.DialogResult.No : (System.Windows.Forms.DialogResult?)null;
+			MaskenTests.Antippen(app.formSelMantel, "Neu");
+			FormMantel mantel = app.formMantel;
+			Assert.Same(mantel, app.activeForm);
+			foreach (string dm in new[] { "30", "40" })
+			{
+				Hilfe.Tippen(mantel.tbHA, "FI");
+				Hilfe.Tippen(Hilfe.Feld<TextBoxDb>(mantel, "tbHS"), "L");
+				Hilfe.Tippen(mantel.tbGKL, "B");
+				Hilfe.Tippen(mantel.tbLANG, "4,0");
+				Hilfe.TippenEnter(mantel.tbDM, dm);
+			}
+			object[] polter = Hilfe.Sql("SELECT DISTINCT POLTER FROM Manteldaten WHERE ID_FILE = @p0 AND ID_TYPE = 1", idFile).Single();
+			// The key leaves the mask only after the extrapolation (2 stems in all), then the stems are opened again.
+			MaskenTests.Antippen(mantel, "Ausdruck");
+			Assert.Same(app.formMantelBer, app.activeForm);
+			Hilfe.TippenEnter(Hilfe.Feld<TextBoxDb>(app.formMantelBer, "tbSTUECK_GES"), "2");
+			Assert.Same(app.formSelMantel, app.activeForm);
+			MaskenTests.Antippen(app.formSelMantel, "Öffnen");
+			Assert.Same(mantel, app.activeForm);
+			MaskenTests.Antippen(mantel, "Ausdruck");
+			FormEinstellungen krit = app.formEinstellungen;
+			Assert.True(app.activeForm == krit, "keine Kriterien; aktiv: " + app.activeForm + "; Meldungen: " + string.Join(" | ", Sitzung.Meldungen));
+			Hilfe.Antippen(krit.tbPOLTER_VON);
+			MaskenTests.Antippen(krit, polter[0].ToString());
+			Assert.Equal(polter[0], krit.tbPOLTER_VON.DbField.lVal);
+			Hilfe.Taste(krit.ActiveControl, System.Windows.Forms.Keys.Enter);
+			Assert.True(app.activeForm == app.formEvalDisp, "keine Vorschau; aktiv: " + app.activeForm + "; Meldungen: " + string.Join(" | ", Sitzung.Meldungen));
+			MaskenTests.Antippen(app.formEvalDisp, "Ausdruck");
+			FormAusdrMenu menu = app.formAusdrMenu;
+			Assert.Same(menu, app.activeForm);
+			// The menu keeps its marks from earlier prints: Aufnahmeliste is tapped when it is not marked.
+			if (!menu.bAufnahmeliste) MaskenTests.Antippen(menu, "Aufnahmeliste");
+			// The shipped printer setting (other tests switch it to RTF).
+			Globals.node_konfig.SelectSingleNode("Daten/Einstellungen/Ausdruck-Drucker").InnerText = "PDF-Datei";
+			string datei = Path.Combine(Globals.ausdruckpath, "2702.pdf");
+			File.Delete(datei);
+			MaskenTests.Antippen(menu, "Drucken");
+			Assert.True(File.Exists(datei), datei + " fehlt; Meldungen: " + string.Join(" | ", Sitzung.Meldungen));
+			using (var pdf = UglyToad.PdfPig.PdfDocument.Open(datei))
+			{
+				string text = string.Join("\n", pdf.GetPages().Select(p => p.Text)).Replace(" ", "");
+				Assert.Contains("AufnahmelisteMantelvermessung:", text);
+				Assert.Contains("SummeProbestämme:0.78FM2Stk", text);
+			}
+		}
+
 		private static void RtfAblauf()
 		{
 			string summe;

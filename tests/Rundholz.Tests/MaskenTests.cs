@@ -112,7 +112,7 @@ namespace Rundholz.Tests
 		}
 
 		/// <summary>The visible keys and buttons of the form.</summary>
-		private static Control[] Tasten(Control c)
+		internal static Control[] Tasten(Control c)
 		{
 			return c.Controls.Cast<Control>().SelectMany(k => (k is ButtonKeyb || k is MyButton) && k.Visible ? new[] { k } : Tasten(k)).ToArray();
 		}
