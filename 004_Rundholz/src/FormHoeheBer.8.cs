@@ -182,7 +182,8 @@ namespace Rundholz
                     for (int j = 0; j < faktoren.Count; j++)
                         if (ImBereich(faktoren[j], Field("AHL").lVal))
                             return (long)Math.Round(Globals.theApp.ConvertToDouble(faktoren[j].SelectSingleNode("RedFakt").InnerText) * 100);
-                    break;
+                    // The species has a table, but no row fits the AHL: the general factor.
+                    return Globals.theApp.iReduktionsfaktor;
                 }
             }
             return null;
