@@ -472,6 +472,9 @@ namespace Rundholz
                      lbPRODUCTKEYGEO.Visible = false;
                      tbPRODUCTKEYGEO.Visible = false;
                      tbPRODUCTKEYGEO.Enabled = false;
+                     // The Stammzahlerfassung line moves up into the free GeoViewer rows, above the keyboard.
+                     lbPRODUCTKEYFOM.Bounds = lbPRODUCTKEYGEO.Bounds;
+                     tbPRODUCTKEYFOM.Bounds = tbPRODUCTKEYGEO.Bounds;
                   }
                   // A full version is accepted either through GetLicenseKey or, if a serial number
                   // exists, through GetLicenseKeyAlgiz.
