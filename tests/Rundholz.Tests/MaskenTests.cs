@@ -167,13 +167,13 @@ namespace Rundholz.Tests
 		}
 
 		/// <summary>The visible keys and buttons of the form.</summary>
-		private static Control[] Tasten(Control c)
+		internal static Control[] Tasten(Control c)
 		{
 			return c.Controls.Cast<Control>().SelectMany(k => (k is ButtonKeyb || k is MyButton) && k.Visible ? new[] { k } : Tasten(k)).ToArray();
 		}
 
 		/// <summary>Taps the visible key or button with this caption.</summary>
-		private static void Antippen(Control form, string text)
+		internal static void Antippen(Control form, string text)
 		{
 			Control t = Tasten(form).FirstOrDefault(k => k.Text.Trim() == text);
 			Assert.True(t != null, "keine Taste \"" + text + "\" auf " + form.GetType().Name);
