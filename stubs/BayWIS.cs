@@ -1,15 +1,12 @@
-// Stand-ins for the BayWIS and GeoViewer outside parts:
+// Stand-ins for the BayWIS outside parts (the GeoViewer map program: stubs/GeoViewer):
 // - Intd.MoDe.BayWIS.WCFLatsch.CommonBusiness: the BayWIS WCF data contracts (Polter, enumFunctionReturn)
 //   that the client proxy and the response service name; no member of Polter is read here.
 // - Rundholz.ServiceWrapper / Win32.EnumWindowsItem: the helper that finds and starts the BayWIS host program
-//   "WebLine_Mobile". Plain stand-in: the BayWIS service never answers (Mono has no named pipes),
-//   the program is searched among the running processes and started as a plain process.
-// - GeoViewer.GeoViewerControl: the Esri-based map program. Plain stand-in: only its assembly
-//   version is read, and this assembly's version (0.0) makes the program run without the map.
+//   "WebLine_Mobile". Plain stand-in: the BayWIS service is never asked (no BayWIS here), the program
+//   is searched by that name among the running processes and the configured GIS-Pfad is started as a plain process.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.IO;
 using System.Runtime.Serialization;
 
 namespace Intd.MoDe.BayWIS.WCFLatsch.CommonBusiness
@@ -63,9 +60,8 @@ namespace Rundholz
 		public bool SearchProcess(out List<EnumWindowsItem> found)
 		{
 			found = new List<EnumWindowsItem>();
-			string prozess = string.IsNullOrEmpty(exe) ? name : Path.GetFileNameWithoutExtension(exe);
-			if (string.IsNullOrEmpty(prozess)) return false;
-			foreach (Process p in Process.GetProcessesByName(prozess))
+			if (string.IsNullOrEmpty(name)) return false;
+			foreach (Process p in Process.GetProcessesByName(name))
 				found.Add(new EnumWindowsItem(p.MainWindowHandle, p.MainWindowTitle));
 			return found.Count != 0;
 		}
@@ -74,12 +70,5 @@ namespace Rundholz
 		{
 			Process.Start(exe, args);
 		}
-	}
-}
-
-namespace GeoViewer
-{
-	public class GeoViewerControl
-	{
 	}
 }

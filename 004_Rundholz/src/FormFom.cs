@@ -646,7 +646,7 @@ namespace Rundholz
         /// Encodes a day counter as ((num + 15)^2 * 11) &lt;&lt; 10. Example: Crypt(1) = 16^2 * 11
         /// * 1024 = 2883584.
         /// </summary>
-        private long Crypt(long num)
+        internal static long Crypt(long num)
         {
             num += 15;
             num *= num;
@@ -659,7 +659,7 @@ namespace Rundholz
         /// long.MaxValue as a marker. Example: 2883584 &gt;&gt; 10 = 2816, /11 = 256, sqrt 16, -15
         /// = 1.
         /// </summary>
-        private long Decrypt(long num)
+        internal static long Decrypt(long num)
         {
             var op1 = num >> 10;
             if (op1 % 11 == 0) return (int)(Math.Sqrt(op1 / 11)) - 15;
