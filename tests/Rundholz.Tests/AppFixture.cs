@@ -24,14 +24,19 @@ namespace Rundholz.Tests
 		{
 		}
 
-		/// <summary>Start in its own folder; mitIni = false starts without the ini (error case).</summary>
-		internal AppFixture(bool mitIni)
+		/// <summary>Start in its own folder; mitIni = false starts without the ini (error case), karte = true with the README's map settings.</summary>
+		internal AppFixture(bool mitIni, bool karte = false)
 		{
 			// Program folder one level down, so the ini search in ".." finds only this folder.
 			Ordner = Path.Combine(Path.GetTempPath(), "RundholzTest" + Guid.NewGuid().ToString("N"));
 			string programm = Path.Combine(Ordner, "Programm");
 			Kopieren(AppDomain.CurrentDomain.BaseDirectory, programm);
 			if (!mitIni) File.Delete(Path.Combine(programm, "CALRIRO.Rundholz.ini"));
+			if (karte)
+			{
+				File.AppendAllText(Path.Combine(programm, "CALRIRO.Rundholz.ini"), "\r\n[GIS]\r\nGIS=GeoViewer\r\n");
+				File.WriteAllText(Path.Combine(programm, "GeoViewer.ini"), "[Matrix]\r\nErstinitialisierung=0\r\n");
+			}
 			domain = AppDomain.CreateDomain("Rundholz", null, new AppDomainSetup { ApplicationBase = programm, ShadowCopyFiles = "false" });
 			sitzung = (Sitzung)domain.CreateInstanceAndUnwrap(typeof(Sitzung).Assembly.FullName, typeof(Sitzung).FullName);
 			StartFehler = sitzung.Starten();
