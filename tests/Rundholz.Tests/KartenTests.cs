@@ -58,12 +58,9 @@ namespace Rundholz.Tests
 			Sitzung.Warten(500);
 			Hilfe.Taste(app.formPolter.tbLATITUDE, Keys.Enter);
 
-			// 503 without a position: the last one not taken, the map closed with X, Enter saves.
-			Sitzung.Antwort = t => t.Contains("vorbelegen") ? DialogResult.No : (DialogResult?)null;
-			Polter("503");
-			Hilfe.Antippen(Hilfe.Feld<Control>(geo, "btClose"));
-			Sitzung.Warten(500);
-			Hilfe.Taste(app.formPolter.tbLATITUDE, Keys.Enter);
+			// 503 without a position: Enter after the pile number saves it.
+			Hilfe.Antippen(Hilfe.Feld<Control>(app.formSelPolter, "btNeu"));
+			Hilfe.TippenEnter(Hilfe.Feld<TextBoxDb>(app.formPolter, "tbPOLTER"), "503");
 			var z = Hilfe.Sql("SELECT POLTER, LATITUDE, LONGITUDE FROM Polterdaten WHERE ID_FILE = @p0 ORDER BY POLTER", idFile);
 			Assert.True(z.Count == 3, "Polterdaten-Zeilen: " + z.Count + "; Meldungen: " + string.Join(" | ", Sitzung.Meldungen));
 			Assert.Equal("48 45 55.56 11 27 24.44", z[1][1] + " " + z[1][2]);
