@@ -44,16 +44,7 @@ namespace Rundholz.Tests
 		private static void MantelAblauf()
 		{
 			App app = Globals.theApp;
-			long idFile = Hilfe.NeueListe("2702");
-			TransferTests.Auswaehlen("2702");
-			TransferTests.Listentaste("Erfassung", "Rundholz");
-			Sitzung.Warten(1200);
-			MaskenTests.Antippen(app.formHolz, "Etc");
-			MaskenTests.Antippen(app.formHolz, "Mantel");
-			Sitzung.Antwort = t => t.Contains("Polterangaben") ? System.Windows.Forms.DialogResult.No : (System.Windows.Forms.DialogResult?)null;
-			MaskenTests.Antippen(app.formSelMantel, "Neu");
-			FormMantel mantel = app.formMantel;
-			Assert.Same(mantel, app.activeForm);
+			FormMantel mantel = MaskenTests.MantelNeu(ErfassungTests.HolzOeffnen("2702", out long idFile));
 			foreach (string dm in new[] { "30", "40" })
 			{
 				Hilfe.Tippen(mantel.tbHA, "FI");

@@ -88,11 +88,13 @@ namespace Rundholz.Tests
 			fx.Lauf(typeof(ErfassungTests), nameof(LosPolterFavAblauf));
 		}
 
+		/// <summary>New list liste, its Rundholz screen opened with the list screen's keys "Erfassung", "Rundholz".</summary>
 		internal static FormHolz HolzOeffnen(string liste, out long idFile)
 		{
 			App app = Globals.theApp;
 			idFile = Hilfe.NeueListe(liste);
-			app.formSelFile.btHolzdaten_Click(null, EventArgs.Empty);
+			TransferTests.Auswaehlen(liste);
+			TransferTests.Listentaste("Erfassung", "Rundholz");
 			Assert.Same(app.formHolz, app.activeForm);
 			Sitzung.Warten(1200);
 			return app.formHolz;

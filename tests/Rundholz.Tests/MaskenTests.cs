@@ -103,17 +103,7 @@ namespace Rundholz.Tests
 		private static void MantelAblauf()
 		{
 			App app = Globals.theApp;
-			Hilfe.NeueListe("8903");
-			Antippen(app.formSelFile, "Erfassung");
-			Antippen(app.formSelFile, "Rundholz");
-			Sitzung.Warten(1200);
-			Antippen(app.formHolz, "Etc");
-			Antippen(app.formHolz, "Mantel");
-			Assert.Same(app.formSelMantel, app.activeForm);
-			Sitzung.Antwort = t => t.Contains("Polterangaben") ? DialogResult.No : (DialogResult?)null;
-			Antippen(app.formSelMantel, "Neu");
-			FormMantel mantel = app.formMantel;
-			Assert.Same(mantel, app.activeForm);
+			FormMantel mantel = MantelNeu(ErfassungTests.HolzOeffnen("8903", out _));
 			// The shipped mantle mask: Polter, species, sort, grade, length, diameter and volume.
 			foreach (string feld in new[] { "tbPOLTER", "tbHA", "tbHS", "tbGKL", "tbLANG", "tbDM", "tbFM" })
 				Assert.True(Hilfe.Feld<TextBoxDb>(mantel, feld).Visible, feld + " nicht gezeigt");
@@ -125,17 +115,26 @@ namespace Rundholz.Tests
 		private static void KluppeAblauf()
 		{
 			App app = Globals.theApp;
-			long idFile = Hilfe.NeueListe("8904");
-			Antippen(app.formSelFile, "Erfassung");
-			Antippen(app.formSelFile, "Rundholz");
-			Sitzung.Warten(1200);
-			Kluppe(app.formHolz, "1;2;4.0;30", "9;2;4.0;30", "SELECT HA, GKL, LANG, DM, FM FROM Holzdaten WHERE ID_FILE = @p0", idFile);
+			Kluppe(ErfassungTests.HolzOeffnen("8904", out long idFile), "1;2;4.0;30", "9;2;4.0;30", "SELECT HA, GKL, LANG, DM, FM FROM Holzdaten WHERE ID_FILE = @p0", idFile);
 			Antippen(app.formHolz, "Etc");
 			Antippen(app.formHolz, "Mantel neu");
 			Assert.Same(app.formMantel, app.activeForm);
 			Sitzung.Antwort = t => t.Contains("Polterangaben") ? DialogResult.No : (DialogResult?)null;
 			// The mantle mask reads the caliper's short form: H and Q blocks with the key's number, length, diameter.
 			Kluppe(app.formMantel, "H 1 Q 2 04.030", "H 9 Q 2 04.030", "SELECT HA, GKL, LANG, DM, FM FROM Manteldaten WHERE ID_FILE = @p0 AND ID_TYPE = 1", idFile);
+		}
+
+		/// <summary>A new mantle sample from the Rundholz screen: keys "Etc", "Mantel", "Neu", the pile data left for later.</summary>
+		internal static FormMantel MantelNeu(FormHolz holz)
+		{
+			App app = Globals.theApp;
+			Antippen(holz, "Etc");
+			Antippen(holz, "Mantel");
+			Assert.Same(app.formSelMantel, app.activeForm);
+			Sitzung.Antwort = t => t.Contains("Polterangaben") ? DialogResult.No : (DialogResult?)null;
+			Antippen(app.formSelMantel, "Neu");
+			Assert.Same(app.formMantel, app.activeForm);
+			return app.formMantel;
 		}
 
 		/// <summary>Caliper in mask f: two readings save two logs, a reading with a wrong HA code none; switched off, DM takes the typing.</summary>

@@ -29,12 +29,7 @@ namespace Rundholz.Tests
 		private static void Ablauf()
 		{
 			App app = Globals.theApp;
-			long idFile = Hilfe.NeueListe("2701");
-			TransferTests.Auswaehlen("2701");
-			TransferTests.Listentaste("Erfassung", "Rundholz");
-			FormHolz holz = app.formHolz;
-			Assert.Same(holz, app.activeForm);
-			Sitzung.Warten(1200);
+			FormHolz holz = ErfassungTests.HolzOeffnen("2701", out long idFile);
 			foreach (var (feld, wert) in new[] { ("tbHA", "FI"), ("tbHS", "L"), ("tbGKL", "B"), ("tbLANG", "4,0") })
 				Hilfe.Tippen(Hilfe.Feld<TextBoxDb>(holz, feld), wert);
 			TextBoxDb dm = Hilfe.Feld<TextBoxDb>(holz, "tbDM");
@@ -63,13 +58,7 @@ namespace Rundholz.Tests
 
 			// Mantle stem with DM left at 0: not saved, so it does not count in the sample.
 			Sitzung.Meldungen.Clear();
-			MaskenTests.Antippen(holz, "Etc");
-			MaskenTests.Antippen(holz, "Mantel");
-			Assert.Same(app.formSelMantel, app.activeForm);
-			Sitzung.Antwort = t => t.Contains("Polterangaben") ? DialogResult.No : (DialogResult?)null;
-			MaskenTests.Antippen(app.formSelMantel, "Neu");
-			FormMantel mantel = app.formMantel;
-			Assert.Same(mantel, app.activeForm);
+			FormMantel mantel = MaskenTests.MantelNeu(holz);
 			Hilfe.Tippen(mantel.tbHA, "FI");
 			Hilfe.Tippen(Hilfe.Feld<TextBoxDb>(mantel, "tbHS"), "L");
 			Hilfe.Tippen(mantel.tbGKL, "B");

@@ -32,12 +32,7 @@ namespace Rundholz.Tests
 		private static void RechnungAblauf()
 		{
 			App app = Globals.theApp;
-			long idFile = Hilfe.NeueListe("6201");
-			TransferTests.Auswaehlen("6201");
-			TransferTests.Listentaste("Erfassung", "Rundholz");
-			FormHolz holz = app.formHolz;
-			Assert.Same(holz, app.activeForm);
-			Sitzung.Warten(1200);
+			FormHolz holz = ErfassungTests.HolzOeffnen("6201", out long idFile);
 			foreach (string dm in new[] { "30", "35", "40" }) TransferTests.Stamm(holz, dm);
 			Assert.Equal(116L, Hilfe.Sql("SELECT FM FROM Holzdaten WHERE ID_FILE = @p0", idFile).Sum(z => (long)z[0]));
 
