@@ -346,10 +346,12 @@ namespace Rundholz.Tests
 			Hilfe.Antippen(Leiste(app.formFoto, "btClose"));
 			Assert.Same(fom, app.activeForm);
 			Sitzung.Warten(300);
-			Hilfe.Antippen(Hilfe.Feld<MyButton>(fom, "btFom"));
-			// After the detection FormFom shows the photo again (reloaded), now taking marks.
 			Func<Stammzahlerfassung.PhotoClipperCanvasView> foto = () => Hilfe.Feld<List<Stammzahlerfassung.PhotoClipperCanvasView>>(fom, "photos").Single();
-			Func<bool> markierbar = () => foto().CanMarkLogs && foto().bitmap.Width > 0;
+			var vorher = foto();
+			Hilfe.Antippen(Hilfe.Feld<MyButton>(fom, "btFom"));
+			// After the detection FormFom shows the photo again (reloaded), now taking marks. The detection's worker
+			// disposes the old photo's bitmap before the reload, so only the reloaded photo is read.
+			Func<bool> markierbar = () => foto() != vorher && foto().CanMarkLogs && foto().bitmap.Width > 0;
 			Assert.True(Sitzung.WartenBis(markierbar, 5000), "kein Markiermodus" + Meldungen());
 			Sitzung.Warten(1000);
 			Assert.True(markierbar());
