@@ -32,6 +32,8 @@ namespace Sense
 		private bool geaendert;
 		/// <summary>Text handed over by Enter whose Calc is still due (when the field is left or the form takes the focus).</summary>
 		private bool calcOffen;
+		/// <summary>The left button went down on the field while it had no focus (see WndProc).</summary>
+		private bool tippBetritt;
 
 		public TextBoxDb()
 		{
@@ -198,6 +200,17 @@ namespace Sense
 			SelectAll();
 			FormDb f = Formular;
 			if (f != null) f.FeldBetreten(this);
+		}
+
+		/// <summary>
+		/// The tap that enters the field (left button down and up) leaves its text selected as OnEnter does, where
+		/// the text box would place the caret; a further tap into the focused field places it.
+		/// </summary>
+		protected override void WndProc(ref Message m)
+		{
+			if (m.Msg == 0x201) tippBetritt = !Focused;
+			base.WndProc(ref m);
+			if (tippBetritt && (m.Msg == 0x201 || m.Msg == 0x202) && Focused) SelectAll();
 		}
 
 		/// <summary>

@@ -50,6 +50,36 @@ namespace Rundholz.Tests
 			fx.Lauf(typeof(MaskenTests), nameof(KluppeAblauf));
 		}
 
+		/// <summary>
+		/// A tap that enters a field selects its text, so typing replaces it: after a saved log, Länge and DM tapped and
+		/// typed over save 3.5 m and DM 20; a second tap into the focused field places the caret, and typing inserts there.
+		/// </summary>
+		[Fact]
+		public void AntippenErsetztFeldtext()
+		{
+			fx.Lauf(typeof(MaskenTests), nameof(ErsetzenAblauf));
+		}
+
+		private static void ErsetzenAblauf()
+		{
+			FormHolz holz = ErfassungTests.HolzOeffnen("8905", out long idFile);
+			TextBoxDb lang = Hilfe.Feld<TextBoxDb>(holz, "tbLANG"), dm = Hilfe.Feld<TextBoxDb>(holz, "tbDM");
+			foreach (var (feld, wert) in new[] { ("tbHA", "FI"), ("tbHS", "L"), ("tbGKL", "B"), ("tbLANG", "4.0") })
+				Hilfe.Tippen(Hilfe.Feld<TextBoxDb>(holz, feld), wert);
+			Hilfe.TippenEnter(dm, "30");
+			Hilfe.Antippen(lang);
+			Hilfe.Tippen(lang, "3.5");
+			Hilfe.Antippen(dm);
+			Hilfe.Tippen(dm, "20");
+			Hilfe.Taste(dm, Keys.Enter);
+			Assert.Equal(new[] { "40 30", "35 20" }, Hilfe.Sql("SELECT LANG, DM FROM Holzdaten WHERE ID_FILE = @p0 ORDER BY identity_id", idFile)
+				.Select(r => r[0] + " " + r[1]));
+			// DM has the focus again, its 0 selected: a further tap places the caret.
+			Hilfe.Antippen(dm);
+			Hilfe.Tippen(dm, "1");
+			Assert.Equal("01", dm.Text.Trim());
+		}
+
 		private static void BlaetternAblauf()
 		{
 			App app = Globals.theApp;
