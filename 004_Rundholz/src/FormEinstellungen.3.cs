@@ -420,6 +420,11 @@ namespace Rundholz
                      lbPRODUCTKEY.Text = Globals.theApp.GetKonfigString(@"Hauptmenue", "Mobile Rundholz-NG") + @":";
                      lbPRODUCTKEYGEO.Visible = true;
                      tbPRODUCTKEYGEO.Visible = true;
+                     // The GeoViewer and Stammzahlerfassung lines share the GeoViewer rows side by side,
+                     // half width each, above the keyboard.
+                     lbPRODUCTKEYGEO.Width = tbPRODUCTKEYGEO.Width = panelTop.Width / 2;
+                     lbPRODUCTKEYFOM.Bounds = new System.Drawing.Rectangle(lbPRODUCTKEYGEO.Right, lbPRODUCTKEYGEO.Top, lbPRODUCTKEYGEO.Width, lbPRODUCTKEYGEO.Height);
+                     tbPRODUCTKEYFOM.Bounds = new System.Drawing.Rectangle(tbPRODUCTKEYGEO.Right, tbPRODUCTKEYGEO.Top, tbPRODUCTKEYGEO.Width, tbPRODUCTKEYGEO.Height);
                      lbPRODUCTKEYGEO.Text = @"GeoViewer:";
                      tbPRODUCTKEYGEO.SetValue(Globals.geoviewerlicensereg);
                      // A null error text means GeoViewer is licensed. Any text containing

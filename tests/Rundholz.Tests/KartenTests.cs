@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Sense;
 using Xunit;
@@ -13,7 +14,8 @@ namespace Rundholz.Tests
 		/// Start without a version message, System-Info shows the map's demo days; in a new list the pile page's GPS field
 		/// opens the map: 501 typed after "Eingabe", 502 takes the last position shown with "Übernehmen", 503 stays without
 		/// one. The pile overview's "Karte" shows the marked pile, the list screen's "Karte Alle" shows both positions after
-		/// "Polterdaten enthalten teilweise keine Koordinaten!".
+		/// "Polterdaten enthalten teilweise keine Koordinaten!". The licence page shows the GeoViewer and Stammzahlerfassung
+		/// key fields above the keyboard and refuses a typed Stammzahlerfassung key.
 		/// </summary>
 		[Fact]
 		public void KarteZeigtPolterpositionen()
@@ -92,6 +94,24 @@ namespace Rundholz.Tests
 			Assert.Contains("502:  N: 48 45 55.56  O: 11 27 24.44", position.Text);
 			Hilfe.Antippen(Hilfe.Feld<Control>(geo, "btClose"));
 			Assert.Same(app.formSelFile, app.activeForm);
+
+			// Licence page: the GeoViewer and Stammzahlerfassung key fields lie above the keyboard and take a tap;
+			// a typed Stammzahlerfassung key is refused.
+			Hilfe.Antippen(Hilfe.Feld<Control>(app.formSelFile, "btClose"));
+			Hilfe.Antippen(Hilfe.Feld<Control>(app.formMain, "btEinstellungen"));
+			Hilfe.Antippen(Hilfe.Feld<Control>(app.formFmenu, "btAktivieren"));
+			FormEinstellungen einst = app.formEinstellungen;
+			int tastatur = einst.Controls.OfType<ButtonKeyb>().Where(t => t.Visible).Min(t => t.Top);
+			foreach (string name in new[] { "tbPRODUCTKEYGEO", "tbPRODUCTKEYFOM" })
+			{
+				TextBoxDb tb = Hilfe.Feld<TextBoxDb>(einst, name);
+				Assert.True(tb.Visible && tb.Bottom <= tastatur, name + ": " + tb.Bounds + ", Tastatur ab " + tastatur);
+				Hilfe.Antippen(tb);
+				Assert.True(tb.Focused, name);
+			}
+			Sitzung.Meldungen.Clear();
+			Hilfe.TippenEnter(Hilfe.Feld<TextBoxDb>(einst, "tbPRODUCTKEYFOM"), "ABCD-EFGH-JKLM-NPQR");
+			Assert.Contains("Stammzahlerfassung: Lizenz ungültig!", Sitzung.Meldungen);
 		}
 
 		/// <summary>Pile overview "Neu", the pile number typed, then a tap on the field GPS-Breite.</summary>
