@@ -401,6 +401,8 @@ namespace Rundholz
                                     Globals.theApp.dsPolterdaten.Reset("ID_FILE = " + Globals.theApp.id_File.ToString() + " AND LOS = 0");
                                     Globals.theApp.FillPolter();
                                 }
+                                // The keyboard was drawn before the refill: its keys show the new piles.
+                                Invalidate();
                                 break;
                         }
                     }
