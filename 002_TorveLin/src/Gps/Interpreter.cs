@@ -640,8 +640,10 @@ namespace TorveLin.Gps {
 							// The state is checked again here because it can change between the
 							// outer test and this call. In the Paused or Resuming state an
 							// iteration completes without reading any data.
-							if (pState == ExecutionState.Running)
+							if (pState == ExecutionState.Running) {
 								OnParseIncomingData();
+								_CurrentReconnectionAttempts = 0;
+							}
 
 							// Reset the signal variables so dependent threads know this parsing iteration has finished
 							if (!ParsingIterationCompleteWaitHandle.SafeWaitHandle.IsInvalid) {
