@@ -194,6 +194,10 @@ namespace TorveLin.Gps.Nmea
         /// </summary>
         private Speed pPreviousSpeed;
         /// <summary>
+        /// Stores the <see cref="DateTime" /> of the last <see cref="Speed" /> value recorded.
+        /// </summary>
+        private DateTime pPreviousSpeedUtcDateTime;
+        /// <summary>
         /// Stores the value of the <see cref="VerticalSpeed" /> property.
         /// </summary>
         private Speed pVerticalSpeed;
@@ -810,10 +814,10 @@ namespace TorveLin.Gps.Nmea
                 int endIndex = sentences.IndexOf("*", index, sentences.Length - index);
                 if (endIndex != -1)
                 {
-                    // The NmeaSentence built here is a local that is never passed to
-                    // ParseSentence, so this overload only splits the text and changes no
-                    // interpreter state and raises no events.
+                    // The NmeaSentence built here is passed to ParseSentence, which interprets it
+                    // and raises its events.
                     NmeaSentence sentence = new NmeaSentence(sentences.Substring(index, endIndex + 3 - index));
+                    ParseSentence(sentence, false);
                 }
                 else
                     break;
@@ -1043,7 +1047,7 @@ namespace TorveLin.Gps.Nmea
             OnPositionReceived(sentence.Position);
             OnAltitudeReceived(sentence.Altitude);
             // Vertical speed is worked out from the altitude after the altitude itself has been
-            // updated. It shares the previous-time field with acceleration.
+            // updated. Acceleration keeps its own previous time.
             OnVerticalSpeedChanged(sentence.UtcDateTime, sentence.Altitude);
             OnAltitudeAboveEllipsoidReceived(sentence.AltitudeAboveEllipsoid);
             OnFixQualityReceived(sentence.FixQuality);
@@ -1100,9 +1104,10 @@ namespace TorveLin.Gps.Nmea
             if (!sentence.IsValid)
                 return false;
             Azimuth magneticBearing = sentence.MagneticBearing;
-            // Magnetic variation is taken as magnetic bearing minus true bearing. For example,
-            // 100° magnetic and 95° true give 5°.
-            OnMagneticVariationReceived(new Longitude(magneticBearing.Subtract(sentence.TrueBearing.DecimalDegrees).DecimalDegrees));
+            // Magnetic variation is taken as true bearing minus magnetic bearing, brought into the
+            // range -180° to 180° with west negative, as HCHDG and RMC give it. For example,
+            // 100° magnetic and 95° true give -5°, that is 5° west.
+            OnMagneticVariationReceived(new Longitude(Math.IEEERemainder(sentence.TrueBearing.DecimalDegrees - magneticBearing.DecimalDegrees, 360)));
             OnBearingReceived(sentence.TrueBearing);
             OnSpeedReceived(sentence.Speed);
             OnSentenceInterpreted(sentence);
@@ -1227,6 +1232,7 @@ namespace TorveLin.Gps.Nmea
             // Speed.Infinity is the sentinel meaning no previous speed. OnAccelerationChanged
             // checks for it before it calculates anything.
             pPreviousSpeed = Speed.Infinity;
+            pPreviousSpeedUtcDateTime = DateTime.MinValue;
             pAcceleration = Speed.AtRest;
             pSatellites = new SatelliteCollection();
             pPositionAveragingItems = new PositionCollection();
@@ -1741,10 +1747,12 @@ namespace TorveLin.Gps.Nmea
             Distance distanceDifference = altitude.Subtract(pPreviousAltitude).ToMeters();
             // This is the change in meters divided by the elapsed seconds. For example, going from
             // 100 m to 110 m over 5 s gives 2 m/s, shown in local units. The previous values are
-            // never updated after priming, so each result is measured from the first sample. Two
+            // then updated, so each result is measured from the last sample. Two
             // samples with the same time give a division by zero, which yields infinity or NaN for
             // double.
             pVerticalSpeed = new Speed(distanceDifference.Value / timeDifference.TotalSeconds, SpeedUnit.MetersPerSecond).ToLocalUnitType();
+            pPreviousAltitude = altitude;
+            pPreviousUtcDateTime = utcDateTime;
         }
 
         private void OnAccelerationChanged(DateTime utcDateTime, Speed speed)
@@ -1752,18 +1760,20 @@ namespace TorveLin.Gps.Nmea
             // IsFixRequired is true but there is no fix now...
             if (pIsFixRequired && !pIsFixed) return;
             // Or we don't have enough values to figure this out.
-            if (pPreviousUtcDateTime.Equals(DateTime.MinValue) || pPreviousSpeed.Equals(Speed.Infinity))
+            if (pPreviousSpeedUtcDateTime.Equals(DateTime.MinValue) || pPreviousSpeed.Equals(Speed.Infinity))
             {
                 pPreviousSpeed = speed;
-                pPreviousUtcDateTime = utcDateTime;
+                pPreviousSpeedUtcDateTime = utcDateTime;
                 return;
             }
-            TimeSpan timeDifference = utcDateTime.Subtract(pPreviousUtcDateTime);
+            TimeSpan timeDifference = utcDateTime.Subtract(pPreviousSpeedUtcDateTime);
             Speed speedDifference = speed.Subtract(pPreviousSpeed).ToMetersPerSecond();
             // Acceleration is the change in speed in m/s per elapsed second. For example, going
             // from 10 m/s to 16 m/s over 3 s gives 2 m/s². It is reported in m/s and is not
             // converted to local units.
             pAcceleration = new Speed(speedDifference.Value / timeDifference.TotalSeconds, SpeedUnit.MetersPerSecond);
+            pPreviousSpeed = speed;
+            pPreviousSpeedUtcDateTime = utcDateTime;
         }
 
         private void OnAltitudeAboveEllipsoidReceived(Distance altitudeAboveEllipsoid)
