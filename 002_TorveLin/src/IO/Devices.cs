@@ -2298,10 +2298,16 @@ namespace TorveLin.IO
                 DetectionThread.IsBackground = true;
                 DetectionThread.Start();
                 // Detect blocks here until the new thread sets DetectionWaitHandle at its start.
-                // The Reset right after it makes WaitForDetection wait again for the end of the
-                // run.
+                // The Reset right after it, skipped when the run has already ended, makes
+                // WaitForDetection wait again for the end of the run, where the thread sets it.
                 DetectionWaitHandle.WaitOne();
-                DetectionWaitHandle.Reset();
+                lock (DetectionWaitHandle)
+                {
+                    if (!pIsDetectionComplete)
+                    {
+                        DetectionWaitHandle.Reset();
+                    }
+                }
             }
             catch
             {
@@ -2645,6 +2651,17 @@ namespace TorveLin.IO
                 // Update our flags
                 pIsDetectionInProgress = false;
                 pIsDetectionComplete = true;
+
+                lock (DetectionWaitHandle)
+                {
+                    try
+                    {
+                        DetectionWaitHandle.Set();
+                    }
+                    catch (ObjectDisposedException)
+                    {
+                    }
+                }
 
                 if (!DeviceDetectedWaitHandle.SafeWaitHandle.IsInvalid)
                 {
@@ -3981,8 +3998,8 @@ namespace TorveLin.IO
         /// </returns>
         public static bool WaitForDetection(TimeSpan timeout)
         {
-            // This waits on DetectionWaitHandle, which the detection thread sets when it starts.
-            // It can therefore return true while detection is still running.
+            // This waits on DetectionWaitHandle, which the detection thread sets when its run
+            // ends.
             return DetectionWaitHandle.WaitOne(timeout, false);
         }
 
