@@ -23,6 +23,8 @@ namespace Konfiguration
 		public DownloadFilter()
 		{
 			InitializeComponent();
+			// btAbbruch_Click closes the dialog itself, so a failed save after "Yes" keeps it open.
+			btAbbruch.DialogResult = DialogResult.None;
 			columnLoeschen.ImageList = Program.mainform.imageList1;
 			columnLoeschen.ImageMember = "0";
 			columnUp.ImageList = Program.mainform.imageList2;
@@ -274,6 +276,7 @@ namespace Konfiguration
 			if (!bChanged) Close();
 			else if (MessageBox.Show("Änderungen speichern?", "Frage", MessageBoxButtons.YesNo) == DialogResult.Yes)
 				btSpeichern_Click(sender, e);
+			else Close();
 		}
 
 		private void cbFeldname_Enter(object sender, EventArgs e)
