@@ -89,6 +89,7 @@ namespace Konfiguration
         {
             try
             {
+                if (node_daten == null) throw new InvalidOperationException();
                 // Opening the writer with append false truncates the file at once. doc.Save in
                 // this block is what puts the content back.
                 using (StreamWriter sw = new StreamWriter(Globals.konfigoberflaeche, false, Encoding.UTF8))
