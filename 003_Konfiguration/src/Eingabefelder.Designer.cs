@@ -259,7 +259,6 @@ namespace Konfiguration
         {
             try
             {
-                using (System.IO.StreamWriter sw = new System.IO.StreamWriter(Konfiguration.Globals.konfigoberflaeche, false, Encoding.UTF8))
                 {
                     UpdateFelder();
                     if (idType == 5)
@@ -285,10 +284,13 @@ namespace Konfiguration
                     Konverieren.CollapseEmptyElements(doc);
                     System.Xml.XmlWriterSettings settings = new System.Xml.XmlWriterSettings();
                     settings.Indent = true;
-                    System.Xml.XmlWriter writer = System.Xml.XmlWriter.Create(sw, settings);
-                    doc.Save(writer);
+                    using (System.IO.StreamWriter sw = new System.IO.StreamWriter(Konfiguration.Globals.konfigoberflaeche, false, Encoding.UTF8))
+                    {
+                        System.Xml.XmlWriter writer = System.Xml.XmlWriter.Create(sw, settings);
+                        doc.Save(writer);
 
-                    sw.Close();
+                        sw.Close();
+                    }
                 }
             }
             catch (Exception ex)
