@@ -46,6 +46,8 @@ namespace Konfiguration
 		public Hintergrund()
 		{
 			InitializeComponent();
+			// btAbbruch_Click closes the dialog itself, so a failed save after "Yes" keeps it open.
+			btAbbruch.DialogResult = DialogResult.None;
 
 			StartPosition = FormStartPosition.CenterScreen;
 
@@ -235,6 +237,8 @@ namespace Konfiguration
 			{
 				if (MessageBox.Show("Änderungen speichern?", "Frage", MessageBoxButtons.YesNo) == DialogResult.Yes)
 					btSpeichern_Click(sender, e);
+				else
+					Close();
 			}
 		}
 
