@@ -612,7 +612,7 @@ namespace Konfiguration
 					// The file is written before the other dialog opens and reloaded afterwards,
 					// so only what is in the file carries over. bChanged is reset because the form
 					// now matches the file.
-					this.Speichern();
+					if (!this.Speichern()) return;
 					new UmrFaktoren(1, activeRowIndex).ShowDialog();
 					this.bChanged = false;
 					this.ReadKonfig();
