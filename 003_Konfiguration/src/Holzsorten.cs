@@ -103,19 +103,20 @@ namespace Konfiguration
         {
             try
             {
-                // append: false replaces the whole settings file, not just the wood-type section.
-                // The file is opened before UpdateHolzsorten runs. Any exception, including a
-                // failed open, ends up in the message box.
-                using ( StreamWriter writer = new StreamWriter ( path     : Globals.konfigoberflaeche,
-                                                                 append   : false,
+                // The whole settings file is replaced, not just the wood-type section. The
+                // document is serialized into memory first, and the file is written only after
+                // that succeeded. Any exception, including a failed write, ends up in the message
+                // box.
+                // Grid values are copied into the document before it is written. Otherwise
+                // edits made only in the grid would be lost.
+                this.UpdateHolzsorten ( ) ;
+
+                Konvertieren.Konverieren.CollapseEmptyElements(this.doc);
+
+                MemoryStream buffer = new MemoryStream ( ) ;
+                using ( StreamWriter writer = new StreamWriter ( stream   : buffer,
                                                                  encoding : Encoding.UTF8 ) )
                 {
-                    // Grid values are copied into the document before it is written. Otherwise
-                    // edits made only in the grid would be lost.
-                    this.UpdateHolzsorten ( ) ;
-                    
-                    Konvertieren.Konverieren.CollapseEmptyElements(this.doc);
-
                     XmlWriterSettings settings = new XmlWriterSettings ( ) { Indent = true } ;
                     XmlWriter writer2          = XmlWriter.Create ( output   : writer,
                                                                     settings : settings ) ;
@@ -124,6 +125,8 @@ namespace Konfiguration
 
                     writer.Close ( ) ;
                 }
+                File.WriteAllBytes ( Globals.konfigoberflaeche ,
+                                     buffer.ToArray ( ) ) ;
             }
             catch ( Exception exc )
             {
