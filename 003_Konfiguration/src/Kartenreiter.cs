@@ -351,9 +351,10 @@ namespace Konfiguration
         {
             try
             {
-                // Opening with append set to false empties the file at once, before the document
-                // is written.
-                using (StreamWriter sw = new StreamWriter(Globals.konfigoberflaeche, false, Encoding.UTF8))
+                // The document is written to memory first, so the file is only replaced once the
+                // whole document has been built.
+                using (MemoryStream ms = new MemoryStream())
+                using (StreamWriter sw = new StreamWriter(ms, Encoding.UTF8))
                 {
                     // The grid is copied into the document before saving, so unfinished grid edits
                     // are written too.
@@ -363,6 +364,13 @@ namespace Konfiguration
                     xws.Indent = true;
                     XmlWriter xw = XmlWriter.Create(sw, xws);
                     doc.Save(xw);
+                    xw.Flush();
+                    sw.Flush();
+                    byte[] daten = ms.ToArray();
+                    using (FileStream fs = new FileStream(Globals.konfigoberflaeche, FileMode.Create, FileAccess.Write))
+                    {
+                        fs.Write(daten, 0, daten.Length);
+                    }
                     sw.Close();
                 }
             }
