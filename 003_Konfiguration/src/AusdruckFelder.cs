@@ -275,11 +275,11 @@ namespace Konfiguration
         {
             try
             {
+                UpdateFelder();
                 // The StreamWriter opens the file with append set to false, so the whole
                 // configuration file is rewritten from the in-memory document.
                 using (StreamWriter _Writer = new StreamWriter(Globals.konfigoberflaeche, false, Encoding.UTF8))
                 {
-                    UpdateFelder();
                     Konvertieren.Konverieren.CollapseEmptyElements(doc);
 
                     var settings = new XmlWriterSettings

@@ -658,11 +658,11 @@ namespace Konfiguration
         {
             try
             {
+                // The grid and mask name are copied into the document before it is written.
+                // Otherwise the file would hold the state from the last structural change.
+                this.UpdateTasten();
                 using (StreamWriter streamWriter = new StreamWriter(Globals.konfigoberflaeche, false, Encoding.UTF8))
                 {
-                    // The grid and mask name are copied into the document before it is written.
-                    // Otherwise the file would hold the state from the last structural change.
-                    this.UpdateTasten();
                     Konverieren.CollapseEmptyElements((XmlNode)this.doc);
                     System.Xml.XmlWriter writer = System.Xml.XmlWriter.Create((TextWriter)streamWriter, new XmlWriterSettings()
                     {

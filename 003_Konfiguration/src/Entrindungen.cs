@@ -179,11 +179,11 @@ namespace Konfiguration
         {
             try
             {
+                // Grid values go into the document before it is written, so the file reflects
+                // the edits.
+                UpdateEntrindungen();
                 using (StreamWriter f = new StreamWriter(Globals.konfigoberflaeche, false, Encoding.UTF8))
                 {
-                    // Grid values go into the document before it is written, so the file reflects
-                    // the edits.
-                    UpdateEntrindungen();
                     Konvertieren.Konverieren.CollapseEmptyElements(doc);
                     XmlWriterSettings settings = new XmlWriterSettings();
                     settings.Indent = true;

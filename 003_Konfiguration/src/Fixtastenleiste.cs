@@ -177,11 +177,11 @@ namespace Konfiguration
         {
             try
             {
+                UpdateTasten();
                 // Passing false truncates the file. The whole document is written back, not only
                 // the Fixtastenleiste part.
                 using (System.IO.StreamWriter writer = new System.IO.StreamWriter(Globals.konfigoberflaeche, false, System.Text.Encoding.UTF8))
                 {
-                    UpdateTasten();
                     Konverieren.CollapseEmptyElements(doc);
                     XmlWriterSettings settings = new XmlWriterSettings() { Indent = true };
                     XmlWriter w = XmlWriter.Create(writer, settings);

@@ -187,9 +187,9 @@ namespace Konfiguration
         {
             try
             {
+                this.UpdateGueteklassen();
                 using (StreamWriter writer = new StreamWriter(Globals.konfigoberflaeche, false, Encoding.UTF8))
                 {
-                    this.UpdateGueteklassen();
                     Konvertieren.Konverieren.CollapseEmptyElements(this.doc);
                     var settings = new XmlWriterSettings { Indent = true };
                     var myxmlw = XmlWriter.Create(writer, settings);

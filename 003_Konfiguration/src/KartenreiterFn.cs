@@ -203,9 +203,9 @@ namespace Konfiguration
         {
             try
             {
+                UpdateFelder();
                 using (System.IO.StreamWriter file = new System.IO.StreamWriter(Globals.konfigoberflaeche, false, System.Text.Encoding.UTF8))
                 {
-                    UpdateFelder();
                     Konvertieren.Konverieren.CollapseEmptyElements(doc);
                     System.Xml.XmlWriterSettings XmlSettings = new System.Xml.XmlWriterSettings() { Indent = true };
                     System.Xml.XmlWriter XmlWriter = System.Xml.XmlWriter.Create(file, XmlSettings);

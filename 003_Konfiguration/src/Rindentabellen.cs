@@ -295,9 +295,9 @@ namespace Konfiguration {
 
         private void Speichern() {
             try {
+                UpdateRindentabellen();
                 // The whole settings document is rewritten, not only the bark tables.
                 using (StreamWriter streamWriter = new StreamWriter(Globals.konfigoberflaeche, false, Encoding.UTF8)) {
-                    UpdateRindentabellen();
                     Konverieren.CollapseEmptyElements(doc);
                     XmlWriter w = XmlWriter.Create(streamWriter, new XmlWriterSettings {
                         Indent = true

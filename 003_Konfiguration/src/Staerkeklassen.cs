@@ -177,12 +177,12 @@ namespace Konfiguration
         {
             try
             {
+                UpdateStaerkeklassen();
+
                 // Opening with append set to false empties the file before the XML is written. If
                 // saving fails, a message is shown and the dialog still closes.
                 using (StreamWriter f = new StreamWriter(Globals.konfigoberflaeche, false, Encoding.UTF8))
                 {
-                    UpdateStaerkeklassen();
-
                     Konverieren.CollapseEmptyElements(doc);
 
                     XmlWriterSettings settings = new XmlWriterSettings();
