@@ -1655,8 +1655,8 @@ namespace Konfiguration
 
             FillFelder();
 
-            for (int i = 1; i < node_kopfdaten_liste_kopf.SelectNodes( "Seite" ).Count; i++)
-                node_kopfdaten_liste_kopf.RemoveChild( node_kopfdaten_liste_kopf.SelectNodes( "Seite" )[i] );
+            while (node_kopfdaten_liste_kopf.SelectNodes( "Seite" ).Count > 1)
+                node_kopfdaten_liste_kopf.RemoveChild( node_kopfdaten_liste_kopf.SelectNodes( "Seite" )[1] );
 
             // Leaves only the first field on the shown page of the new head.
             for (int i = 1; i < node_kopfdaten_liste_kopf_seite_felder.Count; i++)
