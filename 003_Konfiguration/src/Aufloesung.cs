@@ -36,6 +36,8 @@ namespace Konfiguration
 		public Aufloesung()
 		{
 			InitializeComponent();
+			// btAbbruch_Click closes the dialog itself, so a failed save after "Yes" keeps it open.
+			btAbbruch.DialogResult = DialogResult.None;
             
             StartPosition = FormStartPosition.CenterScreen;
 			ReadKonfig();
@@ -236,15 +238,15 @@ namespace Konfiguration
 		{
 			try
 			{
+                // Width and height are written even in full-screen mode, so the values entered
+                // before keep their values.
+                node_allgemein_aufloesung_breite.InnerText = tbBreite.Text;
+                node_allgemein_aufloesung_hoehe.InnerText = tbHoehe.Text;
+                node_allgemein_aufloesung_vollbild.InnerText = (checkVollbild.Checked ? "1" : "0");
                 // Opening the writer truncates the settings file before the new document is saved
                 // into it.
                 using (StreamWriter sreader = new StreamWriter(Globals.konfigoberflaeche, false, Encoding.UTF8))
                 {
-                    // Width and height are written even in full-screen mode, so the values entered
-                    // before keep their values.
-                    node_allgemein_aufloesung_breite.InnerText = tbBreite.Text;
-                    node_allgemein_aufloesung_hoehe.InnerText = tbHoehe.Text;
-                    node_allgemein_aufloesung_vollbild.InnerText = (checkVollbild.Checked ? "1" : "0");
                     Konverieren.CollapseEmptyElements(doc);
                     XmlWriterSettings settings = new XmlWriterSettings();
                     settings.Indent = true;
@@ -271,6 +273,8 @@ namespace Konfiguration
 
             if (MessageBox.Show("Änderungen Speichern?", "Frage", MessageBoxButtons.YesNo) == DialogResult.Yes)
 				btSpeichern_Click(sender, e);
+			else
+				Close();
 		}
 
         /// <summary>

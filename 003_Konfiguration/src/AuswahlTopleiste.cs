@@ -18,6 +18,8 @@ namespace Konfiguration
         public AuswahlTopleiste()
         {
             InitializeComponent();
+            // btAbbruch_Click closes the dialog itself, so a failed save after "Yes" keeps it open.
+            btAbbruch.DialogResult = DialogResult.None;
 
             Text = "Topleiste";
             StartPosition = FormStartPosition.CenterScreen;
@@ -77,12 +79,12 @@ namespace Konfiguration
         {
             try
             {
+                // Stored as "1" or "0", matching the check in ReadKonfig.
+                node_auswahl_topleiste_schliessen.InnerText = cbSchliessen.Checked ? "1" : "0";
+
                 // Datei schreiben
                 using (StreamWriter w = new StreamWriter(Globals.konfigoberflaeche, false, System.Text.Encoding.UTF8))
                 {
-                    // Stored as "1" or "0", matching the check in ReadKonfig.
-                    node_auswahl_topleiste_schliessen.InnerText = cbSchliessen.Checked ? "1" : "0";
-
                     Konverieren.CollapseEmptyElements(doc);
                     XmlWriterSettings settings = new XmlWriterSettings() { Indent = true };
                     XmlWriter writer = XmlWriter.Create(w, settings);
@@ -106,6 +108,8 @@ namespace Konfiguration
             {
                 if (MessageBox.Show("Änderungen speichern?", "Frage", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     btSpeichern_Click(sender, e);
+                else
+                    Close();
             }
         }
 

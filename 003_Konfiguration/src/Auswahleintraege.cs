@@ -61,6 +61,8 @@ namespace Konfiguration
         public Auswahleintraege(int idtype)
         {
             InitializeComponent();
+            // btAbbruch_Click closes the dialog itself, so a failed save after "Yes" keeps it open.
+            btAbbruch.DialogResult = DialogResult.None;
 
             // Bilder laden
             columnLoeschen.ImageList = Program.mainform.imageList1;
@@ -905,8 +907,8 @@ namespace Konfiguration
         }
 
         /// <summary>
-        /// btAbbruch also carries DialogResult.Cancel and is the CancelButton. On a modal dialog
-        /// that closes the form after this handler, whatever the answer.
+        /// btAbbruch is the CancelButton, so Escape also runs this handler. Its DialogResult is
+        /// None, so the dialog stays open when saving after "Yes" is refused.
         /// </summary>
         private void btAbbruch_Click(object sender, EventArgs e)
         {
@@ -915,6 +917,8 @@ namespace Konfiguration
             else
                 if (MessageBox.Show("Änderungen speichern?", "Frage", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     btSpeichern_Click(sender, e);
+                else
+                    Close();
         }
 
         /// <summary>

@@ -36,6 +36,8 @@ namespace Konfiguration
         public Drucker()
         {
             InitializeComponent();
+            // btAbbruch_Click closes the dialog itself, so a failed save after "Yes" keeps it open.
+            btAbbruch.DialogResult = DialogResult.None;
             StartPosition = FormStartPosition.CenterScreen;
             cbDrucker.Items.AddRange(new object[] { "RTF-Datei", "PDF-Datei", "Drucker", "HP PCL", "Epson ESC/P2", "Epson LX", "Canon IP100" });
             cbPort.Items.AddRange(new object[] { "USB", "COM1 - seriell", "COM2 - seriell", "COM3 - seriell", "COM4 - seriell", "COM5 - seriell", "COM6 - Bluetooth", "COM7 - Bluetooth", "COM8 - Bluetooth" });
@@ -172,10 +174,11 @@ namespace Konfiguration
 
         private void btAbbruch_Click(object sender, EventArgs e)
         {
-            // The button's DialogResult is Cancel, so a modally shown dialog closes after this
-            // handler whether or not the user chose to save.
+            // The button's DialogResult is None, so the dialog stays open when saving after "Yes"
+            // fails.
             if (!bChanged) Close();
             else if (System.Windows.Forms.MessageBox.Show("Änderungen Speichern?", "Frage", System.Windows.Forms.MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes) btSpeichern_Click(sender, e);
+            else Close();
         }
 
         /// <summary>

@@ -171,13 +171,12 @@ namespace Konfiguration
 
 			try 
 			{
+				node_allgemein_hintergrundfarbe.InnerText = cbHintergrundfarbe.Text;
+				node_allgemein_feldmarkierungschriftfarbe.InnerText = cbSelectionFront.Text;
+				node_allgemein_feldmarkierunghintergrundfarbe.InnerText = cbSelectionBack.Text;
+				node_allgemein_kartenreiter.InnerText = cbKartenreiter.Text;
 				using (StreamWriter sw = new StreamWriter(Globals.konfigoberflaeche, false, System.Text.Encoding.UTF8))
 				{                    
-					node_allgemein_hintergrundfarbe.InnerText = cbHintergrundfarbe.Text;
-					node_allgemein_feldmarkierungschriftfarbe.InnerText = cbSelectionFront.Text;
-					node_allgemein_feldmarkierunghintergrundfarbe.InnerText = cbSelectionBack.Text;
-					node_allgemein_kartenreiter.InnerText = cbKartenreiter.Text;
-
 					Konvertieren.Konverieren.CollapseEmptyElements(doc);
 
 					XmlWriterSettings setting = new System.Xml.XmlWriterSettings();

@@ -28,6 +28,8 @@ namespace Konfiguration
         public HintergrundRund(int idtype)
             {
             InitializeComponent();
+            // btAbbruch_Click closes the dialog itself, so a failed save after "Yes" keeps it open.
+            btAbbruch.DialogResult = DialogResult.None;
             this.idType = idtype;
             if (this.idType == 1) { this.Text ="Rundholz - Hintergrund"; }
             if (this.idType == 2) { this.Text ="Schichtholz - Hintergrund"; }
@@ -125,12 +127,11 @@ namespace Konfiguration
 
             try
                 {
+                // The node belongs to doc, so this assignment is what puts the new colour into
+                // the saved file.
+                node_rundholz_hintergrundfarbe.InnerText = this.cbHintergrundfarbe.Text;
                 using(StreamWriter w = new StreamWriter(Globals.konfigoberflaeche,false,Encoding.UTF8))
                     {
-                    // The node belongs to doc, so this assignment is what puts the new colour into
-                    // the saved file.
-                    node_rundholz_hintergrundfarbe.InnerText = this.cbHintergrundfarbe.Text;
-
                     Konverieren.CollapseEmptyElements(doc);
                     XmlWriterSettings s = new XmlWriterSettings() { Indent = true };
                     XmlWriter xw = XmlWriter.Create(w, s);
@@ -156,6 +157,8 @@ namespace Konfiguration
             DialogResult r = MessageBox.Show("Änderungen speichern?", "Frage", MessageBoxButtons.YesNo);
             if (r == DialogResult.Yes)
                 { btSpeichern_Click(sender, e); }
+            else
+                { Close(); }
             }
 
         private void cbHintergrundfarbe_SelectedIndexChanged(object sender, EventArgs e)

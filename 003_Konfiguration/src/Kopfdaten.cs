@@ -101,6 +101,8 @@ namespace Konfiguration
         public Kopfdaten( int idtype )
         {
             InitializeComponent();
+            // btAbbruch_Click closes the dialog itself, so a failed save after "Yes" keeps it open.
+            btAbbruch.DialogResult = DialogResult.None;
 
             //Initialisierung
             columnLoeschen.ImageList = Program.mainform.imageList1;
@@ -1260,9 +1262,8 @@ namespace Konfiguration
         }
 
         /// <summary>
-        /// Closes at once when nothing changed. Otherwise Yes saves through btSpeichern_Click. The
-        /// button also carries DialogResult.Cancel, which closes a form shown with ShowDialog
-        /// whatever is answered.
+        /// Closes at once when nothing changed. Otherwise Yes saves through btSpeichern_Click and
+        /// No closes. The button's DialogResult is None, so a refused save keeps the form open.
         /// </summary>
         private void btAbbruch_Click( object sender, EventArgs e )
         {
@@ -1275,6 +1276,7 @@ namespace Konfiguration
                     btSpeichern_Click( sender, e );
                     return;
                 }
+                this.Close();
             }
         }
 

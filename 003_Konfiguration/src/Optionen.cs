@@ -50,6 +50,8 @@ namespace Konfiguration
         public Optionen()
         {
             InitializeComponent();
+            // btAbbruch_Click closes the dialog itself, so a failed save after "Yes" keeps it open.
+            btAbbruch.DialogResult = DialogResult.None;
 
             StartPosition = FormStartPosition.CenterScreen;
 
@@ -353,8 +355,6 @@ namespace Konfiguration
             else
                 try
                 {
-                    using (var sw = new StreamWriter(Globals.konfigoberflaeche, false, Encoding.GetEncoding("utf-8")))
-                    {
                         // Check boxes are stored as "1" or "0", which matches the comparison used
                         // when reading.
                         node_allgemein_optionen_benutzerfuerung.InnerText = checkBenutzerfuerung.Checked ? "1" : "0";
@@ -384,6 +384,8 @@ namespace Konfiguration
                         node_allgemein_optionen_polterscannen.InnerText = checkPolterScannen.Checked ? "1" : "0";
                         node_allgemein_optionen_listenscannen.InnerText = checkListenScannen.Checked ? "1" : "0";
 
+                    using (var sw = new StreamWriter(Globals.konfigoberflaeche, false, Encoding.GetEncoding("utf-8")))
+                    {
                         Konverieren.CollapseEmptyElements(doc);
                         var settings = new XmlWriterSettings { Indent = true };
                         var writer = XmlWriter.Create(sw, settings);
@@ -404,9 +406,8 @@ namespace Konfiguration
         /// <summary>
         /// Without changes the dialog just closes. When the user answers "No", the edits are
         /// discarded because the nodes are written only by the save handler. The button is the
-        /// form's CancelButton, so Escape also runs this handler. It also carries
-        /// DialogResult.Cancel, so a form shown with ShowDialog closes after this handler returns,
-        /// whichever branch ran.
+        /// form's CancelButton, so Escape also runs this handler. Its DialogResult is None, so the
+        /// dialog stays open when the user chose to save and saving did not finish.
         /// </summary>
         private void btAbbruch_Click(object sender, EventArgs e)
         {
@@ -414,7 +415,9 @@ namespace Konfiguration
                 Close();
             else
                 if (MessageBox.Show("Änderungen Speichern?", "Frage", MessageBoxButtons.YesNo) == DialogResult.Yes)
-                btSpeichern_Click(sender, e);
+                    btSpeichern_Click(sender, e);
+                else
+                    Close();
         }
 
         /// <summary>

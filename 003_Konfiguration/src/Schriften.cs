@@ -36,6 +36,8 @@ namespace Konfiguration
         public Schriften()
         {
             InitializeComponent();
+            // btAbbruch_Click closes the dialog itself, so a failed save after "Yes" keeps it open.
+            btAbbruch.DialogResult = DialogResult.None;
             this.StartPosition = FormStartPosition.CenterScreen;
             // The lists must be filled before ReadKonfig. A SelectedItem that is not among the
             // items leaves the box without a selection, so the stored text has to equal one entry
@@ -101,12 +103,11 @@ namespace Konfiguration
             // Konfiguration speichern
             try
             {
+                node_allgemein_schriften_topleisten.InnerText = (string)cbTopleisten.SelectedItem;
+                node_allgemein_schriften_kartenreiter.InnerText = (string)cbKartenreiter.SelectedItem;
+                node_allgemein_schriften_menuetasten.InnerText = (string)cbMenuetasten.SelectedItem;
                 using (StreamWriter sw = new StreamWriter(Globals.konfigoberflaeche, false, Encoding.UTF8))
                 {
-                    node_allgemein_schriften_topleisten.InnerText = (string)cbTopleisten.SelectedItem;
-                    node_allgemein_schriften_kartenreiter.InnerText = (string)cbKartenreiter.SelectedItem;
-                    node_allgemein_schriften_menuetasten.InnerText = (string)cbMenuetasten.SelectedItem;
-
                     Konverieren.CollapseEmptyElements(doc);
                     XmlWriterSettings ws = new XmlWriterSettings { Indent = true };
                     XmlWriter xw = XmlWriter.Create(sw, ws);
@@ -125,13 +126,14 @@ namespace Konfiguration
         }
 
         /// <summary>
-        /// With No, nothing here closes the form. The button's DialogResult of Cancel closes it
-        /// only when the form is shown modally.
+        /// The button's DialogResult is None, so the form stays open when saving after "Yes"
+        /// fails.
         /// </summary>
         private void btAbbruch_Click(object sender, EventArgs e)
         {
             if (!bChanged) Close();
             else if (MessageBox.Show("Änderungen speichern?", "Frage", MessageBoxButtons.YesNo) == DialogResult.Yes) btSpeichern_Click(sender, e);
+            else Close();
         }
 
         /// <summary>

@@ -168,6 +168,8 @@ namespace Konfiguration
                 // empty-field check.
                 if (MessageBox.Show("Änderungen speichern?", "Frage", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     btSpeichern_Click(sender, e);
+                else
+                    this.Close();
             }
         }
         private void btSpeichern_Click(object sender, EventArgs e)
@@ -787,7 +789,7 @@ namespace Konfiguration
             // 
             // btAbbruch
             // 
-            this.btAbbruch.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btAbbruch.DialogResult = System.Windows.Forms.DialogResult.None;
             this.btAbbruch.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
             this.btAbbruch.Location = new System.Drawing.Point(837, 395);
             this.btAbbruch.Name = "btAbbruch";

@@ -34,6 +34,8 @@ namespace Konfiguration
         public Topleiste(int idtype)
             {
             InitializeComponent();
+            // btAbbruch_Click closes the dialog itself, so a failed save after "Yes" keeps it open.
+            btAbbruch.DialogResult = DialogResult.None;
             this.idType = idtype;
             if (this.idType == 1) { this.Text = "Rundholz - Top-Leiste"; }
             if (this.idType == 2) { this.Text = "Schichtholz - Top-Leiste"; }
@@ -113,19 +115,18 @@ namespace Konfiguration
             {
             try
                 {
+                // These nodes live in doc, so these assignments are what the save below
+                // writes. The rest of the file is written back as it was loaded.
+                node_rundholz_topleiste_anzeige.InnerText = this.cbAnzeige.Checked ? "1" : "0";
+                node_rundholz_topleiste_icon.InnerText = this.cbIcon.Checked ? "1" : "0";
+                node_rundholz_topleiste_maskenname.InnerText = this.cbMaskenname.Checked ? "1" : "0";
+                node_rundholz_topleiste_listenname.InnerText = this.cbListenname.Checked ? "1" : "0";
+                node_rundholz_topleiste_datum.InnerText = this.cbDatum.Checked ? "1" : "0";
+                node_rundholz_topleiste_zeit.InnerText = this.cbZeit.Checked ? "1" : "0";
+                node_rundholz_topleiste_akku.InnerText = this.cbAkku.Checked ? "1" : "0";
+                node_rundholz_topleiste_minimieren.InnerText = this.cbMinimieren.Checked ? "1" : "0";
                 using(StreamWriter w = new StreamWriter(Globals.konfigoberflaeche,false,Encoding.UTF8))
                     {
-                    // These nodes live in doc, so these assignments are what the save below
-                    // writes. The rest of the file is written back as it was loaded.
-                    node_rundholz_topleiste_anzeige.InnerText = this.cbAnzeige.Checked ? "1" : "0";
-                    node_rundholz_topleiste_icon.InnerText = this.cbIcon.Checked ? "1" : "0";
-                    node_rundholz_topleiste_maskenname.InnerText = this.cbMaskenname.Checked ? "1" : "0";
-                    node_rundholz_topleiste_listenname.InnerText = this.cbListenname.Checked ? "1" : "0";
-                    node_rundholz_topleiste_datum.InnerText = this.cbDatum.Checked ? "1" : "0";
-                    node_rundholz_topleiste_zeit.InnerText = this.cbZeit.Checked ? "1" : "0";
-                    node_rundholz_topleiste_akku.InnerText = this.cbAkku.Checked ? "1" : "0";
-                    node_rundholz_topleiste_minimieren.InnerText = this.cbMinimieren.Checked ? "1" : "0";
-
                     Konverieren.CollapseEmptyElements(doc);
                     XmlWriterSettings s = new XmlWriterSettings() { Indent = true };
                     XmlWriter xw = XmlWriter.Create(w, s);
@@ -151,6 +152,8 @@ namespace Konfiguration
             DialogResult r = MessageBox.Show("Änderungen speichern?", "Frage", MessageBoxButtons.YesNo);
             if (r == DialogResult.Yes)
                 { btSpeichern_Click(sender, e); }
+            else
+                { Close(); }
             }
 
         private void cbAnzeige_SelectedIndexChanged(object sender, EventArgs e)
