@@ -99,8 +99,10 @@ namespace Konfiguration {
         using (System.IO.StreamReader reader =
           new System.IO.StreamReader(Globals.konfigoberflaeche, System.Text.Encoding.UTF8)) {
           // *******************************************************
-          doc = new XmlDocument();
-          doc.Load(reader);
+          if (doc == null) {
+            doc = new XmlDocument();
+            doc.Load(reader);
+          }
           // *******************************************************
           node_konfig = doc.SelectSingleNode("Konfiguration");
           // Without a Konfiguration root element node_konfig is null and this line throws. Texte
@@ -719,6 +721,8 @@ namespace Konfiguration {
         }
       }
       catch (System.Exception e) {
+        doc = null;
+        node_texte_forms = null;
         System.Windows.Forms.MessageBox.Show(e.Message);
       }
     }
@@ -796,6 +800,7 @@ namespace Konfiguration {
     /// removed. A value typed into a row is therefore applied before the emptiness check.
     /// </summary>
     private void Speichern() {
+      if (node_texte_forms == null) return;
       try {
         // append is false, so the file is overwritten from the start.
         using (System.IO.StreamWriter writer = new System.IO.StreamWriter(Globals.konfigoberflaeche, false, System.Text.Encoding.UTF8)) {
@@ -865,8 +870,9 @@ namespace Konfiguration {
     }
 
     private void btSuchen_Click(object sender, EventArgs e) {
-      // Grid values are first written into doc for every section. ReadKonfig then reloads the file
-      // into a new doc and rebuilds the rows for the current search text.
+      // Grid values are first written into doc for every section. ReadKonfig then rebuilds the
+      // rows from that doc for the current search text.
+      if (node_texte_forms != null)
       for (Int32 i = 0; i < node_texte_forms.Count; i++) {
         node_texte_form = node_texte_forms[i];
         node_texte_form_texte = node_texte_form.SelectNodes("Text");

@@ -762,15 +762,15 @@ namespace Konfiguration
         {//Konfig
             try
             {
+                // Grid edits must be copied into Neu before ClearTexte runs. Otherwise
+                // ClearTexte would judge the entries by their old values and could drop or
+                // keep the wrong ones.
+                UpdateTasten();
+                ClearTexte();
                 // Opening the writer with append false truncates the configuration file before
                 // anything is written to it.
                 using (StreamWriter sw = new StreamWriter(Globals.konfigoberflaeche, false, Encoding.UTF8))
                 {
-                    // Grid edits must be copied into Neu before ClearTexte runs. Otherwise
-                    // ClearTexte would judge the entries by their old values and could drop or
-                    // keep the wrong ones.
-                    UpdateTasten();
-                    ClearTexte();
                     Konvertieren.Konverieren.CollapseEmptyElements(doc);
                     XmlWriterSettings settings = new XmlWriterSettings() { Indent = true };
                     XmlWriter writer = XmlWriter.Create(sw, settings);
