@@ -206,7 +206,7 @@ namespace Konfiguration
             // 
             // btAbbruch
             // 
-            this.btAbbruch.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btAbbruch.DialogResult = System.Windows.Forms.DialogResult.None;
             this.btAbbruch.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
             this.btAbbruch.Location = new System.Drawing.Point(370, 395);
             this.btAbbruch.Name = "btAbbruch";

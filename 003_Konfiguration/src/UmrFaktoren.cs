@@ -145,6 +145,8 @@ namespace Konfiguration
             else
                 if (MessageBox.Show("Änderungen speichern?", "Frage", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     btSpeichern_Click(sender, e);
+                else
+                    Close();
         }
 
         private void btSpeichern_Click(object sender, EventArgs e)
@@ -154,17 +156,18 @@ namespace Konfiguration
 
             Speichern();
 
-            Close();
+            if (!bChanged)
+                Close();
         }
 
         private void Speichern()
         {
             try
             {
+                UpdateUmrFaktoren();
+                Konvertieren.Konverieren.CollapseEmptyElements(doc);
                 using (StreamWriter osw = new StreamWriter(Globals.konfigoberflaeche, false, Encoding.UTF8))
                 {
-                    UpdateUmrFaktoren();
-                    Konvertieren.Konverieren.CollapseEmptyElements(doc);
                     XmlWriterSettings xws = new XmlWriterSettings();
                     xws.Indent = true;
                     XmlWriter xw = XmlWriter.Create(osw, xws);
@@ -173,9 +176,11 @@ namespace Konfiguration
 
                     osw.Close();
                 }
+                bChanged = false;
             }
             catch (Exception ex)
             {
+                bChanged = true;
                 MessageBox.Show(ex.Message);
             }
         }
