@@ -175,6 +175,8 @@ namespace Konfiguration
             Close();
          else if (MessageBox.Show("Änderungen speichern?", "Frage", MessageBoxButtons.YesNo) == DialogResult.Yes)
             btSpeichern_Click(sender, e);
+         else
+            Close();
       }
 
       // Zu-/Abschläge speichern
@@ -183,21 +185,22 @@ namespace Konfiguration
          // Commits a cell still being edited, so the copy into the XML includes it.
          grid.EndEdit();
          Speichern();
-         Close();
+         if (bChanged == false)
+            Close();
       }
 
       private void Speichern()
       {
          try
          {
+            UpdateZuAbschlaege();
+
+            // Dokument bereinigen
+            Konvertieren.Konverieren.CollapseEmptyElements(doc);
+
             // Opening with append false truncates the file before the document is written.
             using (StreamWriter sw = new StreamWriter (Globals.konfigoberflaeche, false, Encoding.UTF8))
             {
-               UpdateZuAbschlaege();
-
-               // Dokument bereinigen
-               Konvertieren.Konverieren.CollapseEmptyElements(doc);
-
                // Settings für den Schreibvorgang
                XmlWriterSettings xws = new XmlWriterSettings();
                xws.Indent = true;
@@ -208,9 +211,11 @@ namespace Konfiguration
 
                sw.Close();
             }
+            bChanged = false;
          }
          catch (Exception ex)
          {
+            bChanged = true;
             MessageBox.Show(ex.Message);
          }
       }
@@ -218,6 +223,7 @@ namespace Konfiguration
       private void btNeuerZuAbschlag_Click(object sender, EventArgs e)
       {
          grid.EndEdit();
+         UpdateZuAbschlaege();
          // Creates all seven children that ZuAbschlag(i) reads. A new entry starts active, with
          // everything else empty.
          XmlElement element = doc.CreateElement("ZuAbschlag");
@@ -724,7 +730,7 @@ namespace Konfiguration
          // 
          // btAbbruch
          // 
-         this.btAbbruch.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+         this.btAbbruch.DialogResult = System.Windows.Forms.DialogResult.None;
          this.btAbbruch.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
          this.btAbbruch.Location = new System.Drawing.Point(523, 395);
          this.btAbbruch.Name = "btAbbruch";
