@@ -589,7 +589,7 @@ namespace Rundholz
             // were already at 0021 or newer, and for databases the first part has just brought to
             // 0021.
             dsEinstellungen.Reset();
-            if (dsEinstellungen.RecordCount > 0)
+            if (dsEinstellungen.RecordCount > 0 || sDbVers != "")
             {
                 // The version is read from Einstellungen only when the first part did not set it.
                 // Otherwise the run goes on with the version the first part reached. The same four
