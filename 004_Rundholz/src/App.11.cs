@@ -28,11 +28,11 @@ namespace Rundholz
             // branches of the second pass, or key will contain nulls or overflow.
             for (int i = 0; i < basekeyb.keys.Length; i++)
             {
-                // A key whose Control and Jump both hit is counted twice but cloned only once,
-                // because of the else-if chain. That leaves a null slot at the end of the array.
+                // A key whose Control and Jump both hit is counted only once, matching the
+                // else-if chain of the second pass.
                 if (basekeyb.keys[i].Control == "tbHA" || basekeyb.keys[i].Control == "tbHS" || basekeyb.keys[i].Control == "tbGKL")
                     j++;
-                if (basekeyb.keys[i].Jump == "tbHA" || basekeyb.keys[i].Jump == "tbHS" || basekeyb.keys[i].Jump == "tbGKL")
+                else if (basekeyb.keys[i].Jump == "tbHA" || basekeyb.keys[i].Jump == "tbHS" || basekeyb.keys[i].Jump == "tbGKL")
                     j++;
             }
             ClassKey[] key = new ClassKey[j];
