@@ -784,10 +784,15 @@ namespace Rundholz
 
                     ShowWaitCursor(false);
 
-                    // GetDirectories throws if strTpkAuswahl does not exist. Unlike the other
-                    // selections, this folder is not checked for existence first.
+                    // A missing map-set folder is reported and startup continues without changing
+                    // the map settings file.
                     var di = new DirectoryInfo(strTpkAuswahl);
-                    if (di.GetDirectories().Length == 1)
+                    if (!di.Exists)
+                    {
+                        ShowMessageOk(theApp.GetKonfigString("Allgemein", "Zugriff auf Verzeichnis 'xxx' nicht möglich!")
+                            .Replace("xxx", strTpkAuswahl));
+                    }
+                    else if (di.GetDirectories().Length == 1)
                     {
                         var strTk25 = Path.Combine(di.GetDirectories()[0].FullName, "lvg", "tk_25", "tk_25.tpk");
 
