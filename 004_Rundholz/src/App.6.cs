@@ -451,8 +451,8 @@ namespace Rundholz
             }
 
             // On the first save there is one "Holzart" element for each entry. Later saves
-            // overwrite by position, so the node must already hold at least as many "Holzart"
-            // children as the array has entries; surplus old entries stay unchanged.
+            // overwrite by position and append elements for new entries; surplus old entries stay
+            // unchanged.
             if (!node_konfig_fav.HasChildNodes)
             {
                 for (int i = 0; i < Globals.tcHA_Haupt.Length; i++)
@@ -466,7 +466,14 @@ namespace Rundholz
             {
                 for (int i = 0; i < Globals.tcHA_Haupt.Length; i++)
                 {
-                    node_konfig_fav.SelectNodes("Holzart")[i].InnerText = Globals.tcHA_Haupt[i];
+                    if (i < node_konfig_fav.SelectNodes("Holzart").Count)
+                        node_konfig_fav.SelectNodes("Holzart")[i].InnerText = Globals.tcHA_Haupt[i];
+                    else
+                    {
+                        XmlElement elem = Globals.doc.CreateElement("Holzart");
+                        elem.InnerText = Globals.tcHA_Haupt[i];
+                        node_konfig_fav.AppendChild(elem);
+                    }
                 }
 
             }
@@ -538,7 +545,14 @@ namespace Rundholz
             {
                 for (int i = 0; i < Globals.tcHS_Haupt.Length; i++)
                 {
-                    node_konfig_fav.SelectNodes("Holzsorte")[i].InnerText = Globals.tcHS_Haupt[i];
+                    if (i < node_konfig_fav.SelectNodes("Holzsorte").Count)
+                        node_konfig_fav.SelectNodes("Holzsorte")[i].InnerText = Globals.tcHS_Haupt[i];
+                    else
+                    {
+                        XmlElement elem = Globals.doc.CreateElement("Holzsorte");
+                        elem.InnerText = Globals.tcHS_Haupt[i];
+                        node_konfig_fav.AppendChild(elem);
+                    }
                 }
 
             }
@@ -605,11 +619,18 @@ namespace Rundholz
             }
             else
             {
-                // Relies on the stored grade count being at least the current array length; a
-                // longer array than on the first save runs past the stored elements.
+                // Stored grades are overwritten by position; entries beyond the stored elements
+                // are appended.
                 for (int i = 0; i < Globals.tcGKL_Haupt.Length; i++)
                 {
-                    node_konfig_fav.SelectNodes("Gueteklasse")[i].InnerText = Globals.tcGKL_Haupt[i];
+                    if (i < node_konfig_fav.SelectNodes("Gueteklasse").Count)
+                        node_konfig_fav.SelectNodes("Gueteklasse")[i].InnerText = Globals.tcGKL_Haupt[i];
+                    else
+                    {
+                        XmlElement elem = Globals.doc.CreateElement("Gueteklasse");
+                        elem.InnerText = Globals.tcGKL_Haupt[i];
+                        node_konfig_fav.AppendChild(elem);
+                    }
                 }
 
             }
