@@ -314,6 +314,8 @@ namespace Rundholz
 					// Entries equal to "0" are skipped without consuming a key, and keys left over
 					// after the array runs out are blanked, so a short array clears the rest of
 					// the group.
+					while (array != null && array.Length > pos && array.GetValue(pos).ToString() == "0")
+						pos++;
 					if (array != null && array.Length > pos && array.GetValue(pos).ToString() != "0")
 						keyboard.keys[i].Text1 = array.GetValue(pos++).ToString();
 					else
@@ -577,8 +579,9 @@ namespace Rundholz
             if (Globals.theApp.iKoordinaten == 1)
             {
                 // Only the first eleven characters are checked, so trailing characters pass; a
-                // shorter string makes the indexer throw rather than return false.
-                if (!(strKoordinate[0] >= '0' && strKoordinate[0] <= '9' &&
+                // shorter string returns false.
+                if (!(strKoordinate.Length >= 11 &&
+                        strKoordinate[0] >= '0' && strKoordinate[0] <= '9' &&
                         strKoordinate[1] >= '0' && strKoordinate[1] <= '9' &&
                         strKoordinate[2] == ' ' &&
                         strKoordinate[3] >= '0' && strKoordinate[3] <= '9' &&
