@@ -166,23 +166,28 @@ namespace Rundholz
 				// datasets are reset.
 				Globals.theApp.CloseConnection();
 
-				// sichern
-				if (bAuto)
+				try
 				{
-					// Automatic backups go to the temp folder; VerschiebeTask, started below,
-					// moves them to the backup folder.
-					FileCopy(dbfile + Globals.dbext, path + Globals.strSlash + string.Format("{0,4:0000}", nr) + strType + Globals.dbext, true);
-					Globals.konvert_db = path + Globals.strSlash + string.Format("{0,4:0000}", nr) + strType + Globals.dbext;
+					// sichern
+					if (bAuto)
+					{
+						// Automatic backups go to the temp folder; VerschiebeTask, started below,
+						// moves them to the backup folder.
+						FileCopy(dbfile + Globals.dbext, path + Globals.strSlash + string.Format("{0,4:0000}", nr) + strType + Globals.dbext, true);
+						Globals.konvert_db = path + Globals.strSlash + string.Format("{0,4:0000}", nr) + strType + Globals.dbext;
+					}
+					else
+						FileCopy(dbfile + Globals.dbext, path + Globals.strSlash + string.Format("{0,4:0000}", nr) + "_Manu" + Globals.dbext, true);
 				}
-				else
-					FileCopy(dbfile + Globals.dbext, path + Globals.strSlash + string.Format("{0,4:0000}", nr) + "_Manu" + Globals.dbext, true);
+				finally
+				{
+					// Verbindung neu herstellen
+					Globals.theApp.OpenConnection();
+					Globals.theApp.dsEinstellungen.Reset(null);
+					Globals.theApp.dsKopfdaten.Reset(null);
 
-				// Verbindung neu herstellen
-				Globals.theApp.OpenConnection();
-				Globals.theApp.dsEinstellungen.Reset(null);
-				Globals.theApp.dsKopfdaten.Reset(null);
-
-				Globals.theApp.dsKopfdaten.Index = index;
+					Globals.theApp.dsKopfdaten.Index = index;
+				}
 				
 				// Manuelle Sicherung oder Abschl. Auto muss INI- und Oberflächendatei mitgesichert werden
 				if (!bAuto || strType == "_Auto_Ende")
