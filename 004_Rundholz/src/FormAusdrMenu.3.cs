@@ -61,12 +61,16 @@ namespace Rundholz
 				}
 			}
 
-			// The RTF table has iCols - 1 columns because exactly one field, Raummeter or
-			// Stärkeklasse, is skipped for each type.
+			// The RTF table has one column for each field printed below, which leaves out Raummeter
+			// or Stärkeklasse depending on the type, as the header in PrintUeber does. If no field
+			// is printed, it has iCols - 1 columns.
 			int iCols = node_ausdruck_aufnahmeliste_rundholz_felder.Count;
+			int iKept = 0;
+			for(int i = 0; i < iCols; i++)
+				if(((iType == 1 || iType == 3) && node_ausdruck_aufnahmeliste_rundholz_felder[i].SelectSingleNode("Feldname").InnerText != "Raummeter") || ((iType == 2 || iType == 4) && node_ausdruck_aufnahmeliste_rundholz_felder[i].SelectSingleNode("Feldname").InnerText != "Stärkeklasse")) iKept++;
 			if(bAusdruckRtf)
 			{
-                table = rtf.addTable(1, iCols - 1, rtf.DefaultCharFormat.FontSize);
+                table = rtf.addTable(1, iKept > 0 ? iKept : iCols - 1, rtf.DefaultCharFormat.FontSize);
             }
 			else
 			{

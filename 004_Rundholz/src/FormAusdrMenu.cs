@@ -497,6 +497,7 @@ namespace Rundholz
             if (iUeber == 2)
             {
                 int iCount = node_ausdruck_aufnahmeliste_rundholz_felder.Count;
+                int iKept = 0;
                 fTableWidth = 0f;
                 for (i = 0; i < iCount; i++)
                 {
@@ -505,14 +506,16 @@ namespace Rundholz
                     // the bar width and the columns will differ. For any other iType no field
                     // passes, so nothing is drawn.
                     if (((iType == 1 || iType == 3) && node_ausdruck_aufnahmeliste_rundholz_felder[i].SelectSingleNode("Feldname").InnerText != "Raummeter") || ((iType == 2 || iType == 4) && node_ausdruck_aufnahmeliste_rundholz_felder[i].SelectSingleNode("Feldname").InnerText != "Stärkeklasse"))
+                    {
                         fTableWidth += fPaperWidth * (Globals.theApp.ConvertToInt(node_ausdruck_aufnahmeliste_rundholz_felder[i].SelectSingleNode("Breite").InnerText)) / 1000;
+                        iKept++;
+                    }
                 }
                 if (bAusdruckRtf)
                 {
-                    // The column count is iCount minus 1, which assumes exactly one excluded field
-                    // is present. If the excluded field is missing, or appears more than once,
-                    // iTable will not line up with this count.
-                    table = rtf.addTable(1, iCount-1, rtf.DefaultCharFormat.FontSize);
+                    // The column count is the number of kept fields counted above, so it lines up
+                    // with iTable. If no field is kept, iCount minus 1 is used.
+                    table = rtf.addTable(1, iKept > 0 ? iKept : iCount-1, rtf.DefaultCharFormat.FontSize);
                     table.TitleRowCount = 1;
                 }
                 else
