@@ -286,10 +286,13 @@ namespace Rundholz
                     else
                         strRet = "1";
                 }
-                else
+                // Type 4 gets here only with no map package listed: OK closes and leaves the
+                // viewer settings as they are.
+                else if (iType != 4)
                 {
-                    if (myGrid1.ActiveRowIndex >= 0)
-                        strRet = myGrid1.Rows[myGrid1.ActiveRowIndex].StringData[0];
+                    if (myGrid1.ActiveRowIndex < 0)
+                        return;
+                    strRet = myGrid1.Rows[myGrid1.ActiveRowIndex].StringData[0];
                     DirectoryInfo dirinfo = new DirectoryInfo(strPath);
                     // Folder rows are shown in brackets; choosing one browses into it and keeps
                     // the dialog open instead of closing.
