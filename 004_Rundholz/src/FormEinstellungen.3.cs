@@ -795,6 +795,7 @@ namespace Rundholz
                                  Globals.theApp.WriteKonfig(@"KAMERA", t[i].Name);
 
                         });
+                        task.Wait();
                      }
                      else
                      {
