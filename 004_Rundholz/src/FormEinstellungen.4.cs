@@ -53,10 +53,9 @@ namespace Rundholz
                     }
                 }
             }
-            // Spins until the camera reports VideoProfileSupported, so the method does not return
-            // until then. InitializeAsync is not awaited; this loop is what holds the resolution
-            // query back until initialisation has got that far.
-            UwpVideoCamera.InitializeAsync(mediacapDevices[iCurrentIndex].Id);
+            // Waits for InitializeAsync, then spins until the camera reports VideoProfileSupported,
+            // so the method does not return until then.
+            await UwpVideoCamera.InitializeAsync(mediacapDevices[iCurrentIndex].Id);
             while (!UwpVideoCamera.Camera.VideoProfileSupported)
             {
                 // wait until camera is initialized
@@ -379,7 +378,8 @@ namespace Rundholz
                                         // The label is the pile number, a space, then the first 24
                                         // characters of the formatted POLTER1 value. The stored
                                         // value is only the numeric POLTER.
-                                        Globals.tcPOLTER[i] = Globals.theApp.dsPolterdaten.Load("POLTER").GetNoSpacesValue() + " " + Globals.theApp.dsPolterdaten.Load("POLTER1").GetFormatedValue().Substring(0, 24);
+                                        string sPolter1 = Globals.theApp.dsPolterdaten.Load("POLTER1").GetFormatedValue();
+                                        Globals.tcPOLTER[i] = Globals.theApp.dsPolterdaten.Load("POLTER").GetNoSpacesValue() + " " + sPolter1.Substring(0, Math.Min(24, sPolter1.Length));
                                         Globals.iPOLTER[i] = Globals.theApp.ConvertToLong(Globals.theApp.dsPolterdaten.Load("POLTER").lVal);
                                         Globals.theApp.dsPolterdaten.MoveNext();
                                     }
