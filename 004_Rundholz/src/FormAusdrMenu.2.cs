@@ -2502,7 +2502,7 @@ namespace Rundholz
 						// grouped by SQL. The temporary table SV_TEMP is removed after the loop.
 						SektionsdatenDataset ds = new SektionsdatenDataset();
 						ds.TableName = "SV_TEMP";
-						ds.ExecSql("select * from Sektionsdaten where ID_FILE = " + Globals.theApp.id_File + " and ID_TYPE = 2 AND (HA_Proz <> 100 OR GKL_Proz <> 100) order by identity_id");
+						ds.ExecSql("select * from Sektionsdaten where ID_FILE = " + Globals.theApp.id_File + " and ID_TYPE = 2" + Globals.theApp.formEvalDisp.strWhereHoehe + " AND (HA_Proz <> 100 OR GKL_Proz <> 100) order by identity_id");
 						Globals.theApp.dsHolzdaten.ExecSql("select sum(STUECK) as STK, HA, HS, GKL, STKL, Einht_RM, sum(RM) as RM, sum(FM) as FM from " + Globals.theApp.dsSektionsdaten.TableName + " where ID_FILE = " + Globals.theApp.id_File + " and ID_TYPE = 2" + Globals.theApp.formEvalDisp.strWhereHoehe + " AND HA_Proz = 100 AND GKL_Proz = 100 group by HA, HS, GKL, STKL, Einht_RM order by HA, HS, GKL, STKL, Einht_RM");
 						DataRow row;
 						while (!ds.Eof)

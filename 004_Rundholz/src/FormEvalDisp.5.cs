@@ -28,7 +28,7 @@ namespace Rundholz
             // Only split sections are read here, meaning those where the tree-type share or the
             // grade share is not 100; they are kept under their own table name so the main table
             // stays free for the grouped rows.
-            dsSektQuery.ExecSql("select * from Sektionsdaten where ID_FILE = " + Globals.theApp.id_File + " and ID_TYPE = 2 AND (HA_Proz <> 100 OR GKL_Proz <> 100) order by identity_id");
+            dsSektQuery.ExecSql("select * from Sektionsdaten where ID_FILE = " + Globals.theApp.id_File + " and ID_TYPE = 2" + strWhereHoehe + " AND (HA_Proz <> 100 OR GKL_Proz <> 100) order by identity_id");
 
             // Datensatz der nicht verteilten laden
             Globals.theApp.dsSektionsdaten.ExecSql("select sum(STUECK) as STK, HA, HS, GKL, STKL, sum(RM) as RM, sum(FM) as FM from " + Globals.theApp.dsSektionsdaten.TableName + " where ID_FILE = " + Globals.theApp.id_File + " and ID_TYPE = 2" + strWhereHoehe + " AND HA_Proz = 100 AND GKL_Proz = 100 group by HA, HS, GKL, STKL order by HA, HS, GKL, STKL");
