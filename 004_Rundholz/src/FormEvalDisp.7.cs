@@ -65,7 +65,14 @@ namespace Rundholz
 				if (!Globals.theApp.dsLosdaten.Bof)
 				{
 					Globals.theApp.dsLosdaten.MovePrev();
-					this.lLos = Globals.theApp.dsLosdaten.Load("LOS").lVal;
+					if (!Globals.theApp.dsLosdaten.Bof)
+						this.lLos = Globals.theApp.dsLosdaten.Load("LOS").lVal;
+					else
+					{
+						Globals.theApp.dsLosdaten.MoveLast();
+						Globals.theApp.dsLosdaten.MoveNext();
+						lLos = 0;
+					}
 				}
 				else
 				{
