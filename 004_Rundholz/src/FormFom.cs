@@ -1087,6 +1087,7 @@ namespace Rundholz
 
             if (!Globals.bVolumenberechnung_Modus) BtApply_Click(sender, e);
             var Timer2 = new System.Timers.Timer();
+            if (Globals.bVolumenberechnung_Modus) Timer2.SynchronizingObject = this;
             Timer2.Start();
             Timer2.Interval = 100;
             Timer2.Enabled = true;
@@ -1326,6 +1327,7 @@ namespace Rundholz
                 Destination = Globals.fotopath + Globals.strSlash + Globals.theApp.dsKopfdaten.Load("LISTE").GetNoSpacesValue() + Globals.strSlash +
                     Globals.theApp.dsKopfdaten.Load("LISTE").GetNoSpacesValue() + "#L" + Globals.theApp.dsLosdaten.Load("LOS").GetNoSpacesValue() + "#P" + Globals.theApp.dsPolterdaten.Field("POLTER").GetNoSpacesValue() +
                     "#K#" + string.Format("{0,2:00}", PhotoIndex + 1) + ".jpg";
+            if (photos.Count == 0 || snapshot == null) return;
             using (Stream stream = System.IO.File.Create(Destination))
             {
                 // snapshot is the last frame painted, including the marks at the current zoom, not

@@ -913,6 +913,7 @@ namespace Rundholz
 			// so it does not match the photo search pattern and is not loaded as a photo.
 			if (Globals.bPolterListe) destfile = Globals.fotopath + Globals.strSlash + Globals.theApp.dsKopfdaten.Load("LISTE").GetNoSpacesValue() + Globals.strSlash + Globals.theApp.dsKopfdaten.Load("LISTE").GetNoSpacesValue() + "#" + Globals.theApp.dsPolterdaten.Field("POLTER").GetNoSpacesValue() + "#K#" + string.Format("{0,2:00}", this.PhotoIndex + 1) + ".jpg";
 			else destfile = Globals.fotopath + Globals.strSlash + Globals.theApp.dsKopfdaten.Load("LISTE").GetNoSpacesValue() + Globals.strSlash + Globals.theApp.dsKopfdaten.Load("LISTE").GetNoSpacesValue() + "#L" + Globals.theApp.dsLosdaten.Load("LOS").GetNoSpacesValue() + "#P" + Globals.theApp.dsPolterdaten.Field("POLTER").GetNoSpacesValue() + "#K#" + string.Format("{0,2:00}", this.PhotoIndex + 1) + ".jpg";
+			if (this.photos.Count == 0 || this.snapshot == null) return;
 			using (Stream stream = File.Create(destfile))
 			{
 				var data = this.snapshot.Encode(SKEncodedImageFormat.Jpeg, 100);
