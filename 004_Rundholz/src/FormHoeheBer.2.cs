@@ -256,9 +256,9 @@ namespace Rundholz {
                 }
               }
               if (lastfield == "LANG_Ah") {
-                // This branch tests lHoeheBvorne, which is the front flag, even though the field
-                // being checked is a back length.
-                if (Globals.theApp.formHoehe.lHoeheBvorne != 0) {
+                // This branch tests lHoeheBhinten, the back flag, since the field being checked is
+                // a back length.
+                if (Globals.theApp.formHoehe.lHoeheBhinten != 0) {
                   if (Globals.theApp.ConvertToLong(Field("LANG_Ah").lVal) % (Globals.theApp.ConvertToLong(Field("SEKT_LANG").lVal) * 10) != 0) {
                     bCalcMessage     = true;
                     iCalcType        = 12;
