@@ -814,7 +814,7 @@ namespace Rundholz
                         break;
                     app.dsLosdaten.MoveNext();
                 }
-                if (app.dsPolterdaten.Eof)
+                if (app.dsLosdaten.Eof)
                 {
                     app.dsPolterdaten.MoveFirst();
                     while (!app.dsPolterdaten.Eof)
