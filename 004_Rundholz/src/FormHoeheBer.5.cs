@@ -477,9 +477,9 @@ namespace Rundholz
             isortiment = 0;
             for (int i = 0; i < Globals.tcGKL.Length; i++)
             {
-                // tcGKL_Haupt may be shorter than tcGKL. Its last slot is never blanked here, and
+                // tcGKL_Haupt may be shorter than tcGKL. All of its slots are blanked here, and
                 // writes are limited to its length.
-                if (i < Globals.tcGKL_Haupt.Length - 1)
+                if (i < Globals.tcGKL_Haupt.Length)
                     Globals.tcGKL_Haupt[i] = "   ";
                 Globals.tcGKL_KB[i] = "   ";
                 //GK-Leisten auf zugehörige HS-Gruppe

@@ -89,7 +89,7 @@ namespace Rundholz
             // indexed up to tcGKL.Length, while tcGKL_Haupt is bounded by its own length.
             for (int i = 0; i < Globals.tcGKL.Length; i++)
             {
-                if (i < Globals.tcGKL_Haupt.Length - 1) Globals.tcGKL_Haupt[i] = "   ";
+                if (i < Globals.tcGKL_Haupt.Length) Globals.tcGKL_Haupt[i] = "   ";
                 Globals.tcGKL_KB[i] = "   ";
                 if (idType == 1)
                 {
