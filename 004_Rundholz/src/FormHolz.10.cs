@@ -130,7 +130,7 @@ namespace Rundholz
 				return;
 			
 			//Feldname auf Tastatur
-			for(int i = 0; i < keyb.keys.Length; i++)
+			for(int i = 0; keyb != null && i < keyb.keys.Length; i++)
 			{
 				// Only keys whose Jump is "Feldname" get the current field's caption and a
 				// transfer button; each is redrawn right after.
