@@ -271,6 +271,14 @@ namespace Rundholz
                 }
             }
 
+            // Rows with Grid 0 put their labels above the boxes at the first preview grid's header
+            // height. Without a preview grid, the first Grid node gives that height.
+            int iKopfHoehe = 0;
+            if (gridPrev.Length > 0)
+                iKopfHoehe = gridPrev[0].ColumnHeaderHeight;
+            else if (node_Grids.Count > 0)
+                iKopfHoehe = (int)((int)(Globals.theApp.iDefaultHeight * Globals.theApp.ConvertToDouble(node_Grids[0].SelectSingleNode("Ueberschriften").SelectSingleNode("Hoehe").InnerText) / 1000) * theApp.fFactorY);
+
             #region Felder
             // 32768 is used as the page value for a field that no row in the configuration places.
             // Every field is first set to it. Fields named in a row get page 1, 2, 4 or 8 below.
@@ -363,9 +371,8 @@ namespace Rundholz
 
                             int iGridVisible;
                             // "nein" means -1: plain labels, no grid. 0 means labels sit above the
-                            // boxes, with the header height from gridPrev[0]. Greater than 0 means
-                            // the fields become columns of a preview grid. A Grid value of 0 needs
-                            // at least one preview grid to exist.
+                            // boxes, with the header height iKopfHoehe. Greater than 0 means the
+                            // fields become columns of a preview grid.
                             if (node_rundholz_eingabezeilen.SelectNodes("Zeile")[x].SelectSingleNode("Grid").InnerText == "nein")
                                 iGridVisible = -1;
                             else
@@ -375,7 +382,7 @@ namespace Rundholz
                                 iHeight += gridPrev[iGrid++].Height;
 
                             if (iGridVisible == 0)
-                                iHeight += gridPrev[0].ColumnHeaderHeight;
+                                iHeight += iKopfHoehe;
                             
                         }
                     }
@@ -539,9 +546,9 @@ namespace Rundholz
                         lb.TextAlignment = Resco.Controls.OutlookControls.Alignment.BottomCenter;
                         // The label is 1 pixel narrower than its column so that neighbouring
                         // labels keep a gap.
-                        lb.Bounds = new Rectangle(iWidthValue, iTopValue, iWidth - 1, gridPrev[0].ColumnHeaderHeight);
+                        lb.Bounds = new Rectangle(iWidthValue, iTopValue, iWidth - 1, iKopfHoehe);
 
-                        tb.Bounds = new Rectangle(iWidthValue, iTopValue + gridPrev[0].ColumnHeaderHeight, iWidthTB, iLineHeight);
+                        tb.Bounds = new Rectangle(iWidthValue, iTopValue + iKopfHoehe, iWidthTB, iLineHeight);
                         iWidthValue += iWidthTB;
                     }
                     else

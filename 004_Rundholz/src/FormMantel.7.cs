@@ -268,6 +268,13 @@ namespace Rundholz
             tbWaldort.Page = 0x8000;
 
             tbRiAbzoKomma.Page = 0x8000;
+            // Lines with Grid 0 put the caption above the box at the first preview grid's header
+            // height. Without a preview grid, the first Grid element gives that height.
+            int hKopf = 0;
+            if (gridPrev.Length > 0)
+                hKopf = gridPrev[0].ColumnHeaderHeight;
+            else if (xList_grid.Count > 0)
+                hKopf = (int)((int)(theApp.iDefaultHeight * theApp.ConvertToDouble(xList_grid[0].SelectSingleNode("Ueberschriften").SelectSingleNode("Hoehe").InnerText) / 1000.0) * theApp.fFactorY);
             int id = 0;
             int x1 = 0, y1 = 0, h1 = 0;
             igrid = 0;
@@ -313,7 +320,7 @@ namespace Rundholz
                             if (igridtest > 0)
                                 h += gridPrev[igridy++].Height;
                             if (igridtest == 0)
-                                h += gridPrev[0].ColumnHeaderHeight;
+                                h += hKopf;
                         }
                     y1 += h;
                 }
@@ -451,9 +458,9 @@ namespace Rundholz
                     {
                         hlp_lbl.TextAlignment = Resco.Controls.OutlookControls.Alignment.TopLeft;
                         // The caption is one pixel narrower than its column, and the box sits
-                        // directly under it at the grid-0 header height.
-                        hlp_lbl.Bounds = new Rectangle(x2, y1, width1 - 1, gridPrev[0].ColumnHeaderHeight);
-                        tb.Bounds = new Rectangle(x2, y1 + gridPrev[0].ColumnHeaderHeight, width2, h1);
+                        // directly under it at the header height hKopf.
+                        hlp_lbl.Bounds = new Rectangle(x2, y1, width1 - 1, hKopf);
+                        tb.Bounds = new Rectangle(x2, y1 + hKopf, width2, h1);
                         x2 += width2;
                     }
                     else
