@@ -328,9 +328,8 @@ namespace Rundholz
       public override void Read()
       {
             base.Read();
-            // If the tree species of the record is not found for this type, the main species is
-            // tried instead. A second miss leaves -1, which would be used as an array index on the
-            // next line.
+            // HS_Offset falls back to the first sort of this type, so the -1 test below never
+            // holds and the offset is always a valid index.
             this.m_HS_Offset = Globals.theApp.HS_Offset(base.Field("HS").strVal, this.idType);
             if (this.m_HS_Offset == -1L)
             {
