@@ -537,7 +537,7 @@ namespace Rundholz
 			{
 				Dataset.MovePrev();
 
-				if (Dataset.Load("KLST_N").lVal==2)
+				if (Dataset.Load("KLST_N").lVal!=1)
 				{
 					Dataset.MoveNext();
 					Dataset.DeleteDs();
