@@ -327,10 +327,9 @@ namespace Rundholz
                             Dataset.MoveFirst();
                             while (!Dataset.Eof)
                             {
-                                // The deleted record's own position is excluded so that it is not
-                                // counted as a remaining user of the stack.
-                                if ((Globals.theApp.ConvertToLong(Dataset.Load("POLTER").lVal) == Globals.theApp.ConvertToLong(Field("POLTER").lVal)) &&
-                                    (Dataset.Index != iIndex))
+                                // The deleted record is no longer in the dataset, so every
+                                // remaining match counts as a user of the stack.
+                                if (Globals.theApp.ConvertToLong(Dataset.Load("POLTER").lVal) == Globals.theApp.ConvertToLong(Field("POLTER").lVal))
                                 {
                                     break;
                                 }
