@@ -541,9 +541,9 @@ namespace Rundholz
 						// runs before the zero check, so a non-numeric text is still converted
 						// here.
 						int num2 = (int)(Globals.theApp.ConvertToDouble(text) * 10.0 + 0.5);
-						// Only the literal "0" is skipped; "0.0" or an empty field passes this
+						// An empty field and the literal "0" are skipped; "0.0" passes this
 						// test and writes the converted value into the length field.
-						if (text != "0")
+						if (text != "" && text != "0")
 						{
 							Globals.theApp.formHolz.Invoke((MethodInvoker)delegate
 							{
@@ -568,8 +568,8 @@ namespace Rundholz
 					{
 						// Diameter is rounded half up to a whole unit: "31.6" becomes 32.
 						int num3 = (int)(Globals.theApp.ConvertToDouble(text) + 0.5);
-						// As with length, only the exact text "0" is ignored.
-						if (text != "0")
+						// An empty field or a diameter that rounds to zero is ignored.
+						if (text != "" && num3 != 0)
 						{
 							Globals.theApp.formHolz.Invoke((MethodInvoker)delegate
 							{
