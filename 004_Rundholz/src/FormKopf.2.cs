@@ -328,7 +328,7 @@ namespace Rundholz
 			name = GetSucheName(name, Globals.theApp.id_Kopf - 1, id_Seite - 1, 0);
 			GetField(ref label, ref field, name);
 			//Schnellabruf
-			if ((Globals.theApp.id_Los == 0) && field.DbField.Name == "LISTE" && (field.DbField.GetNoSpacesValue() == Globals.theApp.GetKonfigString("Listenauswahl", "MODELL")))
+			if ((Globals.theApp.id_Los == 0) && field != null && field.DbField.Name == "LISTE" && (field.DbField.GetNoSpacesValue() == Globals.theApp.GetKonfigString("Listenauswahl", "MODELL")))
 			{
 				name = node_kopfdaten_header.SelectNodes("Kopf")[Globals.theApp.id_Kopf - 1].SelectNodes("Seite")[id_Seite - 1].SelectNodes("Feld")[1].SelectSingleNode("Feldname").InnerText;
 				name = GetSucheName(name, Globals.theApp.id_Kopf - 1, id_Seite - 1, 1);
@@ -336,7 +336,7 @@ namespace Rundholz
 			}
 
 			//speziell bei Losauswahl hier wird auch bei nicht enabled  das naechste feld angezeigt
-			if ((Globals.theApp.id_Los != 0) && !field.Enabled)
+			if ((Globals.theApp.id_Los != 0) && field != null && !field.Enabled)
 			{
 				name = node_kopfdaten_header.SelectNodes("Kopf")[Globals.theApp.id_Kopf - 1].SelectNodes("Seite")[id_Seite - 1].SelectNodes("Feld")[1].SelectSingleNode("Feldname").InnerText;
 				name = GetSucheName(name, Globals.theApp.id_Kopf - 1, id_Seite - 1, 1);
@@ -365,7 +365,7 @@ namespace Rundholz
 						// only when id_Kopf and id_Seite are both 1.
 						name = GetSucheName(name, Globals.theApp.id_Kopf - 1, id_Seite - 1, ii);
 						GetField(ref label, ref field, name);
-						if (field.Enabled)
+						if (field != null && field.Enabled)
 						{
 							focusField = field;
 							break;
