@@ -408,7 +408,8 @@ namespace Rundholz
 					Read();
 				}
 
-                // The lot number is locked unless Hilf is 1 or 2.
+                // The lot number is locked when the lot data is opened from an entry mask (Hilf 1
+                // to 3); opened from the lot list (Hilf 0), it can be typed.
                 if (!(Hilf != 1 && Hilf != 2) || Hilf == 3) tbLOS.Enabled = false;
                 else tbLOS.Enabled = true;
             }
