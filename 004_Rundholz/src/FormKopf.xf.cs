@@ -706,8 +706,8 @@ namespace Rundholz
                             // A selection is only checked when a list exists; with an empty list,
                             // only emptiness is checked.
                             if (tc_Auswahl != null)
-                                if ((Globals.tcAUSWAHL == null) |
-                                    (Globals.tcAUSWAHL.Length == 0))
+                                if ((tc_Auswahl == null) |
+                                    (tc_Auswahl.Length == 0))
                                 {
                                     if (tb.DbField.IsEmpty)
                                     {
