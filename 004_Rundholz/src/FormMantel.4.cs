@@ -37,8 +37,8 @@ namespace Rundholz
             int index3 = 0;
             for (int index2 = 0; index2 < Globals.tcGKL.Length; ++index2)
             {
-                // The last slot of tcGKL_Haupt is never blanked here, so whatever it held stays.
-                if (index2 < Globals.tcGKL_Haupt.Length - 1)
+                // Each slot of tcGKL_Haupt is blanked before the grades are placed.
+                if (index2 < Globals.tcGKL_Haupt.Length)
                     Globals.tcGKL_Haupt[index2] = "   ";
                 Globals.tcGKL_KB[index2] = "   ";
                 // Group 7 takes grades flagged in iGKL_IL, every other group takes those in
