@@ -304,6 +304,7 @@ namespace Rundholz
                 {
                     int igridy = 0;
                     for (int i = 0; i < node_rundholz_eingabezeilen.SelectNodes("Zeile").Count; i++)
+                    {
                         if (theApp.ConvertToInt(node_rundholz_eingabezeilen.SelectNodes("Zeile")[i].SelectSingleNode("Position").InnerText) <= iy)
                         {
                             h = (int)(theApp.iDefaultHeight * theApp.ConvertToDouble(node_rundholz_eingabezeilen.SelectNodes("Zeile")[i].SelectSingleNode("Zeilenhoehe").InnerText) / 1000.0);
@@ -318,10 +319,13 @@ namespace Rundholz
                             else
                                 igridtest = theApp.ConvertToInt(node_rundholz_eingabezeilen.SelectNodes("Zeile")[i].SelectSingleNode("Grid").InnerText);
                             if (igridtest > 0)
-                                h += gridPrev[igridy++].Height;
+                                h += gridPrev[igridy].Height;
                             if (igridtest == 0)
                                 h += hKopf;
                         }
+                        if (theApp.ConvertToInt(node_rundholz_eingabezeilen.SelectNodes("Zeile")[i].SelectSingleNode("Grid").InnerText) > 0)
+                            igridy++;
+                    }
                     y1 += h;
                 }
                 int igridtest2;
