@@ -31,7 +31,7 @@ namespace Rundholz
                 // The _DG value holds millionths of a degree. For example, 7500000 gives 7.5
                 // degrees, which is 7 degrees, 30 minutes and 0 seconds, formatted as "07 30
                 // 00.00".
-                Double d = (Double)tbLONGITUDE_DG.DbField.lVal.Value / 1000000.0;
+                Double d = (Double)tbLONGITUDE_DG.DbField.lVal.GetValueOrDefault() / 1000000.0;
                 Double dgr = (Double)Math.Floor(d);
                 Double min = (d - Math.Floor(d)) * 60;
                 Double min2 = min;
@@ -42,19 +42,19 @@ namespace Rundholz
 
                 // The invariant culture keeps a dot as the decimal separator, because CalcDG and
                 // CalcCH read the seconds back by fixed position.
-                tbLONGITUDE.SetValue(String.Format(System.Globalization.CultureInfo.InvariantCulture,"{0,2:00} {1,2:00} {2,5:00.00}", dgr, min, sec));
+                tbLONGITUDE.SetValue(tbLONGITUDE_DG.DbField.lVal.HasValue ? String.Format(System.Globalization.CultureInfo.InvariantCulture,"{0,2:00} {1,2:00} {2,5:00.00}", dgr, min, sec) : null);
                 CalcCH("LONGITUDE");
 			}
 			if (lastfield == "LATITUDE_DG")
 			{
-                Double d = (Double)tbLATITUDE_DG.DbField.lVal.Value / 1000000.0;
+                Double d = (Double)tbLATITUDE_DG.DbField.lVal.GetValueOrDefault() / 1000000.0;
                 Double dgr = (Double)Math.Floor(d);
                 Double min = (d - Math.Floor(d)) * 60;
                 Double min2 = min;
                 Double sec = (min2 - Math.Floor(min2)) * 60;
                 min = Math.Floor(min);
 
-                tbLATITUDE.SetValue(String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0,2:00} {1,2:00} {2,5:00.00}", dgr, min, sec));
+                tbLATITUDE.SetValue(tbLATITUDE_DG.DbField.lVal.HasValue ? String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0,2:00} {1,2:00} {2,5:00.00}", dgr, min, sec) : null);
                 CalcCH("LATITUDE");
 			}
             if (lastfield == "LONGITUDE_CH" || lastfield == "LATITUDE_CH")
