@@ -370,9 +370,12 @@ namespace Rundholz
 
 		private void tbPolter_TextChanged(object sender, EventArgs e)
 		{
-            // long.Parse throws on an empty or non-numeric pile number, so this handler expects
-            // digits only.
-            this.Dataset.Field("SUCHE_POLTER").lVal = long.Parse(this.tbPOLTER.CurrentText);
+            // An empty or non-numeric pile number clears the search key.
+            long nr;
+            if(long.TryParse(this.tbPOLTER.CurrentText, out nr))
+                this.Dataset.Field("SUCHE_POLTER").lVal = nr;
+            else
+                this.Dataset.Field("SUCHE_POLTER").lVal = null;
 		}
 
 		#region GPS-Bereich
@@ -537,13 +540,13 @@ namespace Rundholz
 			{
 				if(feld == "LONGITUDE")
 				{
-					// Worked example: 8.5125 gives 8 degrees, 30.75 minutes and 45 seconds. dMM =
-					// 8 + 0.3075 + 45*0.006 = 8.5775, where the whole seconds are added as a
-					// further fraction.
+					// Worked example: 8.5125 gives 8 degrees, 30.75 minutes and 45 seconds. dMM
+					// packs degrees, whole minutes and seconds: 8 + 30/100 + 45/10000 = 8.3045. The
+					// fraction of the minutes is already in the seconds, so it is not added again.
 					long iDG = (long)Convert.StrToDec(tbLONGITUDE.CurrentText);
 					double iM = (Convert.StrToDec(tbLONGITUDE.CurrentText) - iDG) * 60;
 					double iS = (iM - (long)iM) * 60;
-					double dMM = (iDG + iM / 100 + (long)iS * 0.006);
+					double dMM = (iDG + (long)iM / 100.0 + iS / 10000);
 					double dDD = (iDG + iM / 60 + iS / 3600);
 					tbLONGITUDE_DG.CurrentText = Convert.DecToStr(dMM, 2, 6);
 					// The text gets a '.' before its last two characters and a leading '_'. A
@@ -558,7 +561,7 @@ namespace Rundholz
 					long iDG = (long)Convert.StrToDec(tbLATITUDE.CurrentText);
 					double iM = (Convert.StrToDec(tbLATITUDE.CurrentText) - iDG) * 60;
 					double iS = (iM - (long)iM) * 60;
-					double dMM = (iDG + iM / 100 + (long)iS * 0.006);
+					double dMM = (iDG + (long)iM / 100.0 + iS / 10000);
 					double dDD = (iDG + iM / 60 + iS / 3600);
 					tbLATITUDE_DG.CurrentText = Convert.DecToStr(dMM, 2, 6);
 					tbLATITUDE_DG.CurrentText = tbLATITUDE_DG.CurrentText.Insert(tbLATITUDE_DG.CurrentText.Length - 2, ".");
@@ -619,6 +622,10 @@ namespace Rundholz
 			startInfo.Arguments = "/c \"" + Application.StartupPath + "\\GpsStartUpPolter.bat" + "\"";
 			process.StartInfo = startInfo;
 			process.Start();
+			// The result file is read only once the script has ended. The UI thread waits for that
+			// at most a few seconds; a script still running leaves the read to a later tick.
+			if(!process.WaitForExit(5000))
+				return;
 
 			try
 			{
