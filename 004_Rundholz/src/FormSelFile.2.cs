@@ -147,6 +147,8 @@ namespace Rundholz
                 // The FM sums are stored in hundredths of a cubic metre. A sum of 1234 adds 12.34
                 // to the total.
                 a += Globals.theApp.ConvertToDouble(GlobalsDb.mydataset.Tables[sektionsdatenDataset.TableName].Rows[0]["FM"]) / 100.0;
+                if (GlobalsDb.mydataset.Tables.Contains(sektionsdatenDataset.TableName))
+                  GlobalsDb.mydataset.Tables.Remove(sektionsdatenDataset.TableName);
               }
               if (Globals.theApp.dsManteldaten.TableExists())
               {
@@ -165,6 +167,8 @@ namespace Rundholz
                 string sql = string.Concat(strArray);
                 datenset.ExecSql(sql);
                 a += Globals.theApp.ConvertToDouble(GlobalsDb.mydataset.Tables[sektionsdatenDataset.TableName].Rows[0]["FM"]) / 100.0;
+                if (GlobalsDb.mydataset.Tables.Contains(sektionsdatenDataset.TableName))
+                  GlobalsDb.mydataset.Tables.Remove(sektionsdatenDataset.TableName);
               }
               if (Globals.theApp.dsSektionsdaten.TableExists())
               {
