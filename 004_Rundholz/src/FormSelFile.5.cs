@@ -428,7 +428,7 @@ namespace Rundholz
                                 try
                                 {
                                     // The reply may be base64 of compressed text or plain text.
-                                    // Only the exact .NET "not a valid Base-64 string" message is
+                                    // Only the FormatException of text that is not valid Base64 is
                                     // tolerated, and in that case the raw reply is used unchanged.
                                     // Any other error, such as a failed decompression, is rethrown
                                     // with only its message.
@@ -436,7 +436,7 @@ namespace Rundholz
                                 }
                                 catch (Exception e)
                                 {
-                                    if (!e.Message.StartsWith("The input is not a valid Base-64 string")) throw new Exception(e.Message);
+                                    if (!(e is FormatException)) throw new Exception(e.Message);
                                 }
                                 if (result != "")
                                 {
@@ -573,7 +573,7 @@ namespace Rundholz
                     }
                     catch (Exception e)
                     {
-                        if (!e.Message.StartsWith("The input is not a valid Base-64 string")) throw new Exception(e.Message);
+                        if (!(e is FormatException)) throw new Exception(e.Message);
                     }
                     XmlDocument logger = new XmlDocument();
                     if (result != "")

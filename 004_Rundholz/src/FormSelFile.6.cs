@@ -93,6 +93,7 @@ namespace Rundholz
                     Bitmap btmp = new Bitmap(bild.foto_fullname);
                     MemoryStream ms = new MemoryStream();
                     btmp.Save(ms, System.Drawing.Imaging.ImageFormat.Jpeg);
+                    btmp.Dispose();
                     byte[] byte_ms = ms.ToArray();
                     ms.Close();
                     ms.Dispose();
@@ -168,7 +169,7 @@ namespace Rundholz
 
                             // The service may answer either base64 of a compressed string or plain
                             // text. Plain text makes FromBase64String throw, and that case is
-                            // recognised by the English message prefix, so the raw answer is kept.
+                            // recognised by its FormatException, so the raw answer is kept.
                             // Any other failure is thrown again and ends up in the outer catch.
                             try
                             {
@@ -176,10 +177,8 @@ namespace Rundholz
                             }
                             catch (Exception exp)
                             {
-                                // This depends on the framework's English exception text. Under
-                                // another UI language, plain replies would not be recognised and
-                                // every upload would be logged as failed.
-                                if (!exp.Message.StartsWith("The input is not a valid Base-64 string"))
+                                // A plain reply shows up as a FormatException from FromBase64String.
+                                if (!(exp is FormatException))
                                 {
                                     throw new Exception(exp.Message);
                                 }
@@ -292,15 +291,14 @@ namespace Rundholz
                 }               
 
                 string retHab = client2.getMRNGHab(Globals.netlogistikUsername, Globals.netlogistikPassword, doc2.InnerXml);
-                // This is the same base64/compressed-or-plain handling as in PostBilderTask, with
-                // the same dependence on the English exception message.
+                // This is the same base64/compressed-or-plain handling as in PostBilderTask.
                 try
                 {
                     retHab = StringCompressor.UnzipString(System.Convert.FromBase64String(retHab));
                 }
                 catch (Exception exp)
                 {
-                    if (!exp.Message.StartsWith("The input is not a valid Base-64 string"))
+                    if (!(exp is FormatException))
                     {
                         throw new Exception(exp.Message);
                     }
@@ -387,8 +385,8 @@ namespace Rundholz
                         {
                             System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
                             doc.Load(file.FullName);
-                            // The wait cursor is turned on per file, but this method never turns
-                            // it off.
+                            // The wait cursor is turned on per file. This method never turns it
+                            // off; ImportFile does on each return.
                             Globals.theApp.ShowWaitCursor(true);
 
                             if (ImportFile(doc.InnerXml))
