@@ -198,7 +198,7 @@ namespace Rundholz
                         {
                             if (Globals.theApp.STORA)
                             {
-                                lSelIdx = idx;
+                                lSelIdx = Globals.theApp.dsKopfdaten.Index;
                             }
                             else
                             {
@@ -326,7 +326,7 @@ namespace Rundholz
 
                 if (lSelIdx != -1)
                 {
-                    Globals.theApp.dsKopfdaten.Index = idx;
+                    Globals.theApp.dsKopfdaten.Index = (int)lSelIdx;
                     Globals.theApp.id_File = Globals.theApp.dsKopfdaten.Identity;
                     DeleteFileData();
                 }
@@ -389,7 +389,7 @@ namespace Rundholz
                                 {
                                     for (int j = 0; j < wo_konv.GetLength(0); j++)
                                     {
-                                        if (dataset.Field("WO_ID").lVal == wo_konv[j, 0]) dataset.Field("WO_ID").lVal = wo_konv[j, 1];
+                                        if (dataset.Field("WO_ID").lVal == wo_konv[j, 0]) { dataset.Field("WO_ID").lVal = wo_konv[j, 1]; break; }
                                     }
                                 }
 
