@@ -42,16 +42,15 @@ namespace Rundholz
                     try
                     {
                         // The service may answer either with Base64 of compressed text or with
-                        // plain XML. Only the "not a valid Base-64" failure is tolerated, and then
-                        // s keeps the raw reply. This check depends on the exception message text
-                        // starting with that English wording. Any other error, such as bad
-                        // compressed data, is rethrown as a plain Exception carrying only the
-                        // message.
+                        // plain XML. Only the FormatException raised for input that is not valid
+                        // Base64 is tolerated, and then s keeps the raw reply. Any other error,
+                        // such as bad compressed data, is rethrown as a plain Exception carrying
+                        // only the message.
                         s = StringCompressor.UnzipString(Convert.FromBase64String(s));
                     }
                     catch (Exception ex)
                     {
-                        if (!ex.Message.StartsWith("The input is not a valid Base-64 string"))
+                        if (!(ex is FormatException))
                             throw new Exception(ex.Message);
                     }
 
@@ -87,7 +86,7 @@ namespace Rundholz
                         }
                         catch (Exception ex)
                         {
-                            if (!ex.Message.StartsWith("The input is not a valid Base-64 string"))
+                            if (!(ex is FormatException))
                                 throw new Exception(ex.Message);
                         }
 
