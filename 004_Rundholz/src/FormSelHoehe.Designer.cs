@@ -28,6 +28,8 @@ namespace Rundholz
         private Sense.MyButton btSchichtholz;
         private Sense.MyButton btMantel;
         private Sense.MyButton btHolzdaten;
+        private int iLeftSchichtholz;
+        private int iLeftMantel;
 
         /// <summary>
         /// Erforderliche Designervariable.
@@ -91,6 +93,9 @@ namespace Rundholz
                 btSchichtholz.Bounds = new Rectangle(401, 825 - Globals.iFixHeight, 94, 150);
                 btMantel.Bounds = new Rectangle(500, 825 - Globals.iFixHeight, 94, 150);
             }
+
+            iLeftSchichtholz = btSchichtholz.Left;
+            iLeftMantel = btMantel.Left;
 
             this.btNeu.Text = Globals.theApp.GetKonfigString("Sektionsauswahl", "Neu");
             this.btMessen.Text = Globals.theApp.GetKonfigString("Sektionsauswahl", "Öffnen");
@@ -233,6 +238,8 @@ namespace Rundholz
                 }
             }
 
+            btSchichtholz.Left = iLeftSchichtholz;
+            btMantel.Left = iLeftMantel;
             if (!btHolzdaten.Visible)
             {
                 btMantel.Left = btSchichtholz.Left;
