@@ -282,7 +282,10 @@ namespace Rundholz
 
 			// The buttons are shifted left into the slots of hidden ones. Heights must take
 			// Schichtholz's old Left before Schichtholz moves, otherwise both would land in the
-			// same slot.
+			// same slot. Both first go back to their own slots, since this runs on every visit.
+			int step = this.btHolzdaten.Left - this.btLoeschen.Left;
+			this.btSchichtholz.Left = this.btHolzdaten.Left + step;
+			this.btHoehen.Left = this.btSchichtholz.Left + step;
 			if (!this.btHolzdaten.Visible)
 			{
 				this.btHoehen.Left = this.btSchichtholz.Left;

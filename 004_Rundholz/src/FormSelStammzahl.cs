@@ -208,6 +208,9 @@ namespace Rundholz
             // Hidden buttons are closed up to the left. If btHolzdaten is hidden, btSchichtholz
             // takes its slot and btMantel takes the old btSchichtholz slot. The second check then
             // uses the updated btSchichtholz.Left, so the order of these two blocks matters.
+            int step = btHolzdaten.Left - btLoeschen.Left;
+            btSchichtholz.Left = btHolzdaten.Left + step;
+            btMantel.Left = btSchichtholz.Left + step;
             if (btHolzdaten.Visible == false)
             {
                 btMantel.Left = btSchichtholz.Left;
