@@ -822,12 +822,15 @@ namespace Rundholz
 				this.photoClipper.clippingRegion.Corners.Add(ConvertToSKPoint(this.canvasViewHost.Bounds.Width, this.canvasViewHost.Bounds.Height));
 				this.photoClipper.clippingRegion.Corners.Add(ConvertToSKPoint(0, this.canvasViewHost.Bounds.Height));
 			}
-			// The clip happens in the next paint. The timer delays the detection so that
-			// clippedBitmap exists before it is encoded.
+			// The clip happens in the paint forced by Update, so clippedBitmap exists before it
+			// is encoded. The timer then runs the detection on the UI thread.
 			this.photoClipper.PerformClip = true;
 			this.photoClipper.Invalidate();
+			this.photoClipper.Update();
+			PhotoClipperCanvasView clipper = this.photoClipper;
 
 			System.Timers.Timer Timer1 = new System.Timers.Timer();
+			Timer1.SynchronizingObject = this;
 			Timer1.Start();
 			
 			Timer1.Interval = 100;
@@ -842,45 +845,45 @@ namespace Rundholz
 					await Task.Delay(100);
 
 					var d = new SKDynamicMemoryWStream();
-					this.photoClipper.clippedBitmap.Encode(d, SKEncodedImageFormat.Jpeg, 100);
+					clipper.clippedBitmap.Encode(d, SKEncodedImageFormat.Jpeg, 100);
 					var data = d.DetachAsData();
 					Stream stream = data.AsStream();
 					byte[] myBinary = new byte[stream.Length];
 					stream.Read(myBinary, 0, (int)stream.Length);
 					string temp = System.Convert.ToBase64String(myBinary);
 
-					this.photoClipper.logMarks.Circles.Clear();
+					clipper.logMarks.Circles.Clear();
 
 					// Detection receives the clipped photo as a Base64 JPEG and returns circles in
 					// bitmap pixels.
-					this.photoClipper.logMarks.Circles = Methods.Stammzahlerfassung(temp);
+					clipper.logMarks.Circles = Methods.Stammzahlerfassung(temp);
 
 
 					// The circles are converted to canvas coordinates with the same fit transform
 					// as the paint handler. Example: with scale 0.2 and x1 = 100, a centre at 500
 					// becomes 200.
-					float scale1 = Math.Min((float)this.photoClipper.CanvasSize.Width / this.photoClipper.bitmap.Width, (float)this.photoClipper.CanvasSize.Height / this.photoClipper.bitmap.Height);
-					float x1 = (this.photoClipper.CanvasSize.Width - scale1 * this.photoClipper.bitmap.Width) / 2;
-					float y1 = (this.photoClipper.CanvasSize.Height - scale1 * this.photoClipper.bitmap.Height) / 2;
+					float scale1 = Math.Min((float)clipper.CanvasSize.Width / clipper.bitmap.Width, (float)clipper.CanvasSize.Height / clipper.bitmap.Height);
+					float x1 = (clipper.CanvasSize.Width - scale1 * clipper.bitmap.Width) / 2;
+					float y1 = (clipper.CanvasSize.Height - scale1 * clipper.bitmap.Height) / 2;
 
-					for (int i = 0; i < this.photoClipper.logMarks.Circles.Count; i++)
+					for (int i = 0; i < clipper.logMarks.Circles.Count; i++)
 					{
-						this.photoClipper.logMarks.Circles[i].center.X = (float)((this.photoClipper.logMarks.Circles[i].center.X * scale1) + x1);
-						this.photoClipper.logMarks.Circles[i].center.Y = (float)((this.photoClipper.logMarks.Circles[i].center.Y * scale1) + y1);
-						this.photoClipper.logMarks.Circles[i].radius = (float)(this.photoClipper.logMarks.Circles[i].radius * scale1);
+						clipper.logMarks.Circles[i].center.X = (float)((clipper.logMarks.Circles[i].center.X * scale1) + x1);
+						clipper.logMarks.Circles[i].center.Y = (float)((clipper.logMarks.Circles[i].center.Y * scale1) + y1);
+						clipper.logMarks.Circles[i].radius = (float)(clipper.logMarks.Circles[i].radius * scale1);
 					}
 
-					this.photoClipper.clippingRegion.Corners.Clear();
-					this.photoClipper.Invalidate();
-					this.photoClipper.CanMarkLogs = true;
+					clipper.clippingRegion.Corners.Clear();
+					clipper.Invalidate();
+					clipper.CanMarkLogs = true;
 					// The default of 40 is kept when nothing was detected. Otherwise it is the
 					// mean detected radius in canvas units.
-					this.photoClipper.avgRadius = 40;
-					if (this.photoClipper.logMarks.Circles.Count > 0)
+					clipper.avgRadius = 40;
+					if (clipper.logMarks.Circles.Count > 0)
 					{
 						float sum = 0;
-						for (int i = 0; i < this.photoClipper.logMarks.Circles.Count; i++) sum = sum + this.photoClipper.logMarks.Circles[i].radius;
-						this.photoClipper.avgRadius = sum / this.photoClipper.logMarks.Circles.Count;
+						for (int i = 0; i < clipper.logMarks.Circles.Count; i++) sum = sum + clipper.logMarks.Circles[i].radius;
+						clipper.avgRadius = sum / clipper.logMarks.Circles.Count;
 					}
 
 					theApp.ShowWaitCursor(false);
