@@ -313,8 +313,9 @@ namespace Rundholz
                                     // Only the first two characters of the formatted RiAb value
                                     // are shown, which matches the minimum width of 2 used for
                                     // this column in the header. A formatted value shorter than
-                                    // two characters makes Substring throw.
-                                    letter = letter + string.Format("{0,-" + length.ToString() + "}", dataset.Load("RiAb").GetFormatedValue().Substring(0, 2)) + " ";
+                                    // two characters is shown whole.
+                                    string riAb = dataset.Load("RiAb").GetFormatedValue();
+                                    letter = letter + string.Format("{0,-" + length.ToString() + "}", riAb.Substring(0, Math.Min(2, riAb.Length))) + " ";
                                     continue;
                                 }
 
