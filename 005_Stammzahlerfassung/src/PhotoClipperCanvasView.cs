@@ -125,7 +125,7 @@ namespace Stammzahlerfassung {
                     float radius = PhotoClipperCanvasView.TOUCHRADIUS / matrix.ScaleX;
 
                     cornerIndex = -1;
-                    for (int i = 0; i < clippingRegion.Corners.Count; i++)
+                    for (int i = 0; i < Math.Max(1, clippingRegion.Corners.Count); i++)
                     {
                         // Removes the pan and zoom to get bitmap-space coordinates, the same space
                         // in which corners and scale points are stored.
@@ -136,9 +136,8 @@ namespace Stammzahlerfassung {
                         else
                             scaleIdenfiyer = clippingRegion.HitTest(actualPointAbsolut, radius, false);
 
-                        // The hit test does not depend on i, so the first pass decides and the
-                        // loop never runs with no corners. In scale mode, scale points cannot be
-                        // grabbed until at least one corner exists.
+                        // The hit test does not depend on i, so the first pass decides. The loop
+                        // runs at least once, so scale points can be grabbed with no corners.
                         if (scaleIdenfiyer != -1)
                         {
                             cornerIndex = scaleIdenfiyer;
