@@ -82,6 +82,31 @@ namespace Rundholz.Tests
 			}
 		}
 
+		/// <summary>
+		/// [Pfad] Tpk-Auswahl names an empty folder: the map package choice (GeoViewer) shows no package, OK closes it,
+		/// the start goes on and the GeoViewer.ini stays as it was.
+		/// </summary>
+		[Fact]
+		public void TpkAuswahlOhneKartenpaketStartet()
+		{
+			using (var karte = new AppFixture(true, p =>
+			{
+				Directory.CreateDirectory(Path.Combine(p, "Karten"));
+				File.WriteAllText(Path.Combine(p, "GeoViewer.ini"), GeoViewerIni);
+				string ini = Path.Combine(p, "CALRIRO.Rundholz.ini");
+				File.WriteAllText(ini, File.ReadAllText(ini).Replace("[Pfad]", "[Pfad]\r\nTpk-Auswahl=Karten"), Encoding.UTF8);
+			}))
+				karte.Lauf(typeof(StartTests), nameof(KartenpaketUnveraendert));
+		}
+
+		private const string GeoViewerIni = "[Maps]\r\ntpk=Karte.tpk\r\n";
+
+		private static void KartenpaketUnveraendert()
+		{
+			Assert.Contains("GeoViewer", Sitzung.StartMeldungen);
+			Assert.Equal(GeoViewerIni, File.ReadAllText(Globals.geoviewerini));
+		}
+
 		private static void ListeMitZweiStaemmen()
 		{
 			FormHolz holz = ErfassungTests.HolzOeffnen("8502", out _);
