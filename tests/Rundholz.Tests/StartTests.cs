@@ -107,6 +107,25 @@ namespace Rundholz.Tests
 			Assert.Equal(GeoViewerIni, File.ReadAllText(Globals.geoviewerini));
 		}
 
+		/// <summary>[Pfad] Tpk-Auswahl names a folder that does not exist: the start reports it and goes on.</summary>
+		[Fact]
+		public void TpkAuswahlOhneOrdnerMeldet()
+		{
+			using (var karte = new AppFixture(true, p =>
+			{
+				File.WriteAllText(Path.Combine(p, "GeoViewer.ini"), GeoViewerIni);
+				string ini = Path.Combine(p, "CALRIRO.Rundholz.ini");
+				File.WriteAllText(ini, File.ReadAllText(ini).Replace("[Pfad]", "[Pfad]\r\nTpk-Auswahl=Karten"), Encoding.UTF8);
+			}))
+				karte.Lauf(typeof(StartTests), nameof(KartenordnerGemeldet));
+		}
+
+		private static void KartenordnerGemeldet()
+		{
+			Assert.Contains(Sitzung.StartMeldungen, m => m.Contains("Zugriff auf Verzeichnis") && m.Contains("Karten"));
+			Assert.Equal(GeoViewerIni, File.ReadAllText(Globals.geoviewerini));
+		}
+
 		private static void ListeMitZweiStaemmen()
 		{
 			FormHolz holz = ErfassungTests.HolzOeffnen("8502", out _);
