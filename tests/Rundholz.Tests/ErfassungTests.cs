@@ -46,6 +46,13 @@ namespace Rundholz.Tests
 			fx.Lauf(typeof(ErfassungTests), nameof(HolzTastenAblauf));
 		}
 
+		/// <summary>FormHolz: deleting a log keeps its Polter while the following log still lies in it.</summary>
+		[Fact]
+		public void HolzLoeschenBehaeltBelegtenPolter()
+		{
+			fx.Lauf(typeof(ErfassungTests), nameof(PolterBelegtAblauf));
+		}
+
 		/// <summary>NF-Übersicht → Neu → FormNf, Vorbeleg-Über → Neu → FormVorbel, WO-Übersicht → Neu → FormWaldort: saved and shown.</summary>
 		[Fact]
 		public void AuswahlEditorenSpeichern()
@@ -349,6 +356,29 @@ namespace Rundholz.Tests
 			grid.ActiveRowIndex = Enumerable.Range(0, grid.Rows.Count).Single(i => grid.Rows[i].StringData.Contains(modell));
 			Hilfe.Klick(app.formSelFile, "btLoeschen_Click");
 			Assert.Empty(Hilfe.Sql("SELECT identity_id FROM Kopfdaten WHERE LISTE = @p0", modell));
+		}
+
+		private static void PolterBelegtAblauf()
+		{
+			App app = Globals.theApp;
+			long idFile;
+			FormHolz holz = HolzOeffnen("8111", out idFile);
+			Sitzung.Antwort = t => DialogResult.No;
+			Hilfe.Eingabe(holz.tbLOS, "5");
+			Hilfe.Eingabe(holz.tbPOLTER, "3");
+			Stamm(holz, "4,0", "40");
+			Stamm(holz, "3,0", "25");
+			Assert.Equal(new[] { 3L, 3L }, Hilfe.Sql("SELECT POLTER FROM Holzdaten WHERE ID_FILE = @p0 ORDER BY identity_id", idFile).Select(r => Convert.ToInt64(r[0])));
+			// The first log is deleted; the second one still lies in Polter 3.
+			holz.MovePrev();
+			holz.MovePrev();
+			Assert.Equal(40L, holz.Field("DM").lVal);
+			Sitzung.Antwort = t => DialogResult.Yes;
+			Hilfe.Klick(holz, "btLoeschen_Click");
+			Assert.True(Hilfe.Sql("SELECT DM FROM Holzdaten WHERE ID_FILE = @p0", idFile).Count == 1, "nicht gelöscht" + Meldungen());
+			Assert.Equal(3L, Convert.ToInt64(Hilfe.Sql("SELECT POLTER FROM Polterdaten WHERE ID_FILE = @p0", idFile).Single()[0]));
+			holz.btClose_Click(null, EventArgs.Empty);
+			Assert.Same(app.formSelFile, app.activeForm);
 		}
 
 		private static void EditorenAblauf()
