@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml;
 using Sense;
 using Xunit;
 
@@ -58,6 +59,35 @@ namespace Rundholz.Tests
 		public void AntippenErsetztFeldtext()
 		{
 			fx.Lauf(typeof(MaskenTests), nameof(ErsetzenAblauf));
+		}
+
+		/// <summary>
+		/// A Rundholz input line set to Grid 0 (captions above the boxes) while no line has a preview grid: the screen
+		/// opens and the caption Durchmesser stands above its box.
+		/// </summary>
+		[Fact]
+		public void GridNullOhneVorschauGrid()
+		{
+			fx.Lauf(typeof(MaskenTests), nameof(GridNullAblauf));
+		}
+
+		private static void GridNullAblauf()
+		{
+			XmlNode grid = Globals.node_konfig.SelectSingleNode("Oberflaeche/Rundholz/Eingabezeilen/Zeile[Position='2']/Grid");
+			grid.InnerText = "0";
+			try
+			{
+				FormHolz holz = ErfassungTests.HolzOeffnen("8906", out _);
+				MyLabel lb = Hilfe.Feld<MyLabel>(holz, "lbDM");
+				TextBoxDb dm = Hilfe.Feld<TextBoxDb>(holz, "tbDM");
+				Assert.True(lb.Height > 0 && lb.Bottom <= dm.Top, "Beschriftung " + lb.Bounds + ", Feld " + dm.Bounds);
+				Hilfe.Antippen(Leistentaste(holz, "btClose"));
+				Assert.Same(Globals.theApp.formSelFile, Globals.theApp.activeForm);
+			}
+			finally
+			{
+				grid.InnerText = "nein";
+			}
 		}
 
 		private static void ErsetzenAblauf()
