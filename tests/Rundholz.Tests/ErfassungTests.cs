@@ -53,6 +53,13 @@ namespace Rundholz.Tests
 			fx.Lauf(typeof(ErfassungTests), nameof(PolterBelegtAblauf));
 		}
 
+		/// <summary>Klammerstamm with three pieces: a fourth piece inserted after the third and left without a diameter is removed on closing.</summary>
+		[Fact]
+		public void LeeresViertesStueckWirdEntfernt()
+		{
+			fx.Lauf(typeof(ErfassungTests), nameof(ViertesStueckAblauf));
+		}
+
 		/// <summary>NF-Übersicht → Neu → FormNf, Vorbeleg-Über → Neu → FormVorbel, WO-Übersicht → Neu → FormWaldort: saved and shown.</summary>
 		[Fact]
 		public void AuswahlEditorenSpeichern()
@@ -379,6 +386,37 @@ namespace Rundholz.Tests
 			Assert.Equal(3L, Convert.ToInt64(Hilfe.Sql("SELECT POLTER FROM Polterdaten WHERE ID_FILE = @p0", idFile).Single()[0]));
 			holz.btClose_Click(null, EventArgs.Empty);
 			Assert.Same(app.formSelFile, app.activeForm);
+		}
+
+		private static void ViertesStueckAblauf()
+		{
+			App app = Globals.theApp;
+			long idFile;
+			FormHolz holz = HolzOeffnen("8112", out idFile);
+			Sitzung.Antwort = null;
+			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(holz, "tbHA"), "FI");
+			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(holz, "tbHS"), "L");
+			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(holz, "tbGKL"), "B");
+			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(holz, "tbLANG"), "4,0");
+			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(holz, "tbDM"), "40");
+			Hilfe.Klick(holz, "btKlst_Click");
+			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(holz, "tbDM"), "30");
+			Hilfe.Klick(holz, "btKlst_Click");
+			Hilfe.Eingabe(Hilfe.Feld<TextBoxDb>(holz, "tbDM"), "20");
+			holz.btEnter_Click(null, EventArgs.Empty);
+			Stamm(holz, "5,0", "35");
+			Assert.Equal(new[] { 1L, 2L, 3L, 0L }, Hilfe.Sql("SELECT IFNULL(KLST_N, 0) FROM Holzdaten WHERE ID_FILE = @p0 ORDER BY identity_id", idFile).Select(r => Convert.ToInt64(r[0])));
+			// Back on the third piece, the key inserts a fourth piece after it; it is left without a diameter.
+			holz.MovePrev();
+			holz.MovePrev();
+			Assert.Equal(20L, holz.Field("DM").lVal);
+			Sitzung.Antwort = t => t.Contains("Folgestück") ? DialogResult.Yes : (DialogResult?)null;
+			Hilfe.Klick(holz, "btKlst_Click");
+			Assert.Equal(4L, holz.Field("KLST_N").lVal);
+			holz.btClose_Click(null, EventArgs.Empty);
+			Assert.Same(app.formSelFile, app.activeForm);
+			Assert.Equal(new[] { "40", "30", "20", "35" }, Hilfe.Sql("SELECT DM FROM Holzdaten WHERE ID_FILE = @p0 ORDER BY identity_id", idFile)
+				.Select(r => Convert.ToString(r[0])));
 		}
 
 		private static void EditorenAblauf()
