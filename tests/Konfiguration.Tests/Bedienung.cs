@@ -145,6 +145,24 @@ namespace Konfiguration.Tests
                 throw new InvalidOperationException("Ausnahme in Konfiguration", fehler);
         }
 
+        /// <summary>Waits for the program's message box, taps its button (Mono: "OK", "Yes", "No") and returns its text.</summary>
+        public string Meldung(string knopf)
+        {
+            for (int i = 0; i < 100; i++)
+            {
+                Form box = Auf(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible));
+                if (box != null)
+                {
+                    Warten(300);
+                    string text = Auf(() => (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
+                    Antippen(Auf(() => box.Controls.OfType<Button>().First(x => x.Text == knopf)));
+                    return text;
+                }
+                Thread.Sleep(100);
+            }
+            throw new TimeoutException("keine Meldung");
+        }
+
         /// <summary>Reads a value from the configuration file as saved.</summary>
         public string Lies(string xpath)
         {

@@ -247,5 +247,31 @@ namespace Konfiguration.Tests
                 Assert.Equal("Start", Lies("Texte/Hauptmenue/Text/Neu"));
             });
         }
+
+        // A configuration without the settings element: saving the printer settings fails, and the file keeps its content.
+        [Fact]
+        public void Drucker_ohne_Einstellungen_Speichern_laesst_die_Datei_stehen()
+        {
+            using (Bedienung b = new Bedienung())
+            {
+                XmlDocument doc = new XmlDocument();
+                doc.Load(Globals.konfigoberflaeche);
+                XmlNode daten = doc.SelectSingleNode("Konfiguration/Daten");
+                daten.RemoveChild(daten.SelectSingleNode("Einstellungen"));
+                doc.Save(Globals.konfigoberflaeche);
+                b.Menue("Ausdruck", "Einstellungen");
+                b.Meldung("OK");
+                Drucker form = b.Fenster<Drucker>();
+                ComboBox drucker = Bedienung.Feld<ComboBox>(form, "cbDrucker");
+                b.Antippen(drucker);
+                b.Taste(drucker, Keys.Down);
+                b.Taste(drucker, Keys.Enter);
+                Assert.Equal("RTF-Datei", b.Auf(() => drucker.Text));
+                b.Antippen(Bedienung.Feld<Button>(form, "btSpeichern"));
+                b.Meldung("OK");
+                Assert.Equal("#D0732E", b.Lies("Oberflaeche/Allgemein/Farben/Hintergrundfarbe"));
+            }
+        }
+
     }
 }
