@@ -273,5 +273,27 @@ namespace Konfiguration.Tests
             }
         }
 
+        // Abbruch, "Yes" and a reduction factor out of range: the form stays open with the typed value.
+        [Fact]
+        public void Optionen_Abbruch_Ja_mit_falschem_Faktor_bleibt_offen()
+        {
+            using (Bedienung b = new Bedienung())
+            {
+                b.Menue("Daten", "Optionen");
+                Optionen form = b.Fenster<Optionen>();
+                TextBox faktor = Bedienung.Feld<TextBox>(form, "tbReduktionsfaktor");
+                b.Antippen(faktor);
+                b.Taste(faktor, Keys.End);
+                for (int i = 0; i < 4; i++)
+                    b.Taste(faktor, Keys.Back);
+                b.Tippen(faktor, "0,5");
+                b.Antippen(Bedienung.Feld<Button>(form, "btAbbruch"));
+                Assert.Equal("Änderungen Speichern?", b.Meldung("Yes"));
+                Assert.Equal("Reduktionsfaktor muss zwischen 0,80 und 1,00 liegen!", b.Meldung("OK"));
+                b.Warten(500);
+                Assert.True(b.Auf(() => form.Visible));
+                Assert.Equal("0,50", b.Auf(() => faktor.Text));
+            }
+        }
     }
 }
