@@ -69,6 +69,34 @@ namespace Rundholz.Tests
 			fx.Lauf(typeof(TransferTests), nameof(WebdienstAblauf));
 		}
 
+		/// <summary>
+		/// With the configuration's STORA option, a list that "Listen empfangen" reads from the import folder
+		/// replaces the list of the same name already there: the data of the file just read stays.
+		/// </summary>
+		[Fact]
+		public void StoraImportErsetztVorhandeneListe()
+		{
+			using (var stora = new AppFixture(true, p =>
+			{
+				string konfig = Path.Combine(p, "Konfiguration", "Rundholz.xml");
+				File.WriteAllText(konfig, File.ReadAllText(konfig).Replace("</Optionen>", "  <Stora>1</Stora>\n      </Optionen>"), Encoding.UTF8);
+			}))
+				stora.Lauf(typeof(TransferTests), nameof(StoraAblauf));
+		}
+
+		private static void StoraAblauf()
+		{
+			Assert.True(Globals.theApp.STORA, string.Join(" | ", Sitzung.StartMeldungen));
+			foreach (string revier in new[] { "Revier alt", "Revier neu" })
+			{
+				File.WriteAllText(Path.Combine(Globals.importpath, "5201.xml"),
+					"<Liste><Kopfdaten><UUID>{5201}</UUID><LISTE>5201</LISTE><LISTE1>" + revier + "</LISTE1></Kopfdaten></Liste>");
+				Listentaste("Übertragung", "Listen empfangen");
+				Assert.True(Directory.GetFiles(Globals.importpath, "*.xml").Length == 0, "nicht eingelesen; Meldungen: " + string.Join(" | ", Sitzung.Meldungen));
+			}
+			Assert.Equal(new object[] { "Revier neu" }, Hilfe.Sql("SELECT LISTE1 FROM Kopfdaten WHERE LISTE = @p0", "5201").Single());
+		}
+
 		private static void OrdnerAblauf()
 		{
 			App app = Globals.theApp;
