@@ -42,6 +42,16 @@ namespace Rundholz.Tests
 			fx.Lauf(typeof(FotoTests), nameof(StammzahlAblauf));
 		}
 
+		/// <summary>
+		/// SZE-Über → FormSelStammzahl "Neu" → FormHoeheBer (FOM) → FormFom for a pile without a photo: "Kontrollbild" saves
+		/// no control image (neither an empty one nor the last photo shown for another pile) and FormFom stays open.
+		/// </summary>
+		[Fact]
+		public void KontrollbildOhneFoto()
+		{
+			fx.Lauf(typeof(FotoTests), nameof(KontrollbildAblauf));
+		}
+
 		/// <summary>Camera image (logs as circles on a wood background) in the program folder; MRNG_KAMERA_BILD holds for the whole process.</summary>
 		private static void Kamerabild()
 		{
@@ -143,6 +153,28 @@ namespace Rundholz.Tests
 			photos = Hilfe.Feld<System.Collections.Generic.List<sz.PhotoClipperCanvasView>>(fom, "photos");
 			Assert.Equal(kreise.Select(k => (k.Item1, k.Item2, k.Item3)), photos[0].logMarks.Circles.Select(c => (c.center.X, c.center.Y, c.radius)));
 			Assert.Equal(500.0, photos[0].MeterInPx, 3);
+		}
+
+		private static void KontrollbildAblauf()
+		{
+			App app = Globals.theApp;
+			Hilfe.NeueListe("8403");
+			Hilfe.Antippen(Hilfe.Feld<MyButton>(app.formSelFile, "btTab3"));
+			Hilfe.Antippen(Hilfe.Feld<MyButton>(app.formSelFile, "btStammzahl"));
+			Sitzung.Antwort = t => t.Contains("Polterangaben") ? DialogResult.No : (DialogResult?)null;
+			Hilfe.Antippen(Hilfe.Feld<MyButton>(app.formSelStammzahl, "btNeu"));
+			FormHoeheBer ber = app.formHoeheBer;
+			Assert.Same(ber, app.activeForm);
+			// Tapping another field and then Holzart shows the species keys, whatever keyboard an earlier visit left.
+			Hilfe.Antippen(Hilfe.Feld<TextBoxDb>(ber, "tbFM"));
+			Hilfe.Antippen(Hilfe.Feld<TextBoxDb>(ber, "tbHA"));
+			Hilfe.Antippen(TastenTests.Taste(ber, "FI"));
+			ZurFom(ber);
+			FormFom fom = app.formFom;
+			Hilfe.Antippen(Hilfe.Feld<MyButton>(fom, "btControl"));
+			Assert.Same(fom, app.activeForm);
+			string ordner = Path.Combine(Globals.fotopath, "8403");
+			Assert.True(!Directory.Exists(ordner) || Directory.GetFiles(ordner, "*#K#*.jpg").Length == 0, "Kontrollbild ohne Foto gespeichert");
 		}
 
 		/// <summary>Taps the FOM key of the SZE screen: past the trial notice it saves and opens FormFom.</summary>
