@@ -46,6 +46,8 @@ namespace Konfiguration
 		public Hintergrund()
 		{
 			InitializeComponent();
+			// btAbbruch_Click closes the dialog itself, so a failed save after "Yes" keeps it open.
+			btAbbruch.DialogResult = DialogResult.None;
 
 			StartPosition = FormStartPosition.CenterScreen;
 
@@ -169,13 +171,12 @@ namespace Konfiguration
 
 			try 
 			{
+				node_allgemein_hintergrundfarbe.InnerText = cbHintergrundfarbe.Text;
+				node_allgemein_feldmarkierungschriftfarbe.InnerText = cbSelectionFront.Text;
+				node_allgemein_feldmarkierunghintergrundfarbe.InnerText = cbSelectionBack.Text;
+				node_allgemein_kartenreiter.InnerText = cbKartenreiter.Text;
 				using (StreamWriter sw = new StreamWriter(Globals.konfigoberflaeche, false, System.Text.Encoding.UTF8))
 				{                    
-					node_allgemein_hintergrundfarbe.InnerText = cbHintergrundfarbe.Text;
-					node_allgemein_feldmarkierungschriftfarbe.InnerText = cbSelectionFront.Text;
-					node_allgemein_feldmarkierunghintergrundfarbe.InnerText = cbSelectionBack.Text;
-					node_allgemein_kartenreiter.InnerText = cbKartenreiter.Text;
-
 					Konvertieren.Konverieren.CollapseEmptyElements(doc);
 
 					XmlWriterSettings setting = new System.Xml.XmlWriterSettings();
@@ -235,6 +236,8 @@ namespace Konfiguration
 			{
 				if (MessageBox.Show("Änderungen speichern?", "Frage", MessageBoxButtons.YesNo) == DialogResult.Yes)
 					btSpeichern_Click(sender, e);
+				else
+					Close();
 			}
 		}
 

@@ -268,6 +268,13 @@ namespace Rundholz
             tbWaldort.Page = 0x8000;
 
             tbRiAbzoKomma.Page = 0x8000;
+            // Lines with Grid 0 put the caption above the box at the first preview grid's header
+            // height. Without a preview grid, the first Grid element gives that height.
+            int hKopf = 0;
+            if (gridPrev.Length > 0)
+                hKopf = gridPrev[0].ColumnHeaderHeight;
+            else if (xList_grid.Count > 0)
+                hKopf = (int)((int)(theApp.iDefaultHeight * theApp.ConvertToDouble(xList_grid[0].SelectSingleNode("Ueberschriften").SelectSingleNode("Hoehe").InnerText) / 1000.0) * theApp.fFactorY);
             int id = 0;
             int x1 = 0, y1 = 0, h1 = 0;
             igrid = 0;
@@ -297,6 +304,7 @@ namespace Rundholz
                 {
                     int igridy = 0;
                     for (int i = 0; i < node_rundholz_eingabezeilen.SelectNodes("Zeile").Count; i++)
+                    {
                         if (theApp.ConvertToInt(node_rundholz_eingabezeilen.SelectNodes("Zeile")[i].SelectSingleNode("Position").InnerText) <= iy)
                         {
                             h = (int)(theApp.iDefaultHeight * theApp.ConvertToDouble(node_rundholz_eingabezeilen.SelectNodes("Zeile")[i].SelectSingleNode("Zeilenhoehe").InnerText) / 1000.0);
@@ -311,10 +319,13 @@ namespace Rundholz
                             else
                                 igridtest = theApp.ConvertToInt(node_rundholz_eingabezeilen.SelectNodes("Zeile")[i].SelectSingleNode("Grid").InnerText);
                             if (igridtest > 0)
-                                h += gridPrev[igridy++].Height;
+                                h += gridPrev[igridy].Height;
                             if (igridtest == 0)
-                                h += gridPrev[0].ColumnHeaderHeight;
+                                h += hKopf;
                         }
+                        if (theApp.ConvertToInt(node_rundholz_eingabezeilen.SelectNodes("Zeile")[i].SelectSingleNode("Grid").InnerText) > 0)
+                            igridy++;
+                    }
                     y1 += h;
                 }
                 int igridtest2;
@@ -451,9 +462,9 @@ namespace Rundholz
                     {
                         hlp_lbl.TextAlignment = Resco.Controls.OutlookControls.Alignment.TopLeft;
                         // The caption is one pixel narrower than its column, and the box sits
-                        // directly under it at the grid-0 header height.
-                        hlp_lbl.Bounds = new Rectangle(x2, y1, width1 - 1, gridPrev[0].ColumnHeaderHeight);
-                        tb.Bounds = new Rectangle(x2, y1 + gridPrev[0].ColumnHeaderHeight, width2, h1);
+                        // directly under it at the header height hKopf.
+                        hlp_lbl.Bounds = new Rectangle(x2, y1, width1 - 1, hKopf);
+                        tb.Bounds = new Rectangle(x2, y1 + hKopf, width2, h1);
                         x2 += width2;
                     }
                     else

@@ -247,5 +247,53 @@ namespace Konfiguration.Tests
                 Assert.Equal("Start", Lies("Texte/Hauptmenue/Text/Neu"));
             });
         }
+
+        // A configuration without the settings element: saving the printer settings fails, and the file keeps its content.
+        [Fact]
+        public void Drucker_ohne_Einstellungen_Speichern_laesst_die_Datei_stehen()
+        {
+            using (Bedienung b = new Bedienung())
+            {
+                XmlDocument doc = new XmlDocument();
+                doc.Load(Globals.konfigoberflaeche);
+                XmlNode daten = doc.SelectSingleNode("Konfiguration/Daten");
+                daten.RemoveChild(daten.SelectSingleNode("Einstellungen"));
+                doc.Save(Globals.konfigoberflaeche);
+                b.Menue("Ausdruck", "Einstellungen");
+                b.Meldung("OK");
+                Drucker form = b.Fenster<Drucker>();
+                ComboBox drucker = Bedienung.Feld<ComboBox>(form, "cbDrucker");
+                b.Antippen(drucker);
+                b.Taste(drucker, Keys.Down);
+                b.Taste(drucker, Keys.Enter);
+                Assert.Equal("RTF-Datei", b.Auf(() => drucker.Text));
+                b.Antippen(Bedienung.Feld<Button>(form, "btSpeichern"));
+                b.Meldung("OK");
+                Assert.Equal("#D0732E", b.Lies("Oberflaeche/Allgemein/Farben/Hintergrundfarbe"));
+            }
+        }
+
+        // Abbruch, "Yes" and a reduction factor out of range: the form stays open with the typed value.
+        [Fact]
+        public void Optionen_Abbruch_Ja_mit_falschem_Faktor_bleibt_offen()
+        {
+            using (Bedienung b = new Bedienung())
+            {
+                b.Menue("Daten", "Optionen");
+                Optionen form = b.Fenster<Optionen>();
+                TextBox faktor = Bedienung.Feld<TextBox>(form, "tbReduktionsfaktor");
+                b.Antippen(faktor);
+                b.Taste(faktor, Keys.End);
+                for (int i = 0; i < 4; i++)
+                    b.Taste(faktor, Keys.Back);
+                b.Tippen(faktor, "0,5");
+                b.Antippen(Bedienung.Feld<Button>(form, "btAbbruch"));
+                Assert.Equal("Änderungen Speichern?", b.Meldung("Yes"));
+                Assert.Equal("Reduktionsfaktor muss zwischen 0,80 und 1,00 liegen!", b.Meldung("OK"));
+                b.Warten(500);
+                Assert.True(b.Auf(() => form.Visible));
+                Assert.Equal("0,50", b.Auf(() => faktor.Text));
+            }
+        }
     }
 }
