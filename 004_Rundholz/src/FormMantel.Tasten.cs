@@ -6,7 +6,7 @@ using Sense;
 namespace Rundholz
 {
     /// <summary>
-    /// Key and timer events of the Mantel measurement that FormMantel.8.cs wires up
+    /// Key and timer events of the Mantel measurement that FormMantel.Designer.cs wires up
     /// (after the events of the same name in FormHolz and FormHoeheBer).
     /// </summary>
     public partial class FormMantel : FormDb
@@ -277,7 +277,7 @@ namespace Rundholz
 
         #region Search, favourites, backup
         /// <summary>
-        /// Search mode: clears the input fields; Enter then filters (FormMantel.6.cs btEnter_Click).
+        /// Search mode: clears the input fields; Enter then filters (FormMantel.Speichern.cs btEnter_Click).
         /// </summary>
         private void btSuchen_Click(object sender, EventArgs e)
         {
@@ -304,7 +304,7 @@ namespace Rundholz
 
         /// <summary>
         /// Edit favourites: the first key picks the key to change, the second the new value
-        /// (FormMantel.3.cs Calc).
+        /// (FormMantel.Berechnung.cs Calc).
         /// </summary>
         private void btFavoriten_Click(object sender, EventArgs e)
         {
