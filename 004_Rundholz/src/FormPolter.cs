@@ -486,7 +486,7 @@ namespace Rundholz
 			Dataset.Field("DATUM").strVal = string.Format("{0,2:00}.{1,2:00}.{2,4:0000}", d.Day, d.Month, d.Year);
 		}
 
-#if FORMPOLTER_ALT // older version (GPS through a batch file, BayWIS); the versions in use are in FormPolter.3.cs/.4.cs
+#if FORMPOLTER_ALT // older version (GPS through a batch file, BayWIS); the versions in use are in FormPolter.Berechnung.cs/FormPolter.Konfig.cs
 		/// <summary>
 		/// Derives the degree/minute display from the decimal value in a text box. bChangeGps
 		/// guards against re-entry when setting CurrentText fires change handlers that call back in
@@ -750,7 +750,7 @@ namespace Rundholz
 
 
 
-#if FORMPOLTER_ALT // older version (GPS through a batch file, BayWIS); the versions in use are in FormPolter.3.cs/.4.cs
+#if FORMPOLTER_ALT // older version (GPS through a batch file, BayWIS); the versions in use are in FormPolter.Berechnung.cs/FormPolter.Konfig.cs
         /// <summary>
         /// Clears the search key. If AutoSearchMenue is set, it arms the preset timer, whose
         /// interval comes from the configuration and must parse as an int.

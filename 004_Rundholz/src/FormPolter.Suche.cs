@@ -7,7 +7,7 @@ namespace Rundholz
 	{
 		/// <summary>
 		/// Magnifier at the selection field: type a search text on the alpha keyboard; Enter then filters the
-		/// selection list (FormPolter.2.cs btEnter_Click, bSucheMode).
+		/// selection list (FormPolter.Speichern.cs btEnter_Click, bSucheMode).
 		/// </summary>
 		private void btSucheAuswahl_Click(object sender, EventArgs e)
 		{
