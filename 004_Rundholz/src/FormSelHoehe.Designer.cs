@@ -1,443 +1,243 @@
 namespace Rundholz
 {
-    using System;
-    using Sense;
-    using Resco.Controls.OutlookControls;
-    using System.Xml;
-    using Resco.Controls.CommonControls;
-    using System.Drawing;
-    using System.Windows.Forms;
-    
-    public partial class FormSelHoehe : FormKeyb
+    public partial class FormSelHoehe
     {
-        private System.Xml.XmlNodeList node_auswahl_liste_felder;
-
-        private Sense.MyLabel lbListe;
-        private Sense.MyButton btLoeschen;
-        private Sense.MyButton btNeu;
-        private Sense.MyGrid gridFiles;
-        private Sense.MyButton btMessen;
-        private Resco.Controls.SmartGrid.Column columnPnr;
-        private Resco.Controls.SmartGrid.Column columnStk;
-        private Resco.Controls.SmartGrid.Column columnRm;
-        private Resco.Controls.SmartGrid.Column columnHa;
-        private Resco.Controls.SmartGrid.Column columnHs;
-        private Resco.Controls.SmartGrid.Column columnGkl;
-        private Sense.ButtonKeyb btEnde;
-        private Sense.ButtonKeyb btAnfang;
-        private Sense.MyButton btSchichtholz;
-        private Sense.MyButton btMantel;
-        private Sense.MyButton btHolzdaten;
-        private int iLeftSchichtholz;
-        private int iLeftMantel;
-
         /// <summary>
-        /// Erforderliche Designervariable.
+        /// Required method for Designer support.
         /// </summary>
-        private System.ComponentModel.IContainer components = null;
-
-        public FormSelHoehe(ClassAppBase app, int theme)
-            : base(app, theme)
+        private void InitializeComponent()
         {
-            InitializeComponent();
-
-            ShowCloseButton = Globals.theApp.bShowClose;
-            iconForm.BackgroundImage = Globals.theApp.bmpSektionsvermessung; 
-            btSchichtholz.ImageDefault = Globals.theApp.bmpSchichtholz;
-            btMantel.ImageDefault = Globals.theApp.bmpMantelvermessung;
-            btHolzdaten.ImageDefault = Globals.theApp.bmpRundholz;
-
-            btNeu.ImageDefault = Globals.theApp.bmpNew;
-            btMessen.ImageDefault = Globals.theApp.bmpOpen;
-            btLoeschen.ImageDefault = Globals.theApp.bmpDelete;
-
-            lbHeader.Text = "Sektions-Übersicht";
-
-            btMessen.ImageBackground = Globals.theApp.GetButtonBackground("Listendaten");
-            btLoeschen.ImageBackground = Globals.theApp.GetButtonBackground("Löschen");
-            btNeu.ImageBackground = Globals.theApp.GetButtonBackground("Neu");
-
-            btHolzdaten.ImageBackground = Globals.theApp.GetButtonBackground("Rundholz");
-            btSchichtholz.ImageBackground = Globals.theApp.GetButtonBackground("Schichtholz");
-            btMantel.ImageBackground = Globals.theApp.GetButtonBackground("Mantelvermessung");
-
-            if (theApp.orientation == ClassAppBase.Orientation.landscape)
-            {
-                // LANDSCAPE
-
-                lbListe.Bounds = new Rectangle(0, 35, 1024, 25);
-                this.gridFiles.Bounds = new Rectangle(10, 70, 1004, 360 - Globals.iFixHeight);
-
-                btNeu.Bounds = new Rectangle(30, 435 - Globals.iFixHeight, 125, 125);
-                btMessen.Bounds = new Rectangle(198, 435 - Globals.iFixHeight, 125, 125);
-                btLoeschen.Bounds = new Rectangle(366, 435 - Globals.iFixHeight, 125, 125);
-
-                btHolzdaten.Bounds = new Rectangle(534, 435 - Globals.iFixHeight, 125, 125);
-                btSchichtholz.Bounds = new Rectangle(702, 435 - Globals.iFixHeight, 125, 125);
-                btMantel.Bounds = new Rectangle(870, 435 - Globals.iFixHeight, 125, 125);
-
-            }
-            else
-            {
-                // PORTRAIT
-
-                lbListe.Bounds = new Rectangle(0, 50, 600, 30);
-
-                this.gridFiles.Bounds = new Rectangle(5, 90, 590, 677);
-
-                btNeu.Bounds = new Rectangle(5, 825 - Globals.iFixHeight, 94, 150);
-                btMessen.Bounds = new Rectangle(104, 825 - Globals.iFixHeight, 94, 150);
-                btLoeschen.Bounds = new Rectangle(203, 825 - Globals.iFixHeight, 94, 150);
-
-                btHolzdaten.Bounds = new Rectangle(302, 825 - Globals.iFixHeight, 94, 150);
-                btSchichtholz.Bounds = new Rectangle(401, 825 - Globals.iFixHeight, 94, 150);
-                btMantel.Bounds = new Rectangle(500, 825 - Globals.iFixHeight, 94, 150);
-            }
-
-            iLeftSchichtholz = btSchichtholz.Left;
-            iLeftMantel = btMantel.Left;
-
-            this.btNeu.Text = Globals.theApp.GetKonfigString("Sektionsauswahl", "Neu");
-            this.btMessen.Text = Globals.theApp.GetKonfigString("Sektionsauswahl", "Öffnen");
-            this.btLoeschen.Text = Globals.theApp.GetKonfigString("Sektionsauswahl", "Löschen");
-        }
-
-        public override void InitDialog()
-        {
-            base.InitDialog();
-
-            // A stem count (FormHoeheBer with SEKTION 1) sets iSV_zuerst to 1; the section
-            // measurement follows the option SV_zuerst again.
-            if (Globals.node_konfig.SelectSingleNode("Daten").SelectSingleNode("Holzdaten").SelectSingleNode("Optionen").SelectSingleNode("SV_zuerst") != null)
-                if (Globals.node_konfig.SelectSingleNode("Daten").SelectSingleNode("Holzdaten").SelectSingleNode("Optionen").SelectSingleNode("SV_zuerst").InnerText == "Höhen")
-                    Globals.theApp.iSV_zuerst = 2;
-
-            SetKeyboard(Globals.theApp.keyboards.keyb_empty_auswahl);
-
-            btHolzdaten.Text = Globals.theApp.formSelFile.btHolzdaten.Text;
-            btSchichtholz.Text = Globals.theApp.formSelFile.btSchichtholz.Text;
-            btMantel.Text = Globals.theApp.formSelFile.btMantel.Text;
-
-            string sGridLine = null;
-            string sUeberschrift = null;
-            Globals.theApp.KonfigGrid(6, this.gridFiles, ref this.node_auswahl_liste_felder, ref sGridLine, ref sUeberschrift);
-            lbHeader.Text = sUeberschrift;
-            lbListe.Text = Globals.theApp.formKopf.lbLISTE.Text + " " + Globals.theApp.dsKopfdaten.Field("LISTE").GetNoSpacesValue();
-            Globals.theApp.id_Hoehen = Globals.theApp.dsKopfdaten.Load("SEL_HV").lVal;
-
-            Globals.theApp.dsSektionsdaten.Reset("ID_FILE = " + Globals.theApp.id_File + " AND ID_TYPE = 2 AND SEKTION IS NULL");
-            this.gridFiles.Rows.Clear();
-            this.gridFiles.Columns.Clear();
-            for (int iFor1 = 0; iFor1 < node_auswahl_liste_felder.Count; iFor1++)
-            {
-                Resco.Controls.SmartGrid.Column column = new Resco.Controls.SmartGrid.Column();
-                column.HeaderText = Globals.theApp.GetKonfigString(null, node_auswahl_liste_felder[iFor1].SelectSingleNode("Ueberschrift").InnerText);
-                column.HeaderStyle = "HeaderStyle";
-                column.Width = column.MinimumWidth = (int)((double)gridFiles.Width * Globals.theApp.ConvertToDouble(node_auswahl_liste_felder[iFor1].SelectSingleNode("Breite").InnerText) / 1000.0 + 0.5);
-                column.Alignment = Resco.Controls.SmartGrid.Alignment.MiddleCenter;
-                if ((node_auswahl_liste_felder[iFor1].SelectSingleNode("Ausrichtung").InnerText != ""))
-                {
-                    if ((node_auswahl_liste_felder[iFor1].SelectSingleNode("Ausrichtung").InnerText == "links"))
-                    {
-                        column.Alignment = Resco.Controls.SmartGrid.Alignment.MiddleLeft;
-                    }
-                    else
-                    {
-                        if ((node_auswahl_liste_felder[iFor1].SelectSingleNode("Ausrichtung").InnerText == "rechts"))
-                        {
-                            column.Alignment = Resco.Controls.SmartGrid.Alignment.MiddleRight;
-                        }
-                        else
-                        {
-                            if ((node_auswahl_liste_felder[iFor1].SelectSingleNode("Ausrichtung").InnerText == "mittig"))
-                            {
-                                column.Alignment = Resco.Controls.SmartGrid.Alignment.MiddleCenter;
-                            }
-                        }
-                    }
-                }
-                if (iFor1 == node_auswahl_liste_felder.Count - 1)
-                {
-                    column.AutoSizeColumnMode = Resco.Controls.SmartGrid.AutoSizeColumnMode.Fill;
-                }
-                if (sGridLine == "Aus")
-                {
-                    column.GridLine = false;
-                }
-                else
-                {
-                    if (sGridLine == "Spalte")
-                    {
-                        column.GridLine = true;
-                    }
-                    else
-                    {
-                        if (sGridLine == "Zeile")
-                        {
-                            column.GridLine = false;
-                        }
-                        else
-                        {
-                            column.GridLine = true;
-                        }
-                    }
-                }
-                gridFiles.Columns.Add(column);
-            }
-            Globals.theApp.dsSektionsdaten.MoveFirst();
-            while (!Globals.theApp.dsSektionsdaten.Eof)
-            {
-                string[] zeile2 = new string[node_auswahl_liste_felder.Count];
-                for (int iFor = 0; iFor < node_auswahl_liste_felder.Count; iFor++)
-                {
-                    zeile2[iFor] = Globals.theApp.dsSektionsdaten.Load(node_auswahl_liste_felder[iFor].SelectSingleNode("Name").InnerText).GetNoSpacesValue();
-                }
-                Resco.Controls.SmartGrid.Row row = new Resco.Controls.SmartGrid.Row(zeile2);
-                row.Height = gridFiles.RowHeight;
-                gridFiles.Rows.Add(row);
-                if (Globals.theApp.id_Hoehen == Globals.theApp.dsSektionsdaten.Identity)
-                {
-                    gridFiles.ActiveRowIndex = gridFiles.Rows.Count - 1;
-                }
-                Globals.theApp.dsSektionsdaten.MoveNext();
-            }
-
-            gridFiles.Refresh();
-
-            if (gridFiles.ActiveRowIndex == -1)
-            {
-                if (gridFiles.Rows.Count > 0)
-                {
-                    gridFiles.ActiveRowIndex = 0;
-                }
-            }
-
-            gridFiles.Focus();
-
-            btHolzdaten.Visible = false;
-            btSchichtholz.Visible = false;
-            btMantel.Visible = false;
-            for (int liz = 0; liz < Globals.theApp.formSelFile.node_kartenreiter_liste_tab.Count; liz++)
-            {
-                XmlNode node_kartenreiter = Globals.theApp.formSelFile.node_kartenreiter_liste_tab[liz];
-                XmlNodeList node_liste_taste = Globals.theApp.formSelFile.node_kartenreiter_liste_tab[liz].SelectNodes("Taste");
-                for (int ifor = 0; ifor < node_liste_taste.Count; ifor++)
-                {
-                    if (node_liste_taste[ifor].SelectSingleNode("Funktion").InnerText == "Rundholz")
-                    {
-                        btHolzdaten.Visible = true;
-                    }
-                    if (node_liste_taste[ifor].SelectSingleNode("Funktion").InnerText == "Schichtholz")
-                    {
-                        btSchichtholz.Visible = true;
-                    }
-                    if (node_liste_taste[ifor].SelectSingleNode("Funktion").InnerText == "Mantel-Über")
-                    {
-                        btMantel.Visible = true;
-                    }
-                }
-            }
-
-            btSchichtholz.Left = iLeftSchichtholz;
-            btMantel.Left = iLeftMantel;
-            if (!btHolzdaten.Visible)
-            {
-                btMantel.Left = btSchichtholz.Left;
-                btSchichtholz.Left = btHolzdaten.Left;
-            }
-            if (!btSchichtholz.Visible)
-            {
-                btMantel.Left = btSchichtholz.Left;
-            }
-        }
-
-        private bool SetFile()
-        {
-            if (Globals.theApp.dsSektionsdaten.RecordCount > 0 && gridFiles.ActiveRowIndex > -1)
-            {
-                Globals.theApp.dsSektionsdaten.Index = gridFiles.ActiveRowIndex;
-                Globals.theApp.dsSektionsdaten.Read();
-                Globals.theApp.lLos = Globals.theApp.dsSektionsdaten.Field("LOS").lVal;
-                Globals.theApp.lPolter = Globals.theApp.dsSektionsdaten.Field("POLTER").lVal;
-                Globals.theApp.id_Hoehen = Globals.theApp.dsSektionsdaten.Identity;
-                Globals.theApp.dsKopfdaten.Read();
-                Globals.theApp.dsKopfdaten.Field("SEL_HV").lVal = Globals.theApp.id_Hoehen;
-                Globals.theApp.dsKopfdaten.Field("GEAENDERT_AM").strVal = DateTime.UtcNow.ToString("yyyyMMdd_HHmmss");
-                Globals.theApp.dsKopfdaten.SaveDs();
-
-                return true;
-            }
-            return false;
-        }
-
-        // Eingabe Enter
-        public override void btEnter_Click(System.Object sender, System.EventArgs e)
-        {
-            if (SetFile())
-            {
-                if (!Globals.bPolterListe)
-                {
-                    Globals.theApp.lLos = Globals.theApp.dsSektionsdaten.Load("LOS").lVal;
-                }
-                Globals.theApp.dsPolterdaten.Reset("ID_FILE = " + Globals.theApp.id_File);
-
-                if (Globals.theApp.iSV_zuerst == 1)
-                {
-                    Globals.theApp.SwitchToForm("FormHoeheBer");
-                }
-                else
-                {
-                    Globals.theApp.SwitchToForm("FormHoehe");
-                }
-            }
-            else
-            {
-                Globals.theApp.ShowMessageOk(Globals.theApp.GetKonfigString("Sektionsauswahl", "Eine Sektionsvermessung muss vorher markiert werden!"));
-                gridFiles.Focus();
-            }
-        }
-        public override void btClose_Click(System.Object sender, System.EventArgs e)
-        {
-            if (Globals.theApp.bAutoBackup) Globals.theApp.Sichern(true, "_Auto_SV");
-            Globals.theApp.SwitchToForm("FormSelFile");
-        }
-
-        private void btLoeschen_Click(System.Object sender, System.EventArgs e)// Löschen
-        {
-            if (SetFile())
-            {
-                if (Globals.theApp.ShowMessageYesNo(Globals.theApp.GetKonfigString("Sektionsauswahl", "Sektionsvermessung wirklich löschen?")) == DialogResult.Yes)
-                {
-                    int i;
-                    if (Globals.bPolterListe)
-                    {
-                        Globals.theApp.dsSektionsdaten.ExecSql("DELETE FROM " + Globals.theApp.dsSektionsdaten.TableName + " WHERE ID_FILE = " + Globals.theApp.id_File +
-                                  " AND POLTER = " + Globals.theApp.lPolter);
-                        Globals.theApp.dsPolterdaten.Reset("ID_FILE = " + Globals.theApp.id_File);
-                        Globals.theApp.DeletePolter(Globals.theApp.lPolter);
-                    }
-                    else
-                    {
-                        Globals.theApp.dsSektionsdaten.ExecSql("DELETE FROM " + Globals.theApp.dsSektionsdaten.TableName + " WHERE ID_FILE = " + Globals.theApp.id_File +
-                                  " AND LOS = " + Globals.theApp.lLos + " AND POLTER = " + Globals.theApp.lPolter);
-                        Globals.theApp.dsPolterdaten.Reset("ID_FILE = " + Globals.theApp.id_File);
-                        Globals.theApp.DeletePolterLos(Globals.theApp.lPolter, Globals.theApp.lLos);
-                    }
-                    i = gridFiles.ActiveRowIndex;
-                    InitDialog();
-                    if (!(gridFiles.Rows.Count > i)) { i--; }
-                    gridFiles.ActiveRowIndex = i;
-                }
-            }
-            else
-            {
-                Globals.theApp.ShowMessageOk(Globals.theApp.GetKonfigString("Sektionsauswahl", "Eine Sektionsvermessung muss vorher markiert werden!"));
-                gridFiles.Focus();
-            }
-        }
-        public void btNeu_Click(System.Object sender, System.EventArgs e)// Neu
-        {
-            if (!Globals.bPolterListe)
-            {
-                Globals.theApp.lLos = -1;
-                Globals.theApp.dsSektionsdaten.Reset("ID_FILE = " + Globals.theApp.id_File + " AND ID_TYPE = 2");
-                Globals.theApp.dsSektionsdaten.MoveLast();
-                if (!Globals.theApp.dsSektionsdaten.Eof)
-                {
-                    Globals.theApp.lLos = Globals.theApp.dsSektionsdaten.Load("LOS").lVal;
-                    Globals.theApp.dsPolterdaten.Reset("ID_FILE = " + Globals.theApp.id_File + " AND LOS = " + Globals.theApp.ConvertToInt(Globals.theApp.lLos));
-                }
-                else
-                {
-                    Globals.theApp.dsPolterdaten.Reset("ID_FILE = " + Globals.theApp.id_File);
-                }
-            }
-            else
-            {
-                Globals.theApp.dsPolterdaten.Reset("ID_FILE = " + Globals.theApp.id_File);
-            }
-            Globals.theApp.lPolter = Globals.theApp.m_lNextPol();
-
-            if (Globals.theApp.iSV_zuerst == 1)
-            {
-                Globals.theApp.SwitchToForm("FormHoeheBer");
-            }
-            else
-            {
-                Globals.theApp.SwitchToForm("FormHoehe");
-            }
-        }
-
-        private void btAnfang_Click(System.Object sender, System.EventArgs e)
-        {
-            int i = (gridFiles.Height / gridFiles.RowHeight);
-            if (!(gridFiles.ActiveRowIndex - i < 0))
-            {
-                gridFiles.ActiveRowIndex = gridFiles.ActiveRowIndex - i;
-            }
-            else
-            {
-                gridFiles.ActiveRowIndex = 0;
-            }
-        }
-        private void btEnde_Click(System.Object sender, System.EventArgs e)
-        {
-            int i = (gridFiles.Height / gridFiles.RowHeight); ;
-            if (gridFiles.ActiveRowIndex + i < gridFiles.Rows.Count)
-            {
-                gridFiles.ActiveRowIndex = gridFiles.ActiveRowIndex + i;
-            }
-            else
-            {
-                gridFiles.ActiveRowIndex = gridFiles.Rows.Count - 1;
-            }
-        }
-
-        private void btHolzdaten_Click(object sender, EventArgs e)
-        {
-            Globals.theApp.CheckDatum(3, 0);
-            Globals.theApp.id_Waldort = -2;
-            Globals.theApp.bFind = false;
-            Globals.theApp.bUmbuch = false;
-            Globals.theApp.formHolz.idType = 1;
-            Globals.theApp.SwitchToForm("FormHolz");
-            Globals.theApp.formHolz.timer2.Interval = 100;
-            Globals.theApp.formHolz.timer2.Enabled = true;
-        }
-
-        private void btSchichtholz_Click(object sender, EventArgs e)
-        {
-            Globals.theApp.id_Waldort = new System.Nullable<long>(-2);
-            Globals.theApp.bFind = false;
-            Globals.theApp.bUmbuch = false;
-            Globals.theApp.formHolz.idType = 2;
-            Globals.theApp.SwitchToForm("FormHolz");
-        }
-
-        private void btMantel_Click(object sender, EventArgs e)
-        {
-            Globals.theApp.id_Waldort = new System.Nullable<long>(-2);
-            Globals.theApp.lPolter = new System.Nullable<long>(0);
-            Globals.theApp.SwitchToForm("FormSelMantel");
-        }
-
-        protected override void btDel_Click(object sender, EventArgs e)
-        {
-            btLoeschen_Click(sender, e);
-        }
-
-        /// <summary>
-        /// Clean up any resources being used.
-        /// </summary>
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
+            this.lbListe = new Sense.MyLabel();
+            this.gridFiles = new Sense.MyGrid();
+            this.columnPnr = new Resco.Controls.SmartGrid.Column();
+            this.columnStk = new Resco.Controls.SmartGrid.Column();
+            this.columnRm = new Resco.Controls.SmartGrid.Column();
+            this.columnHa = new Resco.Controls.SmartGrid.Column();
+            this.columnHs = new Resco.Controls.SmartGrid.Column();
+            this.columnGkl = new Resco.Controls.SmartGrid.Column();
+            this.btNeu = new Sense.MyButton();
+            this.btMessen = new Sense.MyButton();
+            this.btLoeschen = new Sense.MyButton();
+            this.btHolzdaten = new Sense.MyButton();
+            this.btSchichtholz = new Sense.MyButton();
+            this.btMantel = new Sense.MyButton();
+            this.btAnfang = new Sense.ButtonKeyb();
+            this.btEnde = new Sense.ButtonKeyb();
+            ((System.ComponentModel.ISupportInitialize)(this.btAnfang)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.btEnde)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // lbListe
+            // 
+            this.lbListe.Enabled = false;
+            this.lbListe.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold);
+            this.lbListe.Location = new System.Drawing.Point(0, 35);
+            this.lbListe.Name = "lbListe";
+            this.lbListe.Size = new System.Drawing.Size(1024, 25);
+            this.lbListe.TabIndex = 33;
+            this.lbListe.Text = "Liste";
+            // 
+            // gridFiles
+            // 
+            this.gridFiles.ActiveColumnIndex = -1;
+            this.gridFiles.ActiveRowIndex = -1;
+            this.gridFiles.AllowResize = false;
+            this.gridFiles.BackgroundColor = System.Drawing.Color.DarkGray;
+            this.gridFiles.Columns.Add(this.columnPnr);
+            this.gridFiles.Columns.Add(this.columnStk);
+            this.gridFiles.Columns.Add(this.columnRm);
+            this.gridFiles.Columns.Add(this.columnHa);
+            this.gridFiles.Columns.Add(this.columnHs);
+            this.gridFiles.Columns.Add(this.columnGkl);
+            this.gridFiles.FullRowSelect = true;
+            this.gridFiles.HeaderVistaStyle = false;
+            this.gridFiles.KeyNavigation = true;
+            this.gridFiles.Location = new System.Drawing.Point(10, 70);
+            this.gridFiles.Name = "gridFiles";
+            this.gridFiles.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+            this.gridFiles.SelectionVistaStyle = false;
+            this.gridFiles.Size = new System.Drawing.Size(1004, 300);
+            this.gridFiles.TabIndex = 36;
+            this.gridFiles.TouchScrolling = true;
+            // 
+            // columnPnr
+            // 
+            this.columnPnr.Alignment = Resco.Controls.SmartGrid.Alignment.MiddleRight;
+            this.columnPnr.HeaderText = "Polter";
+            this.columnPnr.Name = "columnPnr";
+            // 
+            // columnStk
+            // 
+            this.columnStk.Alignment = Resco.Controls.SmartGrid.Alignment.MiddleRight;
+            this.columnStk.HeaderText = "Stück";
+            this.columnStk.Name = "columnStk";
+            // 
+            // columnRm
+            // 
+            this.columnRm.Alignment = Resco.Controls.SmartGrid.Alignment.MiddleRight;
+            this.columnRm.HeaderText = "Rm";
+            this.columnRm.Name = "columnRm";
+            // 
+            // columnHa
+            // 
+            this.columnHa.Alignment = Resco.Controls.SmartGrid.Alignment.MiddleLeft;
+            this.columnHa.HeaderText = "HA";
+            this.columnHa.Name = "columnHa";
+            // 
+            // columnHs
+            // 
+            this.columnHs.Alignment = Resco.Controls.SmartGrid.Alignment.MiddleLeft;
+            this.columnHs.HeaderText = "HS";
+            this.columnHs.Name = "columnHs";
+            // 
+            // columnGkl
+            // 
+            this.columnGkl.Alignment = Resco.Controls.SmartGrid.Alignment.MiddleLeft;
+            this.columnGkl.AutoSizeColumnMode = Resco.Controls.SmartGrid.AutoSizeColumnMode.Fill;
+            this.columnGkl.HeaderText = "Gkl";
+            this.columnGkl.Name = "columnGkl";
+            // 
+            // btNeu
+            // 
+            this.btNeu.Active = true;
+            this.btNeu.BorderCornerSize = 10;
+            this.btNeu.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.btNeu.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold);
+            this.btNeu.Location = new System.Drawing.Point(30, 375);
+            this.btNeu.Name = "btNeu";
+            this.btNeu.Size = new System.Drawing.Size(125, 125);
+            this.btNeu.StretchImage = true;
+            this.btNeu.TabIndex = 34;
+            this.btNeu.TabStop = false;
+            this.btNeu.Text = "Neu";
+            this.btNeu.VistaButtonInflate = new System.Drawing.Size(0, 0);
+            this.btNeu.Click += new System.EventHandler(this.btNeu_Click);
+            // 
+            // btMessen
+            // 
+            this.btMessen.Active = true;
+            this.btMessen.BorderCornerSize = 10;
+            this.btMessen.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.btMessen.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold);
+            this.btMessen.Location = new System.Drawing.Point(198, 375);
+            this.btMessen.Name = "btMessen";
+            this.btMessen.Size = new System.Drawing.Size(125, 125);
+            this.btMessen.StretchImage = true;
+            this.btMessen.TabIndex = 35;
+            this.btMessen.TabStop = false;
+            this.btMessen.Text = "Öffnen";
+            this.btMessen.VistaButtonInflate = new System.Drawing.Size(0, 0);
+            this.btMessen.Click += new System.EventHandler(this.btEnter_Click);
+            // 
+            // btLoeschen
+            // 
+            this.btLoeschen.Active = true;
+            this.btLoeschen.BorderCornerSize = 10;
+            this.btLoeschen.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.btLoeschen.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold);
+            this.btLoeschen.Location = new System.Drawing.Point(366, 375);
+            this.btLoeschen.Name = "btLoeschen";
+            this.btLoeschen.Size = new System.Drawing.Size(125, 125);
+            this.btLoeschen.StretchImage = true;
+            this.btLoeschen.TabIndex = 36;
+            this.btLoeschen.TabStop = false;
+            this.btLoeschen.Text = "Löschen";
+            this.btLoeschen.VistaButtonInflate = new System.Drawing.Size(0, 0);
+            this.btLoeschen.Click += new System.EventHandler(this.btLoeschen_Click);
+            // 
+            // btHolzdaten
+            // 
+            this.btHolzdaten.Active = true;
+            this.btHolzdaten.BorderCornerSize = 10;
+            this.btHolzdaten.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.btHolzdaten.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold);
+            this.btHolzdaten.Location = new System.Drawing.Point(534, 375);
+            this.btHolzdaten.Name = "btHolzdaten";
+            this.btHolzdaten.Size = new System.Drawing.Size(125, 125);
+            this.btHolzdaten.StretchImage = true;
+            this.btHolzdaten.TabIndex = 37;
+            this.btHolzdaten.TabStop = false;
+            this.btHolzdaten.Text = "Rundholz";
+            this.btHolzdaten.VistaButtonInflate = new System.Drawing.Size(0, 0);
+            this.btHolzdaten.Click += new System.EventHandler(this.btHolzdaten_Click);
+            // 
+            // btSchichtholz
+            // 
+            this.btSchichtholz.Active = true;
+            this.btSchichtholz.BorderCornerSize = 10;
+            this.btSchichtholz.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.btSchichtholz.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold);
+            this.btSchichtholz.Location = new System.Drawing.Point(702, 375);
+            this.btSchichtholz.Name = "btSchichtholz";
+            this.btSchichtholz.Size = new System.Drawing.Size(125, 125);
+            this.btSchichtholz.StretchImage = true;
+            this.btSchichtholz.TabIndex = 38;
+            this.btSchichtholz.TabStop = false;
+            this.btSchichtholz.Text = "Schichtholz";
+            this.btSchichtholz.VistaButtonInflate = new System.Drawing.Size(0, 0);
+            this.btSchichtholz.Click += new System.EventHandler(this.btSchichtholz_Click);
+            // 
+            // btMantel
+            // 
+            this.btMantel.Active = true;
+            this.btMantel.BorderCornerSize = 10;
+            this.btMantel.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.btMantel.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold);
+            this.btMantel.Location = new System.Drawing.Point(870, 375);
+            this.btMantel.Name = "btMantel";
+            this.btMantel.Size = new System.Drawing.Size(125, 125);
+            this.btMantel.StretchImage = true;
+            this.btMantel.TabIndex = 39;
+            this.btMantel.TabStop = false;
+            this.btMantel.Text = "Mantel";
+            this.btMantel.VistaButtonInflate = new System.Drawing.Size(0, 0);
+            this.btMantel.Click += new System.EventHandler(this.btMantel_Click);
+            // 
+            // btAnfang
+            // 
+            this.btAnfang.Active = true;
+            this.btAnfang.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.btAnfang.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold);
+            this.btAnfang.Location = new System.Drawing.Point(458, 333);
+            this.btAnfang.Name = "btAnfang";
+            this.btAnfang.Size = new System.Drawing.Size(68, 35);
+            this.btAnfang.Style = Sense.ButtonKeyb.ButtonStyle.BtnSmall;
+            this.btAnfang.TabIndex = 84;
+            this.btAnfang.TabStop = false;
+            this.btAnfang.Text = "Anfang";
+            this.btAnfang.Click += new System.EventHandler(this.btAnfang_Click);
+            // 
+            // btEnde
+            // 
+            this.btEnde.Active = true;
+            this.btEnde.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.btEnde.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold);
+            this.btEnde.Location = new System.Drawing.Point(544, 333);
+            this.btEnde.Name = "btEnde";
+            this.btEnde.Size = new System.Drawing.Size(68, 35);
+            this.btEnde.Style = Sense.ButtonKeyb.ButtonStyle.BtnSmall;
+            this.btEnde.TabIndex = 85;
+            this.btEnde.TabStop = false;
+            this.btEnde.Text = "Ende";
+            this.btEnde.Click += new System.EventHandler(this.btEnde_Click);
+            // 
+            // FormSelHoehe
+            // 
+            this.ClientSize = new System.Drawing.Size(1024, 520);
+            this.Controls.Add(this.btEnde);
+            this.Controls.Add(this.btAnfang);
+            this.Controls.Add(this.btMantel);
+            this.Controls.Add(this.btSchichtholz);
+            this.Controls.Add(this.btHolzdaten);
+            this.Controls.Add(this.btLoeschen);
+            this.Controls.Add(this.btMessen);
+            this.Controls.Add(this.btNeu);
+            this.Controls.Add(this.gridFiles);
+            this.Controls.Add(this.lbListe);
+            this.Name = "FormSelHoehe";
+            ((System.ComponentModel.ISupportInitialize)(this.btAnfang)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.btEnde)).EndInit();
+            this.ResumeLayout(false);
         }
     }
-
-
 }
