@@ -259,38 +259,36 @@ namespace Konfiguration
         {
             try
             {
+                UpdateFelder();
+                if (idType == 5)
                 {
-                    UpdateFelder();
-                    if (idType == 5)
+                    System.Xml.XmlNodeList liste = node_rundholz.SelectSingleNode("EingabezeilenS").SelectNodes("Zeile")[0].SelectNodes("Feld");
+                    for (int i = 0; i < liste.Count; i++)
                     {
-                        System.Xml.XmlNodeList liste = node_rundholz.SelectSingleNode("EingabezeilenS").SelectNodes("Zeile")[0].SelectNodes("Feld");
-                        for (int i = 0; i < liste.Count; i++)
-                        {
-                            liste[i].SelectSingleNode("Ueberschrift").SelectSingleNode("Schriftgroesse").InnerText = node_rundholz_eingabezeilen_zeile_felder[0].SelectSingleNode("Ueberschrift").SelectSingleNode("Schriftgroesse").InnerText;
-                            liste[i].SelectSingleNode("Ueberschrift").SelectSingleNode("Schriftfarbe").InnerText = node_rundholz_eingabezeilen_zeile_felder[0].SelectSingleNode("Ueberschrift").SelectSingleNode("Schriftfarbe").InnerText;
-                            liste[i].SelectSingleNode("Ueberschrift").SelectSingleNode("Hintergrundfarbe").InnerText = node_rundholz_eingabezeilen_zeile_felder[0].SelectSingleNode("Ueberschrift").SelectSingleNode("Hintergrundfarbe").InnerText;
-                        }
+                        liste[i].SelectSingleNode("Ueberschrift").SelectSingleNode("Schriftgroesse").InnerText = node_rundholz_eingabezeilen_zeile_felder[0].SelectSingleNode("Ueberschrift").SelectSingleNode("Schriftgroesse").InnerText;
+                        liste[i].SelectSingleNode("Ueberschrift").SelectSingleNode("Schriftfarbe").InnerText = node_rundholz_eingabezeilen_zeile_felder[0].SelectSingleNode("Ueberschrift").SelectSingleNode("Schriftfarbe").InnerText;
+                        liste[i].SelectSingleNode("Ueberschrift").SelectSingleNode("Hintergrundfarbe").InnerText = node_rundholz_eingabezeilen_zeile_felder[0].SelectSingleNode("Ueberschrift").SelectSingleNode("Hintergrundfarbe").InnerText;
                     }
-                    if (idType == 6)
+                }
+                if (idType == 6)
+                {
+                    System.Xml.XmlNodeList liste = node_rundholz.SelectSingleNode("EingabezeilenR").SelectNodes("Zeile")[0].SelectNodes("Feld");
+                    for (int i = 0; i < liste.Count; i++)
                     {
-                        System.Xml.XmlNodeList liste = node_rundholz.SelectSingleNode("EingabezeilenR").SelectNodes("Zeile")[0].SelectNodes("Feld");
-                        for (int i = 0; i < liste.Count; i++)
-                        {
-                            liste[i].SelectSingleNode("Ueberschrift").SelectSingleNode("Schriftgroesse").InnerText = node_rundholz_eingabezeilen_zeile_felder[0].SelectSingleNode("Ueberschrift").SelectSingleNode("Schriftgroesse").InnerText;
-                            liste[i].SelectSingleNode("Ueberschrift").SelectSingleNode("Schriftfarbe").InnerText = node_rundholz_eingabezeilen_zeile_felder[0].SelectSingleNode("Ueberschrift").SelectSingleNode("Schriftfarbe").InnerText;
-                            liste[i].SelectSingleNode("Ueberschrift").SelectSingleNode("Hintergrundfarbe").InnerText = node_rundholz_eingabezeilen_zeile_felder[0].SelectSingleNode("Ueberschrift").SelectSingleNode("Hintergrundfarbe").InnerText;
-                        }
+                        liste[i].SelectSingleNode("Ueberschrift").SelectSingleNode("Schriftgroesse").InnerText = node_rundholz_eingabezeilen_zeile_felder[0].SelectSingleNode("Ueberschrift").SelectSingleNode("Schriftgroesse").InnerText;
+                        liste[i].SelectSingleNode("Ueberschrift").SelectSingleNode("Schriftfarbe").InnerText = node_rundholz_eingabezeilen_zeile_felder[0].SelectSingleNode("Ueberschrift").SelectSingleNode("Schriftfarbe").InnerText;
+                        liste[i].SelectSingleNode("Ueberschrift").SelectSingleNode("Hintergrundfarbe").InnerText = node_rundholz_eingabezeilen_zeile_felder[0].SelectSingleNode("Ueberschrift").SelectSingleNode("Hintergrundfarbe").InnerText;
                     }
-                    Konverieren.CollapseEmptyElements(doc);
-                    System.Xml.XmlWriterSettings settings = new System.Xml.XmlWriterSettings();
-                    settings.Indent = true;
-                    using (System.IO.StreamWriter sw = new System.IO.StreamWriter(Konfiguration.Globals.konfigoberflaeche, false, Encoding.UTF8))
-                    {
-                        System.Xml.XmlWriter writer = System.Xml.XmlWriter.Create(sw, settings);
-                        doc.Save(writer);
+                }
+                Konverieren.CollapseEmptyElements(doc);
+                System.Xml.XmlWriterSettings settings = new System.Xml.XmlWriterSettings();
+                settings.Indent = true;
+                using (System.IO.StreamWriter sw = new System.IO.StreamWriter(Konfiguration.Globals.konfigoberflaeche, false, Encoding.UTF8))
+                {
+                    System.Xml.XmlWriter writer = System.Xml.XmlWriter.Create(sw, settings);
+                    doc.Save(writer);
 
-                        sw.Close();
-                    }
+                    sw.Close();
                 }
             }
             catch (Exception ex)

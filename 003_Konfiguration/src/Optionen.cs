@@ -355,34 +355,34 @@ namespace Konfiguration
             else
                 try
                 {
-                        // Check boxes are stored as "1" or "0", which matches the comparison used
-                        // when reading.
-                        node_allgemein_optionen_benutzerfuerung.InnerText = checkBenutzerfuerung.Checked ? "1" : "0";
-                        node_allgemein_optionen_dmvon.InnerText = tbDmVon.Text;
-                        node_allgemein_optionen_dmbis.InnerText = tbDmBis.Text;
-                        node_allgemein_optionen_lgvon.InnerText = tbLgVon.Text;
-                        node_allgemein_optionen_lgbis.InnerText = tbLgBis.Text;
-                        node_allgemein_optionen_hoehevon.InnerText = tbHoeheVon.Text;
-                        node_allgemein_optionen_hoehebis.InnerText = tbHoeheBis.Text;
-                        // The combo value is stored as the literal list text, for example "Frage",
-                        // "Ja" or "Nein". ReadKonfig matches against these same strings.
-                        node_allgemein_optionen_los.InnerText = (string)cbLos.SelectedItem;
-                        node_allgemein_optionen_polter.InnerText = (string)cbPolter.SelectedItem;
-                        node_allgemein_optionen_auto.InnerText = checkAuto.Checked ? "1" : "0";
-                        node_allgemein_optionen_holznummer.InnerText = checkHolznummer.Checked ? "1" : "0";
-                        node_allgemein_optionen_zehner.InnerText = checkZehner.Checked ? "1" : "0";
-                        node_allgemein_optionen_neuerpolter.InnerText = checkPolterNeu.Checked ? "1" : "0";
-                        node_allgemein_optionen_koordinaten.InnerText = (string)cbKoordinaten.SelectedItem;
-                        node_allgemein_optionen_sektion.InnerText = (string)cbSektion.SelectedItem;
-                        // The text is stored as entered. The comparison above uses only its
-                        // converted value.
-                        node_allgemein_optionen_reduktionsfaktor.InnerText = tbReduktionsfaktor.Text;
-                        node_allgemein_optionen_stklverteilung.InnerText = checkStklVerteilung.Checked ? "1" : "0";
-                        node_allgemein_optionen_letzteposition.InnerText = (string)cbPosition.SelectedItem;
-                        node_allgemein_optionen_stichprobenumfang.InnerText = (string)cbStichprobenumfang.SelectedItem;
-                        node_allgemein_optionen_tastatur.InnerText = (string)cbTastatur.SelectedItem;
-                        node_allgemein_optionen_polterscannen.InnerText = checkPolterScannen.Checked ? "1" : "0";
-                        node_allgemein_optionen_listenscannen.InnerText = checkListenScannen.Checked ? "1" : "0";
+                    // Check boxes are stored as "1" or "0", which matches the comparison used
+                    // when reading.
+                    node_allgemein_optionen_benutzerfuerung.InnerText = checkBenutzerfuerung.Checked ? "1" : "0";
+                    node_allgemein_optionen_dmvon.InnerText = tbDmVon.Text;
+                    node_allgemein_optionen_dmbis.InnerText = tbDmBis.Text;
+                    node_allgemein_optionen_lgvon.InnerText = tbLgVon.Text;
+                    node_allgemein_optionen_lgbis.InnerText = tbLgBis.Text;
+                    node_allgemein_optionen_hoehevon.InnerText = tbHoeheVon.Text;
+                    node_allgemein_optionen_hoehebis.InnerText = tbHoeheBis.Text;
+                    // The combo value is stored as the literal list text, for example "Frage",
+                    // "Ja" or "Nein". ReadKonfig matches against these same strings.
+                    node_allgemein_optionen_los.InnerText = (string)cbLos.SelectedItem;
+                    node_allgemein_optionen_polter.InnerText = (string)cbPolter.SelectedItem;
+                    node_allgemein_optionen_auto.InnerText = checkAuto.Checked ? "1" : "0";
+                    node_allgemein_optionen_holznummer.InnerText = checkHolznummer.Checked ? "1" : "0";
+                    node_allgemein_optionen_zehner.InnerText = checkZehner.Checked ? "1" : "0";
+                    node_allgemein_optionen_neuerpolter.InnerText = checkPolterNeu.Checked ? "1" : "0";
+                    node_allgemein_optionen_koordinaten.InnerText = (string)cbKoordinaten.SelectedItem;
+                    node_allgemein_optionen_sektion.InnerText = (string)cbSektion.SelectedItem;
+                    // The text is stored as entered. The comparison above uses only its
+                    // converted value.
+                    node_allgemein_optionen_reduktionsfaktor.InnerText = tbReduktionsfaktor.Text;
+                    node_allgemein_optionen_stklverteilung.InnerText = checkStklVerteilung.Checked ? "1" : "0";
+                    node_allgemein_optionen_letzteposition.InnerText = (string)cbPosition.SelectedItem;
+                    node_allgemein_optionen_stichprobenumfang.InnerText = (string)cbStichprobenumfang.SelectedItem;
+                    node_allgemein_optionen_tastatur.InnerText = (string)cbTastatur.SelectedItem;
+                    node_allgemein_optionen_polterscannen.InnerText = checkPolterScannen.Checked ? "1" : "0";
+                    node_allgemein_optionen_listenscannen.InnerText = checkListenScannen.Checked ? "1" : "0";
 
                     using (var sw = new StreamWriter(Globals.konfigoberflaeche, false, Encoding.GetEncoding("utf-8")))
                     {
