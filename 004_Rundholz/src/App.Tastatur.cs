@@ -1062,7 +1062,7 @@ namespace Rundholz
                             if (k == 1)
                             {
                                 // Page count, rounded up. For example, 23 entries on 5 slots give
-                                // (23-1)/5+1 = 5 pages. An empty list gives 0 pages.
+                                // (23-1)/5+1 = 5 pages. An empty list gives 1 page.
                                 int ik1 = (Globals.tcHA.Length - 1) / iMaxIndex + 1;
                                 Globals.theApp.keyboards.keyb_rundha = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcHA, Globals.tcHA, "tbHA", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
                                 ik1 = (Globals.tcHS_KB.Length - 1) / iMaxIndex + 1;
