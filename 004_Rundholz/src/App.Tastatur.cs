@@ -1063,81 +1063,81 @@ namespace Rundholz
                             {
                                 // Page count, rounded up. For example, 23 entries on 5 slots give
                                 // (23-1)/5+1 = 5 pages. An empty list gives 1 page.
-                                int ik1 = (Globals.tcHA.Length - 1) / iMaxIndex + 1;
-                                Globals.theApp.keyboards.keyb_rundha = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcHA, Globals.tcHA, "tbHA", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
-                                ik1 = (Globals.tcHS_KB.Length - 1) / iMaxIndex + 1;
-                                Globals.theApp.keyboards.keyb_rundhs = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcHS_KB, Globals.tcHS_KB, "tbHS", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
-                                ik1 = (Globals.tcGKL_KB.Length - 1) / iMaxIndex + 1;
-                                Globals.theApp.keyboards.keyb_rundgkl = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcGKL_KB, Globals.tcGKL_KB, "tbGKL", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
-                                ik1 = (Globals.tcSTKL_KB.Length - 1) / iMaxIndex + 1;
-                                Globals.theApp.keyboards.keyb_rundstkl = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcSTKL_KB, Globals.tcSTKL_KB, "tbSTKL", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
+                                int iSeiten = (Globals.tcHA.Length - 1) / iMaxIndex + 1;
+                                Globals.theApp.keyboards.keyb_rundha = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcHA, Globals.tcHA, "tbHA", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
+                                iSeiten = (Globals.tcHS_KB.Length - 1) / iMaxIndex + 1;
+                                Globals.theApp.keyboards.keyb_rundhs = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcHS_KB, Globals.tcHS_KB, "tbHS", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
+                                iSeiten = (Globals.tcGKL_KB.Length - 1) / iMaxIndex + 1;
+                                Globals.theApp.keyboards.keyb_rundgkl = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcGKL_KB, Globals.tcGKL_KB, "tbGKL", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
+                                iSeiten = (Globals.tcSTKL_KB.Length - 1) / iMaxIndex + 1;
+                                Globals.theApp.keyboards.keyb_rundstkl = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcSTKL_KB, Globals.tcSTKL_KB, "tbSTKL", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
                             }
                             if (k == 2)
                             {
-                                int ik1 = (Globals.tcHA.Length - 1) / iMaxIndex + 1;
-                                Globals.theApp.keyboards.keyb_schichtha = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcHA, Globals.tcHA, "tbHA", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
-                                ik1 = (Globals.tcHS_KB.Length - 1) / iMaxIndex + 1;
-                                Globals.theApp.keyboards.keyb_schichths = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcHS_KB, Globals.tcHS_KB, "tbHS", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
-                                ik1 = (Globals.tcGKL_KB.Length - 1) / iMaxIndex + 1;
-                                Globals.theApp.keyboards.keyb_schichtgkl = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcGKL_KB, Globals.tcGKL_KB, "tbGKL", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
-                                ik1 = (Globals.tcSTKL_KB.Length - 1) / iMaxIndex + 1;
-                                Globals.theApp.keyboards.keyb_schichtstkl = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcSTKL_KB, Globals.tcSTKL_KB, "tbSTKL", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
+                                int iSeiten = (Globals.tcHA.Length - 1) / iMaxIndex + 1;
+                                Globals.theApp.keyboards.keyb_schichtha = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcHA, Globals.tcHA, "tbHA", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
+                                iSeiten = (Globals.tcHS_KB.Length - 1) / iMaxIndex + 1;
+                                Globals.theApp.keyboards.keyb_schichths = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcHS_KB, Globals.tcHS_KB, "tbHS", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
+                                iSeiten = (Globals.tcGKL_KB.Length - 1) / iMaxIndex + 1;
+                                Globals.theApp.keyboards.keyb_schichtgkl = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcGKL_KB, Globals.tcGKL_KB, "tbGKL", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
+                                iSeiten = (Globals.tcSTKL_KB.Length - 1) / iMaxIndex + 1;
+                                Globals.theApp.keyboards.keyb_schichtstkl = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcSTKL_KB, Globals.tcSTKL_KB, "tbSTKL", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
                             }
                             if (k == 3)
                             {
-                                int ik1 = (Globals.tcHA.Length - 1) / iMaxIndex + 1;
-                                Globals.theApp.keyboards.keyb_mantelha = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcHA, Globals.tcHA, "tbHA", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
-                                ik1 = (Globals.tcHS_KB.Length - 1) / iMaxIndex + 1;
-                                Globals.theApp.keyboards.keyb_mantelhs = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcHS_KB, Globals.tcHS_KB, "tbHS", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
-                                ik1 = (Globals.tcGKL_KB.Length - 1) / iMaxIndex + 1;
-                                Globals.theApp.keyboards.keyb_mantelgkl = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcGKL_KB, Globals.tcGKL_KB, "tbGKL", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
-                                ik1 = (Globals.tcSTKL_KB.Length - 1) / iMaxIndex + 1;
-                                Globals.theApp.keyboards.keyb_mantelstkl = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcSTKL_KB, Globals.tcSTKL_KB, "tbSTKL", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
+                                int iSeiten = (Globals.tcHA.Length - 1) / iMaxIndex + 1;
+                                Globals.theApp.keyboards.keyb_mantelha = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcHA, Globals.tcHA, "tbHA", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
+                                iSeiten = (Globals.tcHS_KB.Length - 1) / iMaxIndex + 1;
+                                Globals.theApp.keyboards.keyb_mantelhs = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcHS_KB, Globals.tcHS_KB, "tbHS", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
+                                iSeiten = (Globals.tcGKL_KB.Length - 1) / iMaxIndex + 1;
+                                Globals.theApp.keyboards.keyb_mantelgkl = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcGKL_KB, Globals.tcGKL_KB, "tbGKL", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
+                                iSeiten = (Globals.tcSTKL_KB.Length - 1) / iMaxIndex + 1;
+                                Globals.theApp.keyboards.keyb_mantelstkl = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcSTKL_KB, Globals.tcSTKL_KB, "tbSTKL", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
                             }
                             if (k == 5)
                             {
-                                int ik1 = (Globals.tcHA.Length - 1) / iMaxIndex + 1;
-                                Globals.theApp.keyboards.keyb_vorbelha = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcHA, Globals.tcHA, "tbHA", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
+                                int iSeiten = (Globals.tcHA.Length - 1) / iMaxIndex + 1;
+                                Globals.theApp.keyboards.keyb_vorbelha = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcHA, Globals.tcHA, "tbHA", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
                                 Globals.WriteLog("case 1");
-                                Globals.theApp.keyboards.keyb_kritha = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcHA, Globals.tcHA, "tbHA", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
+                                Globals.theApp.keyboards.keyb_kritha = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcHA, Globals.tcHA, "tbHA", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
                                 Globals.WriteLog("case 1 end");
 
-                                ik1 = (Globals.tcHS_KB.Length - 1) / iMaxIndex + 1;
-                                Globals.theApp.keyboards.keyb_vorbelhs = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcHS_KB, Globals.tcHS_KB, "tbHS", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
-                                Globals.theApp.keyboards.keyb_kriths = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcHS_KB, Globals.tcHS_KB, "tbHS", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
-                                ik1 = (Globals.tcGKL_KB.Length - 1) / iMaxIndex + 1;
-                                Globals.theApp.keyboards.keyb_vorbelgkl = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcGKL_KB, Globals.tcGKL_KB, "tbGKL", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
-                                Globals.theApp.keyboards.keyb_kritgkl = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcGKL_KB, Globals.tcGKL_KB, "tbGKL", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
-                                ik1 = (Globals.tcSTKL_KB.Length - 1) / iMaxIndex + 1;
-                                Globals.theApp.keyboards.keyb_vorbelstkl1 = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcSTKL_KB, Globals.tcSTKL_KB, "tbSTKL_VON", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
-                                Globals.theApp.keyboards.keyb_vorbelstkl2 = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcSTKL_KB, Globals.tcSTKL_KB, "tbSTKL_BIS", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
-                                Globals.theApp.keyboards.keyb_kritstkl = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcSTKL_KB, Globals.tcSTKL_KB, "tbSTKL", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
+                                iSeiten = (Globals.tcHS_KB.Length - 1) / iMaxIndex + 1;
+                                Globals.theApp.keyboards.keyb_vorbelhs = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcHS_KB, Globals.tcHS_KB, "tbHS", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
+                                Globals.theApp.keyboards.keyb_kriths = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcHS_KB, Globals.tcHS_KB, "tbHS", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
+                                iSeiten = (Globals.tcGKL_KB.Length - 1) / iMaxIndex + 1;
+                                Globals.theApp.keyboards.keyb_vorbelgkl = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcGKL_KB, Globals.tcGKL_KB, "tbGKL", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
+                                Globals.theApp.keyboards.keyb_kritgkl = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcGKL_KB, Globals.tcGKL_KB, "tbGKL", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
+                                iSeiten = (Globals.tcSTKL_KB.Length - 1) / iMaxIndex + 1;
+                                Globals.theApp.keyboards.keyb_vorbelstkl1 = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcSTKL_KB, Globals.tcSTKL_KB, "tbSTKL_VON", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
+                                Globals.theApp.keyboards.keyb_vorbelstkl2 = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcSTKL_KB, Globals.tcSTKL_KB, "tbSTKL_BIS", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
+                                Globals.theApp.keyboards.keyb_kritstkl = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcSTKL_KB, Globals.tcSTKL_KB, "tbSTKL", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
                             }
                             if (k == 8)
                             {
-                                int ik1 = (Globals.tcHA.Length - 1) / iMaxIndex + 1;
-                                Globals.theApp.keyboards.keyb_hoeheberha = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcHA, Globals.tcHA, "tbHA", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
-                                Globals.theApp.keyboards.keyb_hoeheberha2 = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcHA, Globals.tcHA, "tbHA2", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
-                                Globals.theApp.keyboards.keyb_hoeheberha3 = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcHA, Globals.tcHA, "tbHA3", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
-                                ik1 = (Globals.tcHS_KB.Length - 1) / iMaxIndex + 1;
-                                Globals.theApp.keyboards.keyb_hoeheberhs = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcHS_KB, Globals.tcHS_KB, "tbHS", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
-                                ik1 = (Globals.tcGKL_KB.Length - 1) / iMaxIndex + 1;
-                                Globals.theApp.keyboards.keyb_hoehebergkl = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcGKL_KB, Globals.tcGKL_KB, "tbGKL", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
-                                Globals.theApp.keyboards.keyb_hoehebergkl2 = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcGKL_KB, Globals.tcGKL_KB, "tbGKL2", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
-                                Globals.theApp.keyboards.keyb_hoehebergkl3 = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcGKL_KB, Globals.tcGKL_KB, "tbGKL3", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
-                                ik1 = (Globals.tcSTKL_KB.Length - 1) / iMaxIndex + 1;
-                                Globals.theApp.keyboards.keyb_hoeheberstkl = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcSTKL_KB, Globals.tcSTKL_KB, "tbSTKL", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
+                                int iSeiten = (Globals.tcHA.Length - 1) / iMaxIndex + 1;
+                                Globals.theApp.keyboards.keyb_hoeheberha = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcHA, Globals.tcHA, "tbHA", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
+                                Globals.theApp.keyboards.keyb_hoeheberha2 = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcHA, Globals.tcHA, "tbHA2", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
+                                Globals.theApp.keyboards.keyb_hoeheberha3 = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcHA, Globals.tcHA, "tbHA3", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
+                                iSeiten = (Globals.tcHS_KB.Length - 1) / iMaxIndex + 1;
+                                Globals.theApp.keyboards.keyb_hoeheberhs = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcHS_KB, Globals.tcHS_KB, "tbHS", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
+                                iSeiten = (Globals.tcGKL_KB.Length - 1) / iMaxIndex + 1;
+                                Globals.theApp.keyboards.keyb_hoehebergkl = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcGKL_KB, Globals.tcGKL_KB, "tbGKL", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
+                                Globals.theApp.keyboards.keyb_hoehebergkl2 = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcGKL_KB, Globals.tcGKL_KB, "tbGKL2", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
+                                Globals.theApp.keyboards.keyb_hoehebergkl3 = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcGKL_KB, Globals.tcGKL_KB, "tbGKL3", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
+                                iSeiten = (Globals.tcSTKL_KB.Length - 1) / iMaxIndex + 1;
+                                Globals.theApp.keyboards.keyb_hoeheberstkl = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcSTKL_KB, Globals.tcSTKL_KB, "tbSTKL", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
                             }
                             if (k == 10)
                             {
-                                int ik1 = (Globals.tcHA.Length - 1) / iMaxIndex + 1;
-                                Globals.theApp.keyboards.keyb_stammzahlha = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcHA, Globals.tcHA, "tbHA", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
-                                ik1 = (Globals.tcHS_KB.Length - 1) / iMaxIndex + 1;
-                                Globals.theApp.keyboards.keyb_stammzahlhs = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcHS_KB, Globals.tcHS_KB, "tbHS", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
-                                ik1 = (Globals.tcGKL_KB.Length - 1) / iMaxIndex + 1;
-                                Globals.theApp.keyboards.keyb_stammzahlgkl = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcGKL_KB, Globals.tcGKL_KB, "tbGKL", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
-                                ik1 = (Globals.tcSTKL_KB.Length - 1) / iMaxIndex + 1;
-                                Globals.theApp.keyboards.keyb_stammzahlstkl = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcSTKL_KB, Globals.tcSTKL_KB, "tbSTKL", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
+                                int iSeiten = (Globals.tcHA.Length - 1) / iMaxIndex + 1;
+                                Globals.theApp.keyboards.keyb_stammzahlha = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcHA, Globals.tcHA, "tbHA", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
+                                iSeiten = (Globals.tcHS_KB.Length - 1) / iMaxIndex + 1;
+                                Globals.theApp.keyboards.keyb_stammzahlhs = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcHS_KB, Globals.tcHS_KB, "tbHS", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
+                                iSeiten = (Globals.tcGKL_KB.Length - 1) / iMaxIndex + 1;
+                                Globals.theApp.keyboards.keyb_stammzahlgkl = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcGKL_KB, Globals.tcGKL_KB, "tbGKL", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
+                                iSeiten = (Globals.tcSTKL_KB.Length - 1) / iMaxIndex + 1;
+                                Globals.theApp.keyboards.keyb_stammzahlstkl = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys, Globals.tcSTKL_KB, Globals.tcSTKL_KB, "tbSTKL", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
                             }
                             break;
                         // Tastatur3 produces three key sets. keys14 is used for number lists such
@@ -1220,33 +1220,33 @@ namespace Rundholz
                                 // Otherwise the placeholder from the top of the method remains.
                                 if (Globals.tcENTR != null)
                                 {
-                                    int ik1 = (Globals.tcENTR_Lang.Length - 1) / iMaxIndex + 1;
-                                    Globals.theApp.keyboards.keyb_rundentr = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys15, Globals.tcENTR_Lang, Globals.tcENTR, "tbENTR", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
+                                    int iSeiten = (Globals.tcENTR_Lang.Length - 1) / iMaxIndex + 1;
+                                    Globals.theApp.keyboards.keyb_rundentr = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys15, Globals.tcENTR_Lang, Globals.tcENTR, "tbENTR", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
                                 }
                                 if (Globals.tcKal != null)
                                 {
-                                    int ik1 = (Globals.tcKal_Lang.Length - 1) / iMaxIndex + 1;
-                                    Globals.theApp.keyboards.keyb_rundschaden = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys15, Globals.tcKal_Lang, Globals.tcKal, "tbKal", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
+                                    int iSeiten = (Globals.tcKal_Lang.Length - 1) / iMaxIndex + 1;
+                                    Globals.theApp.keyboards.keyb_rundschaden = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys15, Globals.tcKal_Lang, Globals.tcKal, "tbKal", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
                                 }
                                 if (Globals.tcNutz != null)
                                 {
-                                    int ik1 = (Globals.tcNutz_Lang.Length - 1) / iMaxIndex + 1;
-                                    Globals.theApp.keyboards.keyb_rundnutz = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys15, Globals.tcNutz_Lang, Globals.tcNutz, "tbNutz", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
+                                    int iSeiten = (Globals.tcNutz_Lang.Length - 1) / iMaxIndex + 1;
+                                    Globals.theApp.keyboards.keyb_rundnutz = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys15, Globals.tcNutz_Lang, Globals.tcNutz, "tbNutz", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
                                 }
                                 if (Globals.tcFrei1 != null)
                                 {
-                                    int ik1 = (Globals.tcFrei1_Lang.Length - 1) / iMaxIndex + 1;
-                                    Globals.theApp.keyboards.keyb_rundfrei1 = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys15, Globals.tcFrei1_Lang, Globals.tcFrei1, "tbFrei1", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
+                                    int iSeiten = (Globals.tcFrei1_Lang.Length - 1) / iMaxIndex + 1;
+                                    Globals.theApp.keyboards.keyb_rundfrei1 = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys15, Globals.tcFrei1_Lang, Globals.tcFrei1, "tbFrei1", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
                                 }
                                 if (Globals.tcFrei2 != null)
                                 {
-                                    int ik1 = (Globals.tcFrei2_Lang.Length - 1) / iMaxIndex + 1;
-                                    Globals.theApp.keyboards.keyb_rundfrei2 = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys15, Globals.tcFrei2_Lang, Globals.tcFrei2, "tbFrei2", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
+                                    int iSeiten = (Globals.tcFrei2_Lang.Length - 1) / iMaxIndex + 1;
+                                    Globals.theApp.keyboards.keyb_rundfrei2 = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys15, Globals.tcFrei2_Lang, Globals.tcFrei2, "tbFrei2", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
                                 }
                                 if (Globals.tcFrei3 != null)
                                 {
-                                    int ik1 = (Globals.tcFrei3_Lang.Length - 1) / iMaxIndex + 1;
-                                    Globals.theApp.keyboards.keyb_rundfrei3 = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys15, Globals.tcFrei3_Lang, Globals.tcFrei3, "tbFrei3", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
+                                    int iSeiten = (Globals.tcFrei3_Lang.Length - 1) / iMaxIndex + 1;
+                                    Globals.theApp.keyboards.keyb_rundfrei3 = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys15, Globals.tcFrei3_Lang, Globals.tcFrei3, "tbFrei3", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
                                 }
                             }
                             if (k == 2)
@@ -1255,18 +1255,18 @@ namespace Rundholz
                                 Globals.theApp.keyboards.keyb_schichtpolter = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys14, Globals.tcPOLTER, Globals.iPOLTER, "tbPOLTER", iMaxIndex, 1, Globals.theApp.keyboards.keyb_empty);
                                 if (Globals.tcENTR != null)
                                 {
-                                    int ik1 = (Globals.tcENTR_Lang.Length - 1) / iMaxIndex + 1;
-                                    Globals.theApp.keyboards.keyb_schichtentr = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys15, Globals.tcENTR_Lang, Globals.tcENTR, "tbENTR", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
+                                    int iSeiten = (Globals.tcENTR_Lang.Length - 1) / iMaxIndex + 1;
+                                    Globals.theApp.keyboards.keyb_schichtentr = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys15, Globals.tcENTR_Lang, Globals.tcENTR, "tbENTR", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
                                 }
                                 if (Globals.tcKal != null)
                                 {
-                                    int ik1 = (Globals.tcKal_Lang.Length - 1) / iMaxIndex + 1;
-                                    Globals.theApp.keyboards.keyb_schichtschaden = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys15, Globals.tcKal_Lang, Globals.tcKal, "tbKal", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
+                                    int iSeiten = (Globals.tcKal_Lang.Length - 1) / iMaxIndex + 1;
+                                    Globals.theApp.keyboards.keyb_schichtschaden = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys15, Globals.tcKal_Lang, Globals.tcKal, "tbKal", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
                                 }
                                 if (Globals.tcNutz != null)
                                 {
-                                    int ik1 = (Globals.tcNutz_Lang.Length - 1) / iMaxIndex + 1;
-                                    Globals.theApp.keyboards.keyb_schichtnutz = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys15, Globals.tcNutz_Lang, Globals.tcNutz, "tbNutz", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
+                                    int iSeiten = (Globals.tcNutz_Lang.Length - 1) / iMaxIndex + 1;
+                                    Globals.theApp.keyboards.keyb_schichtnutz = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys15, Globals.tcNutz_Lang, Globals.tcNutz, "tbNutz", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
                                 }
                             }
                             if (k == 3)
@@ -1275,18 +1275,18 @@ namespace Rundholz
                                 Globals.theApp.keyboards.keyb_mantelpolter = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys14, Globals.tcPOLTER, Globals.iPOLTER, "tbPOLTER", iMaxIndex, 1, Globals.theApp.keyboards.keyb_empty);
                                 if (Globals.tcENTR != null)
                                 {
-                                    int ik1 = (Globals.tcENTR_Lang.Length - 1) / iMaxIndex + 1;
-                                    Globals.theApp.keyboards.keyb_mantelentr = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys15, Globals.tcENTR_Lang, Globals.tcENTR, "tbENTR", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
+                                    int iSeiten = (Globals.tcENTR_Lang.Length - 1) / iMaxIndex + 1;
+                                    Globals.theApp.keyboards.keyb_mantelentr = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys15, Globals.tcENTR_Lang, Globals.tcENTR, "tbENTR", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
                                 }
                                 if (Globals.tcKal != null)
                                 {
-                                    int ik1 = (Globals.tcKal_Lang.Length - 1) / iMaxIndex + 1;
-                                    Globals.theApp.keyboards.keyb_mantelschaden = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys15, Globals.tcKal_Lang, Globals.tcKal, "tbKal", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
+                                    int iSeiten = (Globals.tcKal_Lang.Length - 1) / iMaxIndex + 1;
+                                    Globals.theApp.keyboards.keyb_mantelschaden = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys15, Globals.tcKal_Lang, Globals.tcKal, "tbKal", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
                                 }
                                 if (Globals.tcNutz != null)
                                 {
-                                    int ik1 = (Globals.tcNutz_Lang.Length - 1) / iMaxIndex + 1;
-                                    Globals.theApp.keyboards.keyb_mantelnutz = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys15, Globals.tcNutz_Lang, Globals.tcNutz, "tbNutz", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
+                                    int iSeiten = (Globals.tcNutz_Lang.Length - 1) / iMaxIndex + 1;
+                                    Globals.theApp.keyboards.keyb_mantelnutz = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys15, Globals.tcNutz_Lang, Globals.tcNutz, "tbNutz", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
                                 }
                             }
                             if (k == 5)
@@ -1302,17 +1302,17 @@ namespace Rundholz
                                 Globals.theApp.keyboards.keyb_umbuchpolterbis = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys14, Globals.tcPOLTER, Globals.iPOLTER, "tbUmbuchPolterBis", iMaxIndex, 1, Globals.theApp.keyboards.keyb_empty);
                                 if (Globals.tcKal != null)
                                 {
-                                    int ik1 = (Globals.tcKal_Lang.Length - 1) / iMaxIndex + 1;
-                                    Globals.theApp.keyboards.keyb_vorbelschaden = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys15, Globals.tcKal_Lang, Globals.tcKal, "tbKal", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
-                                    Globals.theApp.keyboards.keyb_umbuchkalvon = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys15, Globals.tcKal_Lang, Globals.tcKal, "tbUmbuchKalVon", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
-                                    Globals.theApp.keyboards.keyb_umbuchkalbis = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys15, Globals.tcKal_Lang, Globals.tcKal, "tbUmbuchKalBis", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
+                                    int iSeiten = (Globals.tcKal_Lang.Length - 1) / iMaxIndex + 1;
+                                    Globals.theApp.keyboards.keyb_vorbelschaden = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys15, Globals.tcKal_Lang, Globals.tcKal, "tbKal", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
+                                    Globals.theApp.keyboards.keyb_umbuchkalvon = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys15, Globals.tcKal_Lang, Globals.tcKal, "tbUmbuchKalVon", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
+                                    Globals.theApp.keyboards.keyb_umbuchkalbis = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys15, Globals.tcKal_Lang, Globals.tcKal, "tbUmbuchKalBis", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
                                 }
                                 if (Globals.tcNutz != null)
                                 {
-                                    int ik1 = (Globals.tcNutz_Lang.Length - 1) / iMaxIndex + 1;
-                                    Globals.theApp.keyboards.keyb_vorbelnutz = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys15, Globals.tcNutz_Lang, Globals.tcNutz, "tbNutz", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
-                                    Globals.theApp.keyboards.keyb_umbuchnutzvon = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys15, Globals.tcNutz_Lang, Globals.tcNutz, "tbUmbuchNutzVon", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
-                                    Globals.theApp.keyboards.keyb_umbuchnutzbis = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys15, Globals.tcNutz_Lang, Globals.tcNutz, "tbUmbuchNutzBis", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
+                                    int iSeiten = (Globals.tcNutz_Lang.Length - 1) / iMaxIndex + 1;
+                                    Globals.theApp.keyboards.keyb_vorbelnutz = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys15, Globals.tcNutz_Lang, Globals.tcNutz, "tbNutz", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
+                                    Globals.theApp.keyboards.keyb_umbuchnutzvon = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys15, Globals.tcNutz_Lang, Globals.tcNutz, "tbUmbuchNutzVon", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
+                                    Globals.theApp.keyboards.keyb_umbuchnutzbis = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys15, Globals.tcNutz_Lang, Globals.tcNutz, "tbUmbuchNutzBis", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
                                 }
                                 // Unlike the other lists, the debarking list has no null check
                                 // here, so tcENTR_Lang must be loaded for presets.
@@ -1325,13 +1325,13 @@ namespace Rundholz
                                 Globals.theApp.keyboards.keyb_hoeheberpolter = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys14, Globals.tcPOLTER, Globals.iPOLTER, "tbPOLTER", iMaxIndex, 1, Globals.theApp.keyboards.keyb_empty);
                                 if (Globals.tcKal != null)
                                 {
-                                    int ik1 = (Globals.tcKal_Lang.Length - 1) / iMaxIndex + 1;
-                                    Globals.theApp.keyboards.keyb_hoeheberschaden = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys15, Globals.tcKal_Lang, Globals.tcKal, "tbKal", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
+                                    int iSeiten = (Globals.tcKal_Lang.Length - 1) / iMaxIndex + 1;
+                                    Globals.theApp.keyboards.keyb_hoeheberschaden = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys15, Globals.tcKal_Lang, Globals.tcKal, "tbKal", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
                                 }
                                 if (Globals.tcNutz != null)
                                 {
-                                    int ik1 = (Globals.tcNutz_Lang.Length - 1) / iMaxIndex + 1;
-                                    Globals.theApp.keyboards.keyb_hoehebernutz = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys15, Globals.tcNutz_Lang, Globals.tcNutz, "tbNutz", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
+                                    int iSeiten = (Globals.tcNutz_Lang.Length - 1) / iMaxIndex + 1;
+                                    Globals.theApp.keyboards.keyb_hoehebernutz = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys15, Globals.tcNutz_Lang, Globals.tcNutz, "tbNutz", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
                                 }
                                 int ik2 = (Globals.tcENTR_Lang.Length - 1) / iMaxIndex + 1;
                                 Globals.theApp.keyboards.keyb_hoeheberentr = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys15, Globals.tcENTR_Lang, Globals.tcENTR, "tbENTR", iMaxIndex, ik2, Globals.theApp.keyboards.keyb_empty);
@@ -1342,13 +1342,13 @@ namespace Rundholz
                                 Globals.theApp.keyboards.keyb_stammzahlpolter = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys14, Globals.tcPOLTER, Globals.iPOLTER, "tbPOLTER", iMaxIndex, 1, Globals.theApp.keyboards.keyb_empty);
                                 if (Globals.tcKal != null)
                                 {
-                                    int ik1 = (Globals.tcKal_Lang.Length - 1) / iMaxIndex + 1;
-                                    Globals.theApp.keyboards.keyb_stammzahlschaden = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys15, Globals.tcKal_Lang, Globals.tcKal, "tbKal", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
+                                    int iSeiten = (Globals.tcKal_Lang.Length - 1) / iMaxIndex + 1;
+                                    Globals.theApp.keyboards.keyb_stammzahlschaden = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys15, Globals.tcKal_Lang, Globals.tcKal, "tbKal", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
                                 }
                                 if (Globals.tcNutz != null)
                                 {
-                                    int ik1 = (Globals.tcNutz_Lang.Length - 1) / iMaxIndex + 1;
-                                    Globals.theApp.keyboards.keyb_stammzahlnutz = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys15, Globals.tcNutz_Lang, Globals.tcNutz, "tbNutz", iMaxIndex, ik1, Globals.theApp.keyboards.keyb_empty);
+                                    int iSeiten = (Globals.tcNutz_Lang.Length - 1) / iMaxIndex + 1;
+                                    Globals.theApp.keyboards.keyb_stammzahlnutz = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys15, Globals.tcNutz_Lang, Globals.tcNutz, "tbNutz", iMaxIndex, iSeiten, Globals.theApp.keyboards.keyb_empty);
                                 }
                                 int ik2 = (Globals.tcENTR_Lang.Length - 1) / iMaxIndex + 1;
                                 Globals.theApp.keyboards.keyb_stammzahlentr = new Sense.ClassKeyboard(this, 0, (int)iDefaultHeight - iBfHoehe - Globals.theApp.keyboards.keyb_empty.Height, (int)iDefaultWidth, iBfHoehe, keys15, Globals.tcENTR_Lang, Globals.tcENTR, "tbENTR", iMaxIndex, ik2, Globals.theApp.keyboards.keyb_empty);
