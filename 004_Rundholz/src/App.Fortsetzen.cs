@@ -593,11 +593,11 @@ namespace Rundholz
 
 	/// <summary>
 	/// This moves temporary database files whose names match four characters, an underscore and the
-	/// database extension into the backup folder. IsVerschiebeTastAktiv is true while it runs.
+	/// database extension into the backup folder. IsVerschiebeTaskAktiv is true while it runs.
 	/// </summary>
 	public static void VerschiebeTask()
 	{
-	    IsVerschiebeTastAktiv = true;
+	    IsVerschiebeTaskAktiv = true;
 	    try
 	    {
 		var tmpPath = Globals.temppath;
@@ -612,10 +612,10 @@ namespace Rundholz
 		    FileMove(filenName.FullName, Path.Combine(Globals.backuppath, filenName.Name));
 		}
 	    }
-	    catch { IsVerschiebeTastAktivError = true; }
+	    catch { IsVerschiebeTaskAktivError = true; }
 	    // This runs after the catch too, so the active flag is cleared whether the moves succeeded
 	    // or failed.
-	    IsVerschiebeTastAktiv = false;
+	    IsVerschiebeTaskAktiv = false;
 	}
     }
 }

@@ -1168,7 +1168,7 @@ namespace Rundholz
 
             formInit.lbProgress.Text = theApp.GetKonfigString("Allgemein", "Prüfe Datensicherungen...");
             Application.DoEvents();
-            if (IsVerschiebeTastAktiv)
+            if (IsVerschiebeTaskAktiv)
             {
                 // Waits up to 30 one-second steps for the backup mover. If it is still running, it
                 // is aborted and the backup folder is reported as inaccessible.
@@ -1176,18 +1176,18 @@ namespace Rundholz
                 {
                     Thread.Sleep(1000);
 
-                    if (!IsVerschiebeTastAktiv) break;
+                    if (!IsVerschiebeTaskAktiv) break;
                 }
 
-                if (IsVerschiebeTastAktiv)
+                if (IsVerschiebeTaskAktiv)
                 {
-                    IsVerschiebeTastAktiv = false;
-                    IsVerschiebeTastAktivError = true;
+                    IsVerschiebeTaskAktiv = false;
+                    IsVerschiebeTaskAktivError = true;
                     thread.Abort();
                 }
             }
 
-            if (IsVerschiebeTastAktivError)
+            if (IsVerschiebeTaskAktivError)
             {
                 ShowWaitCursor(false);
                 theApp.ShowMessageOk(theApp

@@ -28,32 +28,32 @@ namespace Rundholz
 				formFullMessage.Show(Globals.theApp.activeForm, Globals.theApp.GetKonfigString("Allgemein", "Prüfe Datensicherungen..."));
 				Application.DoEvents();
 
-				if (!IsVerschiebeTastAktiv)
+				if (!IsVerschiebeTaskAktiv)
 				{
 					thread = new Thread(new ThreadStart(VerschiebeTask));
 					thread.Start();
 					// Waits at most 30 seconds, polling once per second, for VerschiebeTask to
-					// clear IsVerschiebeTastAktiv.
+					// clear IsVerschiebeTaskAktiv.
 					for (int x = 0; x < 30; x++)
 					{
 						Thread.Sleep(1000);
-						if (!IsVerschiebeTastAktiv)
+						if (!IsVerschiebeTaskAktiv)
 						{
 							break;
 						}
 					}
 					// Still active after the wait, so the move is treated as failed and the worker
 					// thread is aborted.
-					if (IsVerschiebeTastAktiv == true)
+					if (IsVerschiebeTaskAktiv == true)
 					{
 						// abbrechen
-						IsVerschiebeTastAktiv = false;
-						IsVerschiebeTastAktivError = true;
+						IsVerschiebeTaskAktiv = false;
+						IsVerschiebeTaskAktivError = true;
 						thread.Abort();
 					}
 				}
 
-				if (IsVerschiebeTastAktivError == true)
+				if (IsVerschiebeTaskAktivError == true)
 				{
 					Globals.theApp.ShowMessageOk(Globals.theApp.GetKonfigString("Allgemein", "Zugriff auf Verzeichnis 'xxx' nicht möglich!").Replace("xxx", Globals.backuppath));
 					return false;
@@ -198,7 +198,7 @@ namespace Rundholz
 						FileCopy(Globals.geoviewerini, Path.Combine(Globals.backuppath, Path.GetFileName(Globals.geoviewerini)), true);
 				}
 
-				if (!IsVerschiebeTastAktiv)
+				if (!IsVerschiebeTaskAktiv)
 				{
 					// Verschiebe-Task aufrufen
 					thread = new Thread(new ThreadStart(VerschiebeTask));

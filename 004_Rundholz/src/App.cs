@@ -93,8 +93,8 @@ namespace Rundholz
 		public XmlNode node_kopfdaten_polter;
 		public XmlNode node_kopfdaten_nummernfolgen;
 		public XmlNode node_kopfdaten_waldorte;
-		private static bool IsVerschiebeTastAktiv;
-		private static bool IsVerschiebeTastAktivError;
+		private static bool IsVerschiebeTaskAktiv;
+		private static bool IsVerschiebeTaskAktivError;
 		public TorveLin.Gps.Nmea.NmeaInterpreter GpsDevice;
 		public int m_iZDM;
 		private IngisLatschServiceContractClient _OServiceContractClient;
