@@ -1,4 +1,3 @@
-using MF_Handy;
 
 namespace Konfiguration
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
-using MF_Handy;
 using Resco.Controls.SmartGrid;
 using System.Xml;
 using Konvertieren;
