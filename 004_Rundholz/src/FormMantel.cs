@@ -340,18 +340,14 @@ namespace Rundholz
 			}
 			if (Globals.theApp.oldForm == Globals.theApp.formSelWaldort || Globals.theApp.oldForm == Globals.theApp.formWaldort)
 			{
-				long? id_Waldort = Globals.theApp.id_Waldort;
-				long num = -1L;
 				// A forest location id of -1 or more counts as a real selection. Null or anything
 				// below -1 means the selection was cancelled, and the code falls through to the
 				// full reload below.
-				if (id_Waldort.GetValueOrDefault() >= num && id_Waldort.HasValue)
+				if (Globals.theApp.id_Waldort >= -1)
 				{
-					id_Waldort = Globals.theApp.id_Waldort;
-					num = 0L;
 					// -1 passes the outer test but is not stored in WO_ID. Only ids of 0 and up
 					// are written before the location text is refreshed.
-					if (id_Waldort.GetValueOrDefault() >= num && id_Waldort.HasValue)
+					if (Globals.theApp.id_Waldort >= 0)
 					{
 						base.Field("WO_ID").lVal = Globals.theApp.id_Waldort;
 					}
@@ -424,50 +420,17 @@ namespace Rundholz
 			// is also part of the filter.
 			if (Globals.bPolterListe)
 			{
-				ClassDbDataset dataset = base.Dataset;
-				string[] obj2 = new string[4]
-				{
-					"ID_FILE = ",
-					null,
-					null,
-					null
-				};
-				long? id = Globals.theApp.id_File;
-				obj2[1] = id.ToString();
-				obj2[2] = " AND ID_TYPE = 1 AND POLTER = ";
-				id = Globals.theApp.lPolter;
-				obj2[3] = id.ToString();
-				dataset.Reset(string.Concat(obj2));
+				base.Dataset.Reset("ID_FILE = " + Globals.theApp.id_File + " AND ID_TYPE = 1 AND POLTER = " + Globals.theApp.lPolter);
 			}
 			else
 			{
-				long? id = Globals.theApp.lLos;
-				long num = -1L;
 				// A lot of -1 means none is chosen yet. The next lot number is assigned before
 				// building the filter, so the query never asks for LOS = -1.
-				if (id.GetValueOrDefault() == num && id.HasValue)
+				if (Globals.theApp.lLos == -1)
 				{
 					Globals.theApp.lLos = Globals.theApp.m_lNextLos();
 				}
-				ClassDbDataset dataset2 = base.Dataset;
-				string[] obj4 = new string[6]
-				{
-					"ID_FILE = ",
-					null,
-					null,
-					null,
-					null,
-					null
-				};
-				long? id2 = Globals.theApp.id_File;
-				obj4[1] = id2.ToString();
-				obj4[2] = " AND ID_TYPE = 1 AND POLTER = ";
-				id2 = Globals.theApp.lPolter;
-				obj4[3] = id2.ToString();
-				obj4[4] = " AND LOS = ";
-				id2 = Globals.theApp.lLos;
-				obj4[5] = id2.ToString();
-				dataset2.Reset(string.Concat(obj4));
+				base.Dataset.Reset("ID_FILE = " + Globals.theApp.id_File + " AND ID_TYPE = 1 AND POLTER = " + Globals.theApp.lPolter + " AND LOS = " + Globals.theApp.lLos);
 			}
 			// The pile's coordinates, lot, location and the Kal and Nutz values are taken from the
 			// first loaded piece.
@@ -491,43 +454,11 @@ namespace Rundholz
 				m_csKal = "";
 				m_csNutz = "";
 			}
-			PolterdatenDataset dataset3 = Globals.theApp.dsPolterdaten;
-			string[] obj5 = new string[2]
-			{
-				"ID_FILE = ",
-				null
-			};
-			long? id3 = Globals.theApp.id_File;
-			obj5[1] = id3.ToString();
-			dataset3.Reset(string.Concat(obj5));
-			LosdatenDataset dataset4 = Globals.theApp.dsLosdaten;
-			string[] obj6 = new string[2]
-			{
-				"ID_FILE = ",
-				null
-			};
-			id3 = Globals.theApp.id_File;
-			obj6[1] = id3.ToString();
-			dataset4.Reset(string.Concat(obj6));
-			WaldortdatenDataset dataset5 = Globals.theApp.dsWaldortdaten;
-			string[] obj7 = new string[2]
-			{
-				"ID_FILE = ",
-				null
-			};
-			id3 = Globals.theApp.id_File;
-			obj7[1] = id3.ToString();
-			dataset5.Reset(string.Concat(obj7));
-			VorbeldatenDataset dataset6 = Globals.theApp.dsVorbeldaten;
-			string[] obj8 = new string[2]
-			{
-				"ID_FILE = ",
-				null
-			};
-			id3 = Globals.theApp.id_File;
-			obj8[1] = id3.ToString();
+			Globals.theApp.dsPolterdaten.Reset("ID_FILE = " + Globals.theApp.id_File);
+			Globals.theApp.dsLosdaten.Reset("ID_FILE = " + Globals.theApp.id_File);
+			Globals.theApp.dsWaldortdaten.Reset("ID_FILE = " + Globals.theApp.id_File);
 			// Only presets of type 1 are loaded, the same type that is used for the pieces here.
-			dataset6.Reset(string.Concat(obj8) + " AND ID_TYPE = 1");
+			Globals.theApp.dsVorbeldaten.Reset("ID_FILE = " + Globals.theApp.id_File + " AND ID_TYPE = 1");
 			Globals.theApp.FillVorbel(2);
 			Globals.theApp.FillLose();
 			Globals.theApp.FillPolter();
@@ -537,9 +468,7 @@ namespace Rundholz
 			Globals.theApp.dsVorbeldaten.MoveFirst();
 			while (!Globals.theApp.dsVorbeldaten.Eof)
 			{
-				id3 = Globals.theApp.dsVorbeldaten.Load("MODELL").lVal;
-				long num2 = 1L;
-				if (id3.GetValueOrDefault() == num2 && id3.HasValue)
+				if (Globals.theApp.dsVorbeldaten.Load("MODELL").lVal == 1)
 				{
 					m_iVorbModell = Globals.theApp.dsVorbeldaten.Index + 1;
 					m_bVorbModell = true;
@@ -583,19 +512,7 @@ namespace Rundholz
 			// lot. This happens only when a lot is set.
 			if (!Globals.bPolterListe && !base.Field("LOS").IsEmpty)
 			{
-				PolterdatenDataset dataset7 = Globals.theApp.dsPolterdaten;
-				string[] obj9 = new string[4]
-				{
-					"ID_FILE = ",
-					null,
-					null,
-					null
-				};
-				id3 = Globals.theApp.id_File;
-				obj9[1] = id3.ToString();
-				obj9[2] = " AND LOS = ";
-				obj9[3] = base.Field("LOS").GetNoSpacesValue();
-				dataset7.Reset(string.Concat(obj9));
+				Globals.theApp.dsPolterdaten.Reset("ID_FILE = " + Globals.theApp.id_File + " AND LOS = " + base.Field("LOS").GetNoSpacesValue());
 				Globals.theApp.FillPolter();
 			}
 			// Coming from the selection form counts as an unchanged state, so leaving the screen
@@ -644,8 +561,6 @@ namespace Rundholz
 		/// </summary>
 		private void SetDatBuf()
 		{
-			long? id;
-			long? id2;
 			if (base.Dataset.Bof)
 			{
 				ClearFields();
@@ -654,57 +569,22 @@ namespace Rundholz
 				base.Field("WO_ID").lVal = 0L;
 				base.Field("LATITUDE").strVal = null;
 				base.Field("LONGITUDE").strVal = null;
-				ClassDbDataset dataset = base.Dataset;
-				id = Globals.theApp.id_File;
 				// Records of type 3 are scanned for the one whose identity matches SEL_MV in the
 				// header. The last piece of its pile, or of its pile and lot, is then read, so its
 				// values become the defaults. LANG is cleared to 0 so the length is not carried
 				// over.
-				dataset.Reset("ID_FILE = " + id.ToString() + " AND ID_TYPE = 3");
+				base.Dataset.Reset("ID_FILE = " + Globals.theApp.id_File + " AND ID_TYPE = 3");
 				while (!base.Dataset.Eof)
 				{
-					id = base.Dataset.Identity;
-					id2 = Globals.theApp.dsKopfdaten.Load("SEL_MV").lVal;
-					if (id.GetValueOrDefault() == id2.GetValueOrDefault() && id.HasValue == id2.HasValue)
+					if (base.Dataset.Identity == Globals.theApp.dsKopfdaten.Load("SEL_MV").lVal)
 					{
 						if (Globals.bPolterListe)
 						{
-							ClassDbDataset dataset2 = base.Dataset;
-							string[] obj = new string[4]
-							{
-								"ID_FILE = ",
-								null,
-								null,
-								null
-							};
-							id2 = Globals.theApp.id_File;
-							obj[1] = id2.ToString();
-							obj[2] = " AND ID_TYPE = 1 AND POLTER = ";
-							id2 = base.Dataset.Load("POLTER").lVal;
-							obj[3] = id2.ToString();
-							dataset2.Reset(string.Concat(obj));
+							base.Dataset.Reset("ID_FILE = " + Globals.theApp.id_File + " AND ID_TYPE = 1 AND POLTER = " + base.Dataset.Load("POLTER").lVal);
 						}
 						else
 						{
-							ClassDbDataset dataset3 = base.Dataset;
-							string[] obj2 = new string[6]
-							{
-								"ID_FILE = ",
-								null,
-								null,
-								null,
-								null,
-								null
-							};
-							id2 = Globals.theApp.id_File;
-							obj2[1] = id2.ToString();
-							obj2[2] = " AND ID_TYPE = 1 AND POLTER = ";
-							id2 = base.Dataset.Load("POLTER").lVal;
-							obj2[3] = id2.ToString();
-							obj2[4] = " AND LOS = ";
-							id2 = base.Dataset.Load("LOS").lVal;
-							obj2[5] = id2.ToString();
-							dataset3.Reset(string.Concat(obj2));
+							base.Dataset.Reset("ID_FILE = " + Globals.theApp.id_File + " AND ID_TYPE = 1 AND POLTER = " + base.Dataset.Load("POLTER").lVal + " AND LOS = " + base.Dataset.Load("LOS").lVal);
 						}
 						base.Dataset.MoveLast();
 						if (!base.Dataset.Eof)
@@ -721,20 +601,7 @@ namespace Rundholz
 				// POLTER stays null.
 				if (!Globals.bPolterListe && !tbPOLTER.Enabled)
 				{
-					ClassDbDataset dataset4 = base.Dataset;
-					string[] obj3 = new string[4]
-					{
-						"ID_FILE = ",
-						null,
-						null,
-						null
-					};
-					id = Globals.theApp.id_File;
-					obj3[1] = id.ToString();
-					obj3[2] = " AND ID_TYPE = 1 AND LOS = ";
-					id = Globals.theApp.lLos;
-					obj3[3] = id.ToString();
-					dataset4.Reset(string.Concat(obj3));
+					base.Dataset.Reset("ID_FILE = " + Globals.theApp.id_File + " AND ID_TYPE = 1 AND LOS = " + Globals.theApp.lLos);
 					base.Dataset.MoveLast();
 					if (base.Dataset.Eof)
 					{
@@ -742,69 +609,25 @@ namespace Rundholz
 					}
 					else
 					{
-						id = base.Dataset.Load("POLTER").lVal;
-						long num = 1L;
-						long? nullable;
-						if (!id.HasValue)
-						{
-							nullable = null;
-						}
-						else
-						{
-							nullable = id.GetValueOrDefault() - num;
-						}
-						Globals.theApp.lPolter = nullable;
+						Globals.theApp.lPolter = base.Dataset.Load("POLTER").lVal - 1;
 					}
 				}
 				// The dataset filter is set again for the active pile and lot. The type-3 search
 				// above may have pointed it elsewhere.
 				if (Globals.bPolterListe)
 				{
-					ClassDbDataset dataset5 = base.Dataset;
-					string[] obj4 = new string[4]
-					{
-						"ID_FILE = ",
-						null,
-						null,
-						null
-					};
-					long? id3 = Globals.theApp.id_File;
-					obj4[1] = id3.ToString();
-					obj4[2] = " AND ID_TYPE = 1 AND POLTER = ";
-					id3 = Globals.theApp.lPolter;
-					obj4[3] = id3.ToString();
-					dataset5.Reset(string.Concat(obj4));
+					base.Dataset.Reset("ID_FILE = " + Globals.theApp.id_File + " AND ID_TYPE = 1 AND POLTER = " + Globals.theApp.lPolter);
 				}
 				else
 				{
-					ClassDbDataset dataset6 = base.Dataset;
-					string[] obj5 = new string[6]
-					{
-						"ID_FILE = ",
-						null,
-						null,
-						null,
-						null,
-						null
-					};
-					id = Globals.theApp.id_File;
-					obj5[1] = id.ToString();
-					obj5[2] = " AND ID_TYPE = 1 AND POLTER = ";
-					id = Globals.theApp.lPolter;
-					obj5[3] = id.ToString();
-					obj5[4] = " AND LOS = ";
-					id = Globals.theApp.lLos;
-					obj5[5] = id.ToString();
-					dataset6.Reset(string.Concat(obj5));
+					base.Dataset.Reset("ID_FILE = " + Globals.theApp.id_File + " AND ID_TYPE = 1 AND POLTER = " + Globals.theApp.lPolter + " AND LOS = " + Globals.theApp.lLos);
 				}
 				base.Field("ID_FILE").lVal = Globals.theApp.id_File;
 				base.Field("ID_TYPE").lVal = 1L;
 				// A lot of -1 is never written, so LOS keeps whatever value it already had.
 				if (!Globals.bPolterListe)
 				{
-					id = Globals.theApp.lLos;
-					long num2 = -1L;
-					if (!(id.GetValueOrDefault() == num2 && id.HasValue))
+					if (Globals.theApp.lLos != -1)
 					{
 						base.Field("LOS").lVal = Globals.theApp.lLos;
 					}
@@ -822,19 +645,7 @@ namespace Rundholz
 			tbRiAb.SetValue(0L);
 			// RiAb was just set to 0, so this shows 0. The division by 100 keeps the whole-number
 			// part of a hundredths value; 250 would show 2. A null RiAb stays null.
-			Sense.TextBoxDb textBoxDb = tbRiAbzoKomma;
-			id = base.Field("RiAb").lVal;
-			long num3 = 100L;
-			long? value;
-			if (!id.HasValue)
-			{
-				value = null;
-			}
-			else
-			{
-				value = id.GetValueOrDefault() / num3;
-			}
-			textBoxDb.SetValue(value);
+			tbRiAbzoKomma.SetValue(base.Field("RiAb").lVal / 100);
 			tbBemerk.SetValue("");
 			base.Field("ABZUG_CM").lVal = 0L;
 			base.Field("ABZUG_PER").lVal = 0L;
