@@ -663,8 +663,8 @@ namespace Konfiguration
                 this.UpdateTasten();
                 using (StreamWriter streamWriter = new StreamWriter(Globals.konfigoberflaeche, false, Encoding.UTF8))
                 {
-                    Konverieren.CollapseEmptyElements((XmlNode)this.doc);
-                    System.Xml.XmlWriter writer = System.Xml.XmlWriter.Create((TextWriter)streamWriter, new XmlWriterSettings()
+                    Konverieren.CollapseEmptyElements(this.doc);
+                    System.Xml.XmlWriter writer = System.Xml.XmlWriter.Create(streamWriter, new XmlWriterSettings()
                     {
                         Indent = true
                     });
