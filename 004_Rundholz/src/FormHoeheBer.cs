@@ -255,10 +255,8 @@ namespace Rundholz
 					}
 					if (!Globals.bPolterListe)
 					{
-						id_File = Globals.theApp.lLos;
-						long num = -1L;
 						// A lot of -1 means no lot, so LOS stays empty in that case.
-						if (!(id_File.GetValueOrDefault() == num && id_File.HasValue))
+						if (Globals.theApp.lLos != -1)
 						{
 							base.Field("LOS").lVal = Globals.theApp.lLos;
 						}
@@ -327,8 +325,7 @@ namespace Rundholz
 					Globals.theApp.dsSektionsdaten.Read();
 				}
 				SetHeaderText();
-				long? id_File2 = base.Field("SEKTION").lVal;
-				if (id_File2.GetValueOrDefault() == 1 && id_File2.HasValue)
+				if (base.Field("SEKTION").lVal == 1)
 				{
 					Globals.theApp.iSV_zuerst = 1;
 					base.Keyboard = Globals.theApp.keyboards.keyb_stammzahl;
@@ -421,9 +418,7 @@ namespace Rundholz
 		{
 			if (bShowHeader)
 			{
-				long? id_File = base.Field("SEKTION").lVal;
-				long num = 1L;
-				if (id_File.GetValueOrDefault() == num && id_File.HasValue)
+				if (base.Field("SEKTION").lVal == 1)
 				{
 					lbHeader.Text = ((ClassAppBase)Globals.theApp).GetKonfigString("Holzdaten", "Stammzahlerfassung");
 				}
