@@ -28,8 +28,6 @@ namespace Rundholz
         private Sense.MyButton btSchichtholz;
         private Sense.MyButton btMantel;
         private Sense.MyButton btHolzdaten;
-        private int iLeftSchichtholz;
-        private int iLeftMantel;
 
         /// <summary>
         /// Erforderliche Designervariable.
@@ -93,9 +91,6 @@ namespace Rundholz
                 btSchichtholz.Bounds = new Rectangle(401, 825 - Globals.iFixHeight, 94, 150);
                 btMantel.Bounds = new Rectangle(500, 825 - Globals.iFixHeight, 94, 150);
             }
-
-            iLeftSchichtholz = btSchichtholz.Left;
-            iLeftMantel = btMantel.Left;
 
             this.btNeu.Text = Globals.theApp.GetKonfigString("Sektionsauswahl", "Neu");
             this.btMessen.Text = Globals.theApp.GetKonfigString("Sektionsauswahl", "Öffnen");
@@ -238,8 +233,10 @@ namespace Rundholz
                 }
             }
 
-            btSchichtholz.Left = iLeftSchichtholz;
-            btMantel.Left = iLeftMantel;
+            // Both first go back to their own slots, since this runs on every visit.
+            int step = btHolzdaten.Left - btLoeschen.Left;
+            btSchichtholz.Left = btHolzdaten.Left + step;
+            btMantel.Left = btSchichtholz.Left + step;
             if (!btHolzdaten.Visible)
             {
                 btMantel.Left = btSchichtholz.Left;
