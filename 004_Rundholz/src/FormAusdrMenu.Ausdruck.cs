@@ -1190,7 +1190,7 @@ namespace Rundholz
 						xmlNode = (XmlNode)Globals.node_konfig.SelectSingleNode("Ausdruck").SelectSingleNode("Aufnahmeliste").SelectSingleNode("Schichtholz");
 						if (bPolterAufnahmeliste)
 						{
-							Globals.theApp.dsHolzdaten.ExecSql("SELECT * FROM " + Globals.theApp.dsHolzdaten.TableName + " WHERE ID_FILE = " + Globals.theApp.id_File + " AND ID_TYPE = 2" + Globals.theApp.formEvalDisp.strWhereMantel + " ORDER BY POLTER, identity_id");
+							Globals.theApp.dsHolzdaten.ExecSql("SELECT * FROM " + Globals.theApp.dsHolzdaten.TableName + " WHERE ID_FILE = " + Globals.theApp.id_File + " AND ID_TYPE = 2" + Globals.theApp.formEvalDisp.strWhereSchicht + " ORDER BY POLTER, identity_id");
 						}
 						else
 						{
@@ -1218,7 +1218,7 @@ namespace Rundholz
 						xmlNode = (XmlNode)Globals.node_konfig.SelectSingleNode("Ausdruck").SelectSingleNode("Aufnahmeliste").SelectSingleNode("Sektionsvermessung");
 						if (bPolterAufnahmeliste)
 						{
-							Globals.theApp.dsSektionsdaten.ExecSql("SELECT * FROM " + Globals.theApp.dsSektionsdaten.TableName + " WHERE ID_FILE = " + Globals.theApp.id_File + " AND ID_TYPE = 2" + Globals.theApp.formEvalDisp.strWhereMantel + " ORDER BY POLTER, identity_id");
+							Globals.theApp.dsSektionsdaten.ExecSql("SELECT * FROM " + Globals.theApp.dsSektionsdaten.TableName + " WHERE ID_FILE = " + Globals.theApp.id_File + " AND ID_TYPE = 2" + Globals.theApp.formEvalDisp.strWhereHoehe + " ORDER BY POLTER, identity_id");
 						}
 						else
 						{
@@ -2151,7 +2151,7 @@ namespace Rundholz
 								// Polter-Hoehenvermessung-Daten durchsuchen und wiederherstellen
 								if (bPolterAufnahmeliste)
 								{
-									Globals.theApp.dsSektionsdaten.ExecSql("SELECT * FROM " + Globals.theApp.dsSektionsdaten.TableName + " WHERE ID_FILE = " + Globals.theApp.id_File + " AND ID_TYPE = 2" + Globals.theApp.formEvalDisp.strWhereMantel + " ORDER BY POLTER, identity_id");
+									Globals.theApp.dsSektionsdaten.ExecSql("SELECT * FROM " + Globals.theApp.dsSektionsdaten.TableName + " WHERE ID_FILE = " + Globals.theApp.id_File + " AND ID_TYPE = 2" + Globals.theApp.formEvalDisp.strWhereHoehe + " ORDER BY POLTER, identity_id");
 								}
 								else
 								{

@@ -41,6 +41,61 @@ namespace Rundholz.Tests
 			fx.Lauf(typeof(AusdruckTests), nameof(MantelAblauf));
 		}
 
+		/// <summary>
+		/// Section pile (SV-Hochrechnung, AHL 1,00 m), then list selection → Vorschau/Ausdruck → filter "Länge" from 1
+		/// → Vorschau → Ausdruck → Aufnahmeliste, "Polterdaten drucken?" Ja → Drucken: the pile list has the section
+		/// part, as the list without the pile data has it.
+		/// </summary>
+		[Fact]
+		public void PolterAufnahmelisteMitLaengenfilterHatSektionen()
+		{
+			fx.Lauf(typeof(AusdruckTests), nameof(SektionPolterAblauf));
+		}
+
+		private static void SektionPolterAblauf()
+		{
+			App app = Globals.theApp;
+			long idFile = Hilfe.HoehenBisHochrechnung("2703");
+			FormHoeheBer ber = app.formHoeheBer;
+			Hilfe.Antippen(Hilfe.Feld<TextBoxDb>(ber, "tbHA"));
+			Hilfe.Antippen(TastenTests.Taste(ber, "FI"));
+			Hilfe.Antippen(Hilfe.Feld<TextBoxDb>(ber, "tbHS"));
+			Hilfe.Antippen(TastenTests.Taste(ber, "IS"));
+			TastenTests.MitTasten(ber, Hilfe.Feld<TextBoxDb>(ber, "tbLANG_v"), "12.0");
+			TastenTests.MitTasten(ber, Hilfe.Feld<TextBoxDb>(ber, "tbAHL"), "1.00");
+			Hilfe.Antippen(TastenTests.Leiste(ber, "btEnter"));
+			Assert.True(Sitzung.WartenBis(() => app.activeForm == app.formSelHoehe, 5000), "aktiv: " + app.activeForm + "; Meldungen: " + string.Join(" | ", Sitzung.Meldungen));
+			Assert.Single(Hilfe.Sql("SELECT AHL FROM Sektionsdaten WHERE ID_FILE = @p0 AND ID_TYPE = 2 AND AHL = 100", idFile));
+			Hilfe.Klick(app.formSelHoehe, "btClose_Click");
+
+			MyGrid grid = Hilfe.Feld<MyGrid>(app.formSelFile, "gridFiles");
+			grid.ActiveRowIndex = Enumerable.Range(0, grid.Rows.Count).First(i => grid.Rows[i].StringData.Contains("2703"));
+			app.formSelFile.btAusdruck_Click(null, EventArgs.Empty);
+			FormEinstellungen krit = app.formEinstellungen;
+			Assert.Same(krit, app.activeForm);
+			Hilfe.Tippen(krit.tbLAENGE_VON, "1");
+			Hilfe.Taste(krit.ActiveControl, System.Windows.Forms.Keys.Enter);
+			Assert.True(app.activeForm == app.formEvalDisp, "keine Vorschau; aktiv: " + app.activeForm + "; Meldungen: " + string.Join(" | ", Sitzung.Meldungen));
+			MaskenTests.Antippen(app.formEvalDisp, "Ausdruck");
+			FormAusdrMenu menu = app.formAusdrMenu;
+			Assert.Same(menu, app.activeForm);
+			Globals.node_konfig.SelectSingleNode("Daten/Einstellungen/Ausdruck-Drucker").InnerText = "PDF-Datei";
+			// The menu keeps its marks from earlier prints; the question comes when Aufnahmeliste gets marked.
+			if (menu.bAufnahmeliste) MaskenTests.Antippen(menu, "Aufnahmeliste");
+			Sitzung.Antwort = t => t.Contains("Polterdaten drucken") ? System.Windows.Forms.DialogResult.Yes : (System.Windows.Forms.DialogResult?)null;
+			MaskenTests.Antippen(menu, "Aufnahmeliste");
+			Assert.Contains("Polterdaten drucken?", Sitzung.Meldungen);
+			string datei = Path.Combine(Globals.ausdruckpath, "2703.pdf");
+			File.Delete(datei);
+			MaskenTests.Antippen(menu, "Drucken");
+			Assert.True(File.Exists(datei), datei + " fehlt; Meldungen: " + string.Join(" | ", Sitzung.Meldungen));
+			using (var pdf = UglyToad.PdfPig.PdfDocument.Open(datei))
+			{
+				string text = string.Join("\n", pdf.GetPages().Select(p => p.Text)).Replace(" ", "");
+				Assert.Contains("AufnahmelisteSektionsvermessung:", text);
+			}
+		}
+
 		private static void MantelAblauf()
 		{
 			App app = Globals.theApp;
