@@ -389,14 +389,14 @@ namespace Rundholz
                                         }
                                     }
                                 }
-                                // After an FTP upload the local XML is always deleted, on both
-                                // success and failure, so line 388 later deletes a file that no
-                                // longer exists.
-                                File.Delete(filename);
+                                // After an FTP upload the local XML is deleted, on both success
+                                // and failure, unless an export folder is the temp folder and the
+                                // file is that export.
+                                if (Globals.exportpath != Globals.temppath && Globals.exportpath2 != Globals.temppath) File.Delete(filename);
                             }
                             catch (Exception ex)
                             {
-                                File.Delete(filename);
+                                if (Globals.exportpath != Globals.temppath && Globals.exportpath2 != Globals.temppath) File.Delete(filename);
                                 theApp.ShowWaitCursor((Boolean)false);
                                 theApp.ShowMessageOk(ex.Message);
                                 theApp.dsKopfdaten.Reset();
@@ -456,7 +456,7 @@ namespace Rundholz
                             }
                             catch (Exception ex)
                             {
-                                File.Delete(filename);
+                                if (Globals.exportpath != Globals.temppath && Globals.exportpath2 != Globals.temppath) File.Delete(filename);
                                 theApp.ShowWaitCursor((Boolean)false);
                                 theApp.ShowMessageOk(ex.Message);
                                 theApp.dsKopfdaten.Reset();
@@ -465,9 +465,9 @@ namespace Rundholz
                             }
                         }
 
-                        // When exportpath is the temp folder the file there is the export itself and
-                        // is kept; otherwise the temp copy is deleted.
-                        if (Globals.exportpath != Globals.temppath) File.Delete(filename);
+                        // When exportpath or exportpath2 is the temp folder the file there is that
+                        // export itself and is kept; otherwise the temp copy is deleted.
+                        if (Globals.exportpath != Globals.temppath && Globals.exportpath2 != Globals.temppath) File.Delete(filename);
                     }
                     else
                     {

@@ -59,6 +59,24 @@ namespace Rundholz.Tests
 		}
 
 		/// <summary>
+		/// With an export folder set to the temp folder (shipped ini with [Pfad] Export=Temp, or Export2=Temp) the list
+		/// file written there is that export: it stays after "Listen senden" into the folders, by FTP, after an upload the
+		/// FTP server refuses and after a web service that does not answer.
+		/// </summary>
+		[Theory]
+		[InlineData("Export=Temp")]
+		[InlineData("Export=Export\r\nExport2=Temp")]
+		public void ExportImTempOrdnerBleibt(string pfad)
+		{
+			using (var app = new AppFixture(true, p =>
+			{
+				string ini = Path.Combine(p, "CALRIRO.Rundholz.ini");
+				File.WriteAllText(ini, File.ReadAllText(ini).Replace("Export=Export", pfad), Encoding.UTF8);
+			}))
+				app.Lauf(typeof(TransferTests), nameof(ExportImTempAblauf));
+		}
+
+		/// <summary>
 		/// "Listen senden" with [Netlogistik] sends the list (postMRNGHab) and the Polter photo
 		/// (postMRNGPolterPicture) to the stand-in web service, started as in the README; after it is
 		/// deleted on the device, "Listen empfangen" (getMRNGHab) brings it back with the same rows.
@@ -211,6 +229,49 @@ namespace Rundholz.Tests
 			});
 		}
 
+		private static void ExportImTempAblauf()
+		{
+			string temp = Globals.temppath;
+			Assert.True(Globals.exportpath == temp || Globals.exportpath2 == temp, Globals.exportpath + " | " + Globals.exportpath2);
+			ListeMitPolter("5101", out _);
+			Listentaste("Übertragung", "Listen senden");
+			Assert.Single(Directory.GetFiles(temp, "5101_*.xml"));
+
+			MitFtp((basis, wurzel) =>
+			{
+				ListeMitPolter("5102", out _);
+				Listentaste("Übertragung", "Listen senden");
+				Assert.Single(Directory.GetFiles(Path.Combine(wurzel, "Listen"), "5102_*.xml"));
+				Assert.Single(Directory.GetFiles(temp, "5102_*.xml"));
+
+				long id = ListeMitPolter("5103", out _);
+				Globals.ftpFilesDir = "Fehlt";
+				Listentaste("Übertragung", "Listen senden");
+				Assert.Equal(0L, Hilfe.Sql("SELECT DU_STAT FROM Kopfdaten WHERE identity_id = @p0", id).Single()[0]);
+				Assert.Single(Directory.GetFiles(temp, "5103_*.xml"));
+				Loeschen("5103");
+			});
+
+			// A web service on a port where nothing listens.
+			object[] alt = { Globals.bNetlogistikDue, Globals.netlogistikServer };
+			try
+			{
+				Globals.bNetlogistikDue = true;
+				Globals.netlogistikServer = "http://127.0.0.1:" + FreierPort() + "/Service.svc";
+				long id = ListeMitPolter("5104", out _);
+				Sitzung.Meldungen.Clear();
+				Listentaste("Übertragung", "Listen senden");
+				Assert.DoesNotContain(Sitzung.Meldungen, m => m.Contains("erfolgreich"));
+				Assert.Equal(0L, Hilfe.Sql("SELECT DU_STAT FROM Kopfdaten WHERE identity_id = @p0", id).Single()[0]);
+				Assert.Single(Directory.GetFiles(temp, "5104_*.xml"));
+			}
+			finally
+			{
+				Globals.bNetlogistikDue = (bool)alt[0];
+				Globals.netlogistikServer = (string)alt[1];
+			}
+		}
+
 		/// <summary>
 		/// Starts an FTP server (python3-pyftpdlib) on 127.0.0.1 with a folder "Listen", points the
 		/// program's [FTP] settings at it, runs ablauf(basis, server root) and restores the settings.
@@ -249,7 +310,6 @@ namespace Rundholz.Tests
 				Globals.ftpFilesDir = "Listen";
 				Globals.ftpFotoDir = "";
 				Globals.ftpPrintDir = null;
-				Globals.exportpath = Path.Combine(basis, "Export");
 				ablauf(basis, wurzel);
 			}
 			finally
