@@ -802,18 +802,18 @@ namespace Konfiguration {
     private void Speichern() {
       if (node_texte_forms == null) return;
       try {
+        for (Int32 i = 0; i < node_texte_forms.Count; i++) {
+          node_texte_form = node_texte_forms[i];
+          node_texte_form_texte = node_texte_form.SelectNodes("Text");
+          UpdateTasten();
+        }
+        for (Int32 i = 0; i < node_texte_forms.Count; i++) {
+          node_texte_form = node_texte_forms[i];
+          node_texte_form_texte = node_texte_form.SelectNodes("Text");
+          ClearTexte();
+        }
         // append is false, so the file is overwritten from the start.
         using (System.IO.StreamWriter writer = new System.IO.StreamWriter(Globals.konfigoberflaeche, false, System.Text.Encoding.UTF8)) {
-          for (Int32 i = 0; i < node_texte_forms.Count; i++) {
-            node_texte_form = node_texte_forms[i];
-            node_texte_form_texte = node_texte_form.SelectNodes("Text");
-            UpdateTasten();
-          }
-          for (Int32 i = 0; i < node_texte_forms.Count; i++) {
-            node_texte_form = node_texte_forms[i];
-            node_texte_form_texte = node_texte_form.SelectNodes("Text");
-            ClearTexte();
-          }
           Konverieren.CollapseEmptyElements(doc);
           XmlWriterSettings settings = new XmlWriterSettings();
           // Indented output keeps the configuration file readable by hand.
