@@ -273,6 +273,45 @@ namespace Konfiguration.Tests
             }
         }
 
+        // A configuration file cut off in the middle: the editor reports the failed load, the user picks an
+        // entry in "auswahl" (if given) and saves; saving fails, and the file keeps its content.
+        [Theory]
+        [InlineData(typeof(Aufloesung), null, "Allgemein", "Auflösung")]
+        [InlineData(typeof(AusdruckFelder), null, "Ausdruck", "Aufnahmeliste - Rundholz")]
+        [InlineData(typeof(AuswahlTopleiste), null, "Allgemein", "Topleiste")]
+        [InlineData(typeof(Entrindungen), null, "Daten", "Entrindungen")]
+        [InlineData(typeof(Fixtastenleiste), null, "Allgemein", "Fixtastenleiste")]
+        [InlineData(typeof(HintergrundRund), "cbHintergrundfarbe", "Masken", "Rundholz", "Hintergrund")]
+        [InlineData(typeof(Rindentabellen), null, "Daten", "Rindentabellen")]
+        [InlineData(typeof(Schriften), null, "Allgemein", "Schriften")]
+        [InlineData(typeof(Staerkeklassen), null, "Daten", "Stärkeklassen")]
+        [InlineData(typeof(Texte), null, "Texte", "Hauptmenü")]
+        [InlineData(typeof(Topleiste), null, "Masken", "Rundholz", "Top-Leiste")]
+        public void Speichern_nach_Ladefehler_laesst_die_Datei_stehen(Type editor, string auswahl, params string[] menue)
+        {
+            using (Bedienung b = new Bedienung())
+            {
+                string text = File.ReadAllText(Globals.konfigoberflaeche);
+                File.WriteAllText(Globals.konfigoberflaeche, text.Substring(0, text.Length / 2));
+                byte[] vorher = File.ReadAllBytes(Globals.konfigoberflaeche);
+                b.Menue(menue);
+                b.Meldung("OK");
+                b.Warten(500);
+                Form form = b.Auf(() => Application.OpenForms.Cast<Form>().First(f => f.GetType() == editor && f.Visible));
+                if (auswahl != null)
+                {
+                    ComboBox box = Bedienung.Feld<ComboBox>(form, auswahl);
+                    b.Antippen(box);
+                    b.Taste(box, Keys.Down);
+                    b.Taste(box, Keys.Enter);
+                    Assert.NotEqual("", b.Auf(() => box.Text));
+                }
+                b.Antippen(Bedienung.Feld<Button>(form, "btSpeichern"));
+                b.Meldung("OK");
+                Assert.Equal(vorher, File.ReadAllBytes(Globals.konfigoberflaeche));
+            }
+        }
+
         // Abbruch, "Yes" and a reduction factor out of range: the form stays open with the typed value.
         [Fact]
         public void Optionen_Abbruch_Ja_mit_falschem_Faktor_bleibt_offen()
