@@ -354,7 +354,7 @@ namespace Konfiguration
                 this.FillReduktionsfaktoren();
                 this.bChanged = true;
             }
-            if (this.grid.ActiveColumnIndex == this.grid.Columns.Count - 1 && this.grid.ActiveRowIndex < this.grid.Rows.Count - 1)
+            if (this.grid.ActiveColumnIndex == this.grid.Columns.Count - 1 && this.grid.ActiveRowIndex >= 0 && this.grid.ActiveRowIndex < this.grid.Rows.Count - 1)
             {
                 this.UpdateReduktionsfaktoren();
                 int index = this.grid.ActiveRowIndex;

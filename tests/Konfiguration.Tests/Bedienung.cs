@@ -122,6 +122,17 @@ namespace Konfiguration.Tests
             Warten(300);
         }
 
+        /// <summary>Presses a cell of the grid long (a tablet gives the right button for it): right button down and up.</summary>
+        public void Halten(SmartGrid grid, int row, int column)
+        {
+            Rectangle r = Auf(() => (Rectangle)typeof(SmartGrid).GetMethod("CellBounds", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { row, column }));
+            int punkt = r.X + r.Width / 2 | (r.Y + r.Height / 2 << 16);
+            Post(grid, 0x200, 0, punkt);
+            Post(grid, 0x204, 2, punkt);
+            Post(grid, 0x205, 0, punkt);
+            Warten(300);
+        }
+
         /// <summary>Types text into the focused control c: one WM_CHAR a character through the message loop.</summary>
         public void Tippen(Control c, string text)
         {

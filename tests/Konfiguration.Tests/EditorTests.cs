@@ -312,6 +312,37 @@ namespace Konfiguration.Tests
             }
         }
 
+        // A factor moved down leaves no row active; a long press on the grid then changes nothing, and the order is saved.
+        [Fact]
+        public void Reduktionsfaktoren_lange_druecken_nach_dem_Verschieben()
+        {
+            using (Bedienung b = new Bedienung())
+            {
+                b.Menue("Daten", "Reduktionsfaktoren");
+                Reduktionsfaktoren form = b.Fenster<Reduktionsfaktoren>();
+                SmartGrid grid = Bedienung.Feld<SmartGrid>(form, "grid");
+                string[] felder = { "tbRedFakt", "tbAhlVon", "tbAhlBis" };
+                string[,] werte = { { "0,9", "1", "10" }, { "0,95", "10", "20" } };
+                for (int zeile = 0; zeile < 2; zeile++)
+                {
+                    b.Antippen(Bedienung.Feld<Button>(form, "btNeuerReduktionsfaktor"));
+                    for (int spalte = 1; spalte <= 3; spalte++)
+                    {
+                        TextBox feld = Bedienung.Feld<TextBox>(form, felder[spalte - 1]);
+                        b.Antippen(grid, zeile, spalte);
+                        b.Tippen(feld, werte[zeile, spalte - 1]);
+                        b.Taste(feld, Keys.Enter);
+                    }
+                }
+                b.Antippen(grid, 0, 6);
+                b.Halten(grid, 0, 1);
+                Assert.True(b.Auf(() => form.Visible));
+                b.Antippen(Bedienung.Feld<Button>(form, "btSpeichern"));
+                Assert.Equal("0,95", b.Lies("Daten/Holzdaten/Reduktionsfaktoren/Tabelle/Reduktionsfaktor/RedFakt"));
+                Assert.Equal("0,90", b.Lies("Daten/Holzdaten/Reduktionsfaktoren/Tabelle/Reduktionsfaktor[2]/RedFakt"));
+            }
+        }
+
         // Abbruch, "Yes" and a reduction factor out of range: the form stays open with the typed value.
         [Fact]
         public void Optionen_Abbruch_Ja_mit_falschem_Faktor_bleibt_offen()
