@@ -425,7 +425,7 @@ namespace Konfiguration
                 bChanged = true;
             }
             // nach unten
-            if (grid.ActiveColumnIndex == grid.Columns.Count - 1 && grid.ActiveRowIndex < grid.Rows.Count - 1)
+            if (grid.ActiveColumnIndex == grid.Columns.Count - 1 && grid.ActiveRowIndex >= 0 && grid.ActiveRowIndex < grid.Rows.Count - 1)
             {
                 UpdateFelder();
                 int iSelected = grid.ActiveRowIndex;

@@ -798,7 +798,7 @@ namespace Konfiguration
             }
             // Moving down is skipped on the last row, because there is no next sibling to insert
             // after.
-            if (this.grid.ActiveColumnIndex != this.grid.Columns.Count - 1 || this.grid.ActiveRowIndex >= this.grid.Rows.Count - 1)
+            if (this.grid.ActiveColumnIndex != this.grid.Columns.Count - 1 || this.grid.ActiveRowIndex < 0 || this.grid.ActiveRowIndex >= this.grid.Rows.Count - 1)
                 return;
             this.UpdateTasten();
             int activeRowIndex1 = this.grid.ActiveRowIndex;

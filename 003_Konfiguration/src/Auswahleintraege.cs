@@ -866,7 +866,7 @@ namespace Konfiguration
             }
 
             // The last row cannot move down. The clone goes after the next entry.
-            if (grid.ActiveColumnIndex == grid.Columns.Count - 1 && grid.ActiveRowIndex < grid.Rows.Count - 1)
+            if (grid.ActiveColumnIndex == grid.Columns.Count - 1 && grid.ActiveRowIndex >= 0 && grid.ActiveRowIndex < grid.Rows.Count - 1)
             {
                 UpdateTasten();
                 int i = grid.ActiveRowIndex;

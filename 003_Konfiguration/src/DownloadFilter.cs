@@ -259,7 +259,7 @@ namespace Konfiguration
 				bChanged = true;
 			}
 
-			if (grid.ActiveColumnIndex == grid.Columns.Count - 1 && grid.ActiveRowIndex < grid.Rows.Count - 1)
+			if (grid.ActiveColumnIndex == grid.Columns.Count - 1 && grid.ActiveRowIndex >= 0 && grid.ActiveRowIndex < grid.Rows.Count - 1)
 			{
 				UpdateFelder();
 				int iRow = grid.ActiveRowIndex;

@@ -517,7 +517,7 @@ namespace Konfiguration
                 FillFelder();
                 bChanged = true;
             }
-            if (grid.ActiveColumnIndex == grid.Columns.Count - 1 && grid.ActiveRowIndex < grid.Rows.Count - 1)
+            if (grid.ActiveColumnIndex == grid.Columns.Count - 1 && grid.ActiveRowIndex >= 0 && grid.ActiveRowIndex < grid.Rows.Count - 1)
             {
                 UpdateFelder();
                 int id = grid.ActiveRowIndex;

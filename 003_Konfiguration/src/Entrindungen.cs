@@ -299,7 +299,7 @@ namespace Konfiguration
                 bChanged = true;
             }
             // down
-            if (grid.ActiveColumnIndex == grid.Columns.Count - 1 && grid.ActiveRowIndex < grid.Rows.Count - 1)
+            if (grid.ActiveColumnIndex == grid.Columns.Count - 1 && grid.ActiveRowIndex >= 0 && grid.ActiveRowIndex < grid.Rows.Count - 1)
             {
                 UpdateEntrindungen();
                 int row = grid.ActiveRowIndex;

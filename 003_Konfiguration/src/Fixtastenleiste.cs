@@ -293,7 +293,7 @@ namespace Konfiguration
                 bChanged = true;
             }
             if (grid.ActiveColumnIndex == grid.Columns.Count - 1
-                    && grid.ActiveRowIndex < grid.Rows.Count - 1) // runter
+                    && grid.ActiveRowIndex >= 0 && grid.ActiveRowIndex < grid.Rows.Count - 1) // runter
             {
                 UpdateTasten();
                 int i = grid.ActiveRowIndex;

@@ -324,7 +324,7 @@ namespace Konfiguration
                 this.grid.EnsureVisible(ind - 1, 0);
 	        }
 	        // The last row cannot move down.
-	        if (this.grid.ActiveColumnIndex == this.grid.Columns.Count - 1 && this.grid.ActiveRowIndex < this.grid.Rows.Count - 1)			// Nach unten verschieben
+	        if (this.grid.ActiveColumnIndex == this.grid.Columns.Count - 1 && this.grid.ActiveRowIndex >= 0 && this.grid.ActiveRowIndex < this.grid.Rows.Count - 1)			// Nach unten verschieben
 	        {
 		        this.UpdateGueteklassen();
 	            int ind = this.grid.ActiveRowIndex;

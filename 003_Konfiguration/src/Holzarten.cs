@@ -657,7 +657,7 @@ namespace Konfiguration
                     this.grid.EnsureVisible(activeRowIndex3 - 1, 0);
                 }
                 // The last row cannot move down.
-                if (this.grid.ActiveColumnIndex == this.grid.Columns.Count - 1 && this.grid.ActiveRowIndex < this.grid.Rows.Count-1)
+                if (this.grid.ActiveColumnIndex == this.grid.Columns.Count - 1 && this.grid.ActiveRowIndex >= 0 && this.grid.ActiveRowIndex < this.grid.Rows.Count-1)
                 {
                     this.UpdateHolzarten();
                     int activeRowIndex4 = this.grid.ActiveRowIndex;

@@ -335,7 +335,7 @@ namespace Konfiguration
                 bChanged = true;
             }
             // The last row cannot move down.
-            if (grid.ActiveColumnIndex == grid.Columns.Count - 1 && grid.ActiveRowIndex < grid.Rows.Count - 1)
+            if (grid.ActiveColumnIndex == grid.Columns.Count - 1 && grid.ActiveRowIndex >= 0 && grid.ActiveRowIndex < grid.Rows.Count - 1)
             {
                 UpdateFelder();
                 int i = grid.ActiveRowIndex;                

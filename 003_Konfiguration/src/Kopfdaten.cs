@@ -1161,7 +1161,7 @@ namespace Konfiguration
             }
 
             // The last column moves the field down; the last row cannot move down.
-            if (grid.ActiveColumnIndex == grid.Columns.Count - 1 && grid.ActiveRowIndex < grid.Rows.Count - 1)
+            if (grid.ActiveColumnIndex == grid.Columns.Count - 1 && grid.ActiveRowIndex >= 0 && grid.ActiveRowIndex < grid.Rows.Count - 1)
             {
                 UpdateFelder();
 

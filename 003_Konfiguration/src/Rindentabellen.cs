@@ -418,7 +418,7 @@ namespace Konfiguration {
             }
             // The last row cannot move down. The clone is inserted after the node that was at
             // index+1.
-            if (grid.ActiveColumnIndex == grid.Columns.Count - 1 && grid.ActiveRowIndex < grid.Rows.Count - 1) {
+            if (grid.ActiveColumnIndex == grid.Columns.Count - 1 && grid.ActiveRowIndex >= 0 && grid.ActiveRowIndex < grid.Rows.Count - 1) {
                 UpdateRindentabellen();
                 int activeRowIndex3 = grid.ActiveRowIndex;
                 XmlNode node2 = node_rinden_tabelle_abzuege[activeRowIndex3].Clone();

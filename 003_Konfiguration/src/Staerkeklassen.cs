@@ -323,7 +323,7 @@ namespace Konfiguration
                 bChanged = true;
             }
             // Down is skipped for the last row, and the insert goes after the old row i + 1.
-            if (grid.ActiveColumnIndex == grid.Columns.Count - 1 && grid.ActiveRowIndex < grid.Rows.Count - 1) // down
+            if (grid.ActiveColumnIndex == grid.Columns.Count - 1 && grid.ActiveRowIndex >= 0 && grid.ActiveRowIndex < grid.Rows.Count - 1) // down
             {
                 UpdateStaerkeklassen();
                 int i = grid.ActiveRowIndex;

@@ -396,7 +396,7 @@ namespace Konfiguration
                 bChanged = true;
             }
             // Klick auf runter
-            if (grid.ActiveColumnIndex == grid.Columns.Count - 1 && grid.ActiveRowIndex < grid.Rows.Count - 1)
+            if (grid.ActiveColumnIndex == grid.Columns.Count - 1 && grid.ActiveRowIndex >= 0 && grid.ActiveRowIndex < grid.Rows.Count - 1)
             {
                 grid.EndEdit();
                 UpdateSubSorten();

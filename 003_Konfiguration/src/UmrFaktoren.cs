@@ -331,7 +331,7 @@ namespace Konfiguration
                 bChanged = true;
             }
             // The last row has nothing below it and is not moved down.
-            if (grid.ActiveColumnIndex == grid.Columns.Count - 1 && grid.ActiveRowIndex < grid.Rows.Count - 1)
+            if (grid.ActiveColumnIndex == grid.Columns.Count - 1 && grid.ActiveRowIndex >= 0 && grid.ActiveRowIndex < grid.Rows.Count - 1)
             {
                 grid.EndEdit();
 

@@ -397,7 +397,7 @@ namespace Konfiguration
             FillZuAbschlaege();
             bChanged = true;
          }
-         if (grid.ActiveColumnIndex == this.grid.Columns.Count - 1 && grid.ActiveRowIndex < grid.Rows.Count - 1)
+         if (grid.ActiveColumnIndex == this.grid.Columns.Count - 1 && grid.ActiveRowIndex >= 0 && grid.ActiveRowIndex < grid.Rows.Count - 1)
          {
             // Pfeil Runter
             UpdateZuAbschlaege();

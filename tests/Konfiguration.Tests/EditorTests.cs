@@ -343,6 +343,30 @@ namespace Konfiguration.Tests
             }
         }
 
+        // The same long press after a move down, in the editors whose shipped lists hold two rows or more.
+        [Theory]
+        [InlineData("Allgemein|Fixtastenleiste")]
+        [InlineData("Allgemein|Kartenreiter - Einstellungen")]
+        [InlineData("Kopfdaten|Liste")]
+        [InlineData("Auswahl|Listen-Auswahl")]
+        [InlineData("Masken|Rundholz|Felder")]
+        [InlineData("Ausdruck|Aufnahmeliste - Rundholz")]
+        [InlineData("Daten|Güteklassen")]
+        [InlineData("Daten|Stärkeklassen")]
+        public void Lange_druecken_nach_dem_Verschieben(string menue)
+        {
+            using (Bedienung b = new Bedienung())
+            {
+                b.Menue(menue.Split('|'));
+                b.Warten(1000);
+                Form form = b.Auf(() => Application.OpenForms.Cast<Form>().Last(f => f.Visible));
+                SmartGrid grid = Bedienung.Feld<SmartGrid>(form, "grid");
+                b.Antippen(grid, 0, b.Auf(() => grid.Columns.Count) - 1);
+                b.Halten(grid, 0, 1);
+                Assert.True(b.Auf(() => form.Visible));
+            }
+        }
+
         // Abbruch, "Yes" and a reduction factor out of range: the form stays open with the typed value.
         [Fact]
         public void Optionen_Abbruch_Ja_mit_falschem_Faktor_bleibt_offen()
