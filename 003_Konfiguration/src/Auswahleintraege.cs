@@ -1269,7 +1269,11 @@ namespace Konfiguration
                     MessageBoxManager.Unregister();
                     if (r == DialogResult.No)
                     {
+                        // Ticked again with bCanSelect false, so this handler keeps the condition
+                        // as it is and opens no source dialog.
+                        bCanSelect = false;
                         checkBedingung.Checked = true;
+                        bCanSelect = true;
                         return;
                     }
 

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -30,6 +31,36 @@ namespace Konfiguration.Tests
                 Assert.Equal("LISTE1", b.Lies("Daten/Kopfdaten/Losdaten/LOS1/Bedingungsfeld"));
                 Assert.Equal("A1", b.Lies("Daten/Kopfdaten/Losdaten/LOS1/Eintrag/Wert"));
                 Assert.Equal("Auswahl A1", b.Lies("Daten/Kopfdaten/Losdaten/LOS1/Eintrag/Auswahl"));
+            }
+        }
+
+        // Unticking the condition box and answering "Abbruch" keeps the condition as it was, without asking for its source again.
+        [Fact]
+        public void Losdaten_Bedingung_abwaehlen_mit_Abbruch_behaelt_sie()
+        {
+            using (Bedienung b = new Bedienung())
+            {
+                b.Menue("Daten", "Auswahleinträge", "Losdaten");
+                Auswahleintraege form = b.Fenster<Auswahleintraege>();
+                b.Antippen(Bedienung.Feld<Button>(form, "btNeueTaste"));
+                b.Tippen(Bedienung.Feld<TextBox>(form, "tbKurztext"), "A1");
+                b.Taste(Bedienung.Feld<TextBox>(form, "tbKurztext"), Keys.Enter);
+                b.Tippen(Bedienung.Feld<TextBox>(form, "tbLangtext"), "Auswahl A1");
+                b.Taste(Bedienung.Feld<TextBox>(form, "tbLangtext"), Keys.Enter);
+                CheckBox bedingung = Bedienung.Feld<CheckBox>(form, "checkBedingung");
+                b.Antippen(bedingung);
+                b.Antippen(Bedienung.Feld<Button>(b.Fenster<Bedingungen>(), "btKopf"));
+                ComboBox cb = Bedienung.Feld<ComboBox>(form, "cbBedingung");
+                Control liste = b.Auf(() => (Control)typeof(ComboBox).GetField("listbox_ctrl", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(cb));
+                b.Antippen(liste, new System.Drawing.Point(20, 5));
+                b.Antippen(bedingung);
+                // Mono shows the standard buttons: "No" is the form's "Abbruch"
+                b.Meldung("No");
+                Assert.False(b.Auf(() => Application.OpenForms.OfType<Bedingungen>().Any(f => f.Visible)));
+                Assert.True(b.Auf(() => bedingung.Checked));
+                Assert.Equal("LISTE1 - Revier:", b.Auf(() => cb.Text));
+                b.Antippen(Bedienung.Feld<Button>(form, "btSpeichern"));
+                Assert.Equal("LISTE1", b.Lies("Daten/Kopfdaten/Losdaten/LOS1/Bedingungsfeld"));
             }
         }
     }
