@@ -51,6 +51,8 @@ namespace Konfiguration
         public AuswahlFelder(int idtype)
         {
             this.InitializeComponent();
+            // btAbbruch_Click closes the dialog itself, so a failed save after "Yes" keeps it open.
+            this.btAbbruch.DialogResult = DialogResult.None;
             this.columnLoeschen.ImageList = Program.mainform.imageList1;
             this.columnLoeschen.ImageMember = "0";
             this.columnUp.ImageList = Program.mainform.imageList2;
@@ -630,8 +632,8 @@ namespace Konfiguration
             // The open cell editor is committed first, so its value is in the grid when
             // UpdateTasten reads it.
             this.grid.EndEdit();
-            this.Speichern();
-            this.Close();
+            if (this.Speichern())
+                this.Close();
         }
 
         /// <summary>
@@ -654,7 +656,7 @@ namespace Konfiguration
             }
         }
 
-        private void Speichern()
+        private bool Speichern()
         {
             try
             {
@@ -677,7 +679,9 @@ namespace Konfiguration
             catch (Exception ex)
             {
                 int num = (int)MessageBox.Show(ex.Message);
+                return false;
             }
+            return true;
         }
 
         private void btNeueTaste_Click(object sender, EventArgs e)
@@ -859,6 +863,8 @@ namespace Konfiguration
                 this.Close();
             else if (MessageBox.Show("Änderungen speichern?", "Frage", MessageBoxButtons.YesNo) == DialogResult.Yes)
                 this.btSpeichern_Click(sender, e);
+            else
+                this.Close();
         }
 
         private void tbText_TextChanged(object sender, EventArgs e)

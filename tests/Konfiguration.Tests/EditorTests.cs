@@ -367,6 +367,34 @@ namespace Konfiguration.Tests
             }
         }
 
+        // The configuration file is held open by another program while the heading is saved: the error is shown,
+        // the form stays open with the edit, and Speichern writes it once the file is free.
+        [Fact]
+        public void Auswahlfelder_Speichern_in_gesperrte_Datei_bleibt_offen()
+        {
+            using (Bedienung b = new Bedienung())
+            {
+                string alt = b.Lies("Oberflaeche/Auswahl/Listen-Auswahl/Feld/Ueberschrift");
+                b.Menue("Auswahl", "Listen-Auswahl");
+                AuswahlFelder form = b.Fenster<AuswahlFelder>();
+                SmartGrid grid = Bedienung.Feld<SmartGrid>(form, "grid");
+                TextBox text = Bedienung.Feld<TextBox>(form, "tbText");
+                b.Antippen(grid, 0, 2);
+                b.Taste(text, Keys.End);
+                b.Tippen(text, " Nr");
+                b.Taste(text, Keys.Enter);
+                using (new FileStream(Globals.konfigoberflaeche, FileMode.Open, FileAccess.Read, FileShare.Read))
+                {
+                    b.Antippen(Bedienung.Feld<Button>(form, "btSpeichern"));
+                    b.Meldung("OK");
+                    b.Warten(500);
+                    Assert.True(b.Auf(() => form.Visible));
+                }
+                b.Antippen(Bedienung.Feld<Button>(form, "btSpeichern"));
+                Assert.Equal(alt + " Nr", b.Lies("Oberflaeche/Auswahl/Listen-Auswahl/Feld/Ueberschrift"));
+            }
+        }
+
         // Abbruch, "Yes" and a reduction factor out of range: the form stays open with the typed value.
         [Fact]
         public void Optionen_Abbruch_Ja_mit_falschem_Faktor_bleibt_offen()
