@@ -678,11 +678,11 @@ namespace Konfiguration
             if (bUpdate)
                 UpdateTasten();
 
-            // The Bedingungsfeld is written only while the box is ticked. Unticking removes it in
-            // checkBedingung_CheckedChanged.
+            // The Bedingungsfeld is written only while the box is ticked and a field is chosen.
+            // Unticking removes it in checkBedingung_CheckedChanged.
             if ((idType == 1) || (idType == 2) || (idType== 3) || (idType== 7))
             {
-                if (checkBedingung.Checked == true)
+                if (checkBedingung.Checked == true && cbBedingung.SelectedItem != null)
                 {
                     if (node_auswahleintraege_kopf_feld.SelectSingleNode("Bedingungsfeld") == null)
                     {

@@ -34,6 +34,26 @@ namespace Konfiguration.Tests
             }
         }
 
+        // The condition box ticked but no field chosen from its list: Speichern saves the entry without a condition field.
+        [Fact]
+        public void Waldorte_Bedingung_ohne_Feld_speichert_den_Eintrag()
+        {
+            using (Bedienung b = new Bedienung())
+            {
+                b.Menue("Daten", "Auswahleinträge", "Waldorte");
+                Auswahleintraege form = b.Fenster<Auswahleintraege>();
+                b.Antippen(Bedienung.Feld<Button>(form, "btNeueTaste"));
+                b.Tippen(Bedienung.Feld<TextBox>(form, "tbKurztext"), "A1");
+                b.Taste(Bedienung.Feld<TextBox>(form, "tbKurztext"), Keys.Enter);
+                b.Tippen(Bedienung.Feld<TextBox>(form, "tbLangtext"), "Auswahl A1");
+                b.Taste(Bedienung.Feld<TextBox>(form, "tbLangtext"), Keys.Enter);
+                b.Antippen(Bedienung.Feld<CheckBox>(form, "checkBedingung"));
+                b.Antippen(Bedienung.Feld<Button>(form, "btSpeichern"));
+                Assert.Equal("A1", b.Lies("Daten/Kopfdaten/Waldorte/WO1/Eintrag/Wert"));
+                Assert.Null(b.Lies("Daten/Kopfdaten/Waldorte/WO1/Bedingungsfeld"));
+            }
+        }
+
         // Unticking the condition box and answering "Abbruch" keeps the condition as it was, without asking for its source again.
         [Fact]
         public void Losdaten_Bedingung_abwaehlen_mit_Abbruch_behaelt_sie()
