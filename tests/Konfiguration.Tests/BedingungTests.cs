@@ -13,13 +13,7 @@ namespace Konfiguration.Tests
         {
             using (Bedienung b = new Bedienung())
             {
-                b.Menue("Daten", "Auswahleinträge", "Losdaten");
-                Auswahleintraege form = b.Fenster<Auswahleintraege>();
-                b.Antippen(Bedienung.Feld<Button>(form, "btNeueTaste"));
-                b.Tippen(Bedienung.Feld<TextBox>(form, "tbKurztext"), "A1");
-                b.Taste(Bedienung.Feld<TextBox>(form, "tbKurztext"), Keys.Enter);
-                b.Tippen(Bedienung.Feld<TextBox>(form, "tbLangtext"), "Auswahl A1");
-                b.Taste(Bedienung.Feld<TextBox>(form, "tbLangtext"), Keys.Enter);
+                Auswahleintraege form = NeuerEintrag(b, "Losdaten");
                 b.Antippen(Bedienung.Feld<CheckBox>(form, "checkBedingung"));
                 b.Antippen(Bedienung.Feld<Button>(b.Fenster<Bedingungen>(), "btKopf"));
                 // first entry of the opened list: "LISTE1 - Revier:"
@@ -40,13 +34,7 @@ namespace Konfiguration.Tests
         {
             using (Bedienung b = new Bedienung())
             {
-                b.Menue("Daten", "Auswahleinträge", "Waldorte");
-                Auswahleintraege form = b.Fenster<Auswahleintraege>();
-                b.Antippen(Bedienung.Feld<Button>(form, "btNeueTaste"));
-                b.Tippen(Bedienung.Feld<TextBox>(form, "tbKurztext"), "A1");
-                b.Taste(Bedienung.Feld<TextBox>(form, "tbKurztext"), Keys.Enter);
-                b.Tippen(Bedienung.Feld<TextBox>(form, "tbLangtext"), "Auswahl A1");
-                b.Taste(Bedienung.Feld<TextBox>(form, "tbLangtext"), Keys.Enter);
+                Auswahleintraege form = NeuerEintrag(b, "Waldorte");
                 b.Antippen(Bedienung.Feld<CheckBox>(form, "checkBedingung"));
                 b.Antippen(Bedienung.Feld<Button>(form, "btSpeichern"));
                 Assert.Equal("A1", b.Lies("Daten/Kopfdaten/Waldorte/WO1/Eintrag/Wert"));
@@ -60,13 +48,7 @@ namespace Konfiguration.Tests
         {
             using (Bedienung b = new Bedienung())
             {
-                b.Menue("Daten", "Auswahleinträge", "Losdaten");
-                Auswahleintraege form = b.Fenster<Auswahleintraege>();
-                b.Antippen(Bedienung.Feld<Button>(form, "btNeueTaste"));
-                b.Tippen(Bedienung.Feld<TextBox>(form, "tbKurztext"), "A1");
-                b.Taste(Bedienung.Feld<TextBox>(form, "tbKurztext"), Keys.Enter);
-                b.Tippen(Bedienung.Feld<TextBox>(form, "tbLangtext"), "Auswahl A1");
-                b.Taste(Bedienung.Feld<TextBox>(form, "tbLangtext"), Keys.Enter);
+                Auswahleintraege form = NeuerEintrag(b, "Losdaten");
                 CheckBox bedingung = Bedienung.Feld<CheckBox>(form, "checkBedingung");
                 b.Antippen(bedingung);
                 b.Antippen(Bedienung.Feld<Button>(b.Fenster<Bedingungen>(), "btKopf"));
@@ -82,6 +64,19 @@ namespace Konfiguration.Tests
                 b.Antippen(Bedienung.Feld<Button>(form, "btSpeichern"));
                 Assert.Equal("LISTE1", b.Lies("Daten/Kopfdaten/Losdaten/LOS1/Bedingungsfeld"));
             }
+        }
+
+        // Opens the selection entries "menue" and adds the entry A1 "Auswahl A1" with the keys.
+        private static Auswahleintraege NeuerEintrag(Bedienung b, string menue)
+        {
+            b.Menue("Daten", "Auswahleinträge", menue);
+            Auswahleintraege form = b.Fenster<Auswahleintraege>();
+            b.Antippen(Bedienung.Feld<Button>(form, "btNeueTaste"));
+            b.Tippen(Bedienung.Feld<TextBox>(form, "tbKurztext"), "A1");
+            b.Taste(Bedienung.Feld<TextBox>(form, "tbKurztext"), Keys.Enter);
+            b.Tippen(Bedienung.Feld<TextBox>(form, "tbLangtext"), "Auswahl A1");
+            b.Taste(Bedienung.Feld<TextBox>(form, "tbLangtext"), Keys.Enter);
+            return form;
         }
     }
 }

@@ -55,16 +55,7 @@ namespace Rundholz.Tests
 		private static void SektionPolterAblauf()
 		{
 			App app = Globals.theApp;
-			long idFile = Hilfe.HoehenBisHochrechnung("2703");
-			FormHoeheBer ber = app.formHoeheBer;
-			Hilfe.Antippen(Hilfe.Feld<TextBoxDb>(ber, "tbHA"));
-			Hilfe.Antippen(TastenTests.Taste(ber, "FI"));
-			Hilfe.Antippen(Hilfe.Feld<TextBoxDb>(ber, "tbHS"));
-			Hilfe.Antippen(TastenTests.Taste(ber, "IS"));
-			TastenTests.MitTasten(ber, Hilfe.Feld<TextBoxDb>(ber, "tbLANG_v"), "12.0");
-			TastenTests.MitTasten(ber, Hilfe.Feld<TextBoxDb>(ber, "tbAHL"), "1.00");
-			Hilfe.Antippen(TastenTests.Leiste(ber, "btEnter"));
-			Assert.True(Sitzung.WartenBis(() => app.activeForm == app.formSelHoehe, 5000), "aktiv: " + app.activeForm + "; Meldungen: " + string.Join(" | ", Sitzung.Meldungen));
+			long idFile = MessTests.SektionsPolter("2703");
 			Assert.Single(Hilfe.Sql("SELECT AHL FROM Sektionsdaten WHERE ID_FILE = @p0 AND ID_TYPE = 2 AND AHL = 100", idFile));
 			Hilfe.Klick(app.formSelHoehe, "btClose_Click");
 

@@ -38,10 +38,14 @@ namespace Rundholz.Tests
 			fx.Lauf(typeof(MessTests), nameof(SektionAblauf));
 		}
 
-		private static void SektionAblauf()
+		/// <summary>
+		/// Section pile of list <paramref name="liste"/> (HoehenBisHochrechnung), its mask filled with the keys (FI, IS,
+		/// Polter length 12,0, AHL 1,00) and saved with Enter; returns the list's ID_FILE back on the section overview.
+		/// </summary>
+		internal static long SektionsPolter(string liste)
 		{
 			App app = Globals.theApp;
-			long idFile = Hilfe.HoehenBisHochrechnung("8006");
+			long idFile = Hilfe.HoehenBisHochrechnung(liste);
 			FormHoeheBer ber = app.formHoeheBer;
 			Hilfe.Antippen(Hilfe.Feld<TextBoxDb>(ber, "tbHA"));
 			Hilfe.Antippen(TastenTests.Taste(ber, "FI"));
@@ -51,6 +55,13 @@ namespace Rundholz.Tests
 			TastenTests.MitTasten(ber, Hilfe.Feld<TextBoxDb>(ber, "tbAHL"), "1.00");
 			Hilfe.Antippen(TastenTests.Leiste(ber, "btEnter"));
 			Assert.True(Sitzung.WartenBis(() => app.activeForm == app.formSelHoehe, 5000), "aktiv: " + app.activeForm + "; Meldungen: " + string.Join(" | ", Sitzung.Meldungen));
+			return idFile;
+		}
+
+		private static void SektionAblauf()
+		{
+			App app = Globals.theApp;
+			long idFile = SektionsPolter("8006");
 			long[] r = Hilfe.Sql("SELECT AHL, LANG_A, HOHE_A, LANG_B, HOHE_B, VOL_A, VOL_B, VOL, RFakt, RM, UFakt, FM FROM Sektionsdaten WHERE ID_FILE = @p0 AND ID_TYPE = 2", idFile)
 				.Single().Select(o => o is DBNull ? 0 : Convert.ToInt64(o)).ToArray();
 			Assert.Equal((long)((double)r[0] * r[1] * r[2] / 10000 + 0.5), r[5]);
