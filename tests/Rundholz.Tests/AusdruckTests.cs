@@ -76,15 +76,7 @@ namespace Rundholz.Tests
 			Sitzung.Antwort = t => t.Contains("Polterdaten drucken") ? System.Windows.Forms.DialogResult.Yes : (System.Windows.Forms.DialogResult?)null;
 			MaskenTests.Antippen(menu, "Aufnahmeliste");
 			Assert.Contains("Polterdaten drucken?", Sitzung.Meldungen);
-			string datei = Path.Combine(Globals.ausdruckpath, "2703.pdf");
-			File.Delete(datei);
-			MaskenTests.Antippen(menu, "Drucken");
-			Assert.True(File.Exists(datei), datei + " fehlt; Meldungen: " + string.Join(" | ", Sitzung.Meldungen));
-			using (var pdf = UglyToad.PdfPig.PdfDocument.Open(datei))
-			{
-				string text = string.Join("\n", pdf.GetPages().Select(p => p.Text)).Replace(" ", "");
-				Assert.Contains("AufnahmelisteSektionsvermessung:", text);
-			}
+			Assert.Contains("AufnahmelisteSektionsvermessung:", PdfText(menu, "2703"));
 		}
 
 		private static void MantelAblauf()
@@ -122,15 +114,21 @@ namespace Rundholz.Tests
 			if (!menu.bAufnahmeliste) MaskenTests.Antippen(menu, "Aufnahmeliste");
 			// The shipped printer setting (other tests switch it to RTF).
 			Globals.node_konfig.SelectSingleNode("Daten/Einstellungen/Ausdruck-Drucker").InnerText = "PDF-Datei";
-			string datei = Path.Combine(Globals.ausdruckpath, "2702.pdf");
+			string text = PdfText(menu, "2702");
+			Assert.Contains("AufnahmelisteMantelvermessung:", text);
+			Assert.Contains("SummeProbestämme:0.78FM2Stk", text);
+		}
+
+		/// <summary>"Drucken" in the print menu; returns the text of &lt;liste&gt;.pdf in the print folder, without spaces.</summary>
+		private static string PdfText(FormAusdrMenu menu, string liste)
+		{
+			string datei = Path.Combine(Globals.ausdruckpath, liste + ".pdf");
 			File.Delete(datei);
 			MaskenTests.Antippen(menu, "Drucken");
 			Assert.True(File.Exists(datei), datei + " fehlt; Meldungen: " + string.Join(" | ", Sitzung.Meldungen));
 			using (var pdf = UglyToad.PdfPig.PdfDocument.Open(datei))
 			{
-				string text = string.Join("\n", pdf.GetPages().Select(p => p.Text)).Replace(" ", "");
-				Assert.Contains("AufnahmelisteMantelvermessung:", text);
-				Assert.Contains("SummeProbestämme:0.78FM2Stk", text);
+				return string.Join("\n", pdf.GetPages().Select(p => p.Text)).Replace(" ", "");
 			}
 		}
 
