@@ -533,9 +533,11 @@ namespace Konfiguration
         private void FillTasten()
         {
             // cbFeld is set with bCanSelect false so cbFeld_SelectedIndexChanged does not treat it
-            // as a user switch and reload the configuration.
+            // as a user switch and reload the configuration. While a move across types reads the
+            // source field, cbFeld lists the target type, so its selection is left alone.
             bCanSelect = false;
-            cbFeld.SelectedIndex = iFeld;
+            if (!(bVerschiebenCross && idType == oldtype))
+                cbFeld.SelectedIndex = iFeld;
             bCanSelect = true;
 
             // The Wert text limit is 40 by default and narrower per type: 10 for Waldorte WO1 to

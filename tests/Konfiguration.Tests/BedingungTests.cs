@@ -66,11 +66,38 @@ namespace Konfiguration.Tests
             }
         }
 
-        // Opens the selection entries "menue" and adds the entry A1 "Auswahl A1" with the keys.
-        private static Auswahleintraege NeuerEintrag(Bedienung b, string menue)
+        // The entries of the last list field LISTE40 moved to the pile field POLTER2: they stand there and leave LISTE40.
+        [Fact]
+        public void Listendaten_Eintraege_zu_den_Polterdaten_verschieben()
+        {
+            using (Bedienung b = new Bedienung())
+            {
+                Auswahleintraege form = NeuerEintrag(b, "Kopfdaten", Keys.End);
+                b.Antippen(Bedienung.Feld<Button>(form, "btVerschieben"));
+                b.Meldung("Yes");
+                b.Antippen(Bedienung.Feld<Button>(b.Fenster<Verschieben>(), "btPolter"));
+                ComboBox feld = Bedienung.Feld<ComboBox>(form, "cbFeld");
+                b.Taste(feld, Keys.Down);
+                b.Taste(feld, Keys.Enter);
+                Assert.Equal("A1", b.Lies("Daten/Kopfdaten/Polter/POLTER2/Eintrag/Wert"));
+                Assert.Null(b.Lies("Daten/Kopfdaten/Listendaten/LISTE40/Eintrag"));
+            }
+        }
+
+        // Opens the selection entries "menue", picks the field with the key "feld" (if given) and adds the entry A1
+        // "Auswahl A1" with the keys.
+        private static Auswahleintraege NeuerEintrag(Bedienung b, string menue, Keys feld = Keys.None)
         {
             b.Menue("Daten", "Auswahleinträge", menue);
             Auswahleintraege form = b.Fenster<Auswahleintraege>();
+            if (feld != Keys.None)
+            {
+                ComboBox box = Bedienung.Feld<ComboBox>(form, "cbFeld");
+                b.Antippen(box);
+                b.Taste(box, feld);
+                b.Taste(box, Keys.Enter);
+                Assert.StartsWith("LISTE40", b.Auf(() => box.Text));
+            }
             b.Antippen(Bedienung.Feld<Button>(form, "btNeueTaste"));
             b.Tippen(Bedienung.Feld<TextBox>(form, "tbKurztext"), "A1");
             b.Taste(Bedienung.Feld<TextBox>(form, "tbKurztext"), Keys.Enter);
