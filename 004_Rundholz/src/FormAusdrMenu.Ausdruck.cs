@@ -1725,15 +1725,16 @@ namespace Rundholz
 
 										if (bAusdruckRtf)
 										{
-											Font f = new Font(node_ausdruck_schriftart.InnerText, (float)DefaultValue.FontSize, GraphicsUnit.Pixel);
 											// The text is shortened one character at a time until
 											// it fits the cell width, so long values never wrap
 											// into a second line.
-											while (this.CreateGraphics().MeasureString(strOutTable, f).Width > table.cell(0, iSpalte).Width)
-											{
-												if (strOutTable.Length > 0) strOutTable = strOutTable.Remove(strOutTable.Length - 1, 1);
-												else break;
-											}
+											using (Font f = new Font(node_ausdruck_schriftart.InnerText, (float)DefaultValue.FontSize, GraphicsUnit.Pixel))
+											using (Graphics g = this.CreateGraphics())
+												while (g.MeasureString(strOutTable, f).Width > table.cell(0, iSpalte).Width)
+												{
+													if (strOutTable.Length > 0) strOutTable = strOutTable.Remove(strOutTable.Length - 1, 1);
+													else break;
+												}
 											par.setText(strOutTable);
 										}
 										else
