@@ -91,6 +91,8 @@ namespace Konfiguration
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                // Without its nodes the form has nothing to edit, so it closes as soon as it is shown.
+                Load += delegate { Close(); };
             }
         }
 

@@ -395,6 +395,27 @@ namespace Konfiguration.Tests
             }
         }
 
+        // A new stacked-wood sort (copy of "IS Schicht") whose save fails while another program holds the file: its
+        // conversion factors cannot be loaded, the error is shown, and no factor form opens without them.
+        [Fact]
+        public void Holzsorten_Umrechnungsfaktoren_ohne_gespeicherte_Sorte_oeffnen_nicht()
+        {
+            using (Bedienung b = new Bedienung())
+            {
+                b.Menue("Daten", "Holzsorten");
+                Holzsorten form = b.Fenster<Holzsorten>();
+                b.Antippen(Bedienung.Feld<Button>(form, "btNeueHolzsorte"));
+                using (new FileStream(Globals.konfigoberflaeche, FileMode.Open, FileAccess.Read, FileShare.Read))
+                {
+                    b.Antippen(Bedienung.Feld<SmartGrid>(form, "grid"), 2, 4);
+                    b.Meldung("OK");
+                    b.Meldung("OK");
+                    b.Warten(500);
+                    Assert.False(b.Auf(() => Application.OpenForms.OfType<UmrFaktoren>().Any(f => f.Visible)));
+                }
+            }
+        }
+
         // Abbruch, "Yes" and a reduction factor out of range: the form stays open with the typed value.
         [Fact]
         public void Optionen_Abbruch_Ja_mit_falschem_Faktor_bleibt_offen()
