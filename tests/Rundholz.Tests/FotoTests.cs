@@ -44,7 +44,8 @@ namespace Rundholz.Tests
 
 		/// <summary>
 		/// SZE-Über → FormSelStammzahl "Neu" → FormHoeheBer (FOM) → FormFom for a pile without a photo: "Kontrollbild" saves
-		/// no control image (neither an empty one nor the last photo shown for another pile) and FormFom stays open.
+		/// no control image (neither an empty one nor the last photo shown for another pile) and FormFom stays open; the camera
+		/// closed without a photo returns to FormFom.
 		/// </summary>
 		[Fact]
 		public void KontrollbildOhneFoto()
@@ -175,6 +176,12 @@ namespace Rundholz.Tests
 			Assert.Same(fom, app.activeForm);
 			string ordner = Path.Combine(Globals.fotopath, "8403");
 			Assert.True(!Directory.Exists(ordner) || Directory.GetFiles(ordner, "*#K#*.jpg").Length == 0, "Kontrollbild ohne Foto gespeichert");
+			// "Öffnen" → "Kamera" for this pile without photos, closed without taking one: back at FormFom.
+			Sitzung.Antwort = t => t.Contains("Galerie") ? DialogResult.No : (DialogResult?)null;
+			Hilfe.Klick(fom, "BtImport_Click");
+			Assert.Same(app.formFoto, app.activeForm);
+			app.formFoto.btClose_Click(null, EventArgs.Empty);
+			Assert.True(Sitzung.WartenBis(() => app.activeForm == fom, 5000), "aktiv: " + app.activeForm);
 		}
 
 		/// <summary>Taps the FOM key of the SZE screen: past the trial notice it saves and opens FormFom.</summary>
