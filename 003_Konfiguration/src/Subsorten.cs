@@ -102,6 +102,8 @@ namespace Konfiguration
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                // Without its nodes the form has nothing to edit, so it closes as soon as it is shown.
+                Load += delegate { Close(); };
             }
         }
         private void FillSubSorten()

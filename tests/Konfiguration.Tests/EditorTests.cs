@@ -395,10 +395,13 @@ namespace Konfiguration.Tests
             }
         }
 
-        // A new stacked-wood sort (copy of "IS Schicht") whose save fails while another program holds the file: its
-        // conversion factors cannot be loaded, the error is shown, and no factor form opens without them.
-        [Fact]
-        public void Holzsorten_Umrechnungsfaktoren_ohne_gespeicherte_Sorte_oeffnen_nicht()
+        // A new stacked-wood sort (copy of "IS Schicht") whose save fails while another program holds the file: the
+        // conversion factors (column 4) or the sub-sorts (column 6) of that sort cannot be loaded, the error is shown,
+        // and the form does not open without them.
+        [Theory]
+        [InlineData(4, typeof(UmrFaktoren))]
+        [InlineData(6, typeof(SubSorten))]
+        public void Holzsorten_Unterformular_ohne_gespeicherte_Sorte_oeffnet_nicht(int spalte, Type unterformular)
         {
             using (Bedienung b = new Bedienung())
             {
@@ -407,11 +410,11 @@ namespace Konfiguration.Tests
                 b.Antippen(Bedienung.Feld<Button>(form, "btNeueHolzsorte"));
                 using (new FileStream(Globals.konfigoberflaeche, FileMode.Open, FileAccess.Read, FileShare.Read))
                 {
-                    b.Antippen(Bedienung.Feld<SmartGrid>(form, "grid"), 2, 4);
+                    b.Antippen(Bedienung.Feld<SmartGrid>(form, "grid"), 2, spalte);
                     b.Meldung("OK");
                     b.Meldung("OK");
                     b.Warten(500);
-                    Assert.False(b.Auf(() => Application.OpenForms.OfType<UmrFaktoren>().Any(f => f.Visible)));
+                    Assert.False(b.Auf(() => Application.OpenForms.Cast<Form>().Any(f => f.GetType() == unterformular && f.Visible)));
                 }
             }
         }
